@@ -1,0 +1,19 @@
+internal class BuildingBuyPacket : Packet
+{
+    internal BuildingBuyPacket(string _name) : base()
+    {
+        this.m_form.cnv("building", _name);
+    }
+
+    internal override string GetAddUrl()
+    {
+		
+        return "mansion/buy/";
+    }
+
+    internal override string GetModelName()
+    {
+		
+        return "userbuilding";
+    }
+}

@@ -1,0 +1,10 @@
+internal class ArrayListEventAction2 : Action
+{
+    internal ArrayListEventAction2(System.Collections.ArrayList ht_table, System.EventHandler evnt)
+    {
+        if (evnt != null)
+        {
+            evnt.Invoke((object)ht_table, (System.EventArgs)null);
+        }
+    }
+}

@@ -1,0 +1,10 @@
+internal class ArrayListNotifyAction : Action
+{
+    internal ArrayListNotifyAction(System.Collections.ArrayList ht_table, System.EventHandler evnt)
+    {
+        if (evnt != null)
+        {
+            evnt.Invoke((object)ht_table, (System.EventArgs)null);
+        }
+    }
+}

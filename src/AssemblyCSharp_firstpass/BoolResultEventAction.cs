@@ -1,0 +1,10 @@
+internal class BoolResultEventAction : Action
+{
+    internal BoolResultEventAction(bool result, System.EventHandler e)
+    {
+        if (e != null)
+        {
+            e.Invoke((object)result, (System.EventArgs)null);
+        }
+    }
+}

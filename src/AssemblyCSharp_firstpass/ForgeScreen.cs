@@ -1,0 +1,50 @@
+internal class ForgeScreen : ScreenBase
+{
+    private ForgeDesignLayout layout;
+
+    public ForgeScreen()
+    {
+    }
+
+    internal override void Draw()
+    {
+        this.layout.Draw();
+        base.Draw();
+    }
+
+    internal override ScreenId ScreenID
+    {
+        get
+        {
+            return ScreenId.forge;
+        }
+    }
+
+    internal override void ShowHUD()
+    {
+        World.Instance.EventController.ejj(false);
+        World.Instance.EventController.eji(false);
+    }
+
+    internal override int GetStartStepTutorial(int step)
+    {
+        return -1;
+    }
+
+    internal override void Init(object state)
+    {
+        this.layout = new ForgeDesignLayout();
+        this.layout.set_Rect(World.BaseWindowRect);
+        this.m_BackBtn.set_Rect(this.layout.DesignRectTemplate.get_ScreenRect());
+    }
+
+    public override IxtaFen.Canvas GetScreenCanvas()
+    {
+        if (this.m_UpdateWnd != null)
+        {
+            return this.m_UpdateWnd.bms();
+        }
+
+        return null;
+    }
+}

@@ -1,0 +1,10 @@
+internal class ListEventAction : Action
+{
+    internal ListEventAction(System.Collections.ArrayList list, System.EventHandler e)
+    {
+        if (e != null)
+        {
+            e.Invoke((object)list, (System.EventArgs)null);
+        }
+    }
+}

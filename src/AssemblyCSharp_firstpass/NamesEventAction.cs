@@ -1,0 +1,10 @@
+internal class NamesEventAction : Action
+{
+    internal NamesEventAction(System.Collections.ArrayList names, System.EventHandler e)
+    {
+        if (e != null)
+        {
+            e.Invoke((object)names, (System.EventArgs)null);
+        }
+    }
+}

@@ -1,0 +1,10 @@
+internal class TableEventAction : Action
+{
+    internal TableEventAction(System.Collections.Generic.Dictionary<string, object> ht_table, System.EventHandler e)
+    {
+        if (e != null)
+        {
+            e.Invoke((object)ht_table, (System.EventArgs)null);
+        }
+    }
+}

@@ -1,0 +1,10 @@
+internal class TableResultEventAction : Action
+{
+    internal TableResultEventAction(System.Collections.Generic.Dictionary<string, object> tbl, System.EventHandler ev)
+    {
+        if (ev != null)
+        {
+            ev.Invoke((object)tbl, (System.EventArgs)null);
+        }
+    }
+}

@@ -1,0 +1,34 @@
+internal class TimedLinksAction : Action
+{
+    internal TimedLinksAction(string timestr, string base_url, System.Collections.ArrayList lst, int size, System.EventHandler evnt)
+    {
+        if (evnt != null)
+        {
+            System.Collections.Generic.SortedDictionary<bk, System.Collections.Generic.List<string>> groups = new System.Collections.Generic.SortedDictionary<bk, System.Collections.Generic.List<string>>((System.Collections.Generic.IComparer<bk>)new bh());
+            ScreenLaunchEventArgs args = new ScreenLaunchEventArgs();
+            for (int index = 0; index < lst.Count; index++)
+            {
+                string link = (string)lst[index];
+                string[] parts = link.Split(new char[] { '/' });
+                bk key = new bk(parts[0]);
+                if (!groups.ContainsKey(key))
+                {
+                    groups.Add(key, new System.Collections.Generic.List<string>());
+                }
+
+                groups[key].Add((string)lst[index]);
+            }
+
+            System.Collections.ArrayList links = new System.Collections.ArrayList();
+            foreach (System.Collections.Generic.KeyValuePair<bk, System.Collections.Generic.List<string>> pair in groups)
+            {
+                links.AddRange((System.Collections.ICollection)pair.Value.ToArray());
+            }
+
+            args.m_links = links;
+            args.m_Size = size;
+            args.m_BaseUrl = base_url;
+            evnt.Invoke((object)timestr, (System.EventArgs)args);
+        }
+    }
+}

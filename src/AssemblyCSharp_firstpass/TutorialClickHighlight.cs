@@ -1,0 +1,166 @@
+internal partial class TutorialClickHighlight : TBaseAction
+{
+    private bool clickFlag;
+
+    private UnityEngine.Texture2D shadowTexture;
+
+    private IxtaFen.ArrowTutorialElement arrow;
+
+    private IxtaFen.ArrowTutorialElement secondArrow;
+
+    private IxtaFen.ElementBase targetElement;
+
+    private bool readyFlag;
+
+    public TutorialClickHighlight()
+    {
+    }
+
+    internal override void Draw()
+    {
+        if (this.m_Window != null)
+        {
+            this.m_Window.Draw();
+            if (this.m_et.WaitScreen && !World.Instance.GameStateHolder.IsVisible())
+            {
+                UnityEngine.GUI.BringWindowToFront(this.m_Window.get_WindowID());
+            }
+        }
+
+        base.Draw();
+    }
+
+    protected override void Start(ElementTutorial et)
+    {
+        this.m_et = et;
+        this.m_Window = null;
+        this.shadowTexture = new UnityEngine.Texture2D(1, 1, UnityEngine.TextureFormat.ARGB32, false);
+        this.shadowTexture.name = "TGUIClick";
+        this.shadowTexture.SetPixel(0, 0, new UnityEngine.Color(0.0f, 0.0f, 0.0f, ALPHA_SHADOW));
+        this.shadowTexture.Apply();
+        UnityEngine.Rect arrowRect;
+        arrowRect = new UnityEngine.Rect();
+        UnityEngine.Rect secondArrowRect;
+        secondArrowRect = new UnityEngine.Rect();
+        if (!(this.m_et.m_GUIArrowTarget == string.Empty))
+        {
+            switch (this.m_et.m_PlacementGUITarget)
+            {
+                case PlacementTarget.canva:
+                    this.targetElement = World.GetCurrentScreen().GetScreenCanvas().FindElement(this.m_et.m_GUIArrowTarget);
+                    arrowRect = this.targetElement.get_ScreenRect();
+                    if (World.gxx() == ScaleMode2.width)
+                    {
+                        arrowRect.x -= World.BaseWindowRect.x;
+                    }
+
+                    if (World.gxx() == ScaleMode2.height)
+                    {
+                        arrowRect.y -= World.BaseWindowRect.y;
+                    }
+
+                    break;
+                case PlacementTarget.hud:
+                    this.targetElement = World.GetCurrentScreen().GetHud().FindElement(this.m_et.m_GUIArrowTarget);
+                    arrowRect = this.targetElement.get_ScreenRect();
+                    if (World.gxx() == ScaleMode2.width)
+                    {
+                        arrowRect.x -= World.BaseWindowRect.x;
+                    }
+
+                    if (World.gxx() == ScaleMode2.height)
+                    {
+                        arrowRect.y -= World.BaseWindowRect.y;
+                    }
+
+                    break;
+                case PlacementTarget.screenbase:
+                    this.targetElement = World.GetCurrentScreen().GetScreenSpecific(this.m_et.m_GUIArrowTarget);
+                    if (this.targetElement != null)
+                    {
+                        arrowRect.x = this.targetElement.get_Rect().x - World.BaseWindowRect.x;
+                        arrowRect.y = this.targetElement.get_Rect().y - World.BaseWindowRect.y;
+                        arrowRect.width = this.targetElement.get_Rect().width;
+                        arrowRect.height = this.targetElement.get_Rect().height;
+                    }
+
+                    break;
+            }
+
+            this.arrow = new IxtaFen.ArrowTutorialElement();
+            this.arrow.set_ArrowType(this.m_et.m_ArrowToObject);
+            this.arrow.set_TargetRect(arrowRect);
+        }
+
+        if (!(this.m_et.m_GUIArrowTarget_1 == string.Empty))
+        {
+            switch (this.m_et.m_PlacementGUITarget)
+            {
+                case PlacementTarget.canva:
+                    this.targetElement = World.GetCurrentScreen().GetScreenCanvas().FindElement(this.m_et.m_GUIArrowTarget_1);
+                    secondArrowRect = this.targetElement.get_ScreenRect();
+                    if (World.gxx() == ScaleMode2.width)
+                    {
+                        secondArrowRect.x -= World.BaseWindowRect.x;
+                    }
+
+                    if (World.gxx() == ScaleMode2.height)
+                    {
+                        secondArrowRect.y -= World.BaseWindowRect.y;
+                    }
+
+                    break;
+                case PlacementTarget.hud:
+                    this.targetElement = World.GetCurrentScreen().GetHud().FindElement(this.m_et.m_GUIArrowTarget_1);
+                    secondArrowRect = this.targetElement.get_ScreenRect();
+                    if (World.gxx() == ScaleMode2.width)
+                    {
+                        secondArrowRect.x -= World.BaseWindowRect.x;
+                    }
+
+                    if (World.gxx() == ScaleMode2.height)
+                    {
+                        secondArrowRect.y -= World.BaseWindowRect.y;
+                    }
+
+                    break;
+                case PlacementTarget.screenbase:
+                    this.targetElement = World.GetCurrentScreen().GetScreenSpecific(this.m_et.m_GUIArrowTarget_1);
+                    if (this.targetElement != null)
+                    {
+                        secondArrowRect.x = this.targetElement.get_Rect().x - World.BaseWindowRect.x;
+                        secondArrowRect.y = this.targetElement.get_Rect().y - World.BaseWindowRect.y;
+                        secondArrowRect.width = this.targetElement.get_Rect().width;
+                        secondArrowRect.height = this.targetElement.get_Rect().height;
+                    }
+
+                    break;
+            }
+
+            this.secondArrow = new IxtaFen.ArrowTutorialElement();
+            this.secondArrow.set_ArrowType(this.m_et.m_ArrowToObject);
+            this.secondArrow.set_TargetRect(secondArrowRect);
+        }
+
+        this.InitWindow("label", new UnityEngine.GUI.WindowFunction(this.bsv), false);
+        if (et.WaitScreen)
+        {
+            World.gxz(new System.EventHandler(this.bsv));
+            return;
+        }
+
+        this.bsw();
+        this.StartDone();
+    }
+
+    protected override void Stop()
+    {
+        this.Notify((System.Collections.Generic.Dictionary<string, object>)null, null);
+        World.gya(new System.EventHandler(this.bsv));
+    }
+
+    internal override void ResetLocks()
+    {
+        this.m_Stop = true;
+    }
+}

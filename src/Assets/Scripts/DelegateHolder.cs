@@ -1,0 +1,7 @@
+using System;
+
+internal class DelegateHolder
+{
+	internal EventHandler Handler;
+	internal object Target;
+}

@@ -1,0 +1,4 @@
+internal class ScrollState
+{
+	internal float ScrollOffset;
+}

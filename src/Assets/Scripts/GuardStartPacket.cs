@@ -1,0 +1,11 @@
+internal class GuardStartPacket : Packet {
+   internal GuardStartPacket(int fieldType, int periodType, int page) {}
+
+   internal override string GetAddUrl() {
+      return "guard/start/";
+   }
+
+   internal override string GetModelName() {
+      return "current_user;user";
+   }
+}

@@ -1,0 +1,9 @@
+using System;
+using UnityEngine;
+namespace IxtaFen
+{
+	[AttributeUsage(AttributeTargets.Class)]
+	public sealed class ElementAttribute : Attribute
+	{
+	}
+}

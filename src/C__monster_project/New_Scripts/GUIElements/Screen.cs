@@ -1,0 +1,7 @@
+using UnityEngine;
+namespace IxtaFen
+{
+	public class CanvasPanel : Canvas
+	{
+	}
+}

@@ -1,0 +1,4 @@
+class LevelState
+{
+	protected int level;
+}

@@ -1,0 +1,12 @@
+internal class TavernBuyPacket : Packet
+{
+	internal TavernBuyPacket(int idBeer)
+	{
+		m_form.cnv("id", idBeer);
+	}
+
+	internal override string GetAddUrl()
+	{
+		return "tavern/buy/";
+	}
+}

@@ -1,0 +1,6 @@
+internal class TimedMessage
+{
+	internal float Seconds;
+
+	internal string Message;
+}

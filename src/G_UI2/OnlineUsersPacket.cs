@@ -1,0 +1,17 @@
+internal class OnlineUsersPacket : Packet
+{
+	internal OnlineUsersPacket(int page)
+	{
+		m_form.cnv("page", page);
+	}
+
+	internal override string GetAddUrl()
+	{
+		return "info_board/users_online/";
+	}
+
+	internal override string GetModelName()
+	{
+		return "online";
+	}
+}

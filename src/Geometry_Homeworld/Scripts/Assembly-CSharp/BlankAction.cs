@@ -1,0 +1,6 @@
+internal class BlankAction : Action
+{
+	internal BlankAction()
+	{
+	}
+}

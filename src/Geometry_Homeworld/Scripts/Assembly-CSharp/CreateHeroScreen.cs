@@ -1,0 +1,256 @@
+using UnityEngine;
+using IxtaFen;
+using System;
+
+using System.Collections.Generic;
+
+
+internal partial class CreateHeroScreen : ScreenBase
+{
+    private static int reservedCounter;
+
+    internal static int MaxStatTotal;
+
+    private bool isFirstShow;
+
+    private bool isNameEdited;
+
+    private List<BattleAction> habitEntries;
+
+    private Facebook facebook;
+
+    private SpriteAnimationClip animationClip;
+
+    private CreateHeroPanel panel;
+
+    private Dictionary<CharacterRace, List<int>> traitChoices;
+
+    private int[] shownStats;
+
+    private bool isDragging;
+
+    private Vector2 pressPosition;
+
+    private float pressTime;
+
+    private string initialName;
+
+    private TextField nameField;
+
+	internal CreateHeroScreen()
+	{
+		isFirstShow = true;
+		panel = new CreateHeroPanel();
+		pressPosition = Vector2.zero;
+		initialName = string.Empty;
+	}
+
+	public static bool whithFB = false;
+
+	protected override bool IsContainsHelpBtn()
+	{
+		return false;
+	}
+
+	internal override void Reinit()
+	{
+	}
+
+	internal override void CloseDlg(bool escape)
+	{
+		base.CloseDlg(escape);
+		World.Instance.GameStateHolder.bwy("CreateHero", false);
+		ElementBase.NamedLocks.Remove("CreateHero");
+	}
+
+	protected override bool IsContainsBackBtn()
+	{
+		return false;
+	}
+
+	protected override float GetTimeFadeIn()
+	{
+		return 3f;
+	}
+
+	internal void SetTraitChoices(CharacterRace rc, List<int> arr)
+	{
+		if (!traitChoices.ContainsKey(rc))
+		{
+			traitChoices.Add(rc, arr);
+		}
+		else
+		{
+			traitChoices[rc] = arr;
+		}
+	}
+
+	internal override ScreenId ScreenID
+	{
+		get
+		{
+			return ScreenId.craft_hero;
+		}
+	}
+
+	private float GetValue(float val)
+	{
+		if (MaxStatTotal < 1)
+		{
+			return 0f;
+		}
+		return val * 100f / MaxStatTotal;
+	}
+
+	internal override void Update()
+	{
+		base.Update();
+	}
+
+	internal override void Draw()
+	{
+		panel.Draw();
+		if ((Event.current).type == EventType.MouseDown)
+		{
+			pressPosition = (Event.current).mousePosition;
+			pressTime = Time.time;
+		}
+		if ((Event.current).type == EventType.MouseUp)
+		{
+			float num = pressPosition.x - (Event.current).mousePosition.x;
+			if (isDragging)
+			{
+				if (num > 0f && isDragging)
+				{
+					bjx(null, null);
+				}
+				else
+				{
+					bjy(null, null);
+				}
+			}
+			isDragging = false;
+		}
+		base.Draw();
+	}
+
+	internal override void Show(bool bShow)
+	{
+	}
+
+	internal override int GetStartStepTutorial(int step)
+	{
+		return -1;
+	}
+
+	internal override void WakeUp()
+	{
+		InitMusic(m_BgMusicClipName);
+	}
+
+	internal override void Init(object state)
+	{
+		if ((int)(ScreenScaler.GetScreenType()) == 0)
+		{
+			float num = 0f;
+			if ((Screen.height) <= 240)
+			{
+				num = 1f;
+			}
+
+				Rect r = (panel.Label_4).get_Rect();
+				r.y -= num;
+				(panel.Label_4).set_Rect(r);
+
+				r = (panel.Label_3).get_Rect();
+				r.y -= num;
+				(panel.Label_3).set_Rect(r);
+
+				r = (panel.Label_2).get_Rect();
+				r.y -= num;
+				(panel.Label_2).set_Rect(r);
+		}
+		set_EnableFinalizeFadeIn(false);
+		World.Instance.Preferences.Delete();
+		if (ScreenHandler.CurrentState == LoadState.done)
+		{
+			InitMusic(m_BgMusicClipName);
+		}
+		panel.set_Rect(World.BaseWindowRect);
+		(panel.DrawTexture_Test).set_Texture((StyleSkinManager.GetStyle("Button", null).normal).background);
+		(panel.WindowEx).set_TitleText(Locale.GetText(ClientTextId.LBL_CREATE_A_HERO));
+		(panel.ButtonColored_1).set_ClickEvent(new ElementBase.ClickEventDelegate(bjb));
+		(panel.ButtonColored).set_ClickEvent(new ElementBase.ClickEventDelegate(biz));
+		(panel.Label_AgilityN).set_Text(m_Char.dwg(SkillType.agility).ToString());
+		(panel.Label_AttackN).set_Text(m_Char.dwg(SkillType.attack).ToString());
+		(panel.Label_DefenceN).set_Text(m_Char.dwg(SkillType.defence).ToString());
+		(panel.Label_HealthN).set_Text(m_Char.dwg(SkillType.health).ToString());
+		(panel.Label_LuckN).set_Text(m_Char.dwg(SkillType.luck).ToString());
+		(panel.ProgressBar_Attack).set_MaxValue(100f);
+		(panel.ProgressBar_Agility).set_MaxValue(100f);
+		(panel.ProgressBar_Defence).set_MaxValue(100f);
+		(panel.ProgressBar_Health).set_MaxValue(100f);
+		(panel.ProgressBar_Luck).set_MaxValue(100f);
+		this.biy();
+		initialName = m_Char.dwj();
+		int num3 = 5;
+		shownStats = new int[num3];
+		traitChoices = new Dictionary<CharacterRace, List<int>>();
+		m_Char.dwf(new HeroChangeListener(biw));
+		m_Char.dwf(new HeroNameListener(biw));
+
+		panel.TextField.set_Value(m_Char.dwj());
+		(panel.ToggleButtonMale).set_ClickEvent(new ElementBase.ClickEventDelegate(bjn));
+		(panel.ToggleButtonFemale).set_ClickEvent(new ElementBase.ClickEventDelegate(bjm));
+		(panel.ToggleButton_Orc).set_ClickEvent(new ElementBase.ClickEventDelegate(bjq));
+		(panel.ToggleButton_Human).set_ClickEvent(new ElementBase.ClickEventDelegate(bjs));
+		(panel.ToggleButton_Elf).set_ClickEvent(new ElementBase.ClickEventDelegate(bjr));
+		this.bjl();
+		this.bjj();
+		if (m_Char.dwj() != null)
+		{
+			(panel.TextField).set_Value(m_Char.dwj());
+		}
+		else
+		{
+			(panel.TextField).set_Value(string.Empty);
+		}
+		TextField textField = panel.TextField;
+		textField.set_ClickEvent((ElementBase.ClickEventDelegate)(object)Delegate.Combine((Delegate)textField.get_ClickEvent(), (Delegate)new ElementBase.ClickEventDelegate(bix)));
+		(panel.ButtonTexture_1).set_ClickEvent(new ElementBase.ClickEventDelegate(bjx));
+		(panel.ButtonTexture).set_ClickEvent(new ElementBase.ClickEventDelegate(bjy));
+		m_Char.dxd(new EventHandler(bjt));
+		bjf(m_Char.raceParams, null);
+		(panel.ToggleButtonFemale).set_Value(true);
+		(panel.ToggleButtonMale).set_Value(false);
+
+		m_Char.dyg();
+		this.bjj();
+		this.bjk();
+		ResourceCallback d = new ResourceCallback(new LoadCallback(bju), (object)1f);
+		World.Instance.gxy("WaitForTime", (object)d);
+	}
+
+	internal override void ShowHUD()
+	{
+		World.Instance.EventController.ejj(false);
+	}
+
+	protected override void OnDestroy()
+	{
+		World.Instance.LoginHandler = null;
+		m_Char.dwg(new HeroNameListener(biw));
+		TextField textField = panel.TextField;
+		textField.set_ClickEvent((ElementBase.ClickEventDelegate)(object)Delegate.Remove((Delegate)textField.get_ClickEvent(), (Delegate)new ElementBase.ClickEventDelegate(bix)));
+		m_Char.dwg(new HeroChangeListener(biw));
+		m_Char.dxe(new EventHandler(bjt));
+		(panel.AnimationsGUI).Delete();
+		(panel.DrawTextureAnimBg).Delete();
+		AnimationCleaner.doi();
+	}
+
+	public override Canvas GetScreenCanvas()
+	{
+		return panel;
+	}
+}

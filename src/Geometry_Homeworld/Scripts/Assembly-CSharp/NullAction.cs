@@ -1,0 +1,6 @@
+internal class NullAction : Action
+{
+	internal NullAction()
+	{
+	}
+}

@@ -1,0 +1,6 @@
+internal class StubAction : Action
+{
+	internal StubAction()
+	{
+	}
+}

@@ -1,0 +1,3 @@
+class EmptyDialogPolicy:DialogBase{
+	public EmptyDialogPolicy(){}
+}

@@ -1,0 +1,4 @@
+using System;
+
+internal class EmptyEventArgs:EventArgs{
+}

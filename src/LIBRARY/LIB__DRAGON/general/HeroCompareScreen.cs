@@ -1,0 +1,112 @@
+using System.Collections.Generic;
+
+using IxtaFen;
+
+using UnityEngine;
+
+partial class HeroCompareScreen:ScreenBase{
+	int stepIndex=0;
+	static int leftIndex;
+	static int rightIndex;
+	internal static AppInstance SelfInstance;
+	HeroInfo heroInfo;
+	List<BattleAction> leftActions;
+	List<BattleAction> rightActions;
+	SpriteAnimationClip leftClip;
+	SpriteAnimationClip rightClip;
+	HeroCompareDialog dialog;
+
+	internal static PlayerData RightCharacter;
+	static HeroCompareScreen(){
+		SelfInstance=AppInstance.Self;
+	}
+	internal override ScreenId ScreenID{
+		get{return ScreenId.facebook_synch;}
+	}
+	internal override void Show(bool bShow){}
+	internal override int GetStartStepTutorial(int step){
+		return -1;
+	}
+	internal override void Init(object state){
+		if (m_Char.inTutorial) {
+			GameObject tutorialObject=GameObject.Find(PlaceholderType.edi());
+			if(tutorialObject!=null){
+				TutorialHandler handler=tutorialObject.GetComponent<TutorialHandler>();
+				if(this!=null){
+					handler.gtt();
+				}
+			}
+		}
+		ScreenBase.RemoveDialog(125);
+		this.heroInfo=(HeroInfo)state;
+
+		this.dialog=new HeroCompareDialog();
+		this.dialog.set_Rect(World.BaseWindowRect);
+
+		this.dialog.WindowEx.set_TitleText(Locale.GetText(ClientTextId.DLG_HERO_ALREADY_EXISTS));
+
+		this.dialog.HTMLContent.ParamTable=new Dictionary<string, string>();
+		string s=" "+Locale.GetText(1).Trim();
+		s=s.Replace(" ", " [f:font_6][c:#feb7b5ff]").Trim();
+		this.dialog.HTMLContent.ParamTable.Add("game_name",s);
+		this.dialog.HTMLContent.set_HtmlText("<v><s><v><f><c><t font=font_4;text="+Locale.GetText(876)+";><f></v></s></v>");
+
+		this.dialog.ButtonColored_Back.set_IsVisible(false);
+		this.dialog.ButtonColored_Back.set_ClickEvent(new ElementBase.ClickEventDelegate(BackBtn_ClickEvent));
+
+		this.dialog.ButtonColored_LDetails.set_ClickEvent(new ElementBase.ClickEventDelegate(ShowLeftDetails));
+		this.dialog.ButtonColored_RDetails.set_ClickEvent(new ElementBase.ClickEventDelegate(ShowRightDetails));
+		this.dialog.ButtonColored_LKeep.set_ClickEvent(new ElementBase.ClickEventDelegate(KeepLeftHero));
+		this.dialog.ButtonColored_RKeep.set_ClickEvent(new ElementBase.ClickEventDelegate(KeepRightHero));
+		World.Instance.EventController.ejj(false);
+		this.InitHeroes();
+
+		this.dialog.Label_HeroNameL.set_Text(this.heroInfo.name);
+		this.dialog.Label_HeroNameR.set_Text(RightCharacter.dwj());
+		this.dialog.Label_HeroInfL.set_Text(Locale.GetText(ClientTextId.LBL_PLAYER_LEVEL)+" "+m_Char.dxr()+" "+World.gxx(m_Char.get_CurrRace()));
+		this.dialog.Label_HeroInfR.set_Text(Locale.GetText(ClientTextId.LBL_PLAYER_LEVEL)+" "+RightCharacter.dxr()+" "+World.gxx(RightCharacter.get_CurrRace()));
+	}
+	internal override void ShowHUD(){
+		World.Instance.EventController.ejj(false);
+	}
+	internal override void Draw(){
+		dialog.Draw();
+
+		base.Draw();
+	}
+	void FillParams(PlayerData character,Dictionary<string,object> table){
+		table.Add("lvl","[c:#feb7b5ff]"+character.dxr());
+		table.Add("race","[c:#feb7b5ff]"+World.gxx(character.get_CurrRace()));
+		table.Add("gender","[c:#feb7b5ff]"+World.gxx(character.get_CurrGender()));
+		table.Add("defence","[c:#feb7b5ff]"+character.dwg(SkillType.defence));
+		table.Add("attack","[c:#feb7b5ff]"+character.dwg(SkillType.attack));
+		table.Add("agility","[c:#feb7b5ff]"+character.dwg(SkillType.agility));
+		table.Add("health","[c:#feb7b5ff]"+character.dwg(SkillType.health));
+		table.Add("luck","[c:#feb7b5ff]"+character.dwg(SkillType.luck));
+		string s=character.dwh(BuildingType.tower).ToString();
+		table.Add("tower","[c:#feb7b5ff]"+s);
+		s=character.dwh(BuildingType.gold_treasury).ToString();
+		table.Add("g_treasury","[c:#feb7b5ff]"+s);
+		s=character.dwh(BuildingType.shrooms_treasury).ToString();
+		table.Add("s_treasury","[c:#feb7b5ff]"+s);
+		s=character.dwh(BuildingType.wall).ToString();
+		table.Add("walls","[c:#feb7b5ff]"+s);
+		s=character.dwh(BuildingType.road).ToString();
+		table.Add("h_road","[c:#feb7b5ff]"+s);
+		s=character.dwh(BuildingType.landscape).ToString();
+		table.Add("landscape","[c:#feb7b5ff]"+s);
+		s=character.dwh(BuildingType.golden_mine).ToString();
+		table.Add("g_mine","[c:#feb7b5ff]"+s);
+		s=character.dwh(BuildingType.stable).ToString();
+		table.Add("stable","[c:#feb7b5ff]"+s);
+	}
+	protected override bool IsContainsBackBtn(){return false;}
+	protected override void OnDestroy(){
+		this.dialog.AnimationsGUI_L.Delete();
+		this.dialog.AnimationsGUI_R.Delete();
+		this.dialog.DrawTextureAnimBg.Delete();
+	}
+	public override Canvas GetScreenCanvas(){
+		return this.dialog;
+	}
+}

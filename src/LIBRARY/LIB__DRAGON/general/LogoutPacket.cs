@@ -1,0 +1,14 @@
+class LogoutPacket:Packet{
+	internal LogoutPacket(){
+	}
+	/*! <summary> 
+		Disposes.
+		</summary>*/
+	public void Dispose(){
+		if(World.UseDebugLog)
+			UnityEngine.Debug.Log("PacketQuit dispose");
+	}
+	internal override string GetAddUrl(){
+		return "player/logout/";
+	}
+}

@@ -1,0 +1,7 @@
+using System.Collections.Generic;
+using IxtaFen;
+class TextListEntry{
+	internal string Name;
+	internal List<string> Values;
+	internal TextListEntry(){Values=new List<string>();}
+}

@@ -1,0 +1,20 @@
+using Extensions;
+using UnityEngine;
+
+internal class BuyGoldPacket : Packet
+{
+    internal BuyGoldPacket(int count)
+    {
+        m_form.cnv("shrooms", count);
+    }
+
+    internal override string GetAddUrl()
+    {
+        return "dealer/buy_gold/";
+    }
+
+    internal override string GetModelName()
+    {
+        return "current_user;user";
+    }
+}

@@ -1,0 +1,16 @@
+internal class MgatesUrlPacket : Packet
+{
+    internal MgatesUrlPacket()
+    {
+    }
+
+    internal override string GetAddUrl()
+    {
+        return "dealer/mgates_url/";
+    }
+
+    internal override string GetModelName()
+    {
+        return "url";
+    }
+}

@@ -1,0 +1,83 @@
+using System.Collections.Generic;
+using UnityEngine;
+
+using IxtaFen;
+
+class PurchaseLedger
+{
+    private int[] costTotals;
+    private Dictionary<string, int> purchasedItems;
+    private Dictionary<string, int> purchasedPotions;
+    
+    public PurchaseLedger()
+    {
+        this.costTotals = new int[2];
+        this.purchasedItems = new Dictionary<string, int>();
+        this.purchasedPotions = new Dictionary<string, int>();
+    }
+
+    internal string BuildTableHtml(float coeff, string style)
+    {
+        string costs = CostFormatter.FormatCost(this.costTotals);
+
+        return "<h><f><v height=" + ((int)(10 * coeff)) + "%;width =" + 90 + "%;style=" + style + ">" +
+            "<f><h><f><t font=font_6;text=[loc:610];>" + costs + "</h><f></v><f></h>";
+    }
+
+    internal bool IsPurchased(Item it)
+    {
+        if (it.efa == ItemKind.potions)
+        {
+            return this.purchasedPotions.ContainsKey(it.efc);
+        }
+
+        return this.purchasedItems.ContainsKey(it.egh());
+    }
+
+    internal void ApplyPurchase(Item it, bool buy)
+    {
+        if (it.efa == ItemKind.potions)
+        {
+            if (this.purchasedPotions.ContainsKey(it.efc))
+            {
+                this.purchasedPotions[it.efc]--;
+
+                if (this.purchasedPotions[it.efc] <= 0)
+                {
+                    this.purchasedPotions.Remove(it.efc);
+                }
+
+                int[] cost = (buy) ? it.efh : it.eff;
+                this.UpdateTotals(buy, cost);
+            }
+
+            return;
+        }
+
+        string key = it.egh();
+        if (this.purchasedItems.ContainsKey(key))
+        {
+            this.purchasedItems.Remove(key);
+
+            int[] cost = (buy) ? it.efh : it.eff;
+            this.UpdateTotals(buy, cost);
+        }
+    }
+
+    private void UpdateTotals(bool buy, int[] cost)
+    {
+        for (int i = 0; i < 2; i++)
+        {
+            if (buy)
+            {
+                this.costTotals[i] += cost[i];
+
+                if (World.UseDebugLog) Debug.Log("0.COST == " + this.costTotals[i]);
+            }
+            else
+            {
+                this.costTotals[i] -= cost[i];
+            }
+        }
+    }
+}

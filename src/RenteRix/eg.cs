@@ -1,0 +1,9 @@
+using UnityEngine;
+using IxtaFen;
+internal class NoOpAction : Action
+{
+    internal NoOpAction()
+    {
+    }
+
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public interface IHyperlinkCallback
+{
+	void onHyperlinkEnter(string hyperlink);
+	void onHyperLinkActivated(string hyperlink);
+	void onHyperlinkLeave(string hyperlink);
+}

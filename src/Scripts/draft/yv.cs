@@ -1,0 +1,17 @@
+internal class MansionRequest : Packet
+{
+    internal MansionRequest(string user_id) {
+        m_form.cnv("id", user_id);
+    }
+    internal MansionRequest() {
+    }
+
+
+    internal override string GetAddUrl() {
+        return "mansion/index/";
+    }
+
+    internal override string GetModelName() {
+        return "userbuildings;mansion";
+    }
+}

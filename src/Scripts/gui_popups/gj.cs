@@ -1,0 +1,8 @@
+using UnityEngine;
+
+internal enum DialogAction
+{
+    close,
+    ok,
+    repeat,
+};

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+internal enum TradeOutcome
+{
+    purchased,
+    sold,
+    self,
+    invalid
+}

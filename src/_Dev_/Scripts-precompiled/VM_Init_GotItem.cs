@@ -1,0 +1,4 @@
+internal class UploadResultHolder
+{
+	internal System.Net.UploadValuesCompletedEventArgs uploadResult;
+}

@@ -1,0 +1,23 @@
+//=============================================================================
+
+class InitLinkPacket2 : Packet
+{
+	//---------------------
+	internal InitLinkPacket2(string lud)
+	{
+		Packet.InitForm(m_form, lud);
+	}
+	internal override string GetModelName() 
+	{ 
+		return "init;link";
+	}
+	internal override string GetHS()
+	{
+		return "";
+	}
+	internal override string GetAddUrl() 
+	{ 
+		return "check_resources/"; 
+	}
+}
+//=============================================================================

@@ -1,0 +1,6 @@
+class ResponseReader : LevelState
+{
+	public ResponseReader()
+	{
+	}
+}

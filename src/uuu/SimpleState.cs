@@ -1,0 +1,7 @@
+using UnityEngine;
+//=============================================================================
+
+class SimpleState
+{
+	internal bool IsActive = false;
+}

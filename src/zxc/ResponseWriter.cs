@@ -1,0 +1,6 @@
+class ResponseWriter : LevelState
+{
+	public ResponseWriter()
+	{
+	}
+}
