@@ -20,7 +20,7 @@ public class GuildChatCanvas:IxtaFen.Canvas
     {
         Rect=new Rect(0f,0f,698f,349f);
         CanvasName="GuildChat";
-        Box=new Box(canvas:this);
+        Box=new Box(this);
         Box.ElementName="Box";
         Box.Rect=new Rect(0f,0f,70.8f,79.34528f);
         Box.LayoutMode=ElementBase.ElementLayoutMode.Relative;
@@ -31,7 +31,7 @@ public class GuildChatCanvas:IxtaFen.Canvas
         Box.Style=StyleSkinManager.GetStyle("BoxChat",Box.Style);
         Box.HandleClick=false;
         AddElement(element:Box);
-        ChatSideBox=new Box(canvas:this);
+        ChatSideBox=new Box(this);
         ChatSideBox.ElementName="Box_1";
         ChatSideBox.Rect=new Rect(71.4f,0f,28.74f,78.36677f);
         ChatSideBox.LayoutMode=ElementBase.ElementLayoutMode.Relative;

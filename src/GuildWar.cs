@@ -26,7 +26,7 @@ using UnityEngine;
             Rect = new Rect(0, 0, 698, 349);
             CanvasName = "GuildWar";
 
-            WindowEx = new WindowEx(canvas:this);
+            WindowEx = new WindowEx(this);
             WindowEx.ElementName = "WindowEx";
             WindowEx.Rect = new Rect(0, 0, 100, 100);
             WindowEx.LayoutMode = ElementBase.ElementLayoutMode.Relative;
@@ -49,7 +49,7 @@ using UnityEngine;
             WindowEx.HandleClick = false;
             AddElement(element:WindowEx);
 
-            DesignRect = new DesignRect(canvas:this);
+            DesignRect = new DesignRect(this);
             DesignRect.ElementName = "DesignRect";
             DesignRect.Rect = new Rect(1.4f, 14.2f, 97.2779388f, 81.08883f);
             DesignRect.LayoutMode = ElementBase.ElementLayoutMode.Relative;

@@ -48,7 +48,7 @@ partial class LanguageSelectDialog
         this.flagButtons.Add(5, this.CreateFlagButton(5, "flag_spanish", false, SystemLanguage.Spanish == systemLanguage));
         clickInfo.element = this.flagButtons[5];
         traits.HtmlElements.Add(5, clickInfo);
-        traits.Host(new DialogCallback(this.OnClose));
+        traits.Host = new DialogCallback(this.OnClose);
         traits.UseHtmlElements = true;
         DialogController frm = new DialogController(traits);
         ScreenBase.OpenDialog(frm);

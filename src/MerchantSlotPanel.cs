@@ -50,21 +50,21 @@ using UnityEngine;
             slotCount = CountSlots;
 
             ScrollGroup = new ScrollGroup(parentCanvas);
-            ScrollGroup.set_ElementName("ScrollGroupMerchant");
+            ScrollGroup.ElementName = "ScrollGroupMerchant";
             ScrollGroup.ent = slot_constrain;
 
             slotStyle = StyleSkinManager.GetStyle("ButtonInventoryItem", null);
-            ScrollGroup.set_Style(slotStyle);
-            ScrollGroup.set_WaitTime(0.25f);
+            ScrollGroup.Style = slotStyle;
+            ScrollGroup.WaitTime = 0.25f;
 
             ScrollGroup.MouseClickEvent = OnClickItemFirstTemp;
             ScrollGroup.DoubleClick = OnClickItemSecond;
            
-            ScrollGroup.set_Rect(new Rect(50.49f, 49.9f, 45.8f, 31.7f));
-            ScrollGroup.set_LayoutMode(ElementBase.ElementLayoutMode.Relative);
-            ScrollGroup.set_ParentRect(new Rect(276f, 95f, 800f, 480f));
-            ScrollGroup.set_CountButton(slotCount);
-            ScrollGroup.set_Dimension(rowCount);
+            ScrollGroup.Rect = new Rect(50.49f, 49.9f, 45.8f, 31.7f);
+            ScrollGroup.LayoutMode = ElementBase.ElementLayoutMode.Relative;
+            ScrollGroup.ParentRect = new Rect(276f, 95f, 800f, 480f);
+            ScrollGroup.CountButton = slotCount;
+            ScrollGroup.Dimension = rowCount;
             parentCanvas.AddElement(ScrollGroup);
 
             OnSlotsChanged(null, null);
@@ -107,7 +107,7 @@ using UnityEngine;
         private Vector2 GetStylePercentSize(GUIStyle style)
         {
             Texture2D tex = style.normal.background;
-            return new Vector2((((float)tex.width) * 100f) / ((float)this.parentCanvas.get_Rect().width), (((float)tex.height) * 100f) / ((float)this.parentCanvas.get_Rect().height));
+            return new Vector2((((float)tex.width) * 100f) / ((float)this.parentCanvas.Rect.width), (((float)tex.height) * 100f) / ((float)this.parentCanvas.Rect.height));
         }
 
 

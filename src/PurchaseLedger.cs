@@ -3,7 +3,7 @@ using UnityEngine;
 
 using IxtaFen;
 
-class PurchaseLedger
+partial class PurchaseLedger
 {
     private int[] costTotals;
     private Dictionary<string, int> purchasedItems;

@@ -5,7 +5,7 @@ using UnityEngine;
 
 internal partial class BattleScreen : ScreenBase
 {
-    private BattleCanvas m_BattleCanvas;
+    private BattleScreen2 m_BattleCanvas;
 
     private int m_Index;
     private BattleLog m_BattleLog;
@@ -108,7 +108,7 @@ internal partial class BattleScreen : ScreenBase
         }
         ElementBase.NamedLocks.fmi = false;
         m_Char.InitItems();
-        m_BattleCanvas = new BattleCanvas();
+        m_BattleCanvas = new BattleScreen2();
         if (ScreenScaler.GetScreenType() == 0)
         {
             m_BattleCanvas.Label_Hero.Font = (Font)ResourceCache.Load("font_6", new ResourceCallback(new LoadCallback(dek), null));

@@ -20,6 +20,10 @@ internal class ForgeScreen : ScreenBase
         }
     }
 
+    internal override void Show(bool bShow)
+    {
+    }
+
     internal override void ShowHUD()
     {
         World.Instance.EventController.ejj(false);
@@ -34,8 +38,8 @@ internal class ForgeScreen : ScreenBase
     internal override void Init(object state)
     {
         this.layout = new ForgeDesignLayout();
-        this.layout.set_Rect(World.BaseWindowRect);
-        this.m_BackBtn.set_Rect(this.layout.DesignRectTemplate.get_ScreenRect());
+        this.layout.Rect = World.BaseWindowRect;
+        this.m_BackBtn.Rect = this.layout.DesignRectTemplate.ScreenRect;
     }
 
     public override IxtaFen.Canvas GetScreenCanvas()

@@ -51,7 +51,7 @@ internal class GoldTreasuryScreen : ScreenBase
         }
 
         this.m_UpdateWnd = new BuildingManager(this, Locale.GetText(ClientTextId.BTN_TREASURY_GOLD));
-        this.m_BackBtn.set_Rect(this.m_UpdateWnd.bmr());
+        this.m_BackBtn.Rect = this.m_UpdateWnd.bmr();
     }
 
     internal override void ShowHUD()

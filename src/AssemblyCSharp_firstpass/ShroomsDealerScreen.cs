@@ -135,32 +135,32 @@ internal partial class ShroomsDealerScreen : ScreenBase
         }
 
         this.dealerCanvas = new DealerCanvas();
-        this.dealerCanvas.set_Rect(World.BaseWindowRect);
-        this.m_BackBtn.set_Rect(this.dealerCanvas.DesignRectTemplate.get_ScreenRect());
+        this.dealerCanvas.Rect = World.BaseWindowRect;
+        this.m_BackBtn.Rect = this.dealerCanvas.DesignRectTemplate.ScreenRect;
         ResourceCallback addIconCallback = new ResourceCallback(new LoadCallback(this.btw), null);
         ResourceCallback backIconCallback = new ResourceCallback(new LoadCallback(this.btx), null);
         IxtaFen.DialogButtonManager.SetButtonStyle(this.dealerCanvas.ButtonColored, DialogButton.Ok);
         IxtaFen.DialogButtonManager.SetButtonStyle(this.dealerCanvas.ButtonColored_1, DialogButton.Back);
-        this.dealerCanvas.ButtonColored.set_Icon((UnityEngine.Texture2D)ResourceCache.Load(this.dealerCanvas.ButtonColored.m_IconName, addIconCallback));
-        this.dealerCanvas.ButtonColored_1.set_Icon((UnityEngine.Texture2D)ResourceCache.Load(this.dealerCanvas.ButtonColored_1.m_IconName, backIconCallback));
+        this.dealerCanvas.ButtonColored.Icon = (UnityEngine.Texture2D)ResourceCache.Load(this.dealerCanvas.ButtonColored.m_IconName, addIconCallback);
+        this.dealerCanvas.ButtonColored_1.Icon = (UnityEngine.Texture2D)ResourceCache.Load(this.dealerCanvas.ButtonColored_1.m_IconName, backIconCallback);
         this.btv();
         if (this.showBaloon)
         {
             this.baloonGraphics = new IxtaFen.DrawTextureGraphics();
-            this.baloonGraphics.set_LayoutMode(IxtaFen.ElementBase.ElementLayoutMode.Absolute);
-            this.baloonGraphics.set_Rect(this.dealerCanvas.DesignRect_Baloon.get_ScreenRect());
+            this.baloonGraphics.LayoutMode = IxtaFen.ElementBase.ElementLayoutMode.Absolute;
+            this.baloonGraphics.Rect = this.dealerCanvas.DesignRect_Baloon.ScreenRect;
             ResourceCallback baloonCallback = new ResourceCallback(new LoadCallback(this.bty), null);
-            this.baloonGraphics.set_Texture((UnityEngine.Texture2D)ResourceCache.Load("dealer_baloon", baloonCallback));
+            this.baloonGraphics.Texture = (UnityEngine.Texture2D)ResourceCache.Load("dealer_baloon", baloonCallback);
             this.baloonGraphics.set_border(new UnityEngine.RectOffset(30, 20, 20, 20));
             this.baloonHtml = new IxtaFen.HTMLContent();
-            this.baloonHtml.set_LayoutMode(IxtaFen.ElementBase.ElementLayoutMode.Absolute);
-            this.baloonHtml.set_Rect(this.dealerCanvas.DesignRect_HTML.get_ScreenRect());
+            this.baloonHtml.LayoutMode = IxtaFen.ElementBase.ElementLayoutMode.Absolute;
+            this.baloonHtml.Rect = this.dealerCanvas.DesignRect_HTML.ScreenRect;
         }
 
-        this.dealerCanvas.ButtonColored.set_Text(Locale.GetText(ClientTextId.BTN_ADD));
-        this.dealerCanvas.ButtonColored.set_ClickEvent(new IxtaFen.ElementBase.ClickEventDelegate(this.buu));
-        this.dealerCanvas.ButtonColored_1.set_Text(Locale.GetText(ClientTextId.BTN_BACK));
-        this.dealerCanvas.ButtonColored_1.set_ClickEvent(new IxtaFen.ElementBase.ClickEventDelegate(this.bux));
+        this.dealerCanvas.ButtonColored.Text = Locale.GetText(ClientTextId.BTN_ADD);
+        this.dealerCanvas.ButtonColored.ClickEvent = new IxtaFen.ElementBase.ClickEventDelegate(this.buu);
+        this.dealerCanvas.ButtonColored_1.Text = Locale.GetText(ClientTextId.BTN_BACK);
+        this.dealerCanvas.ButtonColored_1.ClickEvent = new IxtaFen.ElementBase.ClickEventDelegate(this.bux);
         World.Instance.OnGetResultPlay(string.Empty);
         this.bub();
         this.buc();
@@ -168,7 +168,7 @@ internal partial class ShroomsDealerScreen : ScreenBase
         this.bud();
         this.btu(false);
         this.bua();
-        this.dealerCanvas.WindowEx.set_TitleText(Locale.GetText(ClientTextId.WND_CAPTION_SHROOMS_DEALER));
+        this.dealerCanvas.WindowEx.TitleText = Locale.GetText(ClientTextId.WND_CAPTION_SHROOMS_DEALER);
     }
 
     internal override void ShowHUD()

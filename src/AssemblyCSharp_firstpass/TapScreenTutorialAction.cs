@@ -54,7 +54,7 @@ internal partial class TapScreenTutorialAction : TBaseAction
                     }
 
                     this.targetElement = World.GetCurrentScreen().GetScreenCanvas().FindElement(et.m_GUIArrowTarget);
-                    arrowRect = this.targetElement.get_ScreenRect();
+                    arrowRect = this.targetElement.ScreenRect;
                     if (World.gxx() == ScaleMode2.width)
                     {
                         arrowRect.x *= World.GetLayoutScale();
@@ -68,7 +68,7 @@ internal partial class TapScreenTutorialAction : TBaseAction
                     break;
                 case PlacementTarget.hud:
                     this.targetElement = World.GetCurrentScreen().GetHud().FindElement(et.m_GUIArrowTarget);
-                    arrowRect = this.targetElement.get_ScreenRect();
+                    arrowRect = this.targetElement.ScreenRect;
                     break;
                 case PlacementTarget.screenbase:
                     this.targetElement = World.GetCurrentScreen().GetScreenSpecific(et.m_GUIArrowTarget);
@@ -82,7 +82,7 @@ internal partial class TapScreenTutorialAction : TBaseAction
                         UnityEngine.Debug.LogError((object)(" 1 TARGET ----- " + et.m_GUIArrowTarget + " " + (this.targetElement == null).ToString()));
                     }
 
-                    arrowRect = this.targetElement.get_ScreenRect();
+                    arrowRect = this.targetElement.ScreenRect;
                     bool isScaled = !(World.gxx() == ScaleMode2.none);
                     if (isScaled && et.UseCorrection)
                     {
@@ -94,8 +94,8 @@ internal partial class TapScreenTutorialAction : TBaseAction
             }
 
             this.arrow = new IxtaFen.ArrowTutorialElement();
-            this.arrow.set_ArrowType(this.m_et.m_ArrowToObject);
-            this.arrow.set_TargetRect(arrowRect);
+            this.arrow.ArrowType = this.m_et.m_ArrowToObject;
+            this.arrow.TargetRect = arrowRect;
         }
 
         this.InitWindow("label", new UnityEngine.GUI.WindowFunction(this.bvi), false);

@@ -23,7 +23,7 @@ internal partial class TutorialClickHighlight : TBaseAction
             this.m_Window.Draw();
             if (this.m_et.WaitScreen && !World.Instance.GameStateHolder.IsVisible())
             {
-                UnityEngine.GUI.BringWindowToFront(this.m_Window.get_WindowID());
+                UnityEngine.GUI.BringWindowToFront(this.m_Window.WindowID);
             }
         }
 
@@ -48,7 +48,7 @@ internal partial class TutorialClickHighlight : TBaseAction
             {
                 case PlacementTarget.canva:
                     this.targetElement = World.GetCurrentScreen().GetScreenCanvas().FindElement(this.m_et.m_GUIArrowTarget);
-                    arrowRect = this.targetElement.get_ScreenRect();
+                    arrowRect = this.targetElement.ScreenRect;
                     if (World.gxx() == ScaleMode2.width)
                     {
                         arrowRect.x -= World.BaseWindowRect.x;
@@ -62,7 +62,7 @@ internal partial class TutorialClickHighlight : TBaseAction
                     break;
                 case PlacementTarget.hud:
                     this.targetElement = World.GetCurrentScreen().GetHud().FindElement(this.m_et.m_GUIArrowTarget);
-                    arrowRect = this.targetElement.get_ScreenRect();
+                    arrowRect = this.targetElement.ScreenRect;
                     if (World.gxx() == ScaleMode2.width)
                     {
                         arrowRect.x -= World.BaseWindowRect.x;
@@ -78,18 +78,18 @@ internal partial class TutorialClickHighlight : TBaseAction
                     this.targetElement = World.GetCurrentScreen().GetScreenSpecific(this.m_et.m_GUIArrowTarget);
                     if (this.targetElement != null)
                     {
-                        arrowRect.x = this.targetElement.get_Rect().x - World.BaseWindowRect.x;
-                        arrowRect.y = this.targetElement.get_Rect().y - World.BaseWindowRect.y;
-                        arrowRect.width = this.targetElement.get_Rect().width;
-                        arrowRect.height = this.targetElement.get_Rect().height;
+                        arrowRect.x = this.targetElement.Rect.x - World.BaseWindowRect.x;
+                        arrowRect.y = this.targetElement.Rect.y - World.BaseWindowRect.y;
+                        arrowRect.width = this.targetElement.Rect.width;
+                        arrowRect.height = this.targetElement.Rect.height;
                     }
 
                     break;
             }
 
             this.arrow = new IxtaFen.ArrowTutorialElement();
-            this.arrow.set_ArrowType(this.m_et.m_ArrowToObject);
-            this.arrow.set_TargetRect(arrowRect);
+            this.arrow.ArrowType = this.m_et.m_ArrowToObject;
+            this.arrow.TargetRect = arrowRect;
         }
 
         if (!(this.m_et.m_GUIArrowTarget_1 == string.Empty))
@@ -98,7 +98,7 @@ internal partial class TutorialClickHighlight : TBaseAction
             {
                 case PlacementTarget.canva:
                     this.targetElement = World.GetCurrentScreen().GetScreenCanvas().FindElement(this.m_et.m_GUIArrowTarget_1);
-                    secondArrowRect = this.targetElement.get_ScreenRect();
+                    secondArrowRect = this.targetElement.ScreenRect;
                     if (World.gxx() == ScaleMode2.width)
                     {
                         secondArrowRect.x -= World.BaseWindowRect.x;
@@ -112,7 +112,7 @@ internal partial class TutorialClickHighlight : TBaseAction
                     break;
                 case PlacementTarget.hud:
                     this.targetElement = World.GetCurrentScreen().GetHud().FindElement(this.m_et.m_GUIArrowTarget_1);
-                    secondArrowRect = this.targetElement.get_ScreenRect();
+                    secondArrowRect = this.targetElement.ScreenRect;
                     if (World.gxx() == ScaleMode2.width)
                     {
                         secondArrowRect.x -= World.BaseWindowRect.x;
@@ -128,18 +128,18 @@ internal partial class TutorialClickHighlight : TBaseAction
                     this.targetElement = World.GetCurrentScreen().GetScreenSpecific(this.m_et.m_GUIArrowTarget_1);
                     if (this.targetElement != null)
                     {
-                        secondArrowRect.x = this.targetElement.get_Rect().x - World.BaseWindowRect.x;
-                        secondArrowRect.y = this.targetElement.get_Rect().y - World.BaseWindowRect.y;
-                        secondArrowRect.width = this.targetElement.get_Rect().width;
-                        secondArrowRect.height = this.targetElement.get_Rect().height;
+                        secondArrowRect.x = this.targetElement.Rect.x - World.BaseWindowRect.x;
+                        secondArrowRect.y = this.targetElement.Rect.y - World.BaseWindowRect.y;
+                        secondArrowRect.width = this.targetElement.Rect.width;
+                        secondArrowRect.height = this.targetElement.Rect.height;
                     }
 
                     break;
             }
 
             this.secondArrow = new IxtaFen.ArrowTutorialElement();
-            this.secondArrow.set_ArrowType(this.m_et.m_ArrowToObject);
-            this.secondArrow.set_TargetRect(secondArrowRect);
+            this.secondArrow.ArrowType = this.m_et.m_ArrowToObject;
+            this.secondArrow.TargetRect = secondArrowRect;
         }
 
         this.InitWindow("label", new UnityEngine.GUI.WindowFunction(this.bsv), false);

@@ -53,7 +53,7 @@ internal partial class WallScreen : ScreenBase
             this.InitMusic(this.m_BgMusicClipName);
         }
 
-        this.set_EnableFinalizeFadeIn(false);
+        this.EnableFinalizeFadeIn = false;
         this.m_Interior = new InteriorView(new System.EventHandler(this.OnScreenGameObject), "PointWalls", new System.EventHandler(this.bvl));
     }
 

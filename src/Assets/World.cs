@@ -227,6 +227,8 @@ public partial class World : MonoBehaviour {
 		LoaderHandler = new TimerManager();
 
 		Player = new PlayerData(BattleSide.self);
+		Player.Awake();
+		Player.Start();
 		EventController = new EventController(Player);
 
 		RegisterScreenPairs();
@@ -767,7 +769,7 @@ public partial class World : MonoBehaviour {
 			case NotificationCode.FRIENDSHIP_REQUEST:
 				string msgFormat3 = Locale.GetText(1333);
 				if (eh.Fields.ContainsKey("user_name"))
-					msgFormat3 = msgFormat3.Replace("&name", ColorPalette.GetColorHTML(PlayerAttribute.playerName) + eh.Fields["user_name"]);
+					msgFormat3 = msgFormat3.Replace("&name", IxtaFen.ColorPalette.GetColorHTML(PlayerAttribute.playerName) + eh.Fields["user_name"]);
 
 				int user_id = 0;
 				if (eh.Fields.ContainsKey("user_id"))
@@ -783,14 +785,14 @@ public partial class World : MonoBehaviour {
 			case NotificationCode.FRIENDSHIP_CONFIRMED:
 				string msgFormat5 = Locale.GetText(1335);
 				if (eh.Fields.ContainsKey("user_name"))
-					msgFormat5 = msgFormat5.Replace("&name", ColorPalette.GetColorHTML(PlayerAttribute.playerName) + eh.Fields["user_name"]);
+					msgFormat5 = msgFormat5.Replace("&name", IxtaFen.ColorPalette.GetColorHTML(PlayerAttribute.playerName) + eh.Fields["user_name"]);
 				OnFriendshipChanged(null, null);
 				ShowDialog("ib_friends", Locale.GetText(1334), msgFormat5, SoundKind.ui_message);
 				break;
 			case NotificationCode.FRIENDSHIP_CANCELED:
 				string msgFormat6 = Locale.GetText(1337);
 				if (eh.Fields.ContainsKey("user_name"))
-					msgFormat6 = msgFormat6.Replace("&name", ColorPalette.GetColorHTML(PlayerAttribute.playerName) + eh.Fields["user_name"]);
+					msgFormat6 = msgFormat6.Replace("&name", IxtaFen.ColorPalette.GetColorHTML(PlayerAttribute.playerName) + eh.Fields["user_name"]);
 				OnFriendshipChanged(null, null);
 				ShowDialog("ib_friends", Locale.GetText(1336), msgFormat6, SoundKind.ui_message);
 				break;

@@ -1,4 +1,4 @@
-internal class ResourceEntry
+internal partial class ResourceEntry
 {
 	internal string url;
 	internal UnityEngine.Object Asset;

@@ -93,13 +93,13 @@ internal partial class FindOpponentScreen : ScreenBase
 		timer = World.Instance.LoaderHandler.hlt(TimerKind.fight_timer);
 		if (timer <= 0f)
 		{
-			arenaCanvas.ProgressBar_Timer.set_Value(0f);
+			arenaCanvas.ProgressBar_Timer.Value = 0f;
 		}
 		else
 		{
-			arenaCanvas.ProgressBar_Timer.set_Value(timer / World.Instance.LoaderHandler.hlv(TimerKind.fight_timer) * 100f);
+			arenaCanvas.ProgressBar_Timer.Value = timer / World.Instance.LoaderHandler.hlv(TimerKind.fight_timer) * 100f;
 		}
-		arenaCanvas.ProgressBar_Timer.set_Text(World.Instance.LoaderHandler.hlu(TimerKind.fight_timer));
+		arenaCanvas.ProgressBar_Timer.Text = World.Instance.LoaderHandler.hlu(TimerKind.fight_timer);
 	}
 
 	internal override void Draw()
@@ -121,7 +121,7 @@ internal partial class FindOpponentScreen : ScreenBase
 			teamTab.Draw();
 			break;
 		}
-		if (notOpponentCanvas.get_Visible())
+		if (notOpponentCanvas.Visible)
 		{
 			notOpponentCanvas.Draw();
 		}
@@ -179,7 +179,7 @@ internal partial class FindOpponentScreen : ScreenBase
 		{
 			InitMusic(m_BgMusicClipName);
 		}
-		set_EnableFinalizeFadeIn(false);
+		EnableFinalizeFadeIn = false;
 		bool flag = true;
 		if (state != null && state.GetType() == typeof(bool))
 		{
@@ -198,7 +198,7 @@ internal partial class FindOpponentScreen : ScreenBase
 		if (ScreenScaler.GetScreenType() == 0)
 		{
 			ResourceCallback fontCallback = new ResourceCallback(cpd, null);
-			arenaCanvas.Btn_Attack.set_Font(ResourceCache.Load("font_5", fontCallback) as Font);
+			arenaCanvas.Btn_Attack.Font = ResourceCache.Load("font_5", fontCallback) as Font;
 		}
 		string text = string.Empty;
 		if (m_Char.inTutorial)
@@ -218,65 +218,65 @@ internal partial class FindOpponentScreen : ScreenBase
 			}
 			ServerHandler.SendPacketWithHandler(packet2, cpk);
 		}
-		arenaCanvas.Btn_Attack.set_ClickEvent(cos);
-		arenaCanvas.set_Rect(World.BaseWindowRect);
+		arenaCanvas.Btn_Attack.ClickEvent = cos;
+		arenaCanvas.Rect = World.BaseWindowRect;
 		if (ScreenScaler.GetScreenType() == 0)
 		{
-			Rect rect = arenaCanvas.OpponentName_Label.get_Rect();
+			Rect rect = arenaCanvas.OpponentName_Label.Rect;
 			rect.width = 41f;
 			rect.x = 1f;
-			arenaCanvas.OpponentName_Label.get_Style().border.left = 25;
-			arenaCanvas.OpponentName_Label.get_Style().border.right = 25;
-			arenaCanvas.OpponentName_Label.set_Font(ResourceCache.Load("font_4") as Font);
-			arenaCanvas.OpponentName_Label.set_Rect(rect);
+			arenaCanvas.OpponentName_Label.Style.border.left = 25;
+			arenaCanvas.OpponentName_Label.Style.border.right = 25;
+			arenaCanvas.OpponentName_Label.Font = ResourceCache.Load("font_4") as Font;
+			arenaCanvas.OpponentName_Label.Rect = rect;
 		}
-		m_BackBtn.set_Rect(arenaCanvas.DesignRectTemplate.get_ScreenRect());
-		arenaCanvas.WindowEx.set_TitleText("FIND AN OPPONENT");
-		arenaCanvas.WindowEx.set_ButtonContents(new GUIContent[3]);
-		arenaCanvas.WindowEx.get_ButtonContents()[0] = new GUIContent(Locale.GetText(ClientTextId.LBL_TAB_FIND_BY_SKILL));
-		arenaCanvas.WindowEx.get_ButtonContents()[1] = new GUIContent(Locale.GetText(ClientTextId.LBL_TAB_FIND_BY_NAME));
-		arenaCanvas.WindowEx.get_ButtonContents()[2] = new GUIContent(Locale.GetText(ClientTextId.LBL_TAB_ZOMBIE));
-		arenaCanvas.WindowEx.set_TitleText(Locale.GetText(ClientTextId.LBL_WND_FIND_AN_OPPONENT));
-		arenaCanvas.WindowEx.set_ClickEvent(cpu);
-		arenaCanvas.Toolbar.set_Contents(new ContentElement[3]);
-		arenaCanvas.Toolbar.get_Contents()[0] = new ContentElement(new GUIContent(Locale.GetText(633)), arenaCanvas.Toolbar.get_Style());
-		arenaCanvas.Toolbar.get_Contents()[1] = new ContentElement(new GUIContent(Locale.GetText(634)), arenaCanvas.Toolbar.get_Style());
-		arenaCanvas.Toolbar.get_Contents()[2] = new ContentElement(new GUIContent(Locale.GetText(635)), arenaCanvas.Toolbar.get_Style());
-		arenaCanvas.Toolbar_1.set_Contents(new ContentElement[15]);
+		m_BackBtn.Rect = arenaCanvas.DesignRectTemplate.ScreenRect;
+		arenaCanvas.WindowEx.TitleText = "FIND AN OPPONENT";
+		arenaCanvas.WindowEx.ButtonContents = new GUIContent[3];
+		arenaCanvas.WindowEx.ButtonContents[0] = new GUIContent(Locale.GetText(ClientTextId.LBL_TAB_FIND_BY_SKILL));
+		arenaCanvas.WindowEx.ButtonContents[1] = new GUIContent(Locale.GetText(ClientTextId.LBL_TAB_FIND_BY_NAME));
+		arenaCanvas.WindowEx.ButtonContents[2] = new GUIContent(Locale.GetText(ClientTextId.LBL_TAB_ZOMBIE));
+		arenaCanvas.WindowEx.TitleText = Locale.GetText(ClientTextId.LBL_WND_FIND_AN_OPPONENT);
+		arenaCanvas.WindowEx.ClickEvent = cpu;
+		arenaCanvas.Toolbar.Contents = new ContentElement[3];
+		arenaCanvas.Toolbar.Contents[0] = new ContentElement(new GUIContent(Locale.GetText(633)), arenaCanvas.Toolbar.Style);
+		arenaCanvas.Toolbar.Contents[1] = new ContentElement(new GUIContent(Locale.GetText(634)), arenaCanvas.Toolbar.Style);
+		arenaCanvas.Toolbar.Contents[2] = new ContentElement(new GUIContent(Locale.GetText(635)), arenaCanvas.Toolbar.Style);
+		arenaCanvas.Toolbar_1.Contents = new ContentElement[15];
 		string texture = TextureManager.GetTexture(SkillType.attack);
 		ResourceCallback iconCallback = new ResourceCallback(cpf, 0);
 		Texture2D image = ResourceCache.Load(texture, iconCallback) as Texture2D;
 		if (!World.UseResources)
 		{
-			arenaCanvas.Toolbar_1.get_Contents()[0] = new ContentElement(new GUIContent(image), arenaCanvas.Toolbar.get_Style());
+			arenaCanvas.Toolbar_1.Contents[0] = new ContentElement(new GUIContent(image), arenaCanvas.Toolbar.Style);
 		}
 		texture = TextureManager.GetTexture(SkillType.defence);
 		iconCallback = new ResourceCallback(cpf, 1);
 		image = (ResourceCache.Load(texture, iconCallback) as Texture2D);
 		if (!World.UseResources)
 		{
-			arenaCanvas.Toolbar_1.get_Contents()[1] = new ContentElement(new GUIContent(image), arenaCanvas.Toolbar.get_Style());
+			arenaCanvas.Toolbar_1.Contents[1] = new ContentElement(new GUIContent(image), arenaCanvas.Toolbar.Style);
 		}
 		texture = TextureManager.GetTexture(SkillType.agility);
 		iconCallback = new ResourceCallback(cpf, 2);
 		image = (ResourceCache.Load(texture, iconCallback) as Texture2D);
 		if (!World.UseResources)
 		{
-			arenaCanvas.Toolbar_1.get_Contents()[2] = new ContentElement(new GUIContent(image), arenaCanvas.Toolbar.get_Style());
+			arenaCanvas.Toolbar_1.Contents[2] = new ContentElement(new GUIContent(image), arenaCanvas.Toolbar.Style);
 		}
 		texture = TextureManager.GetTexture(SkillType.health);
 		iconCallback = new ResourceCallback(cpf, 3);
 		image = (ResourceCache.Load(texture, iconCallback) as Texture2D);
 		if (!World.UseResources)
 		{
-			arenaCanvas.Toolbar_1.get_Contents()[3] = new ContentElement(new GUIContent(image), arenaCanvas.Toolbar.get_Style());
+			arenaCanvas.Toolbar_1.Contents[3] = new ContentElement(new GUIContent(image), arenaCanvas.Toolbar.Style);
 		}
 		texture = TextureManager.GetTexture(SkillType.luck);
 		iconCallback = new ResourceCallback(cpf, 4);
 		image = (ResourceCache.Load(texture, iconCallback) as Texture2D);
 		if (!World.UseResources)
 		{
-			arenaCanvas.Toolbar_1.get_Contents()[4] = new ContentElement(new GUIContent(image), arenaCanvas.Toolbar.get_Style());
+			arenaCanvas.Toolbar_1.Contents[4] = new ContentElement(new GUIContent(image), arenaCanvas.Toolbar.Style);
 		}
 		Dictionary<SkillType, int> dictionary = new Dictionary<SkillType, int>();
 		m_Char.AddBoostSkills(ItemFilter.all, ref dictionary);
@@ -294,29 +294,29 @@ internal partial class FindOpponentScreen : ScreenBase
 				}
 				num2 += num3;
 			}
-			arenaCanvas.Toolbar_1.get_Contents()[num] = new ContentElement(new GUIContent(num2.ToString()), arenaCanvas.Toolbar.get_Style(), color);
+			arenaCanvas.Toolbar_1.Contents[num] = new ContentElement(new GUIContent(num2.ToString()), arenaCanvas.Toolbar.Style, color);
 			num++;
 		}
-		arenaCanvas.Toolbar_1.get_Contents()[10] = new ContentElement(new GUIContent(string.Empty), arenaCanvas.Toolbar.get_Style());
-		arenaCanvas.Toolbar_1.get_Contents()[11] = new ContentElement(new GUIContent(string.Empty), arenaCanvas.Toolbar.get_Style());
-		arenaCanvas.Toolbar_1.get_Contents()[12] = new ContentElement(new GUIContent(string.Empty), arenaCanvas.Toolbar.get_Style());
-		arenaCanvas.Toolbar_1.get_Contents()[13] = new ContentElement(new GUIContent(string.Empty), arenaCanvas.Toolbar.get_Style());
-		arenaCanvas.Toolbar_1.get_Contents()[14] = new ContentElement(new GUIContent(string.Empty), arenaCanvas.Toolbar.get_Style());
+		arenaCanvas.Toolbar_1.Contents[10] = new ContentElement(new GUIContent(string.Empty), arenaCanvas.Toolbar.Style);
+		arenaCanvas.Toolbar_1.Contents[11] = new ContentElement(new GUIContent(string.Empty), arenaCanvas.Toolbar.Style);
+		arenaCanvas.Toolbar_1.Contents[12] = new ContentElement(new GUIContent(string.Empty), arenaCanvas.Toolbar.Style);
+		arenaCanvas.Toolbar_1.Contents[13] = new ContentElement(new GUIContent(string.Empty), arenaCanvas.Toolbar.Style);
+		arenaCanvas.Toolbar_1.Contents[14] = new ContentElement(new GUIContent(string.Empty), arenaCanvas.Toolbar.Style);
 		cps();
 		cpp();
 		cpq();
 		cpr();
-		arenaCanvas.ButtonColored.set_IsEnabled(false);
-		arenaCanvas.ButtonColored.set_ClickEvent(cpm);
-		arenaCanvas.ProgressBar_Timer.set_Value(100f);
-		buttonColoredY = arenaCanvas.ButtonColored.get_Rect().y;
-		costContentY = arenaCanvas.HTMLContent_Cost.get_Rect().y;
+		arenaCanvas.ButtonColored.IsEnabled = false;
+		arenaCanvas.ButtonColored.ClickEvent = cpm;
+		arenaCanvas.ProgressBar_Timer.Value = 100f;
+		buttonColoredY = arenaCanvas.ButtonColored.Rect.y;
+		costContentY = arenaCanvas.HTMLContent_Cost.Rect.y;
 		notOpponentCanvas = new NotOpponentCanvas();
-		notOpponentCanvas.set_Rect(arenaCanvas.DesignRect_NotOpponent.get_ScreenRect());
-		notOpponentCanvas.set_Visible(false);
-		arenaCanvas.Toolbar.set_Value(-1);
-		arenaCanvas.Toolbar_1.set_Value(-1);
-		arenaCanvas.HTMLContent.set_HtmlText("<h><v><f><c><t text=[loc:918]><f></v></h>");
+		notOpponentCanvas.Rect = arenaCanvas.DesignRect_NotOpponent.ScreenRect;
+		notOpponentCanvas.Visible = false;
+		arenaCanvas.Toolbar.Value = -1;
+		arenaCanvas.Toolbar_1.Value = -1;
+		arenaCanvas.HTMLContent.HtmlText = "<h><v><f><c><t text=[loc:918]><f></v></h>";
 		cor();
 		cpg();
 		if (pendingOpponent != null)

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 
-class PriceTable
+partial class PriceTable
 {
     private static Dictionary<PriceType, PriceBase> tableElemets = new Dictionary<PriceType, PriceBase>();
 

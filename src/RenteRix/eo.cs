@@ -3,7 +3,7 @@ using IxtaFen;
 using System.Diagnostics;
 using Debug = UnityEngine.Debug;
 
-class BuildingLevelTable
+partial class BuildingLevelTable
 {
     private static Dictionary<BuildingType, int> TableContructionLevels = new Dictionary<BuildingType, int>();
     private static Dictionary<BuildingType, int> TableContructionLevelsToBuy = new Dictionary<BuildingType, int>();

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using UnityEngine;
 
-public class StatCalculator
+public partial class StatCalculator
 {
     private const int START_LEVEL_FOR_ENEMIES = 5;
 

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 
 
-class RequestForm
+partial class RequestForm
 {
     
     private UnityEngine.WWWForm m_form;

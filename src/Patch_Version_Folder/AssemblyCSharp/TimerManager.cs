@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using Assets.Scripts.UI._2D;
 using UnityEngine;
 
-internal class TimerManager
+internal partial class TimerManager
 {
     private Dictionary<TimerKind, TimedCallback> timers;
     private float timerValue;

@@ -702,10 +702,10 @@ public partial class PlayerData
             }
             if (table.ContainsKey("money3")) {
                 dyj((int)table["money3"]);
-                if (dwj() < 0) {
-                    ErrorReportException.SentFormattedMSG("PlayerMoney3 < 0  ==== " + dwj(), string.Empty);
+                if (GetMoney3() < 0) {
+                    ErrorReportException.SentFormattedMSG("PlayerMoney3 < 0  ==== " + GetMoney3(), string.Empty);
                 }
-                shrooms += dwj();
+                shrooms += GetMoney3();
             }
             dyi(shrooms);
             if (table.ContainsKey("money4")) {

@@ -138,7 +138,7 @@ internal partial class LoginScreen : ScreenBase
 		window.wndy = 75.2f;
 		window.width = 76.74f;
 		window.heigth = 20f;
-		if (ScreenScaler.GetScreenType() == ScreenType.none)
+		if (ScreenScaler.GetScreenType() == EScreenTypes.screen400x240)
 		{
 			window.wndy = 72.2f;
 			window.top = 2.7f;
@@ -230,7 +230,7 @@ internal partial class LoginScreen : ScreenBase
 	
 	private void InitRegisterCanvas(string mail,bool reg)
 	{
-		if (ScreenScaler.GetScreenType() == ScreenType.none)
+		if (ScreenScaler.GetScreenType() == EScreenTypes.screen400x240)
 		{
 			registerCanvas.WindowEx.ButtonSize = 12f;
 		}

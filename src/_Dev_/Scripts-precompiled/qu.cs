@@ -22,7 +22,7 @@ public partial class FontResolver
 			if (size != 20)
 			{
 				size += sizeOffset;
-				if (ScreenScaler.GetScreenType() == ScreenType.none)
+				if (ScreenScaler.GetScreenType() == EScreenTypes.screen400x240)
 				{
 					size = UnityEngine.Mathf.Clamp(size,1,14);
 				}

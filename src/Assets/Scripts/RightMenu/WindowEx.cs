@@ -356,7 +356,7 @@ namespace IxtaFen
                                     this._winOverButtonsPxl = 7f;
                                     this._buttonPadding = 9f;
                                 }
-                                if (Device.GetScreenType() == EScreenTypes.screen960x640)
+                                if (Device.GetScreenType() == EScreenTypes.screen960x540)
                                 {
                                     this._winOverButtonsPxl = 4f;
                                     this._buttonPadding = 2f;
@@ -390,7 +390,7 @@ namespace IxtaFen
                                 this._winOverButtonsPxl = 14.5f;
                                 this._buttonPadding = 9f;
                             }
-                            if (Device.GetScreenType() == EScreenTypes.screen960x640)
+                            if (Device.GetScreenType() == EScreenTypes.screen960x540)
                             {
                                 this._winOverButtonsPxl = 5f;
                                 this._buttonPadding = 5f;

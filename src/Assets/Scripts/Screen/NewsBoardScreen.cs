@@ -151,14 +151,14 @@ internal partial class NewsBoardScreen : ScreenBase
         var num2 = 0f;
         var num3 = m_arenaWin.ScrollGroup.ViewRect.width;
         var num4 = 6;
-        if (ScreenScaler.GetScreenType() == ScreenScaler.GetLayoutMode.Small)
+        if (ScreenScaler.GetScreenType() == EScreenTypes.screen400x240)
         {
             num4 = 4;
         }
         var num5 = m_arenaWin.ScrollGroup.ScreenRect.height / num4;
         var num7 = 0.1f;
         var num8 = 0.8f;
-        if (ScreenScaler.GetScreenType() == ScreenScaler.GetLayoutMode.Small)
+        if (ScreenScaler.GetScreenType() == EScreenTypes.screen400x240)
         {
             num7 = 0.2f;
             num8 = 0.5f;

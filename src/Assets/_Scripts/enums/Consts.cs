@@ -3274,4 +3274,34 @@ public enum ClientTextId
     [DescriptionText("")]
     BTN_RESEND = 1474,
 
+    [Category("LabelWindow")]
+    [DefaultString("EDIT HERO")]
+    [DescriptionText("")]
+    LBL_WND_EDIT_HERO = 1500,
+
+    [Category("Guild")]
+    [DefaultString("Structure")]
+    [DescriptionText("")]
+    GUILD_LBL_STRUCTURE = 1501,
+
+    [Category("Guild")]
+    [DefaultString("Chat")]
+    [DescriptionText("")]
+    GUILD_CHAT = 1502,
+
+    [Category("Guild")]
+    [DefaultString("War")]
+    [DescriptionText("")]
+    WAR = 1503,
+
+    [Category("Guild")]
+    [DefaultString("Requests")]
+    [DescriptionText("")]
+    GUILD_ADD_REQUESTS = 1504,
+
+    [Category("LabelWindow")]
+    [DefaultString("GUILD")]
+    [DescriptionText("")]
+    LBL_GUILD = 1505,
+
 }

@@ -41,7 +41,7 @@ public partial class ResourceCache
         {
             return true;
         }
-        if (ScreenScaler.GetScreenType() == HardwareHeight.Small)
+        if (ScreenScaler.GetScreenType() == EScreenTypes.screen400x240)
         {
             return true;
         }

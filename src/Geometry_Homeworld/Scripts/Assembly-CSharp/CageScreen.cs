@@ -56,7 +56,7 @@ internal class CageScreen : ScreenBase
 			InitMusic(m_BgMusicClipName);
 		}
 		m_UpdateWnd = new BuildingManager(this, Locale.GetText(ClientTextId.BTN_CAGE));
-		m_BackBtn.set_Rect(m_UpdateWnd.bmr());
+		m_BackBtn.Rect = m_UpdateWnd.bmr();
 	}
 
 	public override string GetContent(Dictionary<string, string> dic)

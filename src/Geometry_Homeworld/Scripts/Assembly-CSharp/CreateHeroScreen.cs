@@ -158,39 +158,39 @@ internal partial class CreateHeroScreen : ScreenBase
 				num = 1f;
 			}
 
-				Rect r = (panel.Label_4).get_Rect();
+				Rect r = (panel.Label_4).Rect;
 				r.y -= num;
-				(panel.Label_4).set_Rect(r);
+				(panel.Label_4).Rect = r;
 
-				r = (panel.Label_3).get_Rect();
+				r = (panel.Label_3).Rect;
 				r.y -= num;
-				(panel.Label_3).set_Rect(r);
+				(panel.Label_3).Rect = r;
 
-				r = (panel.Label_2).get_Rect();
+				r = (panel.Label_2).Rect;
 				r.y -= num;
-				(panel.Label_2).set_Rect(r);
+				(panel.Label_2).Rect = r;
 		}
-		set_EnableFinalizeFadeIn(false);
+		EnableFinalizeFadeIn = false;
 		World.Instance.Preferences.Delete();
 		if (ScreenHandler.CurrentState == LoadState.done)
 		{
 			InitMusic(m_BgMusicClipName);
 		}
-		panel.set_Rect(World.BaseWindowRect);
-		(panel.DrawTexture_Test).set_Texture((StyleSkinManager.GetStyle("Button", null).normal).background);
-		(panel.WindowEx).set_TitleText(Locale.GetText(ClientTextId.LBL_CREATE_A_HERO));
-		(panel.ButtonColored_1).set_ClickEvent(new ElementBase.ClickEventDelegate(bjb));
-		(panel.ButtonColored).set_ClickEvent(new ElementBase.ClickEventDelegate(biz));
-		(panel.Label_AgilityN).set_Text(m_Char.dwg(SkillType.agility).ToString());
-		(panel.Label_AttackN).set_Text(m_Char.dwg(SkillType.attack).ToString());
-		(panel.Label_DefenceN).set_Text(m_Char.dwg(SkillType.defence).ToString());
-		(panel.Label_HealthN).set_Text(m_Char.dwg(SkillType.health).ToString());
-		(panel.Label_LuckN).set_Text(m_Char.dwg(SkillType.luck).ToString());
-		(panel.ProgressBar_Attack).set_MaxValue(100f);
-		(panel.ProgressBar_Agility).set_MaxValue(100f);
-		(panel.ProgressBar_Defence).set_MaxValue(100f);
-		(panel.ProgressBar_Health).set_MaxValue(100f);
-		(panel.ProgressBar_Luck).set_MaxValue(100f);
+		panel.Rect = World.BaseWindowRect;
+		(panel.DrawTexture_Test).Texture = (StyleSkinManager.GetStyle("Button", null).normal).background;
+		(panel.WindowEx).TitleText = Locale.GetText(ClientTextId.LBL_CREATE_A_HERO);
+		(panel.ButtonColored_1).ClickEvent = new ElementBase.ClickEventDelegate(bjb);
+		(panel.ButtonColored).ClickEvent = new ElementBase.ClickEventDelegate(biz);
+		(panel.Label_AgilityN).Text = m_Char.dwg(SkillType.agility).ToString();
+		(panel.Label_AttackN).Text = m_Char.dwg(SkillType.attack).ToString();
+		(panel.Label_DefenceN).Text = m_Char.dwg(SkillType.defence).ToString();
+		(panel.Label_HealthN).Text = m_Char.dwg(SkillType.health).ToString();
+		(panel.Label_LuckN).Text = m_Char.dwg(SkillType.luck).ToString();
+		(panel.ProgressBar_Attack).MaxValue = 100f;
+		(panel.ProgressBar_Agility).MaxValue = 100f;
+		(panel.ProgressBar_Defence).MaxValue = 100f;
+		(panel.ProgressBar_Health).MaxValue = 100f;
+		(panel.ProgressBar_Luck).MaxValue = 100f;
 		this.biy();
 		initialName = m_Char.dwj();
 		int num3 = 5;
@@ -199,30 +199,30 @@ internal partial class CreateHeroScreen : ScreenBase
 		m_Char.dwf(new HeroChangeListener(biw));
 		m_Char.dwf(new HeroNameListener(biw));
 
-		panel.TextField.set_Value(m_Char.dwj());
-		(panel.ToggleButtonMale).set_ClickEvent(new ElementBase.ClickEventDelegate(bjn));
-		(panel.ToggleButtonFemale).set_ClickEvent(new ElementBase.ClickEventDelegate(bjm));
-		(panel.ToggleButton_Orc).set_ClickEvent(new ElementBase.ClickEventDelegate(bjq));
-		(panel.ToggleButton_Human).set_ClickEvent(new ElementBase.ClickEventDelegate(bjs));
-		(panel.ToggleButton_Elf).set_ClickEvent(new ElementBase.ClickEventDelegate(bjr));
+		panel.TextField.Value = m_Char.dwj();
+		(panel.ToggleButtonMale).ClickEvent = new ElementBase.ClickEventDelegate(bjn);
+		(panel.ToggleButtonFemale).ClickEvent = new ElementBase.ClickEventDelegate(bjm);
+		(panel.ToggleButton_Orc).ClickEvent = new ElementBase.ClickEventDelegate(bjq);
+		(panel.ToggleButton_Human).ClickEvent = new ElementBase.ClickEventDelegate(bjs);
+		(panel.ToggleButton_Elf).ClickEvent = new ElementBase.ClickEventDelegate(bjr);
 		this.bjl();
 		this.bjj();
 		if (m_Char.dwj() != null)
 		{
-			(panel.TextField).set_Value(m_Char.dwj());
+			(panel.TextField).Value = m_Char.dwj();
 		}
 		else
 		{
-			(panel.TextField).set_Value(string.Empty);
+			(panel.TextField).Value = string.Empty;
 		}
 		TextField textField = panel.TextField;
-		textField.set_ClickEvent((ElementBase.ClickEventDelegate)(object)Delegate.Combine((Delegate)textField.get_ClickEvent(), (Delegate)new ElementBase.ClickEventDelegate(bix)));
-		(panel.ButtonTexture_1).set_ClickEvent(new ElementBase.ClickEventDelegate(bjx));
-		(panel.ButtonTexture).set_ClickEvent(new ElementBase.ClickEventDelegate(bjy));
+		textField.ClickEvent = (ElementBase.ClickEventDelegate)(object)Delegate.Combine((Delegate)textField.ClickEvent, (Delegate)new ElementBase.ClickEventDelegate(bix));
+		(panel.ButtonTexture_1).ClickEvent = new ElementBase.ClickEventDelegate(bjx);
+		(panel.ButtonTexture).ClickEvent = new ElementBase.ClickEventDelegate(bjy);
 		m_Char.dxd(new EventHandler(bjt));
 		bjf(m_Char.raceParams, null);
-		(panel.ToggleButtonFemale).set_Value(true);
-		(panel.ToggleButtonMale).set_Value(false);
+		(panel.ToggleButtonFemale).Value = true;
+		(panel.ToggleButtonMale).Value = false;
 
 		m_Char.dyg();
 		this.bjj();
@@ -241,7 +241,7 @@ internal partial class CreateHeroScreen : ScreenBase
 		World.Instance.LoginHandler = null;
 		m_Char.dwg(new HeroNameListener(biw));
 		TextField textField = panel.TextField;
-		textField.set_ClickEvent((ElementBase.ClickEventDelegate)(object)Delegate.Remove((Delegate)textField.get_ClickEvent(), (Delegate)new ElementBase.ClickEventDelegate(bix)));
+		textField.ClickEvent = (ElementBase.ClickEventDelegate)(object)Delegate.Remove((Delegate)textField.ClickEvent, (Delegate)new ElementBase.ClickEventDelegate(bix));
 		m_Char.dwg(new HeroChangeListener(biw));
 		m_Char.dxe(new EventHandler(bjt));
 		(panel.AnimationsGUI).Delete();

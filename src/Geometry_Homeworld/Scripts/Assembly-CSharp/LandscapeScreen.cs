@@ -56,7 +56,7 @@ internal partial class LandscapeScreen : ScreenBase
 		{
 			InitMusic(m_BgMusicClipName);
 		}
-		set_EnableFinalizeFadeIn(false);
+		EnableFinalizeFadeIn = false;
 		m_Interior = new InteriorView(new System.EventHandler(OnScreenGameObject), "PointRoad", new System.EventHandler(bkq));
 	}
 

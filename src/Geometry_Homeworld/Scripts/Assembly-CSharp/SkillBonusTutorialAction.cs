@@ -41,10 +41,10 @@ internal partial class SkillBonusTutorialAction : TBaseAction
 			{
 				targetElement = World.GetCurrentScreen().GetScreenCanvas().FindElement(et.m_GUIArrowTarget);
 
-				Rect rect = targetElement.get_Rect();
+				Rect rect = targetElement.Rect;
 				rect.x -= World.BaseWindowRect.x * 100f / World.BaseWindowRect.width;
 				rect.y -= World.BaseWindowRect.y * 100f / World.BaseWindowRect.height;
-				targetElement.set_Rect(rect);
+				targetElement.Rect = rect;
 			}
 
 				break;
@@ -56,8 +56,8 @@ internal partial class SkillBonusTutorialAction : TBaseAction
 				break;
 			}
 			arrow = new ArrowTutorialElement();
-			arrow.set_ArrowType(m_et.m_ArrowToObject);
-			arrow.set_TargetRect(targetElement.get_ScreenRect());
+			arrow.ArrowType = m_et.m_ArrowToObject;
+			arrow.TargetRect = targetElement.ScreenRect;
 		}
 		ScreenBase ScreenBase = World.GetCurrentScreen();
 		if (ScreenBase is MerchantScreen)

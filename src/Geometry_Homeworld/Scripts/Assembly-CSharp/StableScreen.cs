@@ -50,7 +50,7 @@ internal partial class StableScreen : ScreenBase
 		{
 			InitMusic(m_BgMusicClipName);
 		}
-		set_EnableFinalizeFadeIn(false);
+		EnableFinalizeFadeIn = false;
 		m_Interior = new InteriorView(new System.EventHandler(OnScreenGameObject), "PointStable", new System.EventHandler(blo));
 	}
 

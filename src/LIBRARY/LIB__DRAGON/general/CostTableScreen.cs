@@ -23,7 +23,7 @@ internal partial class CostTableScreen:ScreenBase{
 	}
 	internal override void Init(object state){
 		this.canvas=new TableCostCanvas();
-		this.canvas.set_Rect(World.BaseWindowRect);
+		this.canvas.Rect = World.BaseWindowRect;
 		string s=ResourcesProc.GetCachedDirectory();
 		s+="/"+CurrentScreenID+"_costs.txt";
 		this.canvas.Table._curLevel=m_Char.dwh(World.GetBuildingForScreen(CurrentScreenID));
@@ -33,13 +33,13 @@ internal partial class CostTableScreen:ScreenBase{
 			return;
 		}		
 		this.canvas.Table._curLevel=m_Char.dwh(World.GetBuildingForScreen(CurrentScreenID));
-		this.canvas.Table.set_ContentTable(Table.OpenFromFile(s));
-		this.canvas.Table.set_ShowTitle(true);
-		this.canvas.Table.set_ParentRect(this.canvas.get_Rect());
+		this.canvas.Table.ContentTable = Table.OpenFromFile(s);
+		this.canvas.Table.ShowTitle = true;
+		this.canvas.Table.ParentRect = this.canvas.Rect;
 		this.canvas.Table.RecalcArrayContent();
 		this.canvas.Table.CalcContentHeigth();
-		canvas.Button.set_ClickEvent(Back);
-		canvas.ButtonUp.set_ClickEvent(new ElementBase.ClickEventDelegate(Upgrade));
+		canvas.Button.ClickEvent = Back;
+		canvas.ButtonUp.ClickEvent = new ElementBase.ClickEventDelegate(Upgrade);
 	}
 	internal override void ShowHUD(){}
 	void Upgrade(object sender,ElementEventArgs eventData){

@@ -41,30 +41,30 @@ partial class HeroCompareScreen:ScreenBase{
 		this.heroInfo=(HeroInfo)state;
 
 		this.dialog=new HeroCompareDialog();
-		this.dialog.set_Rect(World.BaseWindowRect);
+		this.dialog.Rect = World.BaseWindowRect;
 
-		this.dialog.WindowEx.set_TitleText(Locale.GetText(ClientTextId.DLG_HERO_ALREADY_EXISTS));
+		this.dialog.WindowEx.TitleText = Locale.GetText(ClientTextId.DLG_HERO_ALREADY_EXISTS);
 
 		this.dialog.HTMLContent.ParamTable=new Dictionary<string, string>();
 		string s=" "+Locale.GetText(1).Trim();
 		s=s.Replace(" ", " [f:font_6][c:#feb7b5ff]").Trim();
 		this.dialog.HTMLContent.ParamTable.Add("game_name",s);
-		this.dialog.HTMLContent.set_HtmlText("<v><s><v><f><c><t font=font_4;text="+Locale.GetText(876)+";><f></v></s></v>");
+		this.dialog.HTMLContent.HtmlText = "<v><s><v><f><c><t font=font_4;text="+Locale.GetText(876)+";><f></v></s></v>";
 
-		this.dialog.ButtonColored_Back.set_IsVisible(false);
-		this.dialog.ButtonColored_Back.set_ClickEvent(new ElementBase.ClickEventDelegate(BackBtn_ClickEvent));
+		this.dialog.ButtonColored_Back.IsVisible = false;
+		this.dialog.ButtonColored_Back.ClickEvent = new ElementBase.ClickEventDelegate(BackBtn_ClickEvent);
 
-		this.dialog.ButtonColored_LDetails.set_ClickEvent(new ElementBase.ClickEventDelegate(ShowLeftDetails));
-		this.dialog.ButtonColored_RDetails.set_ClickEvent(new ElementBase.ClickEventDelegate(ShowRightDetails));
-		this.dialog.ButtonColored_LKeep.set_ClickEvent(new ElementBase.ClickEventDelegate(KeepLeftHero));
-		this.dialog.ButtonColored_RKeep.set_ClickEvent(new ElementBase.ClickEventDelegate(KeepRightHero));
+		this.dialog.ButtonColored_LDetails.ClickEvent = new ElementBase.ClickEventDelegate(ShowLeftDetails);
+		this.dialog.ButtonColored_RDetails.ClickEvent = new ElementBase.ClickEventDelegate(ShowRightDetails);
+		this.dialog.ButtonColored_LKeep.ClickEvent = new ElementBase.ClickEventDelegate(KeepLeftHero);
+		this.dialog.ButtonColored_RKeep.ClickEvent = new ElementBase.ClickEventDelegate(KeepRightHero);
 		World.Instance.EventController.ejj(false);
 		this.InitHeroes();
 
-		this.dialog.Label_HeroNameL.set_Text(this.heroInfo.name);
-		this.dialog.Label_HeroNameR.set_Text(RightCharacter.dwj());
-		this.dialog.Label_HeroInfL.set_Text(Locale.GetText(ClientTextId.LBL_PLAYER_LEVEL)+" "+m_Char.dxr()+" "+World.gxx(m_Char.get_CurrRace()));
-		this.dialog.Label_HeroInfR.set_Text(Locale.GetText(ClientTextId.LBL_PLAYER_LEVEL)+" "+RightCharacter.dxr()+" "+World.gxx(RightCharacter.get_CurrRace()));
+		this.dialog.Label_HeroNameL.Text = this.heroInfo.name;
+		this.dialog.Label_HeroNameR.Text = RightCharacter.dwj();
+		this.dialog.Label_HeroInfL.Text = Locale.GetText(ClientTextId.LBL_PLAYER_LEVEL)+" "+m_Char.dxr()+" "+World.gxx(m_Char.CurrRace);
+		this.dialog.Label_HeroInfR.Text = Locale.GetText(ClientTextId.LBL_PLAYER_LEVEL)+" "+RightCharacter.dxr()+" "+World.gxx(RightCharacter.CurrRace);
 	}
 	internal override void ShowHUD(){
 		World.Instance.EventController.ejj(false);
@@ -76,8 +76,8 @@ partial class HeroCompareScreen:ScreenBase{
 	}
 	void FillParams(PlayerData character,Dictionary<string,object> table){
 		table.Add("lvl","[c:#feb7b5ff]"+character.dxr());
-		table.Add("race","[c:#feb7b5ff]"+World.gxx(character.get_CurrRace()));
-		table.Add("gender","[c:#feb7b5ff]"+World.gxx(character.get_CurrGender()));
+		table.Add("race","[c:#feb7b5ff]"+World.gxx(character.CurrRace));
+		table.Add("gender","[c:#feb7b5ff]"+World.gxx(character.CurrGender));
 		table.Add("defence","[c:#feb7b5ff]"+character.dwg(SkillType.defence));
 		table.Add("attack","[c:#feb7b5ff]"+character.dwg(SkillType.attack));
 		table.Add("agility","[c:#feb7b5ff]"+character.dwg(SkillType.agility));

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using IxtaFen;
-class TextListEntry{
+partial class TextListEntry{
 	internal string Name;
 	internal List<string> Values;
 	internal TextListEntry(){Values=new List<string>();}

@@ -26,31 +26,31 @@ partial class TreasuryScreen:ScreenBase{
 			this.InitMusic (this.m_BgMusicClipName);
 		}
 		Scene.add_m_Inited(new System.EventHandler(OnSceneInited));
-		canvas.set_Rect(World.BaseWindowRect);
-		m_BackBtn.set_Rect(canvas.DesignRect.get_ScreenRect());
-		canvas.Button.set_ClickEvent(new IxtaFen.ElementBase.ClickEventDelegate(FirstAction_Click));
-		canvas.Button_1.set_ClickEvent(new IxtaFen.ElementBase.ClickEventDelegate(SecondAction_Click));
-		canvas.Button_2.set_ClickEvent(new IxtaFen.ElementBase.ClickEventDelegate(ThirdAction_Click));
-		canvas.Button_3.set_ClickEvent(new IxtaFen.ElementBase.ClickEventDelegate(FirstAction_Click));
-		canvas.Button_4.set_ClickEvent(new IxtaFen.ElementBase.ClickEventDelegate(SecondAction_Click));
-		canvas.Button_5.set_ClickEvent(new IxtaFen.ElementBase.ClickEventDelegate(ThirdAction_Click));
+		canvas.Rect = World.BaseWindowRect;
+		m_BackBtn.Rect = canvas.DesignRect.ScreenRect;
+		canvas.Button.ClickEvent = new IxtaFen.ElementBase.ClickEventDelegate(FirstAction_Click);
+		canvas.Button_1.ClickEvent = new IxtaFen.ElementBase.ClickEventDelegate(SecondAction_Click);
+		canvas.Button_2.ClickEvent = new IxtaFen.ElementBase.ClickEventDelegate(ThirdAction_Click);
+		canvas.Button_3.ClickEvent = new IxtaFen.ElementBase.ClickEventDelegate(FirstAction_Click);
+		canvas.Button_4.ClickEvent = new IxtaFen.ElementBase.ClickEventDelegate(SecondAction_Click);
+		canvas.Button_5.ClickEvent = new IxtaFen.ElementBase.ClickEventDelegate(ThirdAction_Click);
 		this.FitButtonSize(canvas.Button_3);
 		this.FitButtonSize(canvas.Button_4);
 		this.FitButtonSize(canvas.Button_5);
-		canvas.DrawTextureGraphics.set_HandleClick(true);
-		canvas.DrawTextureGraphics_1.set_HandleClick(true);
-		canvas.DrawTextureGraphics_2.set_HandleClick(true);
+		canvas.DrawTextureGraphics.HandleClick = true;
+		canvas.DrawTextureGraphics_1.HandleClick = true;
+		canvas.DrawTextureGraphics_2.HandleClick = true;
 		InitObjects();
 	}
 	internal override void ShowHUD() {}
 	void FitButtonSize(IxtaFen.Button m_but){
-		Vector2 size=m_but.get_Style().CalcSize(m_but.get_Content());
-		Rect x=m_but.get_ScreenRect();
+		Vector2 size=m_but.Style.CalcSize(m_but.Content);
+		Rect x=m_but.ScreenRect;
 		x.width=size.x*100f/World.BaseWindowRect.width;
 		x.height=(size.y+x.width*0.2f)*100f/World.BaseWindowRect.height;
 		x.x=x.x*100f/World.BaseWindowRect.width;
 		x.y=x.y*100f/World.BaseWindowRect.height;
-		m_but.set_Rect(x);
+		m_but.Rect = x;
 	}
 	protected override void OnDestroy(){
 		ApplyUserDataAction.AfterApply-=new System.EventHandler(OnUserDataApplied);

@@ -18,19 +18,19 @@ partial class TutorialHighlightAction:TBaseAction{
 		shadowTexture.SetPixel(0, 0,new Color(0f, 0f, 0f, ALPHA_SHADOW));
 		shadowTexture.Apply();
 		this.InitWindow("Box", new GUI.WindowFunction(this.DrawWindow), false);
-		GameObject screenObject=GameObject.Find(World.GetCurrentScreen().get_ScreenID().ToString());
+		GameObject screenObject=GameObject.Find(World.GetCurrentScreen().ScreenID.ToString());
 		GameObject buildingObject=screenObject.transform.FindChild("vlg_"+eT.m_building).gameObject;
 		this.hotNameObject=buildingObject.transform.FindChild("HotName").gameObject;
 		Vector3 position=hotNamePosition=hotNameObject.transform.position;
-		position.y+=World.BaseWindowRect.y*World.get_ScaleCoeff().y;
-		position.x-=World.BaseWindowRect.x * World.get_ScaleCoeff().x;
+		position.y+=World.BaseWindowRect.y*World.ScaleCoeff.y;
+		position.x-=World.BaseWindowRect.x * World.ScaleCoeff.x;
 		hotNameObject.transform.position=position;
 		this.scene=screenObject.GetComponent<Scene>();
 		Scene.CameraPosInLocationChanged+=new CameraPosDelegate(OnCameraPosChanged);
 		SceneEventData eventData=new SceneEventData();
 		eventData.ana=scene.curr_point;
 		eventData.amz=new System.EventHandler(OnCameraPosChanged);
-		eventData.name = World.GetCurrentScreen().get_ScreenID().ToString();
+		eventData.name = World.GetCurrentScreen().ScreenID.ToString();
 		World.Instance.gxy("OnSceneStarted", eventData);
 	}
 	internal bool IsHotButtonMissing(){return scene.GetHotButtonObject(m_et.m_building)==null;}

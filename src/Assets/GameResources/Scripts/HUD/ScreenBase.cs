@@ -245,7 +245,7 @@ internal abstract partial class ScreenBase
             dialogParams1.ButtonList = buttons;
         if (use_btn)
             dialogParams1.ShowButton = true;
-        dialogParams1.Host(dlg);
+        dialogParams1.Host = dlg;
         DialogController htmlProfile = new DialogController(dialogParams1);
         htmlProfile.GetDialog().HTMLContent.Tag = panelBoost;
         htmlProfile.GetDialog().HTMLContent.OnRecalcContent = new IxtaFen.ElementBase.ClickEventDelegate(ScreenBase.OnRecalcContentDlgProfile);
@@ -897,7 +897,7 @@ internal abstract partial class ScreenBase
     {
         DialogTraits2 dialogParams = new DialogTraits2();
         dialogParams.WindowId = id;
-        dialogParams.Host(dialod_event);
+        dialogParams.Host = dialod_event;
         DialogTraits2 parameters = dialogParams;
         ScreenBase.OpenDialog(new DialogController(parameters));
     }
@@ -928,7 +928,7 @@ internal abstract partial class ScreenBase
     {
         string text = Locale.GetText(this.GetLinkedHelp());
         DialogTraits2 htmlParams = new DialogTraits2();
-        htmlParams.Host(new DialogCallback(this.OnHelpWndBtn));
+        htmlParams.Host = new DialogCallback(this.OnHelpWndBtn);
         htmlParams.WindowId = 100;
         DialogWindowData windowHtmlContentFromBinary = WindowsManager.GetWindowHTMLContentFromBinary(htmlParams.WindowId);
         windowHtmlContentFromBinary.content = this.screen_help_templ;
@@ -943,7 +943,7 @@ internal abstract partial class ScreenBase
     {
         string str = Locale.GetText(this.GetLinkedHelp());
         DialogTraits2 htmlParams = new DialogTraits2();
-        htmlParams.Host(new DialogCallback(this.OnHelpWndBtn));
+        htmlParams.Host = new DialogCallback(this.OnHelpWndBtn);
         htmlParams.WindowId = 99;
         htmlParams.ClickHandler = new IxtaFen.ElementBase.ClickEventDelegate(this.OnMoreHelpBtnClick);
         DialogController parameters = new DialogController(htmlParams);

@@ -196,7 +196,7 @@ public partial class BattleScreen2: IxtaFen.Canvas
 			Label_Hero.Color = new Color(1f, 1f, 1f, 1f);
 			Label_Hero.ParentRect = new Rect(433f, 236f, 800f, 480f);
 			string t_FontName = "font_8";
-			if(ScreenScaler.GetLayoutMode() == eLocale.RU)
+			if(Locale.GetCurrentLocaleInt() == (int)SystemLanguage.Russian)
 			{
 				t_FontName = "font_6";
 			}

@@ -386,7 +386,7 @@ public partial class World : MonoBehaviour
 		traits.ButtonList = new ArrayList();
 		traits.ButtonList.Add(DialogButton.Download);
 		traits.ShowButton = true;
-		traits.Host(new DialogCallback(World.OnUpdateDownloadClicked));
+		traits.Host = new DialogCallback(World.OnUpdateDownloadClicked);
 		DialogController controller = new DialogController(traits);
 		controller.GetDialog().WindowEx.TitleText = traits.Template.caption;
 		controller.GetDialog().WindowEx.ShowTitle = true;
@@ -458,15 +458,6 @@ public partial class World : MonoBehaviour
 	}
 
 	[System.Diagnostics.DebuggerHidden]
-	private IEnumerator LoadFileFromServer(object obj)
-	{
-		World.LoadFileFromServerState state = new World.LoadFileFromServerState();
-		state.Context = obj;
-		state.Pending = obj;
-		return state;
-	}
-
-	[System.Diagnostics.DebuggerHidden]
 	private IEnumerator CheckAllResources(object obj)
 	{
 		World.CheckAllResourcesState state = new World.CheckAllResourcesState();
@@ -490,15 +481,6 @@ public partial class World : MonoBehaviour
 		World.FindElementState state = new World.FindElementState();
 		state.Context = val;
 		state.Pending = val;
-		return state;
-	}
-
-	[System.Diagnostics.DebuggerHidden]
-	private IEnumerator ScrollAnim(object val)
-	{
-		World.ScrollAnimState state = new World.ScrollAnimState();
-		state.RequestArg = val;
-		state.SavedCurrent = val;
 		return state;
 	}
 
@@ -618,7 +600,7 @@ public partial class World : MonoBehaviour
 		case "Label_Shrooms":
 			{
 				flag = true;
-				int current = World.Instance.Player.dwj();
+				int current = World.Instance.Player.GetMoney3();
 				int remaining = World.Instance.Player.dyh() - current;
 				if (remaining < 0)
 				{

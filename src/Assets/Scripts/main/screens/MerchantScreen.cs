@@ -276,7 +276,7 @@ partial class MerchantScreen : ScreenBase
         layout = new MerchantWindowLayout();
 		
         layout.WindowEx_2.ElementName = "WindowEx_2";
-		if (ScreenScaler.GetScreenType() != ScreenScaler.GetLayoutMode.Default)
+		if (ScreenScaler.GetScreenType() != EScreenTypes.screen800x480)
 		{
 			Rect value = layout.HTMLContent.Rect;
 			value.y += 1f;
@@ -664,7 +664,7 @@ partial class MerchantScreen : ScreenBase
         DialogTraits2 traits = new DialogTraits2();
         traits.WindowId = 83;
         DialogWindowData windowHTMLContentFromBinary = WindowsManager.GetWindowHTMLContentFromBinary(traits.WindowId);
-        if (ScreenScaler.GetScreenType() == ScreenScaler.GetLayoutMode.Default)
+        if (ScreenScaler.GetScreenType() == EScreenTypes.screen800x480)
         {
             windowHTMLContentFromBinary.heigth += 10f;
         }
@@ -672,7 +672,7 @@ partial class MerchantScreen : ScreenBase
         string sParam = this.merchantInventory.BuildWindowXml(windowHTMLContentFromBinary.heigth, out num2, boost);
         traits.HtmlOverride = sParam;
         traits.MinSize = new Vector2(windowHTMLContentFromBinary.width, num2);
-        traits.Host(new DialogCallback(OnRollbackDialogResult));
+        traits.Host = new DialogCallback(OnRollbackDialogResult);
         traits.Template = windowHTMLContentFromBinary;
         ScreenBase.OpenDialog(new DialogController(traits));
     }

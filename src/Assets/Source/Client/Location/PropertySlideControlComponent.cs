@@ -49,7 +49,7 @@ internal partial class FightTimerView
 
     private string GetHTML(string reason)
     {
-        if (ScreenScaler.GetScreenType() == ScreenScaler.GetLayoutMode.Default)
+        if (ScreenScaler.GetScreenType() == EScreenTypes.screen800x480)
         {
             return "<v>\r\n                   <f>\r\n                   <h height=2%><f><t font=" + GetFontName() + ";text=" + reason +
                    ";><f></h>\r\n                   <f>\r\n                   <h height=2%><f><t text=[loc:937];><f>\r\n                   <e eid=0; width=35%;><f></h>\r\n                   <f>\r\n                   </v>";

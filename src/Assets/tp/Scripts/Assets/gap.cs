@@ -99,22 +99,22 @@ internal partial class SlotListPanel
             EventResetPos = new EventHandler(this.cep),
             ElementName = "ScrollGroup"
         };
-        this.scroll.set_Rect(rc_percent);
-        this.scroll.set_LayoutMode(ElementBase.ElementLayoutMode.Relative);
+        this.scroll.Rect = rc_percent;
+        this.scroll.LayoutMode = ElementBase.ElementLayoutMode.Relative;
         ScrollGroup scrollGroup = this.scroll;
         float x = (float)screen.x;
         float y = (float)screen.y;
-        Rect rect = this.parent.get_Rect();
+        Rect rect = this.parent.Rect;
         float width = rect.width;
-        Rect rect2 = this.parent.get_Rect();
-        scrollGroup.set_ParentRect(new Rect(x, y, width, rect2.height));
-        this.scroll.set_Text("ScrollGroup");
-        this.scroll.set_Color(new Color(1f, 1f, 1f, 1f));
+        Rect rect2 = this.parent.Rect;
+        scrollGroup.ParentRect = new Rect(x, y, width, rect2.height);
+        this.scroll.Text = "ScrollGroup";
+        this.scroll.Color = new Color(1f, 1f, 1f, 1f);
 
-        this.scroll.set_HorizontalStyle(StyleSkinManager.GetStyle("sprite", null));
-        this.scroll.set_VerticalStyle(StyleSkinManager.GetStyle("sprite", null));
-        this.scroll.set_HandleClick(false);
-        this.scroll.set_Style(StyleSkinManager.GetStyle("scrollview", null));
+        this.scroll.HorizontalStyle = StyleSkinManager.GetStyle("sprite", null);
+        this.scroll.VerticalStyle = StyleSkinManager.GetStyle("sprite", null);
+        this.scroll.HandleClick = false;
+        this.scroll.Style = StyleSkinManager.GetStyle("scrollview", null);
         this.parent.AddElement(this.scroll);
 
         this.SlotToolbar = new SlotToolbar
@@ -123,10 +123,10 @@ internal partial class SlotListPanel
             eqw = use_expand,
             epw = selected
         };
-        this.SlotToolbar.set_LayoutMode(ElementBase.ElementLayoutMode.Absolute);
-        this.SlotToolbar.set_WaitTime(0.01f);
+        this.SlotToolbar.LayoutMode = ElementBase.ElementLayoutMode.Absolute;
+        this.SlotToolbar.WaitTime = 0.01f;
 
-        this.SlotToolbar.set_ClickEvent(new ElementBase.ClickEventDelegate(this.ceg));
+        this.SlotToolbar.ClickEvent = new ElementBase.ClickEventDelegate(this.ceg);
 
         this.SlotToolbar.DoubleClick = new ElementBase.ClickEventDelegate(this.ceh);
         this.SlotToolbar.m_EventExpandClick = new ElementBase.ClickEventDelegate(this.cei);
@@ -147,12 +147,12 @@ internal partial class SlotListPanel
         }
 
         
-        this.SlotToolbar.set_Rect(rc);
+        this.SlotToolbar.Rect = rc;
 
-        this.SlotToolbar.set_CountButton(this.columnItemsCount);
-        this.SlotToolbar.set_Dimension(this.rowCount);
+        this.SlotToolbar.CountButton = this.columnItemsCount;
+        this.SlotToolbar.Dimension = this.rowCount;
         rc.height = screen.height;
-        this.scroll.set_ViewRect(rc);
+        this.scroll.ViewRect = rc;
         this.scroll.AddElement(this.SlotToolbar);
 
         if (left)
@@ -192,17 +192,17 @@ internal partial class SlotListPanel
     /// <summary>
     /// Установка/получение индекса выбранного слота в тулбаре
     /// </summary>
-    public int SelectedSlot { get { return this.selectedSlot; } set { this.selectedSlot = value; if (this.SlotToolbar != null) this.SlotToolbar.set_Value(value); } }
+    public int SelectedSlot { get { return this.selectedSlot; } set { this.selectedSlot = value; if (this.SlotToolbar != null) this.SlotToolbar.Value = value; } }
 
     private void PlaceLeftArrow(Rect rc_percent)
     {
-        float num = (float)this.leftButton.get_ImgOff().width * 100f / World.BaseWindowRect.width;
-        float num2 = (float)this.leftButton.get_ImgOff().height * 100f / World.BaseWindowRect.height;
+        float num = (float)this.leftButton.ImgOff.width * 100f / World.BaseWindowRect.width;
+        float num2 = (float)this.leftButton.ImgOff.height * 100f / World.BaseWindowRect.height;
         float num3 = rc_percent.x - num - this.leftMargin;
         float num4 = (rc_percent.height - num2) / 2f;
         float num5 = rc_percent.y + num4;
-        this.leftButton.set_Rect(new Rect(num3, num5, num, num2));
-        this.leftButton.set_LayoutMode(ElementBase.ElementLayoutMode.Relative);
+        this.leftButton.Rect = new Rect(num3, num5, num, num2);
+        this.leftButton.LayoutMode = ElementBase.ElementLayoutMode.Relative;
         this.parent.AddElement(this.leftButton);
     }
 
@@ -350,38 +350,38 @@ internal partial class MerchantSlotPanel2
             ElementName = "ScrollGroupMerchant"
         };
         rc_percent.width += 3f;
-        this.scroll.set_Rect(rc_percent);
-        this.scroll.set_LayoutMode(ElementBase.ElementLayoutMode.Relative);
+        this.scroll.Rect = rc_percent;
+        this.scroll.LayoutMode = ElementBase.ElementLayoutMode.Relative;
         ScrollGroup scrollGroup = this.scroll;
         float x = (float)screen.x;
         float y = (float)screen.y;
-        Rect rect = this.parent.get_Rect();
+        Rect rect = this.parent.Rect;
         float width = rect.width;
-        Rect rect2 = this.parent.get_Rect();
-        scrollGroup.set_ParentRect(new Rect(x, y, width, rect2.height));
-        this.scroll.set_Text("ScrollGroup");
-        this.scroll.set_Color(new Color(1f, 1f, 1f, 1f));
+        Rect rect2 = this.parent.Rect;
+        scrollGroup.ParentRect = new Rect(x, y, width, rect2.height);
+        this.scroll.Text = "ScrollGroup";
+        this.scroll.Color = new Color(1f, 1f, 1f, 1f);
 
-        this.scroll.set_HorizontalStyle(StyleSkinManager.GetStyle("sprite", null));
-        this.scroll.set_HandleClick(false);
-        this.scroll.set_Style(StyleSkinManager.GetStyle("scrollview", null));
+        this.scroll.HorizontalStyle = StyleSkinManager.GetStyle("sprite", null);
+        this.scroll.HandleClick = false;
+        this.scroll.Style = StyleSkinManager.GetStyle("scrollview", null);
         this.parent.AddElement(this.scroll);
 
         this.SlotToolbar = new SlotToolbar
         {
             eqj = tp_scroll
         };
-        this.SlotToolbar.set_ElementName("ItemToolbar");
+        this.SlotToolbar.ElementName = "ItemToolbar";
         this.SlotToolbar.eqb = slot_constrain;
         this.SlotToolbar.eqw = use_expand;
             
         this.itemStyle = StyleSkinManager.GetStyle("ButtonInventoryItem", null);
 
-        this.SlotToolbar.set_Style(this.itemStyle);
-        this.SlotToolbar.set_LayoutMode(ElementBase.ElementLayoutMode.Absolute);
-        this.SlotToolbar.set_WaitTime(0.25f);
+        this.SlotToolbar.Style = this.itemStyle;
+        this.SlotToolbar.LayoutMode = ElementBase.ElementLayoutMode.Absolute;
+        this.SlotToolbar.WaitTime = 0.25f;
 
-        this.SlotToolbar.set_ClickEvent(new ElementBase.ClickEventDelegate(this.cft));
+        this.SlotToolbar.ClickEvent = new ElementBase.ClickEventDelegate(this.cft);
 
         this.SlotToolbar.DoubleClick = new ElementBase.ClickEventDelegate(this.cfv);
         this.SlotToolbar.m_EventExpandClick = new ElementBase.ClickEventDelegate(this.cfu);
@@ -397,13 +397,13 @@ internal partial class MerchantSlotPanel2
         rect3.width -= 2f * num;
         rect3.height -= 2f * num;
 
-        this.SlotToolbar.set_Rect(rect3);
-        this.SlotToolbar.set_CountButton(this.slotCount);
-        this.SlotToolbar.set_Dimension(this.rowCount);
+        this.SlotToolbar.Rect = rect3;
+        this.SlotToolbar.CountButton = this.slotCount;
+        this.SlotToolbar.Dimension = this.rowCount;
 
         rc.height = screen.height;
 
-        this.scroll.set_ViewRect(rc);
+        this.scroll.ViewRect = rc;
         this.scroll.AddElement(this.SlotToolbar);
 
         this.scroll.ScrollIncrement = new Vector2(0f, 5);
@@ -414,7 +414,7 @@ internal partial class MerchantSlotPanel2
     /// <summary>
     /// Установка/получение индекса выбранного слота в тулбаре
     /// </summary>
-    public int SelectedSlot { get { return this.selectedSlot; } set { this.selectedSlot = value; if (this.SlotToolbar != null) this.SlotToolbar.set_Value(value); } }
+    public int SelectedSlot { get { return this.selectedSlot; } set { this.selectedSlot = value; if (this.SlotToolbar != null) this.SlotToolbar.Value = value; } }
 
     internal void Draw()
     {
@@ -602,40 +602,40 @@ internal partial class SlotMachineScreen : ScreenBase
         }
         this.m_CallBackWraps.Add("StopSlots", this.stopSlotsCallback);
         this.view = new SlotMachineView();
-        this.view.set_Rect(World.BaseWindowRect);
+        this.view.Rect = World.BaseWindowRect;
         this.view.DrawTexture_2.set_border(new RectOffset((int)World.BaseWindowRect.width, 0, (int)World.BaseWindowRect.height, 0));
-        this.m_BackBtn.set_Rect(this.view.DesignRectTemplate.get_ScreenRect());
-        this.view.Button_Spin_ex.set_IsEnabled(false);
+        this.m_BackBtn.Rect = this.view.DesignRectTemplate.ScreenRect;
+        this.view.Button_Spin_ex.IsEnabled = false;
         if (state == null)
         {
             Packet packet = new SlotMachinePacket();
             ServerHandler.SendPacketWithHandler(packet, new EventHandler(this.cho));
         }
-        this.view.Button_Spin_ex.set_ClickEvent(new ElementBase.ClickEventDelegate(this.cin));
-        this.view.Button_Stop_1.set_ClickEvent(new ElementBase.ClickEventDelegate(this.cis));
-        this.view.Button_Stop_2.set_ClickEvent(new ElementBase.ClickEventDelegate(this.cit));
-        this.view.Button_Stop_3.set_ClickEvent(new ElementBase.ClickEventDelegate(this.ciu));
-        this.view.Button_Stop_1.set_AudioClipName("stopreel1");
-        this.view.Button_Stop_2.set_AudioClipName("stopreel2");
-        this.view.Button_Stop_3.set_AudioClipName("stopreel3");
+        this.view.Button_Spin_ex.ClickEvent = new ElementBase.ClickEventDelegate(this.cin);
+        this.view.Button_Stop_1.ClickEvent = new ElementBase.ClickEventDelegate(this.cis);
+        this.view.Button_Stop_2.ClickEvent = new ElementBase.ClickEventDelegate(this.cit);
+        this.view.Button_Stop_3.ClickEvent = new ElementBase.ClickEventDelegate(this.ciu);
+        this.view.Button_Stop_1.AudioClipName = "stopreel1";
+        this.view.Button_Stop_2.AudioClipName = "stopreel2";
+        this.view.Button_Stop_3.AudioClipName = "stopreel3";
         this.chm(false);
         this.doublePanel = new DoubleSoundPanel(this.view.ButtonLeft_bum,
             this.view.ButtonRight_bum, new ElementBase.ClickEventDelegate(this.cja),
             new ElementBase.ClickEventDelegate(this.cje));
-        this.view.ButtonTextureEx_Prev.set_ClickEvent(new ElementBase.ClickEventDelegate(this.cil));
-        this.view.ButtonTextureEx_Next.set_ClickEvent(new ElementBase.ClickEventDelegate(this.cim));
-        this.view.HorizontalSliderFixed.set_ClickEvent(new ElementBase.ClickEventDelegate(this.cik));
-        this.view.HorizontalSliderFixed.set_AudioClipName(string.Empty);
-        this.view.ButtonTextureEx_Prev.set_AudioClipName("bet");
-        this.view.ButtonTextureEx_Next.set_AudioClipName("bet");
-        this.view.ToggleButton_gold.set_ElementName("gold");
-        this.view.ToggleButton_gold.set_AudioClipName("bet");
-        this.view.ToggleButton_gold.set_Value(true);
-        this.view.ToggleButton_gold.set_ClickEvent(new ElementBase.ClickEventDelegate(this.cij));
-        this.view.ToggleButton_shroo.set_AudioClipName("bet");
-        this.view.ToggleButton_shroo.set_ElementName("shroom");
-        this.view.ToggleButton_shroo.set_Value(false);
-        this.view.ToggleButton_shroo.set_ClickEvent(new ElementBase.ClickEventDelegate(this.cij));
+        this.view.ButtonTextureEx_Prev.ClickEvent = new ElementBase.ClickEventDelegate(this.cil);
+        this.view.ButtonTextureEx_Next.ClickEvent = new ElementBase.ClickEventDelegate(this.cim);
+        this.view.HorizontalSliderFixed.ClickEvent = new ElementBase.ClickEventDelegate(this.cik);
+        this.view.HorizontalSliderFixed.AudioClipName = string.Empty;
+        this.view.ButtonTextureEx_Prev.AudioClipName = "bet";
+        this.view.ButtonTextureEx_Next.AudioClipName = "bet";
+        this.view.ToggleButton_gold.ElementName = "gold";
+        this.view.ToggleButton_gold.AudioClipName = "bet";
+        this.view.ToggleButton_gold.Value = true;
+        this.view.ToggleButton_gold.ClickEvent = new ElementBase.ClickEventDelegate(this.cij);
+        this.view.ToggleButton_shroo.AudioClipName = "bet";
+        this.view.ToggleButton_shroo.ElementName = "shroom";
+        this.view.ToggleButton_shroo.Value = false;
+        this.view.ToggleButton_shroo.ClickEvent = new ElementBase.ClickEventDelegate(this.cij);
         this.currency = BetCurrency.gold;
         this.view.SlotMashineTape.DrawPreproccess();
         this.lighting = new LightingController();
@@ -647,7 +647,7 @@ internal partial class SlotMachineScreen : ScreenBase
         this.m_Char.dwl(new StateCallback(this.chk));
         this.m_Char.dwn(new StateCallback(this.chl));
         this.m_Char.dwp(new StateCallback(this.chk));
-        this.view.SlotMashineWinTab.set_JackPotElement(this.view.DrawTexture_JackPotArtefakt);
+        this.view.SlotMashineWinTab.JackPotElement = this.view.DrawTexture_JackPotArtefakt;
         if (!World.Instance.Preferences.ebi("FIRST_PART_SLOTMACHINE") && !m_Char.inTutorial && m_Char.dxp() > 0 && m_Char.dwk() > 0)
         {
             World.StartTutorialStep(TutorialStep);
@@ -723,11 +723,11 @@ internal partial class SlotMachineScreen : ScreenBase
     private bool TryCollectWin(SlotAction action)
     {
         this.pendingAction = action;
-        this.view.SlotMashineWinTab.set_CurrentTypeLighting(LightingPreset.none);
+        this.view.SlotMashineWinTab.CurrentTypeLighting = LightingPreset.none;
         this.view.SlotMashineWinTab._jackPotLighting = false;
-        if (this.doublePanel.get_IsActive())
+        if (this.doublePanel.IsActive)
         {
-            this.doublePanel.set_IsActive(false);
+            this.doublePanel.IsActive = false;
         }
         if (this.winAmount > 0)
         {
@@ -808,7 +808,7 @@ internal partial class SlotMachineScreen : ScreenBase
         }
         if (this.doublePanel != null)
         {
-            this.doublePanel.set_IsActive(false);
+            this.doublePanel.IsActive = false;
         }
         if (this.lighting != null)
         {

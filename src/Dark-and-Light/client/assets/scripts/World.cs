@@ -43,7 +43,7 @@ public partial class World : MonoBehaviour
 			UnityEngine.Debug.LogWarning(">>>>>>>>>>>>>>>... " + fb.GetType());
 		}
 
-		Dictionary<String, Object> body = (Dictionary<String, Object>) JsonParser.JsonDecode(eventData.elementText);
+		Dictionary<String, object> body = (Dictionary<String, object>) JsonParser.JsonDecode(eventData.elementText);
 		if (body != null && body.ContainsKey("id")) {
 			String token = m_Facebook.GetAccessToken();
 			String id = (String) body["id"];

@@ -2,7 +2,7 @@ using IxtaFen;
 using System;
 using System.Collections.Generic;
 
-internal class DictionaryAction : IxtaFen.Action
+internal class DictionaryAction : Action
 {
 	private Dictionary<string, object> table;
 

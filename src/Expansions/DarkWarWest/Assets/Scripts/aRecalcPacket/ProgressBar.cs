@@ -19,8 +19,8 @@ class SkillBalloon
 		m_HTMLContent=new HTMLContent();
 		isSimple=true;
 		m_Style=StyleSkinManager.GetStyle("SkillAddBaloon",null);
-		string font=ScreenScaler.GetScreenType()==ScreenScaler.GetLayoutMode.Desktop? "font_6":"font_5";
-		int bounds=ScreenScaler.GetScreenType()==ScreenScaler.GetLayoutMode.Desktop?25:40;
+		string font=ScreenScaler.GetScreenType()==EScreenTypes.screen800x480? "font_6":"font_5";
+		int bounds=ScreenScaler.GetScreenType()==EScreenTypes.screen800x480?25:40;
 		m_Style.font=(Font)ResourceCache.Load(font);
 		Tag=_tag;		
 		displayTime=time;
@@ -37,7 +37,7 @@ class SkillBalloon
 		m_HTMLContent=new HTMLContent();
 		isSimple=true;
 		m_Style=StyleSkinManager.GetStyle("SkillAddBaloon",null);
-		string font=ScreenScaler.GetScreenType()==ScreenScaler.GetLayoutMode.Desktop? "font_6":"font_5";
+		string font=ScreenScaler.GetScreenType()==EScreenTypes.screen800x480? "font_6":"font_5";
 		m_Style.font=(Font)ResourceCache.Load(font);
 		Tag=_tag;
 		displayTime=time;

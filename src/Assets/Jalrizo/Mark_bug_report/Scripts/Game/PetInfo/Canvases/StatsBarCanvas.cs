@@ -35,7 +35,7 @@ public partial class StatsBarCanvas : IxtaFen.Canvas
 			DrawTextureBg.Color = new Color(1f, 1f, 1f, 0.4928571f);
 			DrawTextureBg.ParentRect = new Rect(675f, 239.5f, 300f, 400f);
 			ResourceCallback objectContentBinding = new ResourceCallback(new LoadCallback(OnBackgroundLoaded), null);
-			DrawTextureBg.Texture = ResourceCache.Load("c_yel", objectContentBinding);
+			DrawTextureBg.Texture = (Texture2D)ResourceCache.Load("c_yel", objectContentBinding);
 			DrawTextureBg.ScaleMode = ScaleMode.StretchToFill;
 			DrawTextureBg.Rotation = 0f;
 			DrawTextureBg.HandleClick = false;
@@ -52,7 +52,7 @@ public partial class StatsBarCanvas : IxtaFen.Canvas
 			DrawTextureIconAttack.Color = new Color(1f, 1f, 1f, 1f);
 			DrawTextureIconAttack.ParentRect = new Rect(675f, 239.5f, 300f, 400f);
 			ResourceCallback objectContentBinding2 = new ResourceCallback(new LoadCallback(OnAttackIconLoaded), null);
-			DrawTextureIconAttack.Texture = ResourceCache.Load("i_attack", objectContentBinding2);
+			DrawTextureIconAttack.Texture = (Texture2D)ResourceCache.Load("i_attack", objectContentBinding2);
 			DrawTextureIconAttack.ScaleMode = ScaleMode.ScaleToFit;
 			DrawTextureIconAttack.Rotation = 0f;
 			DrawTextureIconAttack.HandleClick = false;
@@ -86,7 +86,7 @@ public partial class StatsBarCanvas : IxtaFen.Canvas
 			DrawTextureDefence.Color = new Color(1f, 1f, 1f, 1f);
 			DrawTextureDefence.ParentRect = new Rect(675f, 239.5f, 300f, 400f);
 			ResourceCallback objectContentBinding3 = new ResourceCallback(new LoadCallback(OnDefenceIconLoaded), null);
-			DrawTextureDefence.Texture = ResourceCache.Load("i_defence", objectContentBinding3);
+			DrawTextureDefence.Texture = (Texture2D)ResourceCache.Load("i_defence", objectContentBinding3);
 			DrawTextureDefence.ScaleMode = ScaleMode.ScaleToFit;
 			DrawTextureDefence.Rotation = 0f;
 			DrawTextureDefence.HandleClick = false;
@@ -120,7 +120,7 @@ public partial class StatsBarCanvas : IxtaFen.Canvas
 			DrawTextureAgility.Color = new Color(1f, 1f, 1f, 1f);
 			DrawTextureAgility.ParentRect = new Rect(675f, 239.5f, 300f, 400f);
 			ResourceCallback objectContentBinding4 = new ResourceCallback(new LoadCallback(OnAgilityIconLoaded), null);
-			DrawTextureAgility.Texture = ResourceCache.Load("i_defence", objectContentBinding4);
+			DrawTextureAgility.Texture = (Texture2D)ResourceCache.Load("i_defence", objectContentBinding4);
 			DrawTextureAgility.ScaleMode = ScaleMode.ScaleToFit;
 			DrawTextureAgility.Rotation = 0f;
 			DrawTextureAgility.HandleClick = false;
@@ -154,7 +154,7 @@ public partial class StatsBarCanvas : IxtaFen.Canvas
 			DrawTextureHealth.Color = new Color(1f, 1f, 1f, 1f);
 			DrawTextureHealth.ParentRect = new Rect(675f, 239.5f, 300f, 400f);
 			ResourceCallback objectContentBinding5 = new ResourceCallback(new LoadCallback(OnHealthIconLoaded), null);
-			DrawTextureHealth.Texture = ResourceCache.Load("i_health", objectContentBinding5);
+			DrawTextureHealth.Texture = (Texture2D)ResourceCache.Load("i_health", objectContentBinding5);
 			DrawTextureHealth.ScaleMode = ScaleMode.ScaleToFit;
 			DrawTextureHealth.Rotation = 0f;
 			DrawTextureHealth.HandleClick = false;
@@ -188,7 +188,7 @@ public partial class StatsBarCanvas : IxtaFen.Canvas
 			DrawTextureLuck.Color = new Color(1f, 1f, 1f, 1f);
 			DrawTextureLuck.ParentRect = new Rect(675f, 239.5f, 300f, 400f);
 			ResourceCallback objectContentBinding6 = new ResourceCallback(new LoadCallback(OnLuckIconLoaded), null);
-			DrawTextureLuck.Texture = ResourceCache.Load("i_luck", objectContentBinding6);
+			DrawTextureLuck.Texture = (Texture2D)ResourceCache.Load("i_luck", objectContentBinding6);
 			DrawTextureLuck.ScaleMode = ScaleMode.ScaleToFit;
 			DrawTextureLuck.Rotation = 0f;
 			DrawTextureLuck.HandleClick = false;

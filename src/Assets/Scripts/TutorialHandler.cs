@@ -1,0 +1,102 @@
+using System;
+using IxtaFen;
+using UnityEngine;
+
+// The tutorial object (PlaceholderType.edi()): holds the steps and runs them one after another from the step
+// World asks for (gta). Those who want it ready register with gti and are called from its next frame.
+internal class TutorialHandler : MonoBehaviour
+{
+	internal static int gta = -1;
+	internal static EventHandler gtg = new EventHandler(OnObjectMissing);
+	private static EventHandler ready;
+
+	public ElementTutorial[] m_Steps = new ElementTutorial[0];
+	private TBaseAction action;
+	private int step = -1;
+
+	internal static void gti(EventHandler handler)
+	{
+		ready = (EventHandler)Delegate.Combine(ready, handler);
+	}
+
+	internal static void gtj(EventHandler handler)
+	{
+		ready = (EventHandler)Delegate.Remove(ready, handler);
+	}
+
+	// No tutorial object could be had: the tutorial cannot run.
+	private static void OnObjectMissing(object sender, EventArgs e)
+	{
+		World.IsModalOpen = false;
+		ElementBase.NamedLocks.Remove("tutorial");
+		World.Instance.Player.inTutorial = false;
+	}
+
+	private void Update()
+	{
+		if (ready != null)
+		{
+			ready(this, null);
+		}
+	}
+
+	private void OnGUI()
+	{
+		if (action != null)
+		{
+			action.Draw();
+		}
+	}
+
+	// Starts the given step (stopping the one running).
+	internal void gtq(int index)
+	{
+		gtt();
+		step = index;
+		if (step < 0 || step >= m_Steps.Length)
+		{
+			World.IsModalOpen = false;
+			return;
+		}
+		World.IsModalOpen = true;
+		action = TBaseAction.Create(m_Steps[step].m_UserAction);
+		action.Run(m_Steps[step], new EventHandler(OnStepDone));
+	}
+
+	// Stops the running step.
+	internal void gtt()
+	{
+		if (action != null)
+		{
+			TBaseAction running = action;
+			action = null;
+			running.Close();
+		}
+		World.IsModalOpen = false;
+	}
+
+	private void OnStepDone(object sender, EventArgs e)
+	{
+		if (sender != action)
+		{
+			return;
+		}
+		ElementTutorial done = m_Steps[step];
+		action = null;
+		World.IsModalOpen = false;
+		if (done.m_CloseTutor)
+		{
+			ServerHandler.SendPacketWithHandler(new EndTutorialRequest(), null);
+			return;
+		}
+		gta = step + 1;
+		if (done.m_DlgID > 0)
+		{
+			ScreenBase.OpenDialogWindow(done.m_DlgID);
+		}
+		if (!done.WaitScreen)
+		{
+			gtq(gta);
+		}
+	}
+}

@@ -1,0 +1,64 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+
+// The resource packs to download before the game starts (World.LoadArchivedResources, LoadPack, ResourcesProc):
+// their names and base url, the progress bar they fill, and which of them are in.
+public class Bundle
+{
+	internal ArrayList ArchiveNames = new ArrayList();
+	internal string bgq = string.Empty;
+	internal int TotalBytes;
+	internal int TotalMb;
+	internal float DownloadedMb;
+	internal bool IsReloading;
+	internal IxtaFen.ProgressBarColored ProgressBar;
+	internal EventHandler bgs;
+	private List<string> loaded = new List<string>();
+
+	internal IxtaFen.ProgressBarColored bgw
+	{
+		get { return ProgressBar; }
+		set { ProgressBar = value; }
+	}
+
+	internal float bgn
+	{
+		get { return DownloadedMb; }
+		set { DownloadedMb = value; }
+	}
+
+	internal int bgo
+	{
+		get { return TotalMb; }
+		set { TotalMb = value; }
+	}
+
+	internal bool bgv
+	{
+		get { return IsReloading; }
+		set { IsReloading = value; }
+	}
+
+	// A pack is in.
+	internal void bgx(string name)
+	{
+		if (!loaded.Contains(name))
+		{
+			loaded.Add(name);
+		}
+	}
+
+	// Whether every pack is in.
+	internal bool bgy()
+	{
+		foreach (object name in ArchiveNames)
+		{
+			if (!loaded.Contains((string)name))
+			{
+				return false;
+			}
+		}
+		return true;
+	}
+}

@@ -1,0 +1,26 @@
+/// <summary>Asks the arena for an opponent: a random one, or the one with the given id or name.</summary>
+internal class FindOpponentPacket : Packet
+{
+	internal FindOpponentPacket(SearchType type, string value)
+	{
+		m_form.cnv("type", type.ToString());
+		if (type == SearchType.id)
+		{
+			m_form.cnv("id", value);
+		}
+		if (type == SearchType.name)
+		{
+			m_form.cnv("name", value);
+		}
+	}
+
+	internal override string GetAddUrl()
+	{
+		return "fight/find_opponent/";
+	}
+
+	internal override string GetModelName()
+	{
+		return "opponent";
+	}
+}

@@ -1,0 +1,22 @@
+/// <summary>Bonus shrooms of the first purchase only (dollars -> bonus); dropped once a bonus is bought.</summary>
+internal class Money2BonusPacksFirstPayPrice : PriceBase
+{
+	public System.Collections.Generic.Dictionary<int, int> packs = new System.Collections.Generic.Dictionary<int, int>();
+
+	internal Money2BonusPacksFirstPayPrice(object o)
+	{
+		System.Collections.Generic.Dictionary<string, object> dictionary = (System.Collections.Generic.Dictionary<string, object>)o;
+		foreach (System.Collections.Generic.KeyValuePair<string, object> item in dictionary)
+		{
+			packs[int.Parse(item.Key)] = GetValue(item.Value);
+		}
+	}
+
+	internal override PriceType PriceTable
+	{
+		get
+		{
+			return PriceType.money2_bonus_packs_first_pay;
+		}
+	}
+}

@@ -1,0 +1,409 @@
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+
+namespace IxtaFen
+{
+	/// <summary>
+	/// Base of every GUI element: its rect (in percent of the parent rect or absolute on screen),
+	/// drawing state (colour, rotation, style, content) and click handling.
+	/// </summary>
+	public class ElementBase : IDisposable
+	{
+		public enum ElementLayoutMode
+		{
+			Relative,
+			Absolute
+		}
+
+		public enum EPaddingStyle
+		{
+			Both,
+			Left
+		}
+
+		public enum AutoSizeMode
+		{
+			None,
+			ExpandWidth
+		}
+
+		public enum AutoSizeAnchorType
+		{
+			UpperLeft,
+			MiddleCenter
+		}
+
+		public delegate void ClickEventDelegate(object sender, ElementEventArgs e);
+
+		/// <summary>
+		/// Named locks: while a lock of level above zero is held, elements get no input events (eventLock).
+		/// Level zero locks only mark a state (an open dialog, a request in flight) others can ask for.
+		/// </summary>
+		public static class NamedLocks
+		{
+			private static Dictionary<string, int> locks = new Dictionary<string, int>();
+
+			/// <summary>Locks are in force; switched off while a screen builds itself.</summary>
+			public static bool fmi = true;
+
+			public static void Add(string name, int level)
+			{
+				locks[name] = level;
+			}
+
+			public static void Remove(string name)
+			{
+				locks.Remove(name);
+			}
+
+			public static void Clear()
+			{
+				locks.Clear();
+			}
+
+			public static bool Contains(string name)
+			{
+				return locks.ContainsKey(name);
+			}
+
+			public static bool Lock
+			{
+				get
+				{
+					if (!fmi)
+						return false;
+					foreach (int level in locks.Values)
+					{
+						if (level > 0)
+							return true;
+					}
+					return false;
+				}
+			}
+
+			/// <summary>Writes the held locks to the log.</summary>
+			public static void fmj()
+			{
+				foreach (KeyValuePair<string, int> kvp in locks)
+					Debug.Log("NamedLock " + kvp.Key + " = " + kvp.Value);
+			}
+		}
+
+		public static bool EditorMode;
+		private static int nextElementID = 1;
+
+		protected Rect _rect;
+		protected bool _calcScreenRect = true;
+		private Rect parentRect;
+		private Rect screenRect;
+		private ElementLayoutMode layoutMode = ElementLayoutMode.Relative;
+		private GUIStyle style;
+		private GUIContent content = new GUIContent(string.Empty);
+		private Color color = Color.white;
+		private ClientTextId localeID;
+		private Color savedColor;
+		private Matrix4x4 savedMatrix;
+		private bool colorChanged;
+		private bool matrixChanged;
+
+		public bool eventLock;
+		public ClickEventDelegate ClickEvent;
+		public float Rotation;
+		public bool IsVisible = true;
+		public bool IsEnabled = true;
+		public bool HandleClick = true;
+		public bool ThroughClick;
+		public object Tag;
+		public int ElementID;
+		public Canvas ParentCanvas;
+		public ElementBase Parent;
+		public Rect EditorScreenRect;
+		public AutoSizeMode AutoSize;
+		public AutoSizeAnchorType AutoSizeAnchor;
+		public Vector2 AutoSizeMinScale;
+		public Vector2 AutoSizeMaxScale;
+
+		public ElementBase()
+		{
+			ElementID = nextElementID++;
+		}
+
+		public ElementBase(ElementBase original) : this()
+		{
+			_rect = original._rect;
+			parentRect = original.parentRect;
+			layoutMode = original.layoutMode;
+			style = original.style;
+			content = new GUIContent(original.content);
+			color = original.color;
+			localeID = original.localeID;
+			Rotation = original.Rotation;
+			IsVisible = original.IsVisible;
+			IsEnabled = original.IsEnabled;
+			HandleClick = original.HandleClick;
+			ThroughClick = original.ThroughClick;
+			ClickEvent = original.ClickEvent;
+			ParentCanvas = original.ParentCanvas;
+			Parent = original.Parent;
+			Tag = original.Tag;
+			AutoSize = original.AutoSize;
+			AutoSizeAnchor = original.AutoSizeAnchor;
+			AutoSizeMinScale = original.AutoSizeMinScale;
+			AutoSizeMaxScale = original.AutoSizeMaxScale;
+		}
+
+		public virtual string ElementName { get; set; }
+
+		public virtual string ElementType
+		{
+			get { return GetType().Name; }
+		}
+
+		/// <summary>Rect in percent of ParentRect (Relative) or in screen pixels (Absolute).</summary>
+		public virtual Rect Rect
+		{
+			get { return _rect; }
+			set
+			{
+				_rect = value;
+				_calcScreenRect = true;
+			}
+		}
+
+		public Rect ParentRect
+		{
+			get { return parentRect; }
+			set
+			{
+				parentRect = value;
+				_calcScreenRect = true;
+			}
+		}
+
+		public ElementLayoutMode LayoutMode
+		{
+			get { return layoutMode; }
+			set
+			{
+				layoutMode = value;
+				_calcScreenRect = true;
+			}
+		}
+
+		/// <summary>The rect on screen; setting it moves the element there (Rect follows in its own layout mode).</summary>
+		public Rect ScreenRect
+		{
+			get
+			{
+				if (_calcScreenRect)
+					CalculateScreenRectFromParent(_rect);
+				return screenRect;
+			}
+			set
+			{
+				if (layoutMode == ElementLayoutMode.Relative && parentRect.width != 0f && parentRect.height != 0f)
+				{
+					_rect = new Rect((value.x - parentRect.x) * 100f / parentRect.width, (value.y - parentRect.y) * 100f / parentRect.height,
+						value.width * 100f / parentRect.width, value.height * 100f / parentRect.height);
+				}
+				else
+				{
+					_rect = value;
+				}
+				_calcScreenRect = true;
+			}
+		}
+
+		public virtual GUIStyle Style
+		{
+			get { return style; }
+			set
+			{
+				style = value;
+				DoChangeStyle();
+			}
+		}
+
+		public GUIContent Content
+		{
+			get { return content; }
+			set { content = value ?? new GUIContent(string.Empty); }
+		}
+
+		public virtual string Text
+		{
+			get { return content.text; }
+			set { content.text = value; }
+		}
+
+		public virtual Color Color
+		{
+			get { return color; }
+			set { color = value; }
+		}
+
+		protected Color32 ElementColor
+		{
+			get { return color; }
+		}
+
+		public virtual Texture2D Texture
+		{
+			get { return content.image as Texture2D; }
+			set { content.image = value; }
+		}
+
+		/// <summary>Text id: the element shows the text of the current locale.</summary>
+		public ClientTextId LocaleID
+		{
+			get { return localeID; }
+			set
+			{
+				localeID = value;
+				if (!EditorMode)
+					Text = Locale.GetText(value);
+			}
+		}
+
+		/// <summary>Maps Rect to the screen: Relative takes percents of ParentRect, Absolute is the rect itself.</summary>
+		public void CalculateScreenRectFromParent(Rect rect)
+		{
+			_calcScreenRect = false;
+			if (layoutMode == ElementLayoutMode.Relative)
+			{
+				screenRect = new Rect(parentRect.x + rect.x * parentRect.width / 100f, parentRect.y + rect.y * parentRect.height / 100f,
+					rect.width * parentRect.width / 100f, rect.height * parentRect.height / 100f);
+			}
+			else
+			{
+				screenRect = rect;
+			}
+			if (AutoSize == AutoSizeMode.ExpandWidth && style != null)
+			{
+				float width = Mathf.Clamp(style.CalcSize(content).x, AutoSizeMinScale.x, AutoSizeMaxScale.x);
+				if (width > screenRect.width)
+				{
+					if (AutoSizeAnchor == AutoSizeAnchorType.MiddleCenter)
+						screenRect.x -= (width - screenRect.width) / 2f;
+					screenRect.width = width;
+				}
+			}
+			DoCalculateElementRect();
+		}
+
+		protected virtual void DoCalculateElementRect()
+		{
+		}
+
+		protected virtual void DoChangeStyle()
+		{
+		}
+
+		/// <summary>Rect of the element inside its canvas while designing.</summary>
+		protected Rect GetNewRectInCanvas()
+		{
+			if (ParentCanvas == null)
+				return ScreenRect;
+			Rect canvasRect = ParentCanvas.Rect;
+			Rect rect = ScreenRect;
+			return new Rect(rect.x - canvasRect.x, rect.y - canvasRect.y, rect.width, rect.height);
+		}
+
+		public void DrawPreproccess()
+		{
+			DrawPreproccess(false, false);
+		}
+
+		/// <summary>
+		/// Prepares a draw: the screen rect, eventLock (no input while a named lock is held, or the
+		/// element is disabled), and, asked for, the element's colour and rotation around its centre.
+		/// </summary>
+		public void DrawPreproccess(bool useColor, bool useRotation)
+		{
+			if (_calcScreenRect)
+				CalculateScreenRectFromParent(_rect);
+			eventLock = NamedLocks.Lock || !IsEnabled;
+			colorChanged = false;
+			matrixChanged = false;
+			if (eventLock && Event.current.type != EventType.Repaint)
+				return;
+			if (useColor)
+			{
+				savedColor = GUI.color;
+				GUI.color = color;
+				colorChanged = true;
+			}
+			if (useRotation && Rotation != 0f)
+			{
+				savedMatrix = GUI.matrix;
+				GUIUtility.RotateAroundPivot(Rotation, screenRect.center);
+				matrixChanged = true;
+			}
+		}
+
+		/// <summary>
+		/// Ends a draw: restores colour and matrix; an element handling clicks reports a click
+		/// released inside it through ClickEvent and keeps it unless it lets clicks through.
+		/// </summary>
+		public void DrawFinalize()
+		{
+			if (colorChanged)
+				GUI.color = savedColor;
+			if (matrixChanged)
+				GUI.matrix = savedMatrix;
+			colorChanged = false;
+			matrixChanged = false;
+			Event e = Event.current;
+			if (HandleClick && IsVisible && !eventLock && ClickEvent != null && e.type == EventType.MouseUp && ScreenRect.Contains(e.mousePosition))
+			{
+				ClickEvent(this, new ElementEventArgs(0, Text, ElementName));
+				if (!ThroughClick)
+					e.Use();
+			}
+		}
+
+		public virtual void Draw()
+		{
+			DrawPreproccess();
+			DrawFinalize();
+		}
+
+		public virtual void EditorDraw()
+		{
+			HandleClick = false;
+			Draw();
+		}
+
+		public virtual ElementBase GetNewInstance()
+		{
+			return (ElementBase)Activator.CreateInstance(GetType());
+		}
+
+		public virtual ElementBase Copy()
+		{
+			return new ElementBase(this);
+		}
+
+		public virtual void Delete()
+		{
+			ClickEvent = null;
+			Tag = null;
+			content = new GUIContent(string.Empty);
+			style = null;
+		}
+
+		public virtual void Dispose()
+		{
+			Delete();
+		}
+	}
+
+	internal static class Color32Extensions
+	{
+		internal static Color ToColor(this Color32 c)
+		{
+			return c;
+		}
+	}
+}

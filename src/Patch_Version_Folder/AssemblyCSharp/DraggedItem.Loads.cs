@@ -1,0 +1,46 @@
+using UnityEngine;
+
+// The thing the player drags, and the pictures it is drawn with once they are loaded.
+internal partial class DraggedItem
+{
+	internal Item Item
+	{
+		get { return item; }
+	}
+
+	internal ItemLocation Source
+	{
+		get { return origin; }
+	}
+
+	internal int Index
+	{
+		get { return slotIndex; }
+	}
+
+	// The worn picture: drawn at the size it has on the hero.
+	private void dtk(Object o, ResourceCallback rc)
+	{
+		Texture2D texture = o as Texture2D;
+		if (texture == null || item == null)
+		{
+			return;
+		}
+		Vector2 baseScale = ScreenScaler.GetBaseScale();
+		item.eer = texture;
+		item.ees = new Rect(item.ees.x, item.ees.y, texture.width * World.ScaleCoeff.x / baseScale.x, texture.height * World.ScaleCoeff.y / baseScale.y);
+	}
+
+	// The icon: drawn at the size of the slot it was taken from.
+	private void dtl(Object o, ResourceCallback rc)
+	{
+		Texture2D texture = o as Texture2D;
+		if (texture == null || item == null)
+		{
+			return;
+		}
+		Rect r = (Rect)rc.m_Params;
+		item.eer = texture;
+		item.ees = notPositioned ? r : new Rect(item.ees.x, item.ees.y, r.width, r.height);
+	}
+}

@@ -1,0 +1,4 @@
+// The namespace the merchant and shop packet files import; its helpers are written where their types are.
+namespace Extensions
+{
+}

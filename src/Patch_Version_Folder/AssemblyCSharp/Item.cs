@@ -1,0 +1,311 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Text;
+using IxtaFen;
+using UnityEngine;
+
+// A thing a hero owns or the merchant offers. The server describes it as a table (see the model protocol notes);
+// egi() gives it back in that form.
+public class Item
+{
+	private static int localSerial;
+
+	internal int efb;
+	internal string efc = string.Empty;
+	internal ItemKind efa;
+	internal HolderFilter eeq = HolderFilter.bag_holders;
+	internal ItemLocation eft = ItemLocation.bag;
+	internal int slot = -1;
+	internal int efe;
+	internal int[] eff = new int[2];
+	internal int[] efh = new int[2];
+	internal string efi = string.Empty;
+	internal int race;
+	internal bool efs = true;
+	internal bool efq = true;
+	internal bool efu;
+	internal Texture2D eer;
+	internal Rect ees;
+	internal Dictionary<SkillType, int> eew = new Dictionary<SkillType, int>();
+	internal Dictionary<SkillType, int> eex = new Dictionary<SkillType, int>();
+	internal bool IsBought;
+	internal bool FromMerchant;
+	internal bool buyAndUse;
+	internal SkillType boostType;
+	private int nameId;
+	private int suffixId;
+	private string name = string.Empty;
+	private string localKey;
+	private Texture2D icon;
+
+	internal Item(Dictionary<string, object> t)
+	{
+		efb = GetInt(t, "id");
+		efc = Convert.ToString(t["item_id"]);
+		efa = (ItemKind)Enum.Parse(typeof(ItemKind), Convert.ToString(t["kind"]));
+		if (t.ContainsKey("holder"))
+		{
+			eeq = (HolderFilter)Enum.Parse(typeof(HolderFilter), Convert.ToString(t["holder"]));
+		}
+		else
+		{
+			eeq = (efa == ItemKind.potions || efa == ItemKind.boost || efa == ItemKind.amulet || efa == ItemKind.ring) ? HolderFilter.magic_holders : HolderFilter.bag_holders;
+		}
+		eft = eeq == HolderFilter.equip_holders ? ItemLocation.equip : (eeq == HolderFilter.merchant ? ItemLocation.merchant : ItemLocation.bag);
+		slot = t.ContainsKey("slot") ? GetInt(t, "slot") : -1;
+		efe = GetInt(t, "level");
+		eff = GetCost(t, "cost");
+		efh = GetCost(t, "sale_cost");
+		efi = t.ContainsKey("icon") ? Convert.ToString(t["icon"]) : "icon_" + efc;
+		race = GetInt(t, "race");
+		efs = race == 0;
+		nameId = GetInt(t, "name_id");
+		suffixId = GetInt(t, "suffix_id");
+		if (t.ContainsKey("name"))
+		{
+			name = Convert.ToString(t["name"]);
+		}
+		eew = GetSkills(t, "skills");
+		eex = GetSkills(t, "skills_percent");
+		if (t.ContainsKey("boost_type"))
+		{
+			boostType = (SkillType)Enum.Parse(typeof(SkillType), Convert.ToString(t["boost_type"]));
+		}
+		buyAndUse = t.ContainsKey("buy_and_use") && Convert.ToBoolean(t["buy_and_use"]);
+		IsBought = t.ContainsKey("is_new") && Convert.ToBoolean(t["is_new"]);
+		efu = IsBought;
+		FromMerchant = eeq == HolderFilter.merchant;
+		InventoryManager.NoteSort(this);
+	}
+
+	internal ItemKind kind
+	{
+		get { return efa; }
+		set { efa = value; }
+	}
+
+	internal ItemKind Kind
+	{
+		get { return efa; }
+		set { efa = value; }
+	}
+
+	internal HolderFilter holder
+	{
+		get { return eeq; }
+		set { eeq = value; }
+	}
+
+	internal HolderFilter Holder
+	{
+		get { return eeq; }
+		set { eeq = value; }
+	}
+
+	internal int artid
+	{
+		get { return efb; }
+	}
+
+	// The item's sort (its art name): potions of one sort stack under it.
+	internal string Id
+	{
+		get { return efc; }
+	}
+
+	// "0" for what the merchant still holds; a bought or owned item has its own number.
+	internal string SaleId
+	{
+		get { return efb.ToString(); }
+	}
+
+	internal int[] BuyCost
+	{
+		get { return eff; }
+	}
+
+	internal int[] SellCost
+	{
+		get { return efh; }
+	}
+
+	internal ItemCategory Category
+	{
+		get
+		{
+			switch (efa)
+			{
+			case ItemKind.weapon:
+				return ItemCategory.weapon;
+			case ItemKind.helmet:
+			case ItemKind.armor:
+			case ItemKind.shield:
+				return ItemCategory.outfit;
+			case ItemKind.boost:
+				return ItemCategory.boost;
+			default:
+				return ItemCategory.magic;
+			}
+		}
+	}
+
+	// The key that tells this one item from every other, the merchant's unnumbered offers included.
+	internal string egh()
+	{
+		if (efb != 0)
+		{
+			return efb.ToString();
+		}
+		if (localKey == null)
+		{
+			localKey = "m" + (++localSerial);
+		}
+		return localKey;
+	}
+
+	internal string GetKey()
+	{
+		return egh();
+	}
+
+	internal string GetName()
+	{
+		if (name.Length == 0 && nameId != 0)
+		{
+			name = Locale.GetText(nameId);
+			if (suffixId != 0)
+			{
+				name += " " + Locale.GetText(suffixId);
+			}
+		}
+		return name;
+	}
+
+	// Makes the item ready to be shown: its icon, and whether its race fits the player's hero.
+	internal void Initialize()
+	{
+		efq = race == 0 || (World.Instance != null && World.Instance.Player != null && (int)World.Instance.Player.CurrRace == race);
+		egd();
+	}
+
+	internal void egm()
+	{
+		Initialize();
+	}
+
+	internal void Refresh()
+	{
+		icon = null;
+		Initialize();
+	}
+
+	// The small picture of the item; null until it is loaded.
+	internal Texture2D egd()
+	{
+		if (icon == null)
+		{
+			icon = ResourceCache.Load(efi, new ResourceCallback(new LoadCallback(OnIconLoaded), null)) as Texture2D;
+		}
+		return icon;
+	}
+
+	private void OnIconLoaded(UnityEngine.Object o, ResourceCallback rc)
+	{
+		icon = o as Texture2D;
+	}
+
+	// The picture of the item as the hero wears it.
+	internal string ego()
+	{
+		return World.gxy(efc, false);
+	}
+
+	internal void Delete()
+	{
+		eer = null;
+		icon = null;
+	}
+
+	// The item's lines in the list of what a hero has.
+	internal TextListEntry egc()
+	{
+		TextListEntry entry = new TextListEntry();
+		entry.Name = GetName();
+		if (efe > 0)
+		{
+			entry.Values.Add("[c:#feb7b5ff]" + efe + " " + Locale.GetText(1226));
+		}
+		foreach (KeyValuePair<SkillType, int> pair in eew)
+		{
+			entry.Values.Add("[c:#feb7b5ff]+" + pair.Value + " " + World.GetStatLabel(pair.Key));
+		}
+		foreach (KeyValuePair<SkillType, int> pair in eex)
+		{
+			entry.Values.Add("[c:#feb7b5ff]+" + pair.Value + "% " + World.GetStatLabel(pair.Key));
+		}
+		return entry;
+	}
+
+	// Writes the item's description into an HTML panel; with_cost adds what it costs (or brings, when sold).
+	internal void FillDescription(HTMLContent content, bool with_cost, string extra)
+	{
+		TextListEntry entry = egc();
+		StringBuilder html = new StringBuilder("<v><f><h><f><t font=font_6;text=" + entry.Name + ";><f></h>");
+		foreach (string line in entry.Values)
+		{
+			html.Append("<h><f><t font=font_4;text=" + line + ";><f></h>");
+		}
+		if (with_cost)
+		{
+			html.Append("<h><f>" + CostFormatter.FormatCost(FromMerchant ? eff : efh) + "<f></h>");
+		}
+		html.Append(extra);
+		html.Append("<f></v>");
+		content.HtmlText = html.ToString();
+	}
+
+	// The item as the shop packets send it.
+	internal string egi()
+	{
+		StringBuilder s = new StringBuilder("{");
+		s.Append("\"id\":").Append(efb);
+		s.Append(",\"item_id\":\"").Append(efc).Append('"');
+		s.Append(",\"kind\":\"").Append(efa).Append('"');
+		s.Append(",\"holder\":\"").Append(eeq).Append('"');
+		s.Append(",\"slot\":").Append(slot);
+		s.Append(",\"cost\":[").Append(eff[0]).Append(',').Append(eff[1]).Append(']');
+		s.Append('}');
+		return s.ToString();
+	}
+
+	private static int GetInt(Dictionary<string, object> t, string key)
+	{
+		return t.ContainsKey(key) ? Convert.ToInt32(t[key]) : 0;
+	}
+
+	private static int[] GetCost(Dictionary<string, object> t, string key)
+	{
+		int[] cost = new int[2];
+		if (t.ContainsKey(key))
+		{
+			ArrayList list = (ArrayList)t[key];
+			cost[0] = Convert.ToInt32(list[0]);
+			cost[1] = Convert.ToInt32(list[1]);
+		}
+		return cost;
+	}
+
+	private static Dictionary<SkillType, int> GetSkills(Dictionary<string, object> t, string key)
+	{
+		Dictionary<SkillType, int> skills = new Dictionary<SkillType, int>();
+		if (t.ContainsKey(key))
+		{
+			foreach (KeyValuePair<string, object> pair in (Dictionary<string, object>)t[key])
+			{
+				skills[(SkillType)Enum.Parse(typeof(SkillType), pair.Key)] = Convert.ToInt32(pair.Value);
+			}
+		}
+		return skills;
+	}
+}

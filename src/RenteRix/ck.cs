@@ -1,0 +1,18 @@
+/// <summary>Asks for the members of the guild with the given id.</summary>
+internal class ck : Packet
+{
+	internal ck(int guild)
+	{
+		m_form.cnv("id", guild);
+	}
+
+	internal override string GetAddUrl()
+	{
+		return "guild/members/";
+	}
+
+	internal override string GetModelName()
+	{
+		return "guild_members";
+	}
+}

@@ -1,0 +1,18 @@
+/// <summary>Starts the tavern quest with the given id.</summary>
+internal class yc : Packet
+{
+	internal yc(int quest)
+	{
+		m_form.cnv("id", quest);
+	}
+
+	internal override string GetAddUrl()
+	{
+		return "tavern/start_quest/";
+	}
+
+	internal override string GetModelName()
+	{
+		return "user;current_user";
+	}
+}
