@@ -429,12 +429,13 @@ namespace UnityEngine
 		{
 			if (path == null) return null;
 			Type type = systemTypeInstance ?? typeof(Object);
-			string key = path + "|" + type.Name;
-			Object o;
-			if (s_Cache.TryGetValue(key, out o) && o) return o;
 			string file = null;
 			foreach (string root in Roots())
 				if ((file = FindFile(Path.Combine(root, "Resources"), path, type)) != null) break;
+			// One object per file while the file stays as it is.
+			string key = (file != null ? file + "|" + File.GetLastWriteTimeUtc(file).Ticks + "|" + new FileInfo(file).Length : path) + "|" + type.Name;
+			Object o;
+			if (s_Cache.TryGetValue(key, out o) && o) return o;
 			o = file != null ? FromFile(file, Path.GetFileNameWithoutExtension(file), type) : null;
 			// A texture the project does not hold stands as a blank texture carrying the asked name.
 			if (o == null && type == typeof(Texture2D)) o = new Texture2D(4, 4) { name = Path.GetFileName(path) };

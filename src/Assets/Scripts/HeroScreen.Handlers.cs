@@ -390,7 +390,7 @@ internal partial class HeroScreen
    private void AskSkillChangeConfirm() {
       DialogTraits2 traits = new DialogTraits2();
       traits.WindowId = 84;
-      traits.Host(new DialogCallback(OnSkillChangeAnswer));
+      traits.Host = new DialogCallback(OnSkillChangeAnswer);
       ScreenBase.OpenDialog(new DialogController(traits));
    }
 

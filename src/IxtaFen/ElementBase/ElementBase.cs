@@ -97,6 +97,8 @@ namespace IxtaFen
 		protected bool _calcScreenRect = true;
 		private Rect parentRect;
 		private Rect screenRect;
+		private Rect lastRect;
+		private Rect lastParent;
 		private ElementLayoutMode layoutMode = ElementLayoutMode.Relative;
 		private GUIStyle style;
 		private GUIContent content = new GUIContent(string.Empty);
@@ -115,6 +117,8 @@ namespace IxtaFen
 		public bool HandleClick = true;
 		public bool ThroughClick;
 		public object Tag;
+		/// <summary>Drawing depth given in the designer.</summary>
+		public int Depth;
 		public int ElementID;
 		public Canvas ParentCanvas;
 		public ElementBase Parent;
@@ -191,27 +195,25 @@ namespace IxtaFen
 			}
 		}
 
-		/// <summary>The rect on screen; setting it moves the element there (Rect follows in its own layout mode).</summary>
+		/// <summary>
+		/// The rect on screen, worked out from Rect and ParentRect when either changed. Setting it places the
+		/// element there directly, until Rect or ParentRect change again.
+		/// </summary>
 		public Rect ScreenRect
 		{
 			get
 			{
-				if (_calcScreenRect)
+				if (_calcScreenRect || _rect != lastRect || parentRect != lastParent)
 					CalculateScreenRectFromParent(_rect);
 				return screenRect;
 			}
 			set
 			{
-				if (layoutMode == ElementLayoutMode.Relative && parentRect.width != 0f && parentRect.height != 0f)
-				{
-					_rect = new Rect((value.x - parentRect.x) * 100f / parentRect.width, (value.y - parentRect.y) * 100f / parentRect.height,
-						value.width * 100f / parentRect.width, value.height * 100f / parentRect.height);
-				}
-				else
-				{
-					_rect = value;
-				}
-				_calcScreenRect = true;
+				screenRect = value;
+				lastRect = _rect;
+				lastParent = parentRect;
+				_calcScreenRect = false;
+				DoCalculateElementRect();
 			}
 		}
 
@@ -270,6 +272,8 @@ namespace IxtaFen
 		public void CalculateScreenRectFromParent(Rect rect)
 		{
 			_calcScreenRect = false;
+			lastRect = _rect;
+			lastParent = parentRect;
 			if (layoutMode == ElementLayoutMode.Relative)
 			{
 				screenRect = new Rect(parentRect.x + rect.x * parentRect.width / 100f, parentRect.y + rect.y * parentRect.height / 100f,
@@ -321,8 +325,7 @@ namespace IxtaFen
 		/// </summary>
 		public void DrawPreproccess(bool useColor, bool useRotation)
 		{
-			if (_calcScreenRect)
-				CalculateScreenRectFromParent(_rect);
+			Rect screen = ScreenRect;
 			eventLock = NamedLocks.Lock || !IsEnabled;
 			colorChanged = false;
 			matrixChanged = false;
@@ -337,7 +340,7 @@ namespace IxtaFen
 			if (useRotation && Rotation != 0f)
 			{
 				savedMatrix = GUI.matrix;
-				GUIUtility.RotateAroundPivot(Rotation, screenRect.center);
+				GUIUtility.RotateAroundPivot(Rotation, screen.center);
 				matrixChanged = true;
 			}
 		}

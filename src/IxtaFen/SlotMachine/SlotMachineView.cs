@@ -187,8 +187,7 @@ namespace IxtaFen
 		/// <summary>Row num of the table (the tutorial points at it).</summary>
 		public SlotElement GetTutorWintabEls(int num)
 		{
-			if (_calcScreenRect)
-				CalculateScreenRectFromParent(_rect);
+			Rect screen = ScreenRect;
 			return num >= 0 && num < rows.Count ? rows[num] : null;
 		}
 

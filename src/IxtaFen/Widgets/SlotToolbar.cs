@@ -95,8 +95,7 @@ namespace IxtaFen
 		/// <summary>Screen rect of slot idx; false when there is no such slot.</summary>
 		public bool erg(int idx, out Rect rc)
 		{
-			if (_calcScreenRect)
-				CalculateScreenRectFromParent(_rect);
+			Rect screen = ScreenRect;
 			if (idx < 0 || idx >= cells.Count)
 			{
 				rc = default(Rect);

@@ -15,8 +15,7 @@ namespace IxtaFen
 
 		internal Rect GetEntryRect(int idx)
 		{
-			if (_calcScreenRect)
-				CalculateScreenRectFromParent(_rect);
+			Rect screen = ScreenRect;
 			return idx >= 0 && idx < _ButtonsList.Count ? _ButtonsList[idx].area : default(Rect);
 		}
 

@@ -63,6 +63,18 @@ internal partial class DialogController
 		}
 	}
 
+	// Replaces the dialog's buttons.
+	internal void setButtons(ArrayList list)
+	{
+		foreach (ButtonColored button in buttons)
+		{
+			m_dialog.RemoveElement(button);
+		}
+		buttons.Clear();
+		Traits.ButtonList = list;
+		AddButtons(list);
+	}
+
 	internal static string GetButtonText(DialogButton kind)
 	{
 		ClientTextId id;
@@ -97,6 +109,24 @@ internal partial class DialogController
 		if (host != null)
 		{
 			host(Traits.Tag, DialogButton.Back);
+		}
+	}
+}
+
+// The names DialogController uses for a window's closing effect and its start time.
+internal static class WindowEffectAccessors
+{
+	extension(Window window)
+	{
+		internal ScreenEffectCurves gjs
+		{
+			get { return window.effectsOut; }
+		}
+
+		internal float gju
+		{
+			get { return window.effectsOutStartTime; }
+			set { window.effectsOutStartTime = value; }
 		}
 	}
 }

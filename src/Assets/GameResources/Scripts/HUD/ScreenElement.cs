@@ -12,6 +12,12 @@ internal class ScreenElement
 	{
 		this.element = element;
 	}
+
+	internal EventHandler UpdateHandler
+	{
+		get { return evt; }
+		set { evt = value; }
+	}
 }
 
 // What the timed-links answer hands on: the pack links to load, their total size and the base url.
@@ -28,6 +34,12 @@ internal abstract partial class ScreenBase
 	internal void OnClose(int id, CloseEventArgs e)
 	{
 		OnClose((object)id, (EventArgs)e);
+	}
+
+	// The help button: the screen's help text with its icon.
+	private void OnHelp(object sender, IxtaFen.ElementEventArgs e)
+	{
+		this.HelpEx(this.GetScreenHelpIcon(), this.GetLinkedHelp().ToString());
 	}
 }
 
