@@ -5,7 +5,132 @@ using UnityEngine;
 
 internal partial class BattleScreen
 {
-	internal override void Show(bool bShow)
-	{
-	}
+    private const float RoundSeconds = 1.2f;
+
+    /// <summary>A quest fight is being shown (set by QuestManager when its log comes).</summary>
+    internal static bool isRunning;
+
+    private bool finished;
+
+    internal override void Show(bool bShow)
+    {
+    }
+
+    private void dek(UnityEngine.Object assign, ResourceCallback wd)
+    {
+        m_BattleCanvas.Label_Hero.Font = (Font)assign;
+    }
+
+    private void del(UnityEngine.Object assign, ResourceCallback wd)
+    {
+        m_BattleCanvas.Label_Opponent.Font = (Font)assign;
+    }
+
+    /// <summary>The quest's place: its picture behind the fight, and the camera's controller that can stop animations.</summary>
+    private void dem()
+    {
+        m_AnimationController = Camera.main.GetComponent<AnimationEventController>();
+        m_BattleCanvas.DrawTextureAnimBg.TextureName = "quest_bg_" + _locationID;
+        m_BattleCanvas.ButtonSkip.IsEnabled = true;
+    }
+
+    /// <summary>The fight log of the quest came.</summary>
+    private void den(object sender, EventArgs e)
+    {
+        Dictionary<string, object> log = sender as Dictionary<string, object>;
+        if (log == null)
+        {
+            return;
+        }
+        battleParams = log;
+        ParseFight();
+    }
+
+    /// <summary>Reads the fight log (battleParams) and shows the fight.</summary>
+    internal void ParseFight()
+    {
+        isReplay = false;
+        Reload();
+        EnableFinalizeFadeIn = true;
+    }
+
+    /// <summary>Both fighters take their places; the rounds play one after another.</summary>
+    private void deo()
+    {
+        m_Index = 0;
+        finished = false;
+        m_OpponentChar = m_BattleLog.Opponent_info;
+        StartFighter(m_BattleCanvas.AnimationsGUIHero, m_BattleLog.Hero_info);
+        StartFighter(m_BattleCanvas.AnimationsGUIOpponent, m_OpponentChar);
+        ShowHealth(m_BattleLog.Hero_info.GetHealth(), m_OpponentChar.GetHealth());
+        World.Instance.gxy("WaitForTime", new ResourceCallback(OnRoundTime, RoundSeconds));
+    }
+
+    private static void StartFighter(AnimationsGUI anim, PlayerData hero)
+    {
+        SpriteAnimationClip clip = AnimationClipHelper.GetClipByUser(hero);
+        if (clip == null)
+        {
+            return;
+        }
+        anim.SpriteClip = clip;
+        anim.Init(delegate(object sender, EventArgs e)
+        {
+            anim.Start(0);
+        });
+    }
+
+    private void ShowHealth(int hero, int opponent)
+    {
+        m_BattleCanvas.ProgressBarHero.Value = Percent(hero, m_BattleLog.Hero_info.GetMaxHealth());
+        m_BattleCanvas.ProgressBarHero.Text = hero.ToString();
+        m_BattleCanvas.ProgressBarOpponent.Value = Percent(opponent, m_OpponentChar.GetMaxHealth());
+        m_BattleCanvas.ProgressBarOpponent.Text = opponent.ToString();
+    }
+
+    private static float Percent(int value, int max)
+    {
+        return max <= 0 ? 0f : Mathf.Clamp(value * 100f / max, 0f, 100f);
+    }
+
+    private void OnRoundTime(UnityEngine.Object assign, ResourceCallback wd)
+    {
+        if (finished || World.GetCurrentScreen() != this || m_BattleLog == null)
+        {
+            return;
+        }
+        if (m_Index >= m_BattleLog.Log.Count)
+        {
+            det();
+            return;
+        }
+        BattleRound round = m_BattleLog.Log[m_Index++];
+        ShowHealth(round.HeroHealth, round.OpponentHealth);
+        World.Instance.gxy("WaitForTime", new ResourceCallback(OnRoundTime, RoundSeconds));
+    }
+
+    /// <summary>The quest fight is over: its result (and reward) in a window; closing it returns to the stranger.</summary>
+    private void det()
+    {
+        if (finished || m_BattleLog == null)
+        {
+            return;
+        }
+        finished = true;
+        isRunning = false;
+        if (m_BattleLog.Log.Count > 0)
+        {
+            BattleRound last = m_BattleLog.Log[m_BattleLog.Log.Count - 1];
+            ShowHealth(last.HeroHealth, last.OpponentHealth);
+        }
+        ClientTextId caption = m_BattleLog.HeroWon ? ClientTextId.LBL_QUEST_COMPLETED : ClientTextId.LBL_QUEST_FAILED;
+        ClientTextId text = m_BattleLog.HeroWon ? ClientTextId.LBL_QUEST_IF_COMPLIT : ClientTextId.LBL_QUEST_IF_FAILED;
+        World.ShowDialog("ib_notice", Locale.GetText(caption), Locale.GetText(text).Replace("&boss_name", m_OpponentChar.dwj()) + " " + _revardStr, new System.Collections.ArrayList() { DialogButton.Ok }, new DialogCallback(OnResultClosed), SoundKind.ui_message, null);
+    }
+
+    private bool OnResultClosed(object sender, DialogButton bt)
+    {
+        World.ChangeScreen(World.GetBackTargetScreen(), (ScreenState2)null);
+        return true;
+    }
 }

@@ -140,7 +140,7 @@ public partial class World : MonoBehaviour {
 
 		Camera.main.orthographic = true;
 		Camera.main.orthographicSize = 240;
-		if (!UseResources) {
+		if (UseResources) {
 			CameraScene = CameraScenePos.Init();
 		}
 		Instance = this;

@@ -290,7 +290,7 @@ internal partial class FindOpponentScreen : ScreenBase
 				int num3 = dictionary[(SkillType)i];
 				if (num3 > 0)
 				{
-					color = ColorPalette.GetBoostColorBySkill((SkillType)i);
+					color = IxtaFen.ColorPalette.GetBoostColorBySkill((SkillType)i);
 				}
 				num2 += num3;
 			}

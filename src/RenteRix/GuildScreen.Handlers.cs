@@ -1,11 +1,162 @@
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using IxtaFen;
 using UnityEngine;
 
 internal partial class GuildScreen
 {
-	internal override void Show(bool bShow)
-	{
-	}
+    private const int GuildPrice = 10;
+
+    private ArrayList m_members = new ArrayList();
+
+    internal override void Show(bool bShow)
+    {
+    }
+
+    /// <summary>A tab of the guild window: structure, chat, war, requests.</summary>
+    private void TabSelected(object sender, ElementEventArgs e)
+    {
+        Tab = (ha)(m_guildCanvas.WindowEx.GetValue() + 1);
+    }
+
+    /// <summary>The guild's members, read again every few minutes.</summary>
+    private void ShowDetailsStructure()
+    {
+        m_guildCanvas.WindowEx.SetValue(0);
+        if (m_structure == null)
+        {
+            m_structure = new GuildStructureCanvas();
+            m_structure.Rect = m_guildCanvas.DesignRect.ScreenRect;
+        }
+        ShowMembers();
+        m_curUpdateMemberListTimer = -TIME_MEMBERS_UPDATE;
+        m_bIsNeedToUpdateMembersList = m_Char.dxn() > 0;
+    }
+
+    private void ShowMembers()
+    {
+        if (m_structure == null)
+        {
+            return;
+        }
+        string rows = string.Empty;
+        foreach (object o in m_members)
+        {
+            ChatMessage member = new ChatMessage((Dictionary<string, object>)o);
+            rows += member.GetTableHtml();
+        }
+        m_structure.HTMLContent.HtmlText = "<v>" + rows + "<f></v>";
+    }
+
+    /// <summary>The guild chat, its side list the members.</summary>
+    private void ShowChat()
+    {
+        m_guildCanvas.WindowEx.SetValue(1);
+        if (m_chat == null)
+        {
+            ChatPanel.contentCache = new Dictionary<string, ChatMessage>();
+            m_chat = new ChatPanel(m_guildCanvas.DesignRect.ScreenRect, null, new ElementBase.ClickEventDelegate(OnChatRefresh));
+        }
+        foreach (object o in m_members)
+        {
+            m_chat.UpsertContent(new ChatMessage((Dictionary<string, object>)o));
+        }
+    }
+
+    private void OnChatRefresh(object sender, ElementEventArgs e)
+    {
+        m_curUpdateMemberListTimer = -TIME_MEMBERS_UPDATE;
+        m_bIsNeedToUpdateMembersList = m_Char.dxn() > 0;
+    }
+
+    /// <summary>The war tab: the war window with its battle set-up.</summary>
+    private void ShowDetailsWar()
+    {
+        m_guildCanvas.WindowEx.SetValue(2);
+        if (m_detailsWar == null)
+        {
+            m_detailsWar = new GuildWarCanvas();
+            m_detailsWar.Rect = m_guildCanvas.DesignRect.ScreenRect;
+        }
+        Configuration = gu.battle;
+    }
+
+    /// <summary>The requests tab: not open yet in the game.</summary>
+    private void ShowDetailsEdit()
+    {
+        m_guildCanvas.WindowEx.SetValue(3);
+        ShowComingSoon();
+    }
+
+    private void ShowConfigBattle()
+    {
+        if (m_battleConfig == null)
+        {
+            m_battleConfig = new GuildWarBattleCanvas();
+            m_battleConfig.Rect = m_detailsWar.DesignRect.ScreenRect;
+        }
+    }
+
+    private void ShowConfigStatus()
+    {
+        ShowComingSoon();
+    }
+
+    private void ShowConfiguration()
+    {
+        ShowComingSoon();
+    }
+
+    private static void ShowComingSoon()
+    {
+        World.ShowDialog("ib_notice", Locale.GetText(ClientTextId.LBL_GUILD), Locale.GetText(ClientTextId.DLG_GUILD_COMING_SOON), SoundKind.ui_message);
+    }
+
+    /// <summary>The members of the guild came (id, name, is_online each).</summary>
+    private void OnGetGuildMembersListResult(object sender, EventArgs e)
+    {
+        ArrayList list = sender as ArrayList;
+        if (list == null)
+        {
+            return;
+        }
+        m_members = list;
+        ShowMembers();
+        if (m_chat != null)
+        {
+            foreach (object o in list)
+            {
+                m_chat.UpsertContent(new ChatMessage((Dictionary<string, object>)o));
+            }
+        }
+        m_bIsNeedToUpdateMembersList = true;
+    }
+
+    /// <summary>The found-a-guild window (the player has none): Ok founds it with the name written, for 10 shrooms.</summary>
+    private bool OnCloseMSGGuildPriceBox(object sender, DialogButton bt)
+    {
+        if (bt != DialogButton.Ok)
+        {
+            World.GoBack();
+            return true;
+        }
+        string name = m_guildName.Value.Trim();
+        if (name.Length < MIN_NAME_LENGTH || name.Length > MAX_NAME_LENGTH)
+        {
+            return false;
+        }
+        if (m_Char.dyh() < GuildPrice)
+        {
+            ScreenBase.OpenDialogWindow(94);
+            return true;
+        }
+        ServerHandler.SendPacketWithHandler(new GuildListPacket(name), OnChatRefreshFromServer);
+        return true;
+    }
+
+    private void OnChatRefreshFromServer(object sender, EventArgs e)
+    {
+        OnChatRefresh(null, null);
+    }
 }

@@ -241,38 +241,58 @@ internal partial class HeroScreen
 
    /// <summary>Takes the item of a slot into the hand (InventoryManager.DraggedItem); false when the slot is empty.</summary>
    private bool StartDrag(ItemLocation src, int idx) {
-      if (idx < 0 || m_Char.IsLocked()) {
+      if (idx < 0 || m_Char.IsLocked() || InventoryManager.DraggedItem != null) {
          return false;
       }
-      Item item = m_Char.GetItem(idx, src, Filter);
-      if (item == null) {
+      if (m_Char.GetItem(idx, src, Filter) == null) {
          return false;
       }
       Rect rc = src == ItemLocation.bag ? slotPanel.GetSlotRect(idx) : equipPanel.GetSelectedSlotRect();
-      InventoryManager.DraggedItem = new DraggedItem(item, src, idx, rc);
-      dragStarted = true;
+      m_Char.GetInventory().PickUpItem(Filter, src, idx, rc);
+      dragStarted = InventoryManager.DraggedItem != null;
       dragMoved = false;
       dragStart = Event.current != null ? Event.current.mousePosition : Vector2.zero;
       dragOffset = dragStart - new Vector2(rc.x, rc.y);
-      return true;
+      return dragStarted;
    }
 
+   /// <summary>While the hand holds an item: a drag ends where the finger lets go; a tap puts the item back.</summary>
    private void UpdateDrag() {
-      if (!dragStarted || InventoryManager.DraggedItem == null) {
+      if (!dragStarted || InventoryManager.DraggedItem == null || Input.GetMouseButton(0)) {
+         if (dragStarted && Input.GetMouseButton(0)) {
+            Vector2 pos = new Vector2(Input.mousePosition.x, Screen.height - Input.mousePosition.y);
+            dragMoved = dragMoved || (pos - dragStart).magnitude > 10f;
+         }
          return;
       }
-      Vector2 pos = new Vector2(Input.mousePosition.x, Screen.height - Input.mousePosition.y);
-      if (!dragMoved && (pos - dragStart).magnitude > 10f) {
-         dragMoved = true;
-         m_Char.RemoveItem(Filter, InventoryManager.DraggedItem.Source, InventoryManager.DraggedItem.Index);
-      }
-      if (dragMoved && !Input.GetMouseButton(0)) {
+      if (dragMoved) {
+         Vector2 pos = new Vector2(Input.mousePosition.x, Screen.height - Input.mousePosition.y);
          DropDraggedItem(equipPanel.IsPointOverSlots(pos), false, false);
+         return;
       }
+      m_Char.RestoreItem(Filter, InventoryManager.DraggedItem.Source, InventoryManager.DraggedItem.Index);
+      ClearDrag();
+      dragStarted = false;
    }
 
    private bool OnBagFullClosed(object sender, DialogButton bt) {
       return true;
+   }
+
+   /// <summary>Leaving without answering the keep-skills question: the levels bought here are dropped (the server's are read again) and nothing stays selected.</summary>
+   internal void ResetSelection() {
+      if (skillChanges.Count != 0) {
+         skillChanges.Clear();
+         sumCost = 0;
+         ServerHandler.SendPacket(new PlayerInfoPacket2());
+      }
+      if (InventoryManager.DraggedItem != null) {
+         m_Char.RestoreItem(Filter, InventoryManager.DraggedItem.Source, InventoryManager.DraggedItem.Index);
+      }
+      ClearDrag();
+      if (slotPanel != null) {
+         slotPanel.SelectedSlot = -1;
+      }
    }
 
    private void ClearDrag() {

@@ -27,6 +27,7 @@ internal class TutorialHandler : MonoBehaviour
 	// No tutorial object could be had: the tutorial cannot run.
 	private static void OnObjectMissing(object sender, EventArgs e)
 	{
+		ready = null;
 		World.IsModalOpen = false;
 		ElementBase.NamedLocks.Remove("tutorial");
 		World.Instance.Player.inTutorial = false;

@@ -385,7 +385,7 @@ namespace IxtaFen
 
 		public virtual ElementBase Copy()
 		{
-			return new ElementBase(this);
+			return (ElementBase)MemberwiseClone();
 		}
 
 		public virtual void Delete()

@@ -8,6 +8,8 @@ namespace IxtaFen
 	{
 		private string elementName = "Button";
 		public string AudioClipName = string.Empty;
+		/// <summary>Shown and handled as disabled (grey, no click) while IsEnabled stays as it is.</summary>
+		public bool m_DisableState;
 
 		public Button()
 		{
@@ -52,6 +54,7 @@ namespace IxtaFen
 		/// <summary>Raises ClickEvent for a click this element took.</summary>
 		protected void OnClicked()
 		{
+			Event.current.Use();
 			PlayClick();
 			if (ClickEvent != null)
 				ClickEvent(this, new ElementEventArgs(0, Content.text, ElementName));
@@ -68,12 +71,13 @@ namespace IxtaFen
 			DrawPreproccess(true, true);
 			if (eventLock && Event.current.type != EventType.Repaint)
 				return;
+			bool enabled = IsEnabled && !m_DisableState;
 			Color color = GUI.color;
-			if (!IsEnabled)
+			if (!enabled)
 				GUI.color = Color.gray;
 			bool clicked = GUI.Button(ScreenRect, Content, Style);
 			GUI.color = color;
-			if (clicked && IsEnabled)
+			if (clicked && enabled)
 				OnClicked();
 			DrawFinalize();
 		}
@@ -102,6 +106,8 @@ namespace IxtaFen
 		private PlayerAttribute eColor;
 		private Texture2D icon;
 		public string m_IconName;
+		/// <summary>The button's colour pulses to draw the eye.</summary>
+		public bool isBlinking;
 		public int BorderLeft;
 		public int BorderRight;
 		public int BorderTop;
@@ -217,8 +223,11 @@ namespace IxtaFen
 			DrawPreproccess(false, true);
 			if (eventLock && Event.current.type != EventType.Repaint)
 				return;
+			bool enabled = IsEnabled && !m_DisableState;
 			Color color = GUI.color;
-			GUI.color = IsEnabled ? Color : Color.gray;
+			GUI.color = enabled ? Color : Color.gray;
+			if (isBlinking)
+				GUI.color = Color.Lerp(GUI.color, Color.white, Mathf.PingPong(Time.time * 2f, 1f));
 			if (Style != null)
 			{
 				Style.border.left = BorderLeft;
@@ -230,7 +239,7 @@ namespace IxtaFen
 			GUI.color = color;
 			if (labelStyle != null)
 				GUI.Label(ScreenRect, new GUIContent(Content.text, icon), labelStyle);
-			if (clicked && IsEnabled)
+			if (clicked && enabled)
 				OnClicked();
 			DrawFinalize();
 		}
@@ -296,14 +305,15 @@ namespace IxtaFen
 			if (eventLock && Event.current.type != EventType.Repaint)
 				return;
 			Texture2D texture = CurrentTexture();
+			bool enabled = IsEnabled && !m_DisableState;
 			Color color = GUI.color;
-			if (!IsEnabled)
+			if (!enabled)
 				GUI.color = Color.gray;
 			if (texture != null && Event.current.type == EventType.Repaint)
 				GUI.DrawTexture(ScreenRect, texture, ScaleMode);
 			bool clicked = GUI.Button(ScreenRect, new GUIContent(Content.text), Style ?? GUIStyle.none);
 			GUI.color = color;
-			if (clicked && IsEnabled)
+			if (clicked && enabled)
 				OnClicked();
 			DrawFinalize();
 		}

@@ -15,9 +15,62 @@ namespace IxtaFen
 		}
 	}
 
-	/// <summary>Names of the skill pictures: "i_attack" (midle), "i_s_attack" (small).</summary>
+	/// <summary>Names of the skill pictures ("i_attack" midle, "i_s_attack" small) and of the news pictures.</summary>
 	public static class TextureManager
 	{
+		public static string GetTexture(NotificationCode code)
+		{
+			switch (code)
+			{
+				case NotificationCode.FIGHT_USER_WON:
+				case NotificationCode.FIGHT_USER_LOOSE:
+				case NotificationCode.FIGHT_USER_DRAW:
+				case NotificationCode.FIGHT_OPPONENT_WON:
+				case NotificationCode.FIGHT_OPPONENT_LOOSE:
+				case NotificationCode.FIGHT_OPPONENT_DRAW:
+				case NotificationCode.FIGHT_OPPONENT_AVOID_BATTLE:
+				case NotificationCode.FIGHT_USER_AVOID_BATTLE:
+					return "ib_arena";
+				case NotificationCode.FIGHT_ZOMBIE_USER_WON:
+				case NotificationCode.FIGHT_ZOMBIE_USER_LOOSE:
+				case NotificationCode.FIGHT_ZOMBIE_DRAW:
+					return "ib_fight";
+				case NotificationCode.SHROOMS_CAVE_SUCCESS:
+				case NotificationCode.SHROOMS_CAVE_FAIL:
+					return "ib_shr_cave";
+				case NotificationCode.QUEST_SUCCESS:
+				case NotificationCode.QUEST_FAIL:
+					return "ib_inquest";
+				case NotificationCode.GUARD_FINISHED:
+					return "ib_guard";
+				case NotificationCode.GIFT:
+				case NotificationCode.TEMP_ERN_MONEY:
+				case NotificationCode.REFERRAL_GAIN_MIN_LEVEL_BONUS:
+				case NotificationCode.BONUS_FOR_REFERRAL_REGISTRATION:
+				case NotificationCode.IVITE_BONUS:
+					return "ib_gold";
+				case NotificationCode.LEVEL_UP:
+					return "ib_level";
+				case NotificationCode.MANSION_UPDATE_BLD:
+				case NotificationCode.BUILDING_EXPIRE:
+					return "ib_mansion";
+				case NotificationCode.SHROOMS_BOUGHT:
+					return "ib_dealer";
+				case NotificationCode.GLOBAL_WON_MONEY1_JACKPOT:
+					return "ib_jackpot_gold";
+				case NotificationCode.GLOBAL_WON_MONEY2_JACKPOT:
+					return "ib_jackpot";
+				case NotificationCode.FRIENDSHIP_REQUEST:
+				case NotificationCode.FRIENDSHIP_CANCELED:
+				case NotificationCode.FRIENDSHIP_CONFIRMED:
+				case NotificationCode.YOU_INVITE:
+					return "ib_friends";
+				case NotificationCode.ITEM_EXPIRED:
+					return "ib_merch_good";
+			}
+			return "ib_notice";
+		}
+
 		public static string GetTexture(SkillKind kind)
 		{
 			return GetTexture(kind, IconSize.midle);

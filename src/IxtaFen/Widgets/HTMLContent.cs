@@ -463,9 +463,11 @@ namespace IxtaFen
 					float space = Percent(tag._text, horizontal ? area.width : area.height);
 					return space >= 0f ? space : 5f;
 				case LayoutElement.Text:
+					if (horizontal)
+						return -1f;
 					Vector2 size;
-					LayoutInline(tag._text, tag._style, horizontal ? 0f : crossSize, out size);
-					return horizontal ? size.x : size.y;
+					LayoutInline(tag._text, tag._style, crossSize, out size);
+					return size.y;
 				case LayoutElement.Image:
 				case LayoutElement.Button:
 					if (tag._content.image == null)
@@ -474,11 +476,31 @@ namespace IxtaFen
 				case LayoutElement.BeginHorizontal:
 				case LayoutElement.BeginVertical:
 				case LayoutElement.BeginScroll:
-					if (horizontal || tag._params.ContainsKey("expheight"))
+					if (horizontal || StretchesVertically(tag))
 						return -1f;
 					return NaturalHeight(tag, crossSize);
 			}
 			return 0f;
+		}
+
+		/// <summary>
+		/// A group takes the height left when it asks to (expheight), when it scrolls, or when something in it
+		/// stretches downwards (a flexible space of a column, at any depth).
+		/// </summary>
+		private bool StretchesVertically(MarkupTag group)
+		{
+			if (!string.IsNullOrEmpty(group.heightGroup))
+				return false;
+			if (group._params.ContainsKey("expheight") || group._tegType == LayoutElement.BeginScroll)
+				return true;
+			foreach (MarkupTag child in group._tegs)
+			{
+				if (child._tegType == LayoutElement.FlexibleSpace && group._tegType != LayoutElement.BeginHorizontal)
+					return true;
+				if (IsGroup(child) && StretchesVertically(child))
+					return true;
+			}
+			return false;
 		}
 
 		private float NaturalHeight(MarkupTag group, float width)

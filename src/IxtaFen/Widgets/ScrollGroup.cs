@@ -70,8 +70,22 @@ namespace IxtaFen
 			return erg(idx, out rc);
 		}
 
-		/// <summary>Adds an element at the top of the view; those below move down by its height.</summary>
-		public void AddElement(ElementBase element)
+		/// <summary>Adds an element to the view at its own rect (view coordinates).</summary>
+		public virtual void AddElement(ElementBase element)
+		{
+			AddElementToEnd(element);
+		}
+
+		/// <summary>Adds an element after the others, at its own rect (e.g. placed at GetMaxY()).</summary>
+		public void AddElementToEnd(ElementBase element)
+		{
+			element.LayoutMode = ElementLayoutMode.Absolute;
+			elements.Add(element);
+			FitView();
+		}
+
+		/// <summary>Puts an element first in the view, at its own rect; those already there move down by its height.</summary>
+		protected void InsertAtTop(ElementBase element)
 		{
 			element.LayoutMode = ElementLayoutMode.Absolute;
 			float shift = element.Rect.height;
@@ -85,12 +99,10 @@ namespace IxtaFen
 			FitView();
 		}
 
-		/// <summary>Adds an element below the others (its rect already placed, e.g. at GetMaxY()).</summary>
-		public void AddElementToEnd(ElementBase element)
+		public void ClearElementList()
 		{
-			element.LayoutMode = ElementLayoutMode.Absolute;
-			elements.Add(element);
-			FitView();
+			elements.Clear();
+			scrollPosition = Vector2.zero;
 		}
 
 		public ElementBase FindElementByTag(object tag)
@@ -249,7 +261,7 @@ namespace IxtaFen
 		}
 	}
 
-	/// <summary>The chat's scroll view: newest messages on top.</summary>
+	/// <summary>The chat's scroll view: a message added comes on top, the older ones move down.</summary>
 	[ElementAttribute]
 	public class ScrollGroupChat : ScrollGroup
 	{
@@ -266,6 +278,11 @@ namespace IxtaFen
 		public override string ElementType
 		{
 			get { return "ScrollGroupChat"; }
+		}
+
+		public override void AddElement(ElementBase element)
+		{
+			InsertAtTop(element);
 		}
 
 		public override ElementBase GetNewInstance()

@@ -1,3 +1,4 @@
+using System;
 using UnityEngine;
 
 namespace IxtaFen
@@ -149,6 +150,9 @@ namespace IxtaFen
 	{
 		private string elementName = "TextField";
 		private string value = string.Empty;
+		private bool focused;
+		private EventHandler valueChanged;
+		private EventHandler focusChanged;
 		public int MaxLength = 0;
 		public bool IsPasswordField;
 
@@ -187,6 +191,18 @@ namespace IxtaFen
 			set { this.value = value ?? string.Empty; }
 		}
 
+		/// <summary>Called when the player changes the text.</summary>
+		public void AddValueChanged(EventHandler handler)
+		{
+			valueChanged += handler;
+		}
+
+		/// <summary>Called when the field takes or loses the focus (a press inside or outside it); the sender is the field.</summary>
+		public void AddFocusChanged(EventHandler handler)
+		{
+			focusChanged += handler;
+		}
+
 		public override void Draw()
 		{
 			if (!IsVisible)
@@ -198,6 +214,13 @@ namespace IxtaFen
 			DrawPreproccess(true, true);
 			if (eventLock && Event.current.type != EventType.Repaint)
 				return;
+			Event e = Event.current;
+			if (e.type == EventType.MouseDown && IsEnabled && ScreenRect.Contains(e.mousePosition) != focused)
+			{
+				focused = !focused;
+				if (focusChanged != null)
+					focusChanged(this, EventArgs.Empty);
+			}
 			string text;
 			if (IsPasswordField)
 				text = MaxLength > 0 ? GUI.PasswordField(ScreenRect, value, '*', MaxLength, Style) : GUI.PasswordField(ScreenRect, value, '*', Style);
@@ -206,6 +229,8 @@ namespace IxtaFen
 			if (IsEnabled && text != value)
 			{
 				value = text;
+				if (valueChanged != null)
+					valueChanged(this, EventArgs.Empty);
 				if (ClickEvent != null)
 					ClickEvent(this, new ElementEventArgs(0, value, ElementName, value));
 			}

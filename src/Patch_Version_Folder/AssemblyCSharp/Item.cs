@@ -50,9 +50,9 @@ public class Item
 		}
 		else
 		{
-			eeq = (efa == ItemKind.potions || efa == ItemKind.boost || efa == ItemKind.amulet || efa == ItemKind.ring) ? HolderFilter.magic_holders : HolderFilter.bag_holders;
+			eeq = (efa == ItemKind.potions || efa == ItemKind.boost) ? HolderFilter.magic_holders : HolderFilter.bag_holders;
 		}
-		eft = eeq == HolderFilter.equip_holders ? ItemLocation.equip : (eeq == HolderFilter.merchant ? ItemLocation.merchant : ItemLocation.bag);
+		eft = eeq == HolderFilter.equip_holders ? ItemLocation.equip : ItemLocation.bag;
 		slot = t.ContainsKey("slot") ? GetInt(t, "slot") : -1;
 		efe = GetInt(t, "level");
 		eff = GetCost(t, "cost");
@@ -75,7 +75,7 @@ public class Item
 		buyAndUse = t.ContainsKey("buy_and_use") && Convert.ToBoolean(t["buy_and_use"]);
 		IsBought = t.ContainsKey("is_new") && Convert.ToBoolean(t["is_new"]);
 		efu = IsBought;
-		FromMerchant = eeq == HolderFilter.merchant;
+		FromMerchant = efb == 0;
 		InventoryManager.NoteSort(this);
 	}
 

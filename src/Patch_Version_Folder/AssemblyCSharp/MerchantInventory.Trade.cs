@@ -5,7 +5,8 @@ using System.Collections.Generic;
 // The merchant's shelves (by category, shared by every visit) and what the player bought and sold on this visit.
 internal partial class MerchantInventory
 {
-	// Takes the server's "merchant" table: {"items": [item tables]}; each goes on the shelf of its category.
+	// Takes the server's "merchant" table: {"items": [item tables]}; each goes on the shelf of its category
+	// (its holder stays the bag it goes into when bought).
 	internal static void dso(object sender, EventArgs e)
 	{
 		Dictionary<string, object> table = sender as Dictionary<string, object>;
@@ -16,7 +17,6 @@ internal partial class MerchantInventory
 			foreach (object o in (ArrayList)table["items"])
 			{
 				Item it = new Item((Dictionary<string, object>)o);
-				it.eeq = HolderFilter.merchant;
 				it.eft = ItemLocation.merchant;
 				it.FromMerchant = true;
 				if (!itemsByCategory.ContainsKey(it.Category))

@@ -5,7 +5,7 @@ using UnityEngine;
 namespace IxtaFen
 {
 	[ElementAttribute]
-	public class PanelBoost : ElementBase
+	public partial class PanelBoost : ElementBase
 	{
 		private string m_ElementName = "PanelBoost";
 		private Character owner;

@@ -10,7 +10,7 @@ internal class BattleAction
 	internal string TextureName = string.Empty;
 }
 
-// One exchange of blows in a fight log. Actions are "<kind>_<n>": kind 0 hit, 1 critical hit, 2 block, 3 dodge.
+// One exchange of blows in a fight log. Actions are "<kind>_<n>": kind 0 hit, 1 critical hit, 2 block, 3 dodge, 4 hurt, 5 knockout.
 internal class BattleRound
 {
 	internal string HeroAction = "0";

@@ -466,7 +466,7 @@ internal partial class NewsBoardScreen : ScreenBase
                 if (e != null && e.ContainsKey("key"))
                 {
                     var replace = GetItemName(e["key"].ToString());
-                    replace = replace.Replace(" ", " " + ColorPalette.GetColorHTML(PlayerAttribute.level));
+                    replace = replace.Replace(" ", " " + IxtaFen.ColorPalette.GetColorHTML(PlayerAttribute.level));
                     text = text.Replace("&potion", "[c:#FEA388FF]" + replace);
                 }
 

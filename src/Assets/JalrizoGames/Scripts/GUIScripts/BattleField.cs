@@ -218,7 +218,7 @@ public partial class BattleScreen2: IxtaFen.Canvas
 			Label_Opponent.Color = new Color(1f, 1f, 1f, 1f);
 			Label_Opponent.ParentRect = new Rect(433f, 236f, 800f, 480f);
 			ResourceCallback t_LabelOpponentFontCallback = new ResourceCallback(new LoadCallback(OnLabelOpponentFontLoaded), null);
-			Label_Opponent.Font = (Font)ResourceCache.Load(t_FontName,t_LabelOpponentFontCallback);
+			Label_Opponent.Font = (Font)ResourceCache.Load(Locale.GetCurrentLocaleInt() == (int)SystemLanguage.Russian ? "font_6" : "font_8",t_LabelOpponentFontCallback);
 			Label_Opponent.TextColor = new Color(1f, 1f, 1f, 1f);
 			Label_Opponent.Alignment =TextAnchor.UpperCenter;
 			Label_Opponent.Rotation = 0f;

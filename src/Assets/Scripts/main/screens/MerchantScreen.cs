@@ -607,7 +607,7 @@ partial class MerchantScreen : ScreenBase
     {
         if (merchantPanel != null)
         {
-            merchantPanel.SelectedSlot = -1;
+            merchantPanel.set_SelectedSlot(-1);
             List<Item> list = merchantInventory.GetItems(fltr, true);
             merchantPanel.SetItems(list, HolderFilter.merchant);
         }

@@ -9,7 +9,7 @@ namespace IxtaFen {
 	/// Draw texture element.
 	/// </summary>
 	[Element]
-	public class DrawTextureGraphics : ElementBase{
+	public partial class DrawTextureGraphics : ElementBase{
 		// Name of this element.
 		private string elementName = "DrawTextureGraphics";
 

@@ -39,8 +39,8 @@ public class PaletteSet
 
     float dist_size = 100.0f;
 
-    mt.SetFloat("_HueDistance_0", m_Palitr[0].PresetColorsDistance / dist_size);
-    mt.SetFloat("_HueDistance_1", m_Palitr[1].PresetColorsDistance / dist_size);
+    mt.SetFloat("_HueDistance_0", m_Palitr[0].get_PresetColorsDistance() / dist_size);
+    mt.SetFloat("_HueDistance_1", m_Palitr[1].get_PresetColorsDistance() / dist_size);
 
   }
 

@@ -9,7 +9,7 @@ namespace IxtaFen
 	/// Represents a window in UI.
 	/// 
 	[ElementAttribute]
-	public class Window : ElementBase
+	public partial class Window : ElementBase
 	{
 	    private string elName = "Window";
 	    private int windowID = -1;

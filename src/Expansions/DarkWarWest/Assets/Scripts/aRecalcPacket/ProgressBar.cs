@@ -1,7 +1,7 @@
 using UnityEngine;
 using IxtaFen;
 
-class SkillBalloon
+partial class SkillBalloon
 {
 
 	internal float displayTime;

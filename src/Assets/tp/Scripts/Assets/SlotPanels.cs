@@ -1,0 +1,172 @@
+using System;
+using System.Collections.Generic;
+using IxtaFen;
+using UnityEngine;
+
+internal partial class SlotListPanel
+{
+    private void cea(UnityEngine.Object assign, ResourceCallback wd)
+    {
+        this.leftButton.ImgOff = (Texture2D)assign;
+        this.PlaceLeftArrow((Rect)wd.m_Params);
+    }
+
+    private void ceb(UnityEngine.Object assign, ResourceCallback wd)
+    {
+        this.leftButton.ImgOn = (Texture2D)assign;
+    }
+
+    private void cec(UnityEngine.Object assign, ResourceCallback wd)
+    {
+        this.rightButton.ImgOff = (Texture2D)assign;
+        Rect rc_percent = (Rect)wd.m_Params;
+        float num = (float)this.rightButton.ImgOff.width * 100f / World.BaseWindowRect.width;
+        float num2 = (float)this.rightButton.ImgOff.height * 100f / World.BaseWindowRect.height;
+        this.rightButton.Rect = new Rect(rc_percent.x + rc_percent.width + this.rightMargin, rc_percent.y + (rc_percent.height - num2) / 2f, num, num2);
+        this.rightButton.LayoutMode = ElementBase.ElementLayoutMode.Relative;
+        this.parent.AddElement(this.rightButton);
+    }
+
+    private void ced(UnityEngine.Object assign, ResourceCallback wd)
+    {
+        this.rightButton.ImgOn = (Texture2D)assign;
+    }
+
+    /// <summary>The left arrow: the slots move one slot to the right.</summary>
+    private void cen(object sender, ElementEventArgs e)
+    {
+        Vector2 pos = this.scroll.ScrollPosition;
+        pos.x = Mathf.Max(0f, pos.x - this.slotWidth);
+        this.scroll.ScrollPosition = pos;
+    }
+
+    /// <summary>The right arrow: the slots move one slot to the left.</summary>
+    private void ceo(object sender, ElementEventArgs e)
+    {
+        Vector2 pos = this.scroll.ScrollPosition;
+        pos.x = Mathf.Min(Mathf.Max(0f, this.scroll.ViewRect.width - this.ScreenRect.width), pos.x + this.slotWidth);
+        this.scroll.ScrollPosition = pos;
+    }
+
+    private void cep(object sender, EventArgs e)
+    {
+        this.scroll.ScrollPosition = Vector2.zero;
+    }
+
+    private void ceg(object sender, ElementEventArgs e)
+    {
+        this.selectedSlot = this.SlotToolbar.Value;
+        if (this.slotClick != null)
+        {
+            this.slotClick(this.selectedSlot, null);
+        }
+    }
+
+    private void ceh(object sender, ElementEventArgs e)
+    {
+        if (this.slotDoubleClick != null)
+        {
+            this.slotDoubleClick(this.SlotToolbar.Value, null);
+        }
+    }
+
+    private void cei(object sender, ElementEventArgs e)
+    {
+        if (this.slotExpandClick != null)
+        {
+            this.slotExpandClick(this.SlotToolbar.CountButton - 1, null);
+        }
+    }
+
+    /// <summary>Keeps the selected slot marked on the toolbar.</summary>
+    private void cek()
+    {
+        if (this.SlotToolbar.Value != this.selectedSlot)
+        {
+            this.SlotToolbar.Value = this.selectedSlot;
+        }
+    }
+
+    internal int GetHoveredSlot()
+    {
+        return this.SlotToolbar.SlotAt(Event.current.mousePosition);
+    }
+
+    /// <summary>The slots show these buttons (the hero's bag: PlayerData.GetSlotButtons).</summary>
+    internal void SetContents(ContentElement[] contents)
+    {
+        this.SlotToolbar.Contents = contents;
+    }
+}
+
+internal partial class MerchantSlotPanel2
+{
+    private void cft(object sender, ElementEventArgs e)
+    {
+        this.selectedSlot = this.SlotToolbar.Value;
+        if (this.slotClick != null)
+        {
+            this.slotClick(this.selectedSlot, null);
+        }
+    }
+
+    private void cfu(object sender, ElementEventArgs e)
+    {
+        if (this.slotExpandClick != null)
+        {
+            this.slotExpandClick(this.SlotToolbar.CountButton - 1, null);
+        }
+    }
+
+    private void cfv(object sender, ElementEventArgs e)
+    {
+        if (this.slotDoubleClick != null)
+        {
+            this.slotDoubleClick(this.SlotToolbar.Value, null);
+        }
+    }
+
+    /// <summary>Keeps the selected slot marked on the toolbar.</summary>
+    private void cfx()
+    {
+        if (this.SlotToolbar.Value != this.selectedSlot)
+        {
+            this.SlotToolbar.Value = this.selectedSlot;
+        }
+    }
+
+    private void cfz(object sender, EventArgs e)
+    {
+        this.scroll.ScrollPosition = Vector2.zero;
+    }
+
+    /// <summary>The slots scrolled: the slot under the finger is no longer the pressed one.</summary>
+    private void cgb(object sender, EventArgs e)
+    {
+        this.isScrolling = sender != null;
+    }
+
+    internal int GetHoveredSlot()
+    {
+        return this.SlotToolbar.SlotAt(Event.current.mousePosition);
+    }
+
+    internal Rect GetSlotRect(int idx)
+    {
+        Rect result;
+        this.SlotToolbar.erg(idx, out result);
+        return result;
+    }
+
+    /// <summary>One slot per item (empty slots for null), the item's picture in it.</summary>
+    internal void SetItems(List<Item> items, HolderFilter filter)
+    {
+        ContentElement[] contents = new ContentElement[this.slotCount];
+        for (int i = 0; i < this.slotCount; i++)
+        {
+            Item item = items != null && i < items.Count ? items[i] : null;
+            contents[i] = item != null ? new ContentElement(new GUIContent(item.egd()), this.itemStyle) : new ContentElement(new GUIContent(string.Empty), this.itemStyle);
+        }
+        this.SlotToolbar.Contents = contents;
+    }
+}

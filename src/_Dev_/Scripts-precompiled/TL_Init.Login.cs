@@ -1,0 +1,284 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.IO;
+using IxtaFen;
+using UnityEngine;
+
+internal partial class LoginScreen
+{
+	private const int LoadingWindowId = 10;
+
+	private bool initReceived;
+
+	private bool gameStarted;
+
+	private Bundle bundle;
+
+	/// <summary>The player asked (from the account settings) to sign in with mail and password: show that form instead of loading.</summary>
+	private bool TryAutoLogin()
+	{
+		InitLocale();
+		if (initState == null || !initState.IsActive)
+		{
+			return false;
+		}
+		showRegistration = true;
+		registerCanvas = new RegisterOrLoginCanvas();
+		registerCanvas.Rect = World.BaseWindowRect;
+		InitRegisterCanvas(PlayerPrefs.GetString("mail", string.Empty), !PlayerPrefs.HasKey("mail"));
+		return true;
+	}
+
+	/// <summary>The splash with the loading window and its progress bar, then the game's start (InitGame).</summary>
+	private void StartLoading()
+	{
+		showRegistration = false;
+		loadingCanvas = new Loading();
+		loadingCanvas.Rect = World.BaseWindowRect;
+		progressBar = new ProgressBarColored();
+		progressBar.LayoutMode = ElementBase.ElementLayoutMode.Absolute;
+		progressBar.MaxValue = 100f;
+		progressBar.Value = 0f;
+		progressBar.Text = Locale.GetText(1176);
+		DialogTraits2 traits = new DialogTraits2();
+		traits.WindowId = LoadingWindowId;
+		traits.Template = CreateLoadingWindow(true);
+		traits.Template.id = LoadingWindowId;
+		traits.ShowButton = false;
+		traits.UseHtmlElements = true;
+		traits.HtmlElements = new Dictionary<int, ElementClickInfo>();
+		ElementClickInfo bar = new ElementClickInfo();
+		bar.element = progressBar;
+		traits.HtmlElements.Add(0, bar);
+		ScreenBase.OpenDialog(new DialogController(traits));
+		InitGame(initState);
+	}
+
+	/// <summary>The bundles the server holds: noted in the cache (list_bundles.txt), then the session starts.</summary>
+	private void OnBundleVersionReceived(object sender, EventArgs e)
+	{
+		ArrayList list = sender as ArrayList;
+		if (list != null && list.Count > 0)
+		{
+			List<string> lines = new List<string>();
+			foreach (object entry in list)
+			{
+				lines.Add(entry.ToString());
+			}
+			File.WriteAllLines(ResourcesProc.GetCachedDirectory() + "/" + ResourcesProc.GetBundleListFileName(), lines.ToArray());
+			ResourcesProc.LoadBundleList();
+		}
+		progressBar.Value = 10f;
+		ServerHandler.SendPacketWithHandler(new InitLinkPacket2(PlayerPrefs.GetString("hs", string.Empty)), OnInitLink);
+	}
+
+	/// <summary>Called with the screen to start at ("init") and with the resource links ("link").</summary>
+	private void OnInitLink(object sender, EventArgs e)
+	{
+		if (sender is ScreenId)
+		{
+			nextScreen = (ScreenId)sender;
+			initReceived = true;
+			PlayerPrefs.SetString("hs", ServerHandler.serverTag);
+			PlayerPrefs.Save();
+			progressBar.Value = 30f;
+			World.Instance.gxy("WaitForTime", new ResourceCallback(OnInitSettled, 0.1f));
+			return;
+		}
+		if (e is ScreenLaunchEventArgs)
+		{
+			launchArgs = (ScreenLaunchEventArgs)e;
+			if (sender is string && (string)sender == ResourcesProc.ReadLastUpdateTime())
+			{
+				launchArgs.m_links.Clear();
+			}
+			else if (sender is string)
+			{
+				File.WriteAllText(ResourcesProc.GetCachedDirectory() + "/" + ResourcesProc.GetLastUpdateFileName(), (string)sender);
+			}
+		}
+	}
+
+	/// <summary>Once "init" is in: the links' packs are fetched (World.LoadPack), then the game goes to its first screen.</summary>
+	private void LoadPacks()
+	{
+		gameStarted = true;
+		if (launchArgs == null || launchArgs.m_links == null || launchArgs.m_links.Count == 0)
+		{
+			EnterGame();
+			return;
+		}
+		bundle = new Bundle();
+		bundle.bgq = launchArgs.m_BaseUrl;
+		bundle.bgw = progressBar;
+		bundle.bgo = launchArgs.m_Size;
+		progressBar.Value = 0f;
+		progressBar.MaxValue = launchArgs.m_links.Count;
+		foreach (object link in launchArgs.m_links)
+		{
+			bundle.ArchiveNames.Add((string)link);
+			World.Instance.StartCoroutine("LoadPack", new PackLink(bundle, (string)link, ResourcesProc.GetCachedDirectory(), OnPackLoaded));
+		}
+	}
+
+	private void OnPackLoaded(object sender, EventArgs e)
+	{
+		PackLink pack = (PackLink)sender;
+		bundle.bgx(pack.nameLink);
+		if (bundle.bgy())
+		{
+			EnterGame();
+		}
+	}
+
+	private void EnterGame()
+	{
+		ScreenBase.RemoveDialog(LoadingWindowId);
+		World.ChangeScreen(nextScreen, (ScreenState2)null);
+	}
+
+	/// <summary>A moment after "init": the answer's "link" has been read by then.</summary>
+	private void OnInitSettled(UnityEngine.Object assign, ResourceCallback wd)
+	{
+		if (initReceived && !gameStarted)
+		{
+			LoadPacks();
+		}
+	}
+
+	private string GetPasswordPlaceholder()
+	{
+		return "********";
+	}
+
+	/// <summary>The mark beside the mail: shown once a mail of the right form is written.</summary>
+	private void RefreshMailState(string mail)
+	{
+		bool valid = mail.Trim() != string.Empty && World.IsValidEmail(mail);
+		registerCanvas.HTMLContent_3.IsVisible = valid;
+		registerCanvas.DrawTexture_1.IsVisible = valid;
+	}
+
+	private void OnMailChanged(object sender, EventArgs e)
+	{
+		RefreshMailState(registerCanvas.TextField_1.Value);
+	}
+
+	private void OnPasswordFocus(object sender, EventArgs e)
+	{
+		TextField field = registerCanvas.TextField;
+		if (field.Value == GetPasswordPlaceholder())
+		{
+			field.Value = string.Empty;
+			field.IsPasswordField = true;
+		}
+		else if (field.Value == string.Empty)
+		{
+			field.IsPasswordField = false;
+			field.Value = GetPasswordPlaceholder();
+		}
+	}
+
+	private void OnWindowButtonClick(object sender, ElementEventArgs e)
+	{
+		if (registerCanvas.WindowEx.GetValue() == 0)
+		{
+			ShowLoginMode(false);
+		}
+		else
+		{
+			ShowRegisterMode(false);
+		}
+	}
+
+	/// <summary>Signing in: mail, password and the forgotten-password button.</summary>
+	private void ShowLoginMode(bool first)
+	{
+		registerCanvas.WindowEx.SetValue(0);
+		registerCanvas.ButtonColored.IsVisible = false;
+		registerCanvas.ButtonColored_1.IsVisible = true;
+		registerCanvas.ButtonColored_2.IsVisible = true;
+		registerCanvas.HTMLContent.HtmlText = FormatMessage(Locale.GetText(ClientTextId.LBL_AUTHORIZATION_MSG1), "#ffffffff");
+	}
+
+	/// <summary>Registering: mail and a new password.</summary>
+	private void ShowRegisterMode(bool first)
+	{
+		registerCanvas.WindowEx.SetValue(1);
+		registerCanvas.ButtonColored.IsVisible = true;
+		registerCanvas.ButtonColored_1.IsVisible = false;
+		registerCanvas.ButtonColored_2.IsVisible = false;
+		registerCanvas.HTMLContent.HtmlText = FormatMessage(Locale.GetText(ClientTextId.LBL_AUTHORIZATION_MSG1), "#ffffffff");
+	}
+
+	private bool IsFormValid()
+	{
+		string mail = registerCanvas.TextField_1.Value.Trim();
+		string pass = registerCanvas.TextField.Value;
+		return mail != string.Empty && World.IsValidEmail(mail) && pass.Trim() != string.Empty && pass != GetPasswordPlaceholder() && World.IsAlphaNumericPassword(pass);
+	}
+
+	/// <summary>Register: the mail and password are sent; the account then loads as at start.</summary>
+	private void OnFirstButtonClick(object sender, ElementEventArgs e)
+	{
+		if (IsFormValid())
+		{
+			dbv(registerCanvas.TextField.Value, null);
+		}
+	}
+
+	/// <summary>Sign in with the mail and password written.</summary>
+	private void OnSecondButtonClick(object sender, ElementEventArgs e)
+	{
+		if (IsFormValid())
+		{
+			dbv(registerCanvas.TextField.Value, null);
+		}
+	}
+
+	/// <summary>Forgotten password: the server mails a new one to the address written.</summary>
+	private void OnThirdButtonClick(object sender, ElementEventArgs e)
+	{
+		string mail = registerCanvas.TextField_1.Value.Trim();
+		if (mail == string.Empty || !World.IsValidEmail(mail))
+		{
+			registerCanvas.HTMLContent_1.HtmlText = FormatMessage(Locale.GetText(1206), "#ff0000ff");
+			return;
+		}
+		PlayerPrefs.SetString("mail", mail);
+		PlayerPrefs.Save();
+		ServerHandler.SendPacketWithHandler(new ResetPasswordPacket(mail), OnPasswordReset);
+	}
+
+	private void OnPasswordReset(object sender, EventArgs e)
+	{
+		if (registerCanvas != null && sender is bool && (bool)sender)
+		{
+			registerCanvas.HTMLContent_1.HtmlText = FormatMessage(Locale.GetText(ClientTextId.BTN_FORGOT) + ": " + PlayerPrefs.GetString("mail", string.Empty), "#00ff00ff");
+		}
+	}
+
+	/// <summary>Signs in with the saved mail and the given password (also when a new password came by mail).</summary>
+	internal void dbv(string pass, EventHandler done)
+	{
+		string mail = registerCanvas != null ? registerCanvas.TextField_1.Value.Trim() : PlayerPrefs.GetString("mail", string.Empty);
+		PlayerPrefs.SetString("mail", mail);
+		PlayerPrefs.SetString("password", pass);
+		PlayerPrefs.Save();
+		string locale = Locale.GetSupportedLocale().ContainsKey(Locale.m_Locale) ? Locale.GetSupportedLocale()[Locale.m_Locale] : string.Empty;
+		ServerHandler.SendPacketWithHandler(new RegisterPacket(mail, pass, ServerHandler.GetDeviceUniqueId(), locale), done ?? new EventHandler(OnSignedIn));
+	}
+
+	/// <summary>The account is the player's now: load the game with it.</summary>
+	private void OnSignedIn(object sender, EventArgs e)
+	{
+		if (registerCanvas != null)
+		{
+			registerCanvas.Delete();
+			registerCanvas = null;
+		}
+		initState = null;
+		StartLoading();
+	}
+}
