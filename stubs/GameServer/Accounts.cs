@@ -75,15 +75,10 @@ namespace GameServerStandIn
 					b.Skills[SkillNames[s]] = RaceSkills[b.Race][s] + b.Level;
 				}
 				b.Gold = 100 + 150 * i;
-				foreach (ItemDef def in Catalogue)
+				foreach (string kind in new[] { "weapon", "armor", "helmet" })
 				{
-					if (def.Kind == "weapon" || def.Kind == "armor" || def.Kind == "helmet")
-					{
-						if (def.Level <= b.Level && (def.Level + 4 > b.Level))
-						{
-							Give(b, def, "equip_holders", Array.IndexOf(Kinds, def.Kind) - 1);
-						}
-					}
+					ItemDef best = Catalogue.Where(d => d.Kind == kind && d.Level <= b.Level).OrderByDescending(d => d.Level).First();
+					Give(b, best, "equip_holders", Array.IndexOf(Kinds, kind) - 1);
 				}
 				b.Life = MaxLife(b);
 				b.Energy = MaxEnergy;
@@ -169,6 +164,7 @@ namespace GameServerStandIn
 			if (own)
 			{
 				t["in_tutorial"] = u.InTutorial;
+				t["locale"] = u.Locale;
 				t["request_num"] = 30;
 				t["new_message_count"] = UnreadMessages(u);
 				if (u.Mail != string.Empty)

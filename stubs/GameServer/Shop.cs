@@ -481,26 +481,22 @@ namespace GameServerStandIn
 
 		// --- the slot machine ---
 
-		// Three reels of eight symbols (slot_artifact, slot_shroom, slot_coin, slot_clover, slot_horseshoe,
-		// slot_eye, slot_minion, slot_shovel); comb_1..comb_10 pay 100 50 25 20 15 10 5 3 2 1 times the bet:
-		// three of a symbol (comb_1..comb_8, three artifacts win the jackpot too), two artifacts, one artifact.
+		// Three reels of eight pictures (1 slot_artifact, 2 slot_shroom, 3 slot_coin, 4 slot_clover,
+		// 5 slot_horseshoe, 6 slot_eye, 7 slot_minion, 8 slot_shovel). The win table's rows comb_0..comb_9 pay
+		// 100 50 25 20 15 10 5 3 2 1 times the bet: three of a picture (comb_0..comb_7; three artifacts also
+		// win the jackpot), two artifacts (comb_8), one artifact (comb_9).
 		static readonly int[] Coefficients = { 100, 50, 25, 20, 15, 10, 5, 3, 2, 1 };
 		const int MinBetGold = 10, MinBetShrooms = 1;
 		int jackpotGold = 1000, jackpotShrooms = 20;
 
 		object SlotIndex(Req r)
 		{
-			Dictionary<string, object> combinations = new Dictionary<string, object>();
-			for (int i = 0; i < Coefficients.Length; i++)
-			{
-				combinations["comb_" + (i + 1)] = Coefficients[i];
-			}
-			return Vars("slot_machine", D("min_bet_money1", MinBetGold, "min_bet_money2", MinBetShrooms, "jackpot_money1", jackpotGold,
-				"jackpot_money2", jackpotShrooms, "combinations", combinations, "win", r.U.SlotWin));
+			return Vars("slot_machine", D("min_bet_money1", MinBetGold, "min_bet_money2", MinBetShrooms, "jackpot", jackpotGold,
+				"jackpot_money2", jackpotShrooms, "coefficients", Coefficients));
 		}
 
-		// A spin: the bet (gold money1 or shrooms money2) is taken, the reels drawn, the win kept until
-		// gambling/slot_machine_finish/.
+		// A spin: the bet (gold money1 or shrooms money2) is taken, the reels drawn; the win is kept until
+		// gambling/slot_machine_finish/ credits it.
 		object SlotStart(Req r)
 		{
 			User u = r.U;
@@ -511,10 +507,10 @@ namespace GameServerStandIn
 				return Error(InActivity);
 			}
 			Credit(u);
-			int[] reels = { rnd.Next(8), rnd.Next(8), rnd.Next(8) };
-			int artifacts = reels.Count(x => x == 0);
-			int comb = reels[0] == reels[1] && reels[1] == reels[2] ? reels[0] + 1 : artifacts == 2 ? 9 : artifacts == 1 ? 10 : 0;
-			int win = comb == 0 ? 0 : bet * Coefficients[comb - 1];
+			int[] reels = { 1 + rnd.Next(8), 1 + rnd.Next(8), 1 + rnd.Next(8) };
+			int artifacts = reels.Count(x => x == 1);
+			int row = reels[0] == reels[1] && reels[1] == reels[2] ? reels[0] - 1 : artifacts == 2 ? 8 : artifacts == 1 ? 9 : -1;
+			int win = row < 0 ? 0 : bet * Coefficients[row];
 			if (gold)
 			{
 				jackpotGold += bet / 10;
@@ -523,7 +519,7 @@ namespace GameServerStandIn
 			{
 				jackpotShrooms += Math.Max(1, bet / 10);
 			}
-			if (comb == 1)
+			if (row == 0)
 			{
 				win += gold ? jackpotGold : jackpotShrooms;
 				foreach (User o in users.Values.Where(x => x != u && !x.IsTemp))
@@ -541,8 +537,8 @@ namespace GameServerStandIn
 			}
 			u.SlotWin = win;
 			u.SlotCurrency = gold ? "money1" : "money2";
-			return D("current_user", CurrentUser(u), "vars", D("slot_machine_result", D("images", reels, "combination", comb == 0 ? string.Empty : "comb_" + comb,
-				"win", win > 0, gold ? "money1" : "money2", win, "bet", bet, "jackpot_money1", jackpotGold, "jackpot_money2", jackpotShrooms)));
+			return D("current_user", CurrentUser(u), "vars", D("slot_machine_result", D("images", reels, "combination", row < 0 ? string.Empty : "comb_" + row,
+				"win", win, "bet", bet, "jackpot", jackpotGold)));
 		}
 
 		void Credit(User u)

@@ -73,16 +73,21 @@ namespace GameServerStandIn
 			return Vars("events", r.U.Log.Select(e => (object)D("event", e)).ToList());
 		}
 
-		// The friends' latest events, each with the friend's name.
+		// The friends' latest events, each with the friend's id and name (friend_id, friend_name).
 		object FriendsEvents(Req r)
 		{
 			List<object> list = new List<object>();
-			foreach (Dictionary<string, object> e in r.U.Friends.Where(users.ContainsKey).SelectMany(id => users[id].Log.Select(e => new Dictionary<string, object>(e) { { "user_name", users[id].Name }, { "user_id", id } }))
-				.OrderByDescending(e => (int)e["created_at"]).Take(30))
+			foreach (User f in r.U.Friends.Where(users.ContainsKey).Select(id => users[id]))
 			{
-				list.Add(D("event", e));
+				foreach (Dictionary<string, object> e in f.Log)
+				{
+					Dictionary<string, object> copy = new Dictionary<string, object>(e);
+					copy["friend_name"] = f.Name;
+					copy["friend_id"] = f.Id;
+					list.Add(copy);
+				}
 			}
-			return Vars("friends_events", list);
+			return Vars("friends_events", list.Cast<Dictionary<string, object>>().OrderByDescending(e => (int)e["created_at"]).Take(30).Select(e => (object)D("event", e)).ToList());
 		}
 
 		bool Online(User u)
@@ -106,17 +111,14 @@ namespace GameServerStandIn
 			return Vars("online", Heroes.Where(Online).OrderByDescending(x => x.Level).ThenBy(x => x.Id).Skip(8 * Math.Max(0, r.I("page"))).Take(8).Select(x => (object)PlayerRow(x)).ToList());
 		}
 
-		// Ten heroes a page, best first: place, the hero, and the value ranked.
+		// Ten heroes a page, best first: rows of place, name, level and the value ranked (shown in that order).
 		Dictionary<string, object> Rating(string model, int page, IEnumerable<KeyValuePair<User, int>> ranked)
 		{
 			List<object> list = new List<object>();
 			int place = 10 * Math.Max(0, page);
 			foreach (KeyValuePair<User, int> p in ranked.Skip(place).Take(10))
 			{
-				Dictionary<string, object> row = PlayerRow(p.Key);
-				row["place"] = ++place;
-				row["value"] = p.Value;
-				list.Add(row);
+				list.Add(D("place", ++place, "name", p.Key.Name, "level", p.Key.Level, "value", p.Value));
 			}
 			return Vars(model, list);
 		}

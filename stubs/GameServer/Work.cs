@@ -407,12 +407,7 @@ namespace GameServerStandIn
 		{
 			Quest q = u.Quest;
 			u.Quest = null;
-			User foe = new User { Id = 0, Name = q.Foe, Race = 4, Level = q.Level, IsTemp = false };
-			foreach (string s in SkillNames)
-			{
-				foe.Skills[s] = 2 + q.Level;
-			}
-			foe.Life = MaxLife(foe);
+			User foe = Monster(q.Foe, 4, q.Level, 2 + q.Level);
 			bool won;
 			Dictionary<string, object> log = Fight(u, foe, q.Location, out won);
 			int gold = won ? q.Gold : 0, shrooms = won ? q.Shrooms : 0, exp = won ? q.Exp : q.Exp / 4;
@@ -428,7 +423,8 @@ namespace GameServerStandIn
 
 		// --- the arena ---
 
-		// An opponent at random (near the hero's level), by id or by name; "state" is "found" or "not_found".
+		// An opponent at random (near the hero's level), by id or by name, or a zombie (id "zombie"). "state":
+		// "ok", or why he cannot be fought now ("weak_health", "attacked" within the hour), or "not_found".
 		object FindOpponent(Req r)
 		{
 			User u = r.U;
@@ -438,7 +434,11 @@ namespace GameServerStandIn
 				return Error(InActivity);
 			}
 			User o = null;
-			if (type == "id")
+			if (type == "id" && r.S("id") == "zombie")
+			{
+				o = Zombie(u);
+			}
+			else if (type == "id")
 			{
 				int id;
 				if (!int.TryParse(r.S("id"), out id) || !users.TryGetValue(id, out o))
@@ -459,7 +459,36 @@ namespace GameServerStandIn
 				return Vars("current_user", CurrentUser(u), "opponent", D("user", D()), "opponent_items", D(), "state", "not_found");
 			}
 			Tick(o);
-			return Vars("current_user", CurrentUser(u), "opponent", D("user", UserTable(o, false)), "opponent_items", D("user_items", ItemsTable(o, false)), "state", "found");
+			DateTime last;
+			string state = o.Life < 10 ? "weak_health" : u.Fought.TryGetValue(o.Id, out last) && Now - last < TimeSpan.FromHours(1) ? "attacked" : "ok";
+			Dictionary<string, object> table = UserTable(o, false);
+			if (o.Id == 0)
+			{
+				table["id"] = "zombie";
+			}
+			return Vars("current_user", CurrentUser(u), "opponent", D("user", table), "opponent_items", D("user_items", ItemsTable(o, false)), "state", state);
+		}
+
+		// A foe that is no player (id 0): a quest's foe, or a zombie.
+		User Monster(string name, int race, int level, int skill)
+		{
+			User m = new User { Id = 0, Name = name, Race = race, Level = level, IsTemp = false, Regen = Now, EnergyAt = Now, Income = Now };
+			foreach (string s in SkillNames)
+			{
+				m.Skills[s] = skill;
+			}
+			foreach (string b in BuildingNames)
+			{
+				m.Buildings[b] = 0;
+			}
+			m.Life = MaxLife(m);
+			return m;
+		}
+
+		// A zombie of the hero's level (the arena's third tab): fought for a little gold, without the hour's wait.
+		User Zombie(User u)
+		{
+			return Monster("Zombie", 4, u.Level, 1 + u.Level);
 		}
 
 		// A shroom ends the wait before the next fight.
@@ -477,11 +506,20 @@ namespace GameServerStandIn
 			return Own(u, false);
 		}
 
+		// A fight with the hero of that id (or a zombie): refused while busy or waiting for the next fight, with
+		// too little health, against a hero too weak or too strong, or fought within the hour; the landscape
+		// may let the defender avoid it. The winner takes a share of the loser's gold (his treasury keeps some,
+		// the attacker's road adds to it); the defender hears of it at his next look.
 		object Attack(Req r)
 		{
 			User u = r.U;
 			User o;
-			if (!users.TryGetValue(r.I("id"), out o) || o == u || o.IsTemp)
+			bool zombie = r.S("id") == "zombie";
+			if (zombie)
+			{
+				o = Zombie(u);
+			}
+			else if (!users.TryGetValue(r.I("id"), out o) || o == u || o.IsTemp)
 			{
 				return Error(NoUser);
 			}
@@ -511,14 +549,27 @@ namespace GameServerStandIn
 			{
 				return Error(WaitHour);
 			}
-			u.Fought[o.Id] = Now;
 			StartTimer(u, "fight", FightSeconds);
+			bool won;
+			if (zombie)
+			{
+				Dictionary<string, object> zlog = Fight(u, o, 0, out won);
+				((Dictionary<string, object>)zlog["opponent"])["id"] = "zombie";
+				int zgold = won ? 5 * o.Level : 0, zexp = won ? 3 + o.Level : 1;
+				u.Gold += zgold;
+				zlog["award_gold"] = zgold;
+				zlog["award_shrooms"] = 0;
+				zlog["award_experience"] = zexp;
+				Notify(u, won ? 16 : 17, false, "fight_log_id", zlog["id"], "name", o.Name, "money1", zgold, "experience", zexp);
+				AddExp(u, zexp);
+				return D("current_user", CurrentUser(u), "fight_log", zlog);
+			}
+			u.Fought[o.Id] = Now;
 			if (rnd.Next(100) < Effect(o, "landscape", "chance_to_avoid_battle"))
 			{
 				Notify(o, 12, true, "name", u.Name, "user_name", u.Name);
 				return Error(Avoided);
 			}
-			bool won;
 			Dictionary<string, object> log = Fight(u, o, 0, out won);
 			int loot = 0, exp = won ? 10 + 2 * o.Level : 2;
 			if (won)

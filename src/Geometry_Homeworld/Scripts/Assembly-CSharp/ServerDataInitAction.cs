@@ -54,6 +54,11 @@ internal partial class ServerDataInitAction : Action
 			World.ElapsedTime = World.shroomCount;
 		}
 
+		if (tbl.ContainsKey("buildings"))
+		{
+			new BuildingLevelTable((Dictionary<string, object>)tbl["buildings"]);
+		}
+
 		startScreen = World.Instance.Player.heroCraft;
 		bkh();
 	}
