@@ -2,6 +2,7 @@
 // (the main camera and the GameObject "world" with World and ServerHandler), runs the player loop, and takes
 // commands from standard input, one a line:
 //   frames N | screen | click TEXT | click X Y | type TEXT | key NAME | quit
+// `--server URL` first points the game at that server (Resources/config.bytes, written by HostConfig.SaveForGame).
 using System;
 using System.Globalization;
 using UnityEngine;
@@ -10,10 +11,9 @@ static class Program
 {
 	static int Main(string[] args)
 	{
-		GameObject camera = new GameObject("Main Camera", typeof(Camera));
-		camera.tag = "MainCamera";
-		camera.GetComponent<Camera>().orthographic = true;
-		new GameObject("world", typeof(World), typeof(ServerHandler));
+		int i = Array.IndexOf(args, "--server");
+		if (i >= 0 && i + 1 < args.Length) GameScene.SetServer(args[i + 1]);
+		GameScene.Build();
 
 		bool interactive = !Console.IsInputRedirected || Console.In.Peek() >= 0;
 		if (!interactive) {
@@ -67,11 +67,11 @@ static class Program
 		return 0;
 	}
 
-	static void Settle() { PlayerLoop.RunUntilSettled(); }
+	static void Settle() { GameScene.Settle(); }
 
 	static void Report(bool withScreen)
 	{
 		foreach (string l in PlayerLoop.TakeLog()) Console.WriteLine(l);
-		if (withScreen) Console.WriteLine("screen: " + World.GetCurrentScreenIdStr());
+		if (withScreen) Console.WriteLine("screen: " + World.GetCurrentScreenId());
 	}
 }

@@ -358,12 +358,14 @@ namespace UnityEngine
 		public readonly string m_ClassName;
 		public AndroidJavaObject(string className, params object[] args) { m_ClassName = className; }
 		public void Call(string methodName, params object[] args) { }
-		public ReturnType Call<ReturnType>(string methodName, params object[] args) { return default(ReturnType); }
+		public ReturnType Call<ReturnType>(string methodName, params object[] args) { return Plain<ReturnType>(methodName); }
 		public void CallStatic(string methodName, params object[] args) { }
-		public ReturnType CallStatic<ReturnType>(string methodName, params object[] args) { return default(ReturnType); }
-		public FieldType Get<FieldType>(string fieldName) { return default(FieldType); }
+		public ReturnType CallStatic<ReturnType>(string methodName, params object[] args) { return Plain<ReturnType>(methodName); }
+		public FieldType Get<FieldType>(string fieldName) { return Plain<FieldType>(fieldName); }
 		public void Set<FieldType>(string fieldName, FieldType val) { }
-		public FieldType GetStatic<FieldType>(string fieldName) { return default(FieldType); }
+		public FieldType GetStatic<FieldType>(string fieldName) { return Plain<FieldType>(fieldName); }
+		// A plain default; a Java object asked for is a plain object of its own (not null).
+		static T Plain<T>(string name) { return typeof(T) == typeof(AndroidJavaObject) ? (T)(object)new AndroidJavaObject(name) : default(T); }
 		public void SetStatic<FieldType>(string fieldName, FieldType val) { }
 		public IntPtr GetRawObject() { return IntPtr.Zero; }
 		public void Dispose() { }

@@ -88,8 +88,9 @@ namespace UnityEngine
 		/// Runs frames until the game settles (no input left, no download in flight, and the same drawing for
 		/// <paramref name="quietFrames"/> frames in a row), the game quits, or maxFrames have run. Returns the frames run.
 		/// Each frame gives background work (replies from the server) a moment of wall-clock time.
+		/// <paramref name="busy"/>, when given, tells of work the game still waits for (a frame where it holds is not quiet).
 		/// </summary>
-		public static int RunUntilSettled(int maxFrames = 300, int quietFrames = 10)
+		public static int RunUntilSettled(int maxFrames = 300, int quietFrames = 10, Func<bool> busy = null)
 		{
 			string last = null;
 			int same = 0, n = 0;
@@ -99,8 +100,8 @@ namespace UnityEngine
 				n++;
 				Thread.Sleep(2);
 				string now = string.Join("\n", s_LastRecords.Select(r => r.ToString()));
-				bool busy = s_Input.Count > 0 || s_Coroutines.Any(c => c.m_Wait is WWW && !((WWW)c.m_Wait).isDone);
-				same = now == last && !busy ? same + 1 : 0;
+				bool waiting = s_Input.Count > 0 || s_Coroutines.Any(c => c.m_Wait is WWW && !((WWW)c.m_Wait).isDone) || (busy != null && busy());
+				same = now == last && !waiting ? same + 1 : 0;
 				last = now;
 				if (same >= quietFrames) break;
 			}

@@ -15,11 +15,12 @@ internal partial class LoginScreen
 
 	private Bundle bundle;
 
-	/// <summary>The player asked (from the account settings) to sign in with mail and password: show that form instead of loading.</summary>
+	/// <summary>A device holding the session of an earlier run loads with it (false); else, or when the player asked
+	/// (from the account settings) to sign in, the register/login form is shown instead of loading.</summary>
 	private bool TryAutoLogin()
 	{
 		InitLocale();
-		if (initState == null || !initState.IsActive)
+		if ((initState == null || !initState.IsActive) && PlayerPrefs.GetString("hs", string.Empty) != string.Empty)
 		{
 			return false;
 		}
@@ -100,36 +101,38 @@ internal partial class LoginScreen
 		}
 	}
 
-	/// <summary>Once "init" is in: the links' packs are fetched (World.LoadPack), then the game goes to its first screen.</summary>
+	/// <summary>Once "init" is in: the links' packs are fetched and unpacked (World.StartResourceLoad), the bundles
+	/// in the cache read (ResourcesProc, which ends the start's skin), then the game goes to its first screen.</summary>
 	private void LoadPacks()
 	{
 		gameStarted = true;
+		bundle = new Bundle();
+		bundle.bgw = progressBar;
+		bundle.bgs = OnPacksLoaded;
 		if (launchArgs == null || launchArgs.m_links == null || launchArgs.m_links.Count == 0)
 		{
-			EnterGame();
+			OnPacksLoaded(bundle, null);
 			return;
 		}
-		bundle = new Bundle();
 		bundle.bgq = launchArgs.m_BaseUrl;
-		bundle.bgw = progressBar;
-		bundle.bgo = launchArgs.m_Size;
-		progressBar.Value = 0f;
-		progressBar.MaxValue = launchArgs.m_links.Count;
+		bundle.TotalBytes = launchArgs.m_Size * 1048576;
 		foreach (object link in launchArgs.m_links)
 		{
 			bundle.ArchiveNames.Add((string)link);
-			World.Instance.StartCoroutine("LoadPack", new PackLink(bundle, (string)link, ResourcesProc.GetCachedDirectory(), OnPackLoaded));
 		}
+		World.Instance.StartResourceLoad(bundle);
 	}
 
-	private void OnPackLoaded(object sender, EventArgs e)
+	private void OnPacksLoaded(object sender, EventArgs e)
 	{
-		PackLink pack = (PackLink)sender;
-		bundle.bgx(pack.nameLink);
-		if (bundle.bgy())
-		{
-			EnterGame();
-		}
+		bundle.bgs = OnBundlesLoaded;
+		resourcesProc = new GameObject("ResourcesProc").AddComponent<ResourcesProc>();
+		resourcesProc.InitBundles(bundle);
+	}
+
+	private void OnBundlesLoaded(object sender, EventArgs e)
+	{
+		EnterGame();
 	}
 
 	private void EnterGame()
@@ -192,10 +195,13 @@ internal partial class LoginScreen
 		}
 	}
 
-	/// <summary>Signing in: mail, password and the forgotten-password button.</summary>
+	/// <summary>Signing in: mail, password and the forgotten-password button (first: the tab is chosen too; a tab's click chose it).</summary>
 	private void ShowLoginMode(bool first)
 	{
-		registerCanvas.WindowEx.SetValue(0);
+		if (first)
+		{
+			registerCanvas.WindowEx.SetValue(0);
+		}
 		registerCanvas.ButtonColored.IsVisible = false;
 		registerCanvas.ButtonColored_1.IsVisible = true;
 		registerCanvas.ButtonColored_2.IsVisible = true;
@@ -205,7 +211,10 @@ internal partial class LoginScreen
 	/// <summary>Registering: mail and a new password.</summary>
 	private void ShowRegisterMode(bool first)
 	{
-		registerCanvas.WindowEx.SetValue(1);
+		if (first)
+		{
+			registerCanvas.WindowEx.SetValue(1);
+		}
 		registerCanvas.ButtonColored.IsVisible = true;
 		registerCanvas.ButtonColored_1.IsVisible = false;
 		registerCanvas.ButtonColored_2.IsVisible = false;

@@ -9,12 +9,13 @@ using System.Collections.Generic;
 internal abstract class Action
 {
 	/// <summary>
-	/// table is the answer's "vars" table (from_vars) or the value of a top-level key; the key's value is
-	/// table[key] when the table holds it, else the table itself. handler is the sender's, or null.
+	/// table is the answer's "vars" table (from_vars), whose key's value is table[key] when it holds it, or the
+	/// value of a top-level key, which is the key's value itself (a top-level last_events comes as {last_events: list}).
+	/// handler is the sender's, or null.
 	/// </summary>
 	internal static Action Create(string key, Dictionary<string, object> table, EventHandler handler, bool from_vars, Packet packet)
 	{
-		object value = table.ContainsKey(key) ? table[key] : table;
+		object value = table.ContainsKey(key) && (from_vars || key == "last_events") ? table[key] : table;
 		switch (key)
 		{
 		case "errorID":

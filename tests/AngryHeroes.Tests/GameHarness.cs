@@ -1,0 +1,132 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Net;
+using System.Net.Sockets;
+using System.Runtime.CompilerServices;
+using GameServerStandIn;
+using UnityEngine;
+using Xunit;
+
+// The game as the host runs it: the game-server stand-in on a free port, a fresh data folder whose
+// Resources/config.bytes (written by the game's HostConfig.SaveForGame) points at it (the other Resources come
+// from the repository's), fresh player prefs, cache and device, the game's static state as a new process has it,
+// and the scene built by the host's GameScene. Dispose ends the game (as quitting does) and the server.
+public sealed class GameHarness : IDisposable
+{
+	public readonly GameServer Server;
+	public readonly string Url;
+
+	public GameHarness([CallerFilePath] string source = "")
+	{
+		// The repository's Resources are found from the current folder (the build output may be elsewhere).
+		Directory.SetCurrentDirectory(Path.GetFullPath(Path.Combine(Path.GetDirectoryName(source), "..", "..")));
+		End();
+		TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
+		probe.Start();
+		int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+		probe.Stop();
+		Server = new GameServer(port);
+		Server.Start();
+		Url = "http://127.0.0.1:" + port + "/";
+		Start();
+	}
+
+	// A start of the game as a new run of the program on another device: fresh data folder, prefs and cache.
+	void Start()
+	{
+		Application.dataPath = Fresh("data");
+		Directory.CreateDirectory(Path.Combine(Application.dataPath, "Resources"));
+		Application.persistentDataPath = Fresh("persistent");
+		Application.temporaryCachePath = Fresh("cache");
+		PlayerPrefs.FilePath = Path.Combine(Application.persistentDataPath, "PlayerPrefs.txt");
+		SystemInfo.deviceUniqueIdentifier = Guid.NewGuid().ToString("N");
+		GameScene.SetServer(Url);
+		GameScene.Build();
+		Settle();
+	}
+
+	// Quits the game and starts it again (the server keeps its state).
+	public void Restart()
+	{
+		End();
+		Start();
+	}
+
+	void End()
+	{
+		PlayerLoop.Shutdown();
+		PlayerLoop.Clear();
+		ResetStatics();
+	}
+
+	// The game's static fields as a new process has them: each type's cleared and its static constructor run again
+	// (called directly: the runtime runs a type initializer only once).
+	static unsafe void ResetStatics()
+	{
+		foreach (Type t in typeof(World).Assembly.GetTypes().Where(t => !t.ContainsGenericParameters)) {
+			foreach (FieldInfo f in t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+				if (!f.IsLiteral && !f.IsInitOnly) f.SetValue(null, f.FieldType.IsValueType ? Activator.CreateInstance(f.FieldType) : null);
+			if (t.TypeInitializer != null) ((delegate*<void>)t.TypeInitializer.MethodHandle.GetFunctionPointer())();
+		}
+	}
+
+	static string Fresh(string kind)
+	{
+		return Directory.CreateTempSubdirectory("angryheroes-test-" + kind).FullName;
+	}
+
+	public static ScreenId Screen
+	{
+		get { return World.GetCurrentScreenId(); }
+	}
+
+	// Frames until the game settles (GameScene.Settle: no change, no request out).
+	public void Settle()
+	{
+		GameScene.Settle();
+	}
+
+	// Frames until done() holds; false after maxFrames.
+	public bool RunUntil(Func<bool> done, int maxFrames = 3000)
+	{
+		for (int n = 0; n < maxFrames; n++) {
+			if (done()) return true;
+			PlayerLoop.Frame();
+			System.Threading.Thread.Sleep(1);
+		}
+		return done();
+	}
+
+	// Clicks what the last frame drew with that text, texture or style name, then lets the game settle.
+	public void Click(string label)
+	{
+		Assert.True(PlayerLoop.Click(label), "nothing drawn as '" + label + "'");
+		Settle();
+	}
+
+	public void Click(float x, float y)
+	{
+		PlayerLoop.Click(x, y);
+		Settle();
+	}
+
+	// Types into the focused field.
+	public void Type(string text)
+	{
+		PlayerLoop.Type(text);
+		Settle();
+	}
+
+	public static GuiRecord Find(string label)
+	{
+		return PlayerLoop.Find(label);
+	}
+
+	public void Dispose()
+	{
+		End();
+		Server.Stop();
+	}
+}
