@@ -2,7 +2,8 @@
 // (the main camera and the GameObject "world" with World and ServerHandler), runs the player loop, and takes
 // commands from standard input, one a line:
 //   frames N | screen | click TEXT | click X Y | type TEXT | key NAME | quit
-// `--server URL` first points the game at that server (Resources/config.bytes, written by HostConfig.SaveForGame).
+// `--server URL` first points the game at that server (Resources/config.bytes, written by HostConfig.SaveForGame);
+// `--data DIR` gives the game another data folder (Application.dataPath), whose Resources come before the shipped ones.
 using System;
 using System.Globalization;
 using UnityEngine;
@@ -11,6 +12,11 @@ static class Program
 {
 	static int Main(string[] args)
 	{
+		int d = Array.IndexOf(args, "--data");
+		if (d >= 0 && d + 1 < args.Length) {
+			Application.dataPath = System.IO.Path.GetFullPath(args[d + 1]);
+			System.IO.Directory.CreateDirectory(System.IO.Path.Combine(Application.dataPath, "Resources"));
+		}
 		int i = Array.IndexOf(args, "--server");
 		if (i >= 0 && i + 1 < args.Length) GameScene.SetServer(args[i + 1]);
 		GameScene.Build();
