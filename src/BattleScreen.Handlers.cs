@@ -12,6 +12,9 @@ internal partial class BattleScreen
 
     private bool finished;
 
+    /// <summary>Skip was pressed before the fight log came: the result shows as soon as it is in.</summary>
+    private bool skipped;
+
     internal override void Show(bool bShow)
     {
     }
@@ -62,7 +65,12 @@ internal partial class BattleScreen
         m_OpponentChar = m_BattleLog.Opponent_info;
         StartFighter(m_BattleCanvas.AnimationsGUIHero, m_BattleLog.Hero_info);
         StartFighter(m_BattleCanvas.AnimationsGUIOpponent, m_OpponentChar);
-        ShowHealth(m_BattleLog.Hero_info.GetHealth(), m_OpponentChar.GetHealth());
+        ShowHealth(BattleReportScreen.HeroHealthBefore(m_BattleLog), m_OpponentChar.GetHealth());
+        if (skipped)
+        {
+            det();
+            return;
+        }
         World.Instance.gxy("WaitForTime", new ResourceCallback(OnRoundTime, RoundSeconds));
     }
 
@@ -112,7 +120,12 @@ internal partial class BattleScreen
     /// <summary>The quest fight is over: its result (and reward) in a window; closing it returns to the stranger.</summary>
     private void det()
     {
-        if (finished || m_BattleLog == null)
+        if (m_BattleLog == null)
+        {
+            skipped = true;
+            return;
+        }
+        if (finished)
         {
             return;
         }
@@ -123,9 +136,25 @@ internal partial class BattleScreen
             BattleRound last = m_BattleLog.Log[m_BattleLog.Log.Count - 1];
             ShowHealth(last.HeroHealth, last.OpponentHealth);
         }
-        ClientTextId caption = m_BattleLog.HeroWon ? ClientTextId.LBL_QUEST_COMPLETED : ClientTextId.LBL_QUEST_FAILED;
-        ClientTextId text = m_BattleLog.HeroWon ? ClientTextId.LBL_QUEST_IF_COMPLIT : ClientTextId.LBL_QUEST_IF_FAILED;
-        World.ShowDialog("ib_notice", Locale.GetText(caption), Locale.GetText(text).Replace("&boss_name", m_OpponentChar.dwj()) + " " + _revardStr, new System.Collections.ArrayList() { DialogButton.Ok }, new DialogCallback(OnResultClosed), SoundKind.ui_message, null);
+        // The result's windows: 102 the quest won (with its loot), 103 lost; this screen draws only those two.
+        DialogTraits2 traits = new DialogTraits2();
+        traits.WindowId = m_BattleLog.HeroWon ? 102 : 103;
+        traits.UseHtmlParams = true;
+        traits.HtmlParams = new Dictionary<string, object>();
+        traits.HtmlParams.Add("boss_name", m_OpponentChar.dwj());
+        traits.HtmlParams.Add("reward", _revardStr != string.Empty ? _revardStr : Loot());
+        traits.Host = new DialogCallback(OnResultClosed);
+        ScreenBase.OpenDialog(new DialogController(traits));
+    }
+
+    /// <summary>What the quest's fight brought, as the news board writes a reward.</summary>
+    private string Loot()
+    {
+        Dictionary<string, object> reward = new Dictionary<string, object>();
+        reward.Add("money1", m_BattleLog.Gold);
+        reward.Add("money2", m_BattleLog.Shrooms);
+        reward.Add("experience", m_BattleLog.Experience);
+        return NewsBoardScreen.GetReward(NotificationCode.INVALID, reward);
     }
 
     private bool OnResultClosed(object sender, DialogButton bt)

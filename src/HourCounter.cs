@@ -71,6 +71,12 @@ internal class HourCounter : ScreenBase
 	internal override void Update()
 	{
 		base.Update();
+		// Guarding began without this screen's request (the resume of dialog 80's ReNew button).
+		if (welcomeCanvas != null && World.Instance.LoaderHandler.IsTimerRunning(TimerKind.guard_timer))
+		{
+			World.ChangeScreen(ScreenId.guarding, (ScreenState2)null);
+			return;
+		}
 		if (welcomeCanvas != null && shownHours != GetCurrentHoursCount())
 		{
 			RefreshReward();
@@ -93,7 +99,6 @@ internal class HourCounter : ScreenBase
 		{
 			return;
 		}
-		window.Button.IsEnabled = false;
 		Packet packet = new GuardStartPacket(GetCurrentHoursCount(), 0, 0);
 		ServerHandler.SendPacketWithHandler(packet, OnGuardStarted);
 	}
@@ -103,9 +108,7 @@ internal class HourCounter : ScreenBase
 		if (World.Instance.LoaderHandler.IsTimerRunning(TimerKind.guard_timer))
 		{
 			World.ChangeScreen(ScreenId.guarding, (ScreenState2)null);
-			return;
 		}
-		window.Button.IsEnabled = true;
 	}
 
 	protected override void OnDestroy()

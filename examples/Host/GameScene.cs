@@ -13,6 +13,7 @@ public static class GameScene
 		GameObject camera = new GameObject("Main Camera", typeof(Camera));
 		camera.tag = "MainCamera";
 		camera.GetComponent<Camera>().orthographic = true;
+		camera.transform.position = new Vector3(0f, 0f, -10f);
 		GameObject world = new GameObject("world");
 		world.SetActive(false);
 		world.AddComponent<ServerHandler>();

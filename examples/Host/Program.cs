@@ -1,25 +1,47 @@
 // The host's part: what Unity does before the game's code runs. It builds the objects the game's scene holds
 // (the main camera and the GameObject "world" with World and ServerHandler), runs the player loop, and takes
 // commands from standard input, one a line:
-//   frames N | screen | click TEXT | click X Y | type TEXT | key NAME | quit
+//   frames N | screen | click TEXT | click X Y | drag X0 Y0 X1 Y1 | drag FROM -> TO | type TEXT | key NAME | pause | quit
+// (`pause`: the game goes to the background and comes back, as the player switching apps).
 // `--server URL` first points the game at that server (Resources/config.bytes, written by HostConfig.SaveForGame);
-// `--data DIR` gives the game another data folder (Application.dataPath), whose Resources come before the shipped ones.
+// `--scene NAME` builds another scene of the game instead (Scenes: match3, match3-table, emblem, exit), `--seed N`
+// makes its random numbers the same each run;
+// `--data DIR` gives the game another data folder (Application.dataPath), whose Resources come before the shipped ones;
+// the downloads are cached in DIR/cache (Application.temporaryCachePath), kept from one run to the next.
 using System;
 using System.Globalization;
 using UnityEngine;
 
 static class Program
 {
+	static bool s_Scene;
+
 	static int Main(string[] args)
 	{
 		int d = Array.IndexOf(args, "--data");
 		if (d >= 0 && d + 1 < args.Length) {
 			Application.dataPath = System.IO.Path.GetFullPath(args[d + 1]);
 			System.IO.Directory.CreateDirectory(System.IO.Path.Combine(Application.dataPath, "Resources"));
+			Application.temporaryCachePath = System.IO.Directory.CreateDirectory(System.IO.Path.Combine(Application.dataPath, "cache")).FullName;
 		}
 		int i = Array.IndexOf(args, "--server");
 		if (i >= 0 && i + 1 < args.Length) GameScene.SetServer(args[i + 1]);
-		GameScene.Build();
+		// `--android`: the game runs as on an Android device (its Java side is the stand-in's log of calls).
+		if (Array.IndexOf(args, "--android") >= 0) Application.platform = RuntimePlatform.Android;
+		// `--facebook ID NAME`: the Facebook account signed in on this device (the Facebook stand-in grants it when asked).
+		int fb = Array.IndexOf(args, "--facebook");
+		if (fb >= 0 && fb + 2 < args.Length) Facebook.SignIn(args[fb + 1], args[fb + 2], "token-" + args[fb + 1]);
+		// `--seed N`: the same random numbers each run.
+		int sd = Array.IndexOf(args, "--seed");
+		if (sd >= 0 && sd + 1 < args.Length) UnityEngine.Random.seed = int.Parse(args[sd + 1]);
+		// `--scene NAME`: another scene of the game (Scenes.Names) instead of the game's start.
+		int sc = Array.IndexOf(args, "--scene");
+		s_Scene = sc >= 0;
+		if (sc < 0) GameScene.Build();
+		else if (sc + 1 >= args.Length || !Scenes.Build(args[sc + 1])) {
+			Console.WriteLine("scenes: " + string.Join(" | ", Scenes.Names));
+			return 1;
+		}
 
 		bool interactive = !Console.IsInputRedirected || Console.In.Peek() >= 0;
 		if (!interactive) {
@@ -51,6 +73,20 @@ static class Program
 					Console.WriteLine("nothing drawn as '" + arg + "'");
 				Settle();
 				break;
+			case "drag":
+				// drag X0 Y0 X1 Y1, or drag FROM -> TO (the last-drawn records of those texts, texture or style names)
+				string[] n = arg.Split(' ');
+				string[] ends = arg.Split(new[] { " -> " }, StringSplitOptions.None);
+				float x0, y0, x1, y1;
+				if (n.Length == 4 && float.TryParse(n[0], NumberStyles.Float, CultureInfo.InvariantCulture, out x0) && float.TryParse(n[1], NumberStyles.Float, CultureInfo.InvariantCulture, out y0)
+					&& float.TryParse(n[2], NumberStyles.Float, CultureInfo.InvariantCulture, out x1) && float.TryParse(n[3], NumberStyles.Float, CultureInfo.InvariantCulture, out y1))
+					PlayerLoop.Drag(x0, y0, x1, y1);
+				else if (ends.Length == 2 && PlayerLoop.Find(ends[0]) != null && PlayerLoop.Find(ends[1]) != null)
+					PlayerLoop.Drag(PlayerLoop.Find(ends[0]).Rect.center.x, PlayerLoop.Find(ends[0]).Rect.center.y, PlayerLoop.Find(ends[1]).Rect.center.x, PlayerLoop.Find(ends[1]).Rect.center.y);
+				else
+					Console.WriteLine("drag X0 Y0 X1 Y1 | drag FROM -> TO");
+				Settle();
+				break;
 			case "type":
 				PlayerLoop.Type(arg);
 				Settle();
@@ -59,12 +95,18 @@ static class Program
 				if (!PlayerLoop.Key(arg)) Console.WriteLine("no key '" + arg + "'");
 				Settle();
 				break;
+			case "pause":
+				PlayerLoop.Pause(true);
+				PlayerLoop.RunFrames(30);
+				PlayerLoop.Pause(false);
+				Settle();
+				break;
 			case "quit":
 				PlayerLoop.Shutdown();
 				Report(true);
 				return 0;
 			default:
-				Console.WriteLine("commands: frames N | screen | click TEXT | click X Y | type TEXT | key NAME | quit");
+				Console.WriteLine("commands: frames N | screen | click TEXT | click X Y | drag X0 Y0 X1 Y1 | drag FROM -> TO | type TEXT | key NAME | pause | quit");
 				continue;
 			}
 			Report(true);
@@ -78,6 +120,6 @@ static class Program
 	static void Report(bool withScreen)
 	{
 		foreach (string l in PlayerLoop.TakeLog()) Console.WriteLine(l);
-		if (withScreen) Console.WriteLine("screen: " + World.GetCurrentScreenId());
+		if (withScreen && !s_Scene) Console.WriteLine("screen: " + World.GetCurrentScreenId());
 	}
 }

@@ -80,7 +80,7 @@ internal partial class ShroomsDealerScreen
         this.addCanvas.HorizontalSliderFixed.MaxValue = Mathf.Max(0, this.intMap1.Count - 1);
         this.addCanvas.HorizontalSliderFixed.Value = 0;
         this.addCanvas.ButtonTextureEx.ClickEvent = buu;
-        this.addCanvas.SecondPaymentButton.ClickEvent = buu;
+        this.addCanvas.SecondPaymentButton.ClickEvent = OnOtherPaymentClick;
         this.addMarketCanvas = new ShroomsDealerAddMarketCanvas();
         this.addMarketCanvas.Rect = this.dealerCanvas.DesignRect.ScreenRect;
         this.addMarketCanvas.HorizontalSliderFixed.MaxValue = this.addCanvas.HorizontalSliderFixed.MaxValue;
@@ -206,6 +206,24 @@ internal partial class ShroomsDealerScreen
             }
             ServerHandler.SendPacketWithHandler(new BuyGoldPacket(shrooms), OnGoldBought);
         }
+    }
+
+    /// <summary>The other way to pay (pay_oth): the payment page the server names (MgatesUrlPacket) opens in the browser,
+    /// and the balance is asked for (World's CheckBalance) until the shrooms bought come as an event.</summary>
+    private void OnOtherPaymentClick(object sender, ElementEventArgs e)
+    {
+        ServerHandler.SendPacketWithHandler(new MgatesUrlPacket(), OnPaymentPage);
+    }
+
+    private void OnPaymentPage(object sender, System.EventArgs e)
+    {
+        string url = sender as string;
+        if (string.IsNullOrEmpty(url))
+        {
+            return;
+        }
+        Application.OpenURL(url);
+        World.Instance.StartCoroutine("CheckBalance");
     }
 
     private void OnGoldBought(object sender, System.EventArgs e)

@@ -61,6 +61,7 @@ internal class ChatSettings : ScreenBase
 		canvas.ScrollGroupChat.ViewRect = new Rect(0f, 0f, canvas.ScrollGroupChat.ScreenRect.width - 10f, canvas.Box.ScreenRect.height - 10f);
 		canvas.ScrollGroupChat.ScrollPosition = Vector2.zero;
 		canvas.TextField.MaxLength = ChatPanel.LargeLimit;
+		canvas.ButtonSend.Text = Locale.GetText(ClientTextId.BTN_SEND);
 		canvas.ButtonSend.ClickEvent = OnSendClick;
 		canvas.ButtonOnline.ClickEvent = OnOnlineClick;
 		Post(string.Empty);
@@ -120,25 +121,21 @@ internal class ChatSettings : ScreenBase
 		canvas.ScrollGroupChat.AddElementToEnd(content);
 	}
 
-	/// <summary>A name in a message was clicked: write to that player.</summary>
+	/// <summary>A name in a message was clicked: a private message to that player (MessageDialog); the page is read again once it is sent.</summary>
 	private void OnNameClick(object sender, ElementEventArgs e)
 	{
-		string[] parts = sender.ToString().Split('&');
 		int id;
-		if (!int.TryParse(parts[0], out id))
+		if (!int.TryParse(sender.ToString(), out id) || id == 0 || id.ToString() == m_Char.m_UserID)
 		{
 			return;
 		}
-		Dictionary<string, object> tbl = new Dictionary<string, object>();
-		tbl["id"] = id;
-		tbl["name"] = parts.Length > 1 ? parts[1] : string.Empty;
-		tbl["is_online"] = true;
-		recipient = new ChatMessage(tbl);
+		new MessageDialog(id, e.elementText, ajr, OnMessages, true);
 	}
 
+	/// <summary>The message written, made safe for the chat's markup and cut to the chat's length; an empty one is not sent.</summary>
 	private void OnSendClick(object sender, ElementEventArgs e)
 	{
-		string text = canvas.TextField.Value.Trim();
+		string text = MessageDialog.SanitizeMessage(canvas.TextField.Value, ChatPanel.LargeLimit).Trim();
 		if (text == string.Empty)
 		{
 			return;

@@ -12,6 +12,11 @@ internal class FindOpponentPacket : Packet
 		{
 			m_form.cnv("name", value);
 		}
+		if (type == SearchType.random && value != null)
+		{
+			// the skill search's strength: weak, even or strong
+			m_form.cnv("strength", value);
+		}
 	}
 
 	internal override string GetAddUrl()

@@ -43,6 +43,7 @@ internal partial class FindOpponentScreen
 	private void cpe(UnityEngine.Object assign, ResourceCallback wd)
 	{
 		pendingOpponent = null;
+		EnableFinalizeFadeIn = true;
 		if (arenaCanvas != null && opponent != null)
 		{
 			arenaCanvas.Btn_Attack.IsEnabled = true;
@@ -97,6 +98,7 @@ internal partial class FindOpponentScreen
 			return;
 		}
 		arenaCanvas.ButtonColored.IsEnabled = true;
+		EnableFinalizeFadeIn = true;
 		if (found == null || (found.lastError != string.Empty && found.lastError != "ok"))
 		{
 			opponent = null;
@@ -121,6 +123,7 @@ internal partial class FindOpponentScreen
 		notOpponentCanvas.HTMLContent.HtmlText = "<v><f><c><t text=[loc:" + text + "];><f></v>";
 		notOpponentCanvas.Visible = true;
 		arenaCanvas.OpponentName_Label.Text = string.Empty;
+		arenaCanvas.HTMLContent.HtmlText = "<h><v><f><c><t text=[loc:918]><f></v></h>";
 		arenaCanvas.Btn_Attack.IsEnabled = false;
 		for (int i = 10; i < 15; i++)
 		{
@@ -171,16 +174,30 @@ internal partial class FindOpponentScreen
 			FindById("zombie");
 			break;
 		default:
-			ServerHandler.SendPacketWithHandler(new FindOpponentPacket(SearchType.random, null), cpk);
+			ServerHandler.SendPacketWithHandler(new FindOpponentPacket(SearchType.random, Strength()), cpk);
 			break;
 		}
+	}
+
+	/// <summary>The strength the skill search asks for: the toggle that is on.</summary>
+	private string Strength()
+	{
+		if (skillSearchCanvas.ToggleButtonWeak.Value)
+		{
+			return "weak";
+		}
+		return skillSearchCanvas.ToggleButtonStrong.Value ? "strong" : "even";
 	}
 
 	/// <summary>The shown tab's search: its cost, and the search button only where the tab allows it.</summary>
 	private void cor()
 	{
 		cpg();
-		arenaCanvas.WindowEx.SetValue(currentTab);
+		if (arenaCanvas.WindowEx.GetValue() != currentTab)
+		{
+			// SetValue raises the window's click (cpu), which comes back here with the tab set.
+			arenaCanvas.WindowEx.SetValue(currentTab);
+		}
 		arenaCanvas.ButtonColored.IsEnabled = true;
 		cachedPage = currentTab;
 	}

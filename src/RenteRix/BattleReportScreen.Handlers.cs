@@ -11,6 +11,9 @@ internal partial class BattleReportScreen
 
 	private bool finished;
 
+	/// <summary>Skip was pressed before the fight log came: the result shows as soon as it is in.</summary>
+	private bool skipped;
+
 	internal override void Show(bool bShow)
 	{
 	}
@@ -18,6 +21,13 @@ internal partial class BattleReportScreen
 	/// <summary>The fight log came (the attack's or a replayed fight's answer): the fight is shown.</summary>
 	private void OnResultRecieved(object sender, EventArgs e)
 	{
+		if (sender is StateHolder)
+		{
+			// The fight was refused (no health, a hero too weak or too strong, fought within the hour): back to the
+			// arena, where the error's dialog shows.
+			World.GoBack();
+			return;
+		}
 		Dictionary<string, object> log = sender as Dictionary<string, object>;
 		if (log == null)
 		{
@@ -48,8 +58,23 @@ internal partial class BattleReportScreen
 		aec = Camera.main.GetComponent<AnimationEventController>();
 		StartHero(m_battle.AnimationsGUIHero, new_FightLogRow.Hero_info);
 		StartHero(m_battle.AnimationsGUIOpponent, new_FightLogRow.Opponent_info);
-		ShowHealth(new_FightLogRow.Hero_info.GetHealth(), new_FightLogRow.Opponent_info.GetHealth());
+		ShowHealth(HeroHealthBefore(new_FightLogRow), new_FightLogRow.Opponent_info.GetHealth());
+		if (skipped)
+		{
+			OpenReward();
+			return;
+		}
 		World.Instance.gxy("WaitForTime", new ResourceCallback(OnRoundTime, RoundSeconds));
+	}
+
+	/// <summary>The hero's health when the fight began: the player's own table has the health after it already.</summary>
+	internal static int HeroHealthBefore(BattleLog log)
+	{
+		if (log.Log.Count == 0)
+		{
+			return log.Hero_info.GetHealth();
+		}
+		return log.Log[0].HeroHealth + log.Log[0].HeroDamage;
 	}
 
 	private static void StartHero(AnimationsGUI anim, PlayerData hero)
@@ -100,6 +125,11 @@ internal partial class BattleReportScreen
 	{
 		if (finished)
 		{
+			return;
+		}
+		if (new_FightLogRow == null)
+		{
+			skipped = true;
 			return;
 		}
 		finished = true;

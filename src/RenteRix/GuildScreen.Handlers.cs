@@ -49,7 +49,10 @@ internal partial class GuildScreen
         m_structure.HTMLContent.HtmlText = "<v>" + rows + "<f></v>";
     }
 
-    /// <summary>The guild chat, its side list the members.</summary>
+    private HashSet<string> m_shownMessages = new HashSet<string>();
+
+    /// <summary>The guild chat: what the members said (the chat's messages from the players of the side list), a field to
+    /// write to them; a member's button writes to him alone (MessageDialog).</summary>
     private void ShowChat()
     {
         m_guildCanvas.WindowEx.SetValue(1);
@@ -57,17 +60,73 @@ internal partial class GuildScreen
         {
             ChatPanel.contentCache = new Dictionary<string, ChatMessage>();
             m_chat = new ChatPanel(m_guildCanvas.DesignRect.ScreenRect, null, new ElementBase.ClickEventDelegate(OnChatRefresh));
+            m_chat.chatView.ButtonColored.ClickEvent = OnChatSend;
+            m_chat.chatView.TextField.MaxLength = ChatPanel.LargeLimit;
+            m_chat.clickHandler = OnMemberClick;
         }
         foreach (object o in m_members)
         {
             m_chat.UpsertContent(new ChatMessage((Dictionary<string, object>)o));
         }
+        PostChat(string.Empty);
     }
 
     private void OnChatRefresh(object sender, ElementEventArgs e)
     {
         m_curUpdateMemberListTimer = -TIME_MEMBERS_UPDATE;
         m_bIsNeedToUpdateMembersList = m_Char.dxn() > 0;
+        if (m_chat != null)
+        {
+            PostChat(string.Empty);
+        }
+    }
+
+    private void PostChat(string message)
+    {
+        ServerHandler.SendPacketWithHandler(new PostChatMessageRequest(0, string.Empty, message, 0, false, false), OnChatMessages);
+    }
+
+    /// <summary>The message written, made safe and cut to the chat's length; an empty one is not sent.</summary>
+    private void OnChatSend(object sender, ElementEventArgs e)
+    {
+        string text = MessageDialog.SanitizeMessage(m_chat.chatView.TextField.Value, ChatPanel.LargeLimit).Trim();
+        if (text == string.Empty)
+        {
+            return;
+        }
+        m_chat.chatView.TextField.Value = string.Empty;
+        PostChat(text);
+    }
+
+    private void OnMemberClick(object sender, ElementEventArgs e)
+    {
+        string id = sender.ToString();
+        if (id != m_Char.m_UserID && ChatPanel.contentCache != null && ChatPanel.contentCache.ContainsKey(id))
+        {
+            new MessageDialog(int.Parse(id), ChatPanel.contentCache[id].Name, 0, OnChatMessages, true);
+        }
+    }
+
+    /// <summary>The chat's page, newest first: what the members said to all or to another member, not shown yet, goes on top, oldest first.</summary>
+    private void OnChatMessages(object sender, EventArgs e)
+    {
+        ArrayList list = sender as ArrayList;
+        if (list == null || m_chat == null || ChatPanel.contentCache == null)
+        {
+            return;
+        }
+        for (int i = list.Count - 1; i >= 0; i--)
+        {
+            Dictionary<string, object> msg = (Dictionary<string, object>)list[i];
+            string from = msg["id_from"].ToString();
+            string to = msg["id_to"].ToString();
+            if (!ChatPanel.contentCache.ContainsKey(from) || (to != "0" && !ChatPanel.contentCache.ContainsKey(to)) || !m_shownMessages.Add(msg["time"] + "|" + from + "|" + msg["message"]))
+            {
+                continue;
+            }
+            m_chat.AddMessage(ChatScreen.messages, msg["time"].ToString(), msg["name_from"].ToString(), Convert.ToInt32(msg["id_from"]), msg["name_to"].ToString(), Convert.ToInt32(msg["id_to"]),
+                msg["message"].ToString(), BattleSide.Player, from == m_Char.m_UserID, msg.ContainsKey("is_new") && (bool)msg["is_new"], false);
+        }
     }
 
     /// <summary>The war tab: the war window with its battle set-up.</summary>
@@ -148,7 +207,8 @@ internal partial class GuildScreen
         }
         if (m_Char.dyh() < GuildPrice)
         {
-            ScreenBase.OpenDialogWindow(94);
+            string title = Locale.GetText(ClientTextId.LBL_NOT_ENOUGH_SHROOMS);
+            World.ShowDialog("ib_notice", title, title, new ArrayList { DialogButton.Dealer, DialogButton.Back }, SoundKind.ui_negative);
             return true;
         }
         ServerHandler.SendPacketWithHandler(new GuildListPacket(name), OnChatRefreshFromServer);

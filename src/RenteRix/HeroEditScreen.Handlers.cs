@@ -12,11 +12,11 @@ internal partial class HeroEditScreen
     {
     }
 
-    /// <summary>What a new look costs (shrooms), shown in the window.</summary>
+    /// <summary>What a new look costs (shrooms, the price table's change_skin_price), shown on the Save button.</summary>
     private void arp(int cost)
     {
         skinCost = cost;
-        m_hero.WindowEx.TitleText = Locale.GetText(ClientTextId.BTN_EDIT_HERO) + "  " + cost + " [i:i_shroo]";
+        m_hero.ButtonColored_2.Text = Locale.GetText(ClientTextId.BTN_SAVE) + " " + cost;
     }
 
     /// <summary>The next look of the race.</summary>

@@ -82,6 +82,20 @@ internal class Quest : ScreenBase
 		base.Draw();
 	}
 
+	protected override void Back(object sender, ElementEventArgs e)
+	{
+		if (Event.current != null)
+		{
+			Event.current.Use();
+		}
+		// The stranger shows this screen while the quest runs: Back goes past him.
+		if (World.PeekScreenId() == ScreenId.suspicious_stranger)
+		{
+			World.PopScreen();
+		}
+		World.GoBack();
+	}
+
 	private void OnSkipClick(object sender, ElementEventArgs e)
 	{
 		SkillQuestTimerPrice price = (SkillQuestTimerPrice)PriceTable.GetPrice(PriceType.skip_quest_timer);
@@ -91,7 +105,17 @@ internal class Quest : ScreenBase
 			ScreenBase.OpenDialogWindow(94);
 			return;
 		}
-		ServerHandler.SendPacketWithHandler(new SkipQuestPacket(), OnQuestLeft);
+		ServerHandler.SendPacketWithHandler(new SkipQuestPacket(), OnQuestSkipped);
+	}
+
+	/// <summary>The quest is over at once: the hero fought its foe. What the timer sends when it runs out (a blank
+	/// request) brings that fight's notice, which shows the fight here (World.HandleQuestEvent).</summary>
+	private void OnQuestSkipped(object sender, System.EventArgs e)
+	{
+		if (!World.Instance.LoaderHandler.IsTimerRunning(TimerKind.quest_timer))
+		{
+			ServerHandler.SendPacket(World.Instance.LoaderHandler.CreateTimerPacket(TimerKind.quest_timer));
+		}
 	}
 
 	private void OnCancelClick(object sender, ElementEventArgs e)

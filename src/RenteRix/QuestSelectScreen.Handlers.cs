@@ -110,9 +110,10 @@ internal partial class QuestSelectScreen
         {
             return;
         }
-        if (m_Char.GetHealth() < quests[shownQuest].energy_cost)
+        if (m_Char.dwt() < quests[shownQuest].energy_cost)
         {
-            World.ShowDialog("ib_notice", Locale.GetText(ClientTextId.LBL_NOT_ENOUGH_ENERGY), Locale.GetText(ClientTextId.LBL_NOT_ENOUGH_HEALTH_FOR_QUEST), SoundKind.ui_negative);
+            // the game's not-enough-energy window (as for the server's 14001), with the way to the bartender's ale
+            ScreenBase.OpenDialogWindow(35);
             return;
         }
         Start();

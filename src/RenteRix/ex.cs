@@ -149,7 +149,7 @@ partial class GuildScreen : ScreenBase
         m_guildCanvas.WindowEx.ShowTitle = true;
         m_guildCanvas.WindowEx.TitleText = Locale.GetText(ClientTextId.LBL_GUILD);
         m_guildCanvas.WindowEx.ClickEvent = new IxtaFen.ElementBase.ClickEventDelegate(TabSelected);
-        cw currTap = (cw)state;
+        cw currTap = state as cw;
         if (currTap == null)
         {
             Tab = ha.structure;

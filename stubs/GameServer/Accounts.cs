@@ -16,10 +16,10 @@ namespace GameServerStandIn
 		public string Mail = string.Empty, Password = string.Empty, Locale = "en", FbId = string.Empty, FbAsked = string.Empty, MailCode = string.Empty;
 		public bool MailConfirmed, IsTemp = true, IsBot, InTutorial;
 		public string Name = string.Empty, Gender = "m";
-		public int Race = 1, Head = 1, Body = 1, Level = 1, Exp, SkillPoints, Gold, Shrooms, Dug, Tokens, Life, Energy;
+		public int Race = 1, Head = 1, Body = 1, Level = 1, Exp, Gold, Shrooms, Dug, Tokens, Life, Energy;
 		public int BagSize = 5, MagicSize = 5, GuildId, GuardHours, GuardUsed, SlotWin;
 		public string SlotCurrency = string.Empty;
-		public DateTime Regen, EnergyAt, Income, Seen, GuardDay;
+		public DateTime Regen, EnergyAt, Income, Seen, GuardDay, MailSince;
 		public Dictionary<string, int> Skills = new Dictionary<string, int> { { "attack", 1 }, { "defence", 1 }, { "agility", 1 }, { "health", 1 }, { "luck", 1 } };
 		public Dictionary<string, int> Buildings = new Dictionary<string, int>();
 		public Dictionary<string, DateTime> Expires = new Dictionary<string, DateTime>();
@@ -47,7 +47,7 @@ namespace GameServerStandIn
 
 		// The skills each race starts with, and how many looks (bodies) it has.
 		static readonly int[][] RaceSkills = { null, new[] { 3, 3, 3, 3, 3 }, new[] { 5, 3, 2, 4, 1 }, new[] { 2, 2, 5, 2, 4 } };
-		const int MaxEnergy = 20, Bodies = 3;
+		const int MaxEnergy = 20, Bodies = 3, MailConfirmDays = 7;
 
 		readonly Dictionary<int, User> users = new Dictionary<int, User>();
 		readonly Dictionary<string, int> sessions = new Dictionary<string, int>();
@@ -154,7 +154,7 @@ namespace GameServerStandIn
 			Dictionary<string, object> t = D("id", u.Id, "name", u.Name, "login", u.Name, "is_temp", u.IsTemp, "level", u.Level,
 				"experience", u.Exp, "experience_max", ExpMax(u.Level), "life", u.Life, "max_life", MaxLife(u), "energy", u.Energy,
 				"max_energy", MaxEnergy, "money1", u.Gold, "money2", u.Shrooms, "money3", u.Dug, "money4", u.Tokens,
-				"skill_points", u.SkillPoints, "gender", u.Gender, "race", u.Race, "body", u.Body, "head", u.Head,
+				"gender", u.Gender, "race", u.Race, "body", u.Body, "head", u.Head,
 				"bag_size", u.BagSize, "magic_size", u.MagicSize, "guild_id", u.GuildId, "rating", u.WinTimes.Count,
 				"buildings", new Dictionary<string, int>(u.Buildings), "tower", TowerTable());
 			foreach (string s in SkillNames)
@@ -183,7 +183,7 @@ namespace GameServerStandIn
 			return t;
 		}
 
-		// Adds experience; each new level brings skill points, tokens, full health and a LEVEL_UP notice.
+		// Adds experience; each new level brings tokens, full health and a LEVEL_UP notice.
 		void AddExp(User u, int exp)
 		{
 			u.Exp += exp;
@@ -191,7 +191,6 @@ namespace GameServerStandIn
 			{
 				u.Exp -= ExpMax(u.Level);
 				u.Level++;
-				u.SkillPoints += 3;
 				u.Tokens += u.Level;
 				u.Life = MaxLife(u);
 				u.Energy = MaxEnergy;
@@ -257,7 +256,7 @@ namespace GameServerStandIn
 			r.U = u;
 			string hs = Bind(r, u);
 			Dictionary<string, object> init = D("current_user", CurrentUser(u), "hs", hs, "time", UnixNow, "races", Races(),
-				"buildings", BuildingTables());
+				"buildings", BuildingTables(u));
 			Dictionary<string, object> news = UnreadNews(u);
 			if (news != null)
 			{
@@ -266,6 +265,13 @@ namespace GameServerStandIn
 			if (u.Pending.Count > 0)
 			{
 				init["init_events"] = WithEvents(u, D())["last_events"];
+			}
+			// A mail not confirmed yet: the time left to confirm it (MAIL_REQUIRED_CONFIRM, asked at each start).
+			if (u.Mail != string.Empty && !u.MailConfirmed)
+			{
+				List<object> events = init.ContainsKey("init_events") ? (List<object>)init["init_events"] : new List<object>();
+				events.Add(D("event", D("kind", 29, "time_left", Math.Max(0, (int)(u.MailSince.AddDays(MailConfirmDays) - Now).TotalSeconds))));
+				init["init_events"] = events;
 			}
 			return Vars("init", init, "link", Links(r));
 		}
@@ -293,6 +299,7 @@ namespace GameServerStandIn
 			{
 				u = r.U != null && r.U.Mail == string.Empty ? r.U : NewUser();
 				u.Mail = mail;
+				u.MailSince = Now;
 				u.Password = pass;
 			}
 			if (r.S("locale") != string.Empty)
@@ -309,9 +316,12 @@ namespace GameServerStandIn
 			return WithEvents(r.U, Own(r.U, false));
 		}
 
+		// The session's start (RequestStatePacket): the hero, his things and the prices (the client runs vars.prices first).
 		object State(Req r)
 		{
-			return WithEvents(r.U, Own(r.U, true));
+			Dictionary<string, object> answer = Own(r.U, true);
+			((Dictionary<string, object>)answer["vars"])["prices"] = ((Dictionary<string, object>)((Dictionary<string, object>)Prices(r))["vars"])["prices"];
+			return WithEvents(r.U, answer);
 		}
 
 		// Another player's hero and things (id), or the player's own.
@@ -433,7 +443,6 @@ namespace GameServerStandIn
 				u.Race = race;
 				u.Gold = 200;
 				u.Shrooms = 10;
-				u.SkillPoints = 3;
 				u.Life = MaxLife(u);
 				u.Energy = MaxEnergy;
 				Give(u, Catalogue.First(d => d.Kind == "potions"), "magic_holders", 0);
@@ -448,30 +457,30 @@ namespace GameServerStandIn
 			return Vars("price", D("money1", 0, "money2", SkinPrice));
 		}
 
-		// Skill levels bought on the hero screen (field per skill: how many levels), paid with skill points.
+		// Skill levels bought on the hero screen (field per skill: how many levels), paid in gold.
 		object SkillsUp(Req r)
 		{
 			User u = r.U;
 			Dictionary<string, int> skills = new Dictionary<string, int>(u.Skills);
-			int points = u.SkillPoints;
+			int gold = u.Gold;
 			foreach (string s in SkillNames)
 			{
 				for (int n = r.I(s); n > 0; n--)
 				{
 					skills[s]++;
-					points -= SkillCost(s, skills[s]);
+					gold -= SkillCost(s, skills[s]);
 				}
 			}
-			if (points < 0)
+			if (gold < 0)
 			{
 				return Error(InActivity);
 			}
 			u.Skills = skills;
-			u.SkillPoints = points;
+			u.Gold = gold;
 			return Own(u, false);
 		}
 
-		// What a skill level costs in points (StatCalculator.CalculateStat).
+		// What a skill level costs in gold (StatCalculator.CalculateStat).
 		static int SkillCost(string skill, int level)
 		{
 			double[] pow = { 2.6, 2.35, 2.3, 2.45, 2.5 };
@@ -647,6 +656,10 @@ namespace GameServerStandIn
 			case ".ogg":
 			case ".mp3":
 				return "UnityEngine.AudioClip";
+			case ".prefab":
+				return "UnityEngine.GameObject";
+			case ".mat":
+				return "UnityEngine.Material";
 			default:
 				return "UnityEngine.Object";
 			}
@@ -654,7 +667,13 @@ namespace GameServerStandIn
 
 		object BundleVersion(Req r)
 		{
-			return Vars("list_bundles", ContentFiles().Select(f => (object)(Path.GetFileNameWithoutExtension(f) + ";" + TypeOf(f))).ToList());
+			return Vars("list_bundles", ContentFiles().Where(f => !Raw(f)).Select(f => (object)(Path.GetFileNameWithoutExtension(f) + ";" + TypeOf(f))).ToList());
+		}
+
+		// A building's cost table "<screen>_costs.txt" is no bundle: it lies in the cache as it is (CostTableScreen reads it).
+		static bool Raw(string file)
+		{
+			return Path.GetFileName(file).EndsWith("_costs.txt", StringComparison.Ordinal);
 		}
 
 		Dictionary<string, object> Links(Req r)
@@ -680,6 +699,14 @@ namespace GameServerStandIn
 				w.Write(files.Count);
 				foreach (string f in files)
 				{
+					if (Raw(f))
+					{
+						byte[] raw = File.ReadAllBytes(f);
+						w.Write(Path.GetFileName(f));
+						w.Write(raw.Length);
+						w.Write(raw);
+						continue;
+					}
 					MemoryStream zip = new MemoryStream();
 					using (ZipArchive a = new ZipArchive(zip, ZipArchiveMode.Create, true))
 					using (Stream s = a.CreateEntry(Path.GetFileName(f)).Open())

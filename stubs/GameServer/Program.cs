@@ -16,11 +16,11 @@ namespace GameServerStandIn
 {
 	public static class Program
 	{
-		// GameServer [port [content folder]]: runs until killed.
+		// GameServer [port [content folder, else the shipped content]]: runs until killed.
 		public static void Main(string[] args)
 		{
 			int port = args.Length > 0 ? int.Parse(args[0]) : 8080;
-			GameServer server = new GameServer(port, args.Length > 1 ? args[1] : null);
+			GameServer server = args.Length > 1 ? new GameServer(port, args[1]) : new GameServer(port);
 			server.Verbose = true;
 			server.Start();
 			Console.WriteLine("Game server stand-in listening on http://127.0.0.1:" + port + "/");
@@ -74,7 +74,11 @@ namespace GameServerStandIn
 		// The error reports the client sent (log_client_error/), oldest first.
 		public List<string> ClientErrors { get; private set; }
 
-		public GameServer(int port) : this(port, null)
+		// The paths asked for (e.g. "sync_time/", "packs/0/0.pak"), oldest first.
+		public List<string> Requests { get; private set; }
+
+		// The shipped content: the village panorama (content/ beside the program).
+		public GameServer(int port) : this(port, Path.Combine(AppContext.BaseDirectory, "content"))
 		{
 		}
 
@@ -84,6 +88,7 @@ namespace GameServerStandIn
 			Port = port;
 			this.contentDir = contentDir;
 			ClientErrors = new List<string>();
+			Requests = new List<string>();
 			routes = new Dictionary<string, Func<Req, object>>
 			{
 				// start, account and hero (Accounts.cs)
@@ -134,6 +139,8 @@ namespace GameServerStandIn
 				// mansion, guard, mine, quests, fights (Work.cs)
 				{ "mansion/index/", MansionIndex },
 				{ "mansion/buy/", MansionBuy },
+				{ "stand-in/advance/", StandInAdvance },
+				{ "stand-in/level/", StandInLevel },
 				{ "guard/start/", GuardStart },
 				{ "guard/resume/", GuardResume },
 				{ "guard/skip/", GuardSkip },
@@ -242,6 +249,10 @@ namespace GameServerStandIn
 			Req r = new Req();
 			r.Base = "http://" + http.Url.Authority + "/";
 			r.Path = http.Url.AbsolutePath.TrimStart('/');
+			lock (Requests)
+			{
+				Requests.Add(r.Path);
+			}
 			if (r.Path.StartsWith("packs/"))
 			{
 				byte[] pack = Pack(r.Path.Substring(6));
@@ -296,7 +307,8 @@ namespace GameServerStandIn
 		{
 			return path == "check_resources/" || path == "get_last_bundle_version/" || path == "player/register/" || path == "player/reset_password/"
 				|| path == "sync_time/" || path == "log_client_error/" || path == "player/logout/" || path == "player/confirm_mail/"
-				|| path == "dealer/mgates/" || path == "player/races_default_params/" || path == "player/prices/" || path == "player/check_name/";
+				|| path == "dealer/mgates/" || path == "player/races_default_params/" || path == "player/prices/" || path == "player/check_name/"
+				|| path.StartsWith("stand-in/");
 		}
 
 		static void Reply(HttpListenerContext ctx, byte[] body, string type)

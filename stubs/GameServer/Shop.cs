@@ -177,7 +177,9 @@ namespace GameServerStandIn
 				return Error(InActivity);
 			}
 			FillShop(r.U);
-			return Merchant(r.U);
+			Dictionary<string, object> answer = Merchant(r.U);
+			answer["current_user"] = CurrentUser(r.U);
+			return answer;
 		}
 
 		// Where a thing may lie: 0, or the error code that refuses it.
@@ -486,7 +488,7 @@ namespace GameServerStandIn
 		// 100 50 25 20 15 10 5 3 2 1 times the bet: three of a picture (comb_0..comb_7; three artifacts also
 		// win the jackpot), two artifacts (comb_8), one artifact (comb_9).
 		static readonly int[] Coefficients = { 100, 50, 25, 20, 15, 10, 5, 3, 2, 1 };
-		const int MinBetGold = 10, MinBetShrooms = 1;
+		const int MinBetGold = 1, MinBetShrooms = 1;
 		int jackpotGold = 1000, jackpotShrooms = 20;
 
 		object SlotIndex(Req r)

@@ -25,19 +25,19 @@ namespace GameServerStandIn
 	{
 		static readonly string[] TimerNames = { "shrooms_cave", "fight", "guard", "slot_machine", "quest" };
 		const int GuardRewardPerHour = 15, GuardResumePrice = 3, GuardMaxHours = 8, CaveSeconds = 600, CaveMinLevel = 7, CaveChance = 70;
-		const int FightSeconds = 300, FightTimerPrice = 1, SearchPrice = 10, SkinPrice = 20;
+		const int FightSeconds = 300, FightTimerPrice = 1, SearchPrice = 10, SkinPrice = 6, GoldenMineLevel = 5;
 
 		static readonly Building[] BuildingList =
 		{
-			new Building { Name = "tower", Max = 5, Cols = new[] { "primary", "secondary" }, Values = l => new[] { 2 * l, l }, Cost = l => new[] { 600 * (l + 1), 0 } },
+			new Building { Name = "tower", Max = 5, Cols = new[] { "slots_item", "slot_potions" }, Values = l => new[] { 5 + 2 * l, 5 + l }, Cost = l => new[] { 600 * (l + 1), 0 } },
 			new Building { Name = "road", Max = 5, Cols = new[] { "additional_gold_percent", "chance_to_disable_opponent_wall_percent" }, Values = l => new[] { 5 * l, 4 * l }, Cost = l => new[] { 400 * (l + 1), 0 } },
-			new Building { Name = "gold_treasury", Max = 2, Cols = new[] { "duration", "saves_money1_percent", "saves_money1" }, Values = l => new[] { 24 * l, l == 0 ? 0 : 5 + 10 * l, 200 * l }, Cost = l => l == 0 ? new[] { 100, 0 } : new[] { 0, 5 } },
+			new Building { Name = "gold_treasury", Max = 2, Cols = new[] { "duration", "saves_money1_percent", "saves_money1" }, Values = l => new[] { 24 * l, l == 0 ? 0 : 5 + 10 * l, 200 * l }, Cost = l => new[] { 0, l == 0 ? 3 : 6 } },
 			new Building { Name = "golden_mine", Max = 5, Cols = new[] { "money_per_hour" }, Values = l => new[] { 10 * l }, Cost = l => new[] { 500 * (l + 1), 0 } },
 			new Building { Name = "landscape", Max = 5, Cols = new[] { "chance_to_disable_road", "chance_to_avoid_battle" }, Values = l => new[] { 4 * l, 3 * l }, Cost = l => new[] { 400 * (l + 1), 0 } },
 			new Building { Name = "shrooms_treasury", Max = 2, Cols = new[] { "duration", "saves_money2", "saves_money2_percent", "saves_money4", "saves_money4_percent" }, Values = l => new[] { 24 * l, 5 * l, 10 * l, 5 * l, 10 * l }, Cost = l => new[] { 0, l == 0 ? 2 : 5 } },
 			new Building { Name = "stable", Max = 5, Cols = new[] { "quest_acceleration_percent" }, Values = l => new[] { 5 * l }, Cost = l => new[] { 350 * (l + 1), 0 } },
 			new Building { Name = "wall", Max = 5, Cols = new[] { "defence", "defence_percent" }, Values = l => new[] { 2 * l, 2 * l }, Cost = l => new[] { 450 * (l + 1), 0 } },
-			new Building { Name = "cage", Max = 5, Cols = new[] { "capacity" }, Values = l => new[] { 5 + 5 * l }, Cost = l => new[] { 300 * (l + 1), 0 } },
+			new Building { Name = "cage", Max = 5, Cols = new[] { "cost", "pets" }, Values = l => new[] { 300 * (l + 1), 5 + 5 * l }, Cost = l => new[] { 300 * (l + 1), 0 } },
 		};
 		static readonly string[] BuildingNames = BuildingList.Select(b => b.Name).ToArray();
 
@@ -145,13 +145,14 @@ namespace GameServerStandIn
 			return string.Join("\n", lines);
 		}
 
-		// The tables of the buildings BuildingLevelTable reads (the treasury holds its two parts).
-		static Dictionary<string, object> BuildingTables()
+		// The tables of the buildings BuildingLevelTable reads (the treasury holds its two parts); a building the hero's
+		// level does not allow yet comes as its {min_level} instead (the golden mine).
+		static Dictionary<string, object> BuildingTables(User u)
 		{
 			Dictionary<string, object> t = new Dictionary<string, object>();
-			foreach (Building b in BuildingList.Where(x => x.Name != "tower" && !x.Name.EndsWith("_treasury")))
+			foreach (Building b in BuildingList.Where(x => !x.Name.EndsWith("_treasury")))
 			{
-				t[b.Name] = TableText(b);
+				t[b.Name] = b.Name == "golden_mine" && u.Level < GoldenMineLevel ? D("min_level", GoldenMineLevel) : TableText(b);
 			}
 			t["treasury"] = D("gold_treasury", TableText(BuildingList[2]), "shrooms_treasury", TableText(BuildingList[5]));
 			return t;
@@ -173,7 +174,7 @@ namespace GameServerStandIn
 			{
 				u = other;
 			}
-			return D("mansion", D("user_id", u.Id, "levels", new Dictionary<string, int>(u.Buildings), "buildings", BuildingTables()));
+			return D("mansion", D("user_id", u.Id, "levels", new Dictionary<string, int>(u.Buildings), "buildings", BuildingTables(u)));
 		}
 
 		// The next level of a building, at the price on its present level's line.
@@ -187,7 +188,7 @@ namespace GameServerStandIn
 			}
 			int level = u.Buildings[b.Name];
 			int[] cost = b.Cost(level);
-			if (level >= b.Max || !Spend(u, cost[0], cost[1]))
+			if (level >= b.Max || (b.Name == "golden_mine" && u.Level < GoldenMineLevel) || !Spend(u, cost[0], cost[1]))
 			{
 				return Error(InActivity);
 			}
@@ -196,12 +197,47 @@ namespace GameServerStandIn
 			{
 				u.Expires[b.Name] = Now.AddHours(b.Values(level + 1)[0]);
 			}
+			if (b.Name == "tower")
+			{
+				u.BagSize = b.Values(level + 1)[0];
+				u.MagicSize = b.Values(level + 1)[1];
+			}
 			if (b.Name == "golden_mine" && level == 0)
 			{
 				u.Income = Now;
 			}
 			Notify(u, 19, false, "userbuilding", b.Name, "level", level + 1);
 			return D("current_user", CurrentUser(u), "userbuilding", D("userbuilding", b.Name, "level", level + 1));
+		}
+
+		// --- the stand-in's own levers for trying the timed jobs by hand (the game never sends these):
+		// stand-in/advance/ seconds=N moves the clock, stand-in/level/ mail=M level=L sets a hero's level ---
+
+		object StandInAdvance(Req r)
+		{
+			offset += TimeSpan.FromSeconds(r.I("seconds"));
+			return D("time", UnixNow);
+		}
+
+		object StandInLevel(Req r)
+		{
+			return SetLevel(r.S("mail"), r.I("level")) ? D("level", r.I("level")) : Error(NoUser);
+		}
+
+		// The hero of that mail reaches that level (the digging in the cave wants level 7).
+		public bool SetLevel(string mail, int level)
+		{
+			lock (sync)
+			{
+				User u = users.Values.FirstOrDefault(x => x.Mail == mail && mail != string.Empty);
+				if (u == null)
+				{
+					return false;
+				}
+				u.Level = Math.Max(1, level);
+				u.Exp = 0;
+				return true;
+			}
 		}
 
 		// --- guard duty: up to eight hours a day, more for shrooms (guard/resume/) ---
@@ -242,7 +278,8 @@ namespace GameServerStandIn
 			return Own(u, false);
 		}
 
-		// Stops the guard duty: the hours served are paid.
+		// Stops the guard duty with no reward (as the game's cancel question says); the hours not served are
+		// given back to the day.
 		object GuardSkip(Req r)
 		{
 			User u = r.U;
@@ -252,7 +289,6 @@ namespace GameServerStandIn
 				u.Timers.Remove("guard");
 				int served = (int)(Now - t.End.AddSeconds(-t.Length)).TotalHours;
 				u.GuardUsed = Math.Max(0, u.GuardUsed - (u.GuardHours - served));
-				EndGuard(u, served);
 			}
 			return Own(u, false);
 		}
@@ -452,7 +488,14 @@ namespace GameServerStandIn
 			}
 			else
 			{
-				o = users.Values.Where(x => x != u && !x.IsTemp && Math.Abs(x.Level - u.Level) <= 5).OrderBy(x => Math.Abs(x.Level - u.Level) + rnd.Next(3)).FirstOrDefault();
+				// The skill search's strength: "weak" / "strong" = a hero weaker / stronger in his five skills together,
+				// "even" = the one nearest in them; without it, one near the hero's level.
+				string strength = r.S("strength");
+				int mine = Strength(u);
+				IEnumerable<User> near = users.Values.Where(x => x != u && !x.IsTemp && Math.Abs(x.Level - u.Level) <= 5
+					&& (strength != "weak" || Strength(x) < mine) && (strength != "strong" || Strength(x) > mine));
+				o = strength == "even" ? near.OrderBy(x => Math.Abs(Strength(x) - mine)).FirstOrDefault()
+					: near.OrderBy(x => Math.Abs(x.Level - u.Level) + rnd.Next(3)).FirstOrDefault();
 			}
 			if (o == null || o == u || o.IsTemp)
 			{
@@ -467,6 +510,11 @@ namespace GameServerStandIn
 				table["id"] = "zombie";
 			}
 			return Vars("current_user", CurrentUser(u), "opponent", D("user", table), "opponent_items", D("user_items", ItemsTable(o, false)), "state", state);
+		}
+
+		int Strength(User u)
+		{
+			return SkillNames.Sum(s => Stat(u, s));
 		}
 
 		// A foe that is no player (id 0): a quest's foe, or a zombie.

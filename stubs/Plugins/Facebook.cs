@@ -1,16 +1,20 @@
-// Stand-in for the Facebook SDK plug-in (class Facebook): Graph API requests over HTTP with the access token; the
-// login and the dialogs open in the browser (Application.OpenURL) and their answers come back through the result
-// delegate (a message sent to the named game object).
+// Stand-in for the Facebook SDK plug-in (class Facebook): a sign-in service with no network behind it. An account is
+// signed in at the service only by SignIn (a test's own call: no real sign-in is made); Authorize then hands the game
+// that account's token and answers "completed", else an error. Graph requests are answered from the signed-in account
+// when they carry its token: "me" gives its id and name, a POST to "me/feed" is kept in Posts. The dialogs open in the
+// browser (Application.OpenURL). Every answer comes back through the result delegate (a message to the named object).
 using System.Collections;
 using System.Collections.Generic;
-using System.Text;
 using UnityEngine;
 
 public class Facebook
 {
 	static Facebook s_Instance;
-	public static string GraphUrl = "https://graph.facebook.com/";
+	static string s_Id, s_Name, s_Token;
 	public static string DialogUrl = "https://www.facebook.com/dialog/";
+
+	// The messages posted to the signed-in account's feed.
+	public static readonly List<string> Posts = new List<string>();
 
 	public string appId;
 	public string accessToken = "";
@@ -20,7 +24,16 @@ public class Facebook
 	public static Facebook GetFacebook() { return s_Instance ?? (s_Instance = new Facebook()); }
 	public void Initialize(string applicationId) { appId = applicationId; }
 	public void SetResultDelegate(string objectName, string methodName) { m_ResultObject = objectName; m_ResultMethod = methodName; }
-	public bool IsSessionValid() { return !string.IsNullOrEmpty(accessToken); }
+	public bool IsSessionValid() { return !string.IsNullOrEmpty(accessToken) && accessToken == s_Token; }
+
+	// The account signed in at the service (null: none), and nothing posted yet.
+	public static void SignIn(string id, string name, string token)
+	{
+		s_Id = id;
+		s_Name = name;
+		s_Token = token;
+		Posts.Clear();
+	}
 
 	void Result(string result)
 	{
@@ -28,53 +41,47 @@ public class Facebook
 		if (go != null && m_ResultMethod != null) go.SendMessage(m_ResultMethod, result, SendMessageOptions.DontRequireReceiver);
 	}
 
-	static string Query(Dictionary<string, string> param)
+	static string Error(string message)
 	{
-		StringBuilder b = new StringBuilder();
-		if (param != null)
-			foreach (KeyValuePair<string, string> kv in param)
-				b.Append(b.Length == 0 ? "" : "&").Append(WWW.EscapeURL(kv.Key)).Append('=').Append(WWW.EscapeURL(kv.Value));
-		return b.ToString();
+		return "{\"error\":{\"type\":\"OAuthException\",\"message\":\"" + message + "\"}}";
 	}
 
-	// With a session the token is answered at once; without one the login page is opened and the answer says so.
 	public IEnumerator Authorize(string[] permissions)
 	{
-		if (IsSessionValid())
+		yield return null;
+		if (s_Token == null)
 		{
-			Result("{\"access_token\":\"" + accessToken + "\",\"expires\":" + accessExpires + "}");
+			Result(Error("not logged in"));
 			yield break;
 		}
-		Application.OpenURL(DialogUrl + "oauth?client_id=" + WWW.EscapeURL(appId ?? "") + "&type=user_agent&display=touch&scope=" + WWW.EscapeURL(string.Join(",", permissions ?? new string[0])));
-		yield return null;
-		Result("{\"error\":{\"type\":\"OAuthException\",\"message\":\"not logged in\"}}");
+		accessToken = s_Token;
+		accessExpires = 0;
+		Result("completed");
 	}
 
 	public IEnumerator Dialog(string action, Dictionary<string, string> param)
 	{
-		Dictionary<string, string> p = new Dictionary<string, string>(param ?? new Dictionary<string, string>());
-		p["app_id"] = appId ?? "";
-		if (IsSessionValid()) p["access_token"] = accessToken;
 		string url = action.StartsWith("http") ? action : DialogUrl + action;
-		Application.OpenURL(url + (url.Contains("?") ? "&" : "?") + Query(p));
+		Application.OpenURL(url);
 		yield return null;
 		Result("");
 	}
 
 	public IEnumerator Request(string graphPath, Dictionary<string, string> param, string method)
 	{
-		Dictionary<string, string> p = new Dictionary<string, string>(param ?? new Dictionary<string, string>());
-		if (IsSessionValid()) p["access_token"] = accessToken;
-		string url = GraphUrl + graphPath.TrimStart('/');
-		WWW www;
-		if (method != null && method.ToUpperInvariant() == "POST")
+		yield return null;
+		string path = graphPath.Trim('/');
+		if (!IsSessionValid())
+			Result(Error("invalid access token"));
+		else if (path == "me" && method != "POST")
+			Result("{\"id\":\"" + s_Id + "\",\"name\":\"" + s_Name + "\"}");
+		else if (path == "me/feed" && method == "POST")
 		{
-			WWWForm form = new WWWForm();
-			foreach (KeyValuePair<string, string> kv in p) form.AddField(kv.Key, kv.Value);
-			www = new WWW(url, form);
+			string message;
+			Posts.Add(param != null && param.TryGetValue("message", out message) ? message : null);
+			Result("{\"post_id\":\"" + s_Id + "_" + Posts.Count + "\"}");
 		}
-		else www = new WWW(url + "?" + Query(p));
-		yield return www;
-		Result(www.error == null ? www.text : "{\"error\":{\"message\":\"" + www.error.Replace("\"", "'") + "\"}}");
+		else
+			Result(Error("unknown path " + path));
 	}
 }

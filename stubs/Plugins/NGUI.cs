@@ -1,4 +1,4 @@
-// Stand-in for the NGUI plug-in: widgets (sprites, labels), layout (tables, grids), button messages and tweens
+// Stand-in for the NGUI plug-in: widgets (sprites, labels), layout (tables, grids), the event camera, button messages and tweens
 // (UIButtonTween stands beside the AnimationOrTween enums it uses, in src/IxtaFen/AnimationOrTween).
 // Nothing is rendered; layout and tweens move the transforms as NGUI does, and finished tweens send their callback.
 using System;
@@ -18,6 +18,28 @@ public abstract class UIWidget : MonoBehaviour
 	public Pivot pivot = Pivot.Center;
 	public int depth;
 	public float alpha { get { return color.a; } set { color.a = value; } }
+
+	// The stand-in's drawing: a record of the widget where the camera shows it (its localScale is its size): kind
+	// "UISprite"/"UILabel"... with its tint when not white, text = the label's text or the name of the object a click
+	// on it reaches (the nearest one with a collider), texture = the sprite's name.
+	void OnGUI()
+	{
+		if (Event.current.type != EventType.Repaint) return;
+		Camera cam = UICamera.eventCamera;
+		if (cam == null) return;
+		Vector3 a = cam.WorldToScreenPoint(transform.TransformPoint(new Vector3(-0.5f, -0.5f, 0f)));
+		Vector3 b = cam.WorldToScreenPoint(transform.TransformPoint(new Vector3(0.5f, 0.5f, 0f)));
+		Rect r = Rect.MinMaxRect(Math.Min(a.x, b.x), Screen.height - Math.Max(a.y, b.y), Math.Max(a.x, b.x), Screen.height - Math.Min(a.y, b.y));
+		string kind = GetType().Name;
+		if (color != Color.white) kind += " #" + ((Color32)color).r.ToString("x2") + ((Color32)color).g.ToString("x2") + ((Color32)color).b.ToString("x2") + ((Color32)color).a.ToString("x2");
+		GUI.s_Records.Add(new GuiRecord { Kind = kind, Rect = r, Text = Caption(), Texture = this is UISprite ? ((UISprite)this).spriteName : null });
+	}
+	protected virtual string Caption()
+	{
+		for (Transform t = transform; t != null; t = t.parent)
+			if (t.GetComponent<Collider>() != null) return t.name;
+		return name;
+	}
 }
 
 public class UISprite : UIWidget
@@ -41,6 +63,7 @@ public class UIFilledSprite : UISprite
 public class UILabel : UIWidget
 {
 	public string text = "";
+	protected override string Caption() { return text; }
 }
 
 // Lays its active children out in rows and columns of the children's own sizes (localScale), as NGUI's table.
@@ -69,7 +92,7 @@ public class UITable : MonoBehaviour
 		int col = 0;
 		foreach (Transform t in children)
 		{
-			Vector3 size = t.localScale;
+			Vector3 size = Size(t);
 			Vector3 pos = t.localPosition;
 			pos.x = padding.x + x;
 			pos.y = direction == Direction.Down ? -padding.y - y : padding.y + y;
@@ -79,6 +102,21 @@ public class UITable : MonoBehaviour
 			if (columns > 0 && ++col >= columns) { col = 0; x = 0f; y += rowHeight; rowHeight = 0f; }
 		}
 		repositionNow = false;
+	}
+	// A child's size: the bounds of the widgets it holds, in its parent's units (NGUI's relative widget bounds); its
+	// own scale when it holds none.
+	static Vector3 Size(Transform child)
+	{
+		bool any = false;
+		Vector3 min = Vector3.zero, max = Vector3.zero;
+		foreach (UIWidget w in child.GetComponentsInChildren<UIWidget>())
+			foreach (Vector3 c in new[] { new Vector3(-0.5f, -0.5f, 0f), new Vector3(0.5f, 0.5f, 0f) })
+			{
+				Vector3 p = child.parent.InverseTransformPoint(w.transform.TransformPoint(c));
+				min = any ? Vector3.Min(min, p) : p; max = any ? Vector3.Max(max, p) : p;
+				any = true;
+			}
+		return any ? max - min : child.localScale;
 	}
 	void Start() { Reposition(); }
 	void LateUpdate() { if (repositionNow) Reposition(); }
@@ -115,6 +153,54 @@ public class UIGrid : MonoBehaviour
 
 public class UIDragPanelContents : MonoBehaviour { }
 
+// NGUI's event system, on the camera that shows the widgets: the object under the pointer (the nearest collider the
+// camera's ray meets) gets OnPress(true) when pressed, OnDrag(delta) while the pointer moves held, OnPress(false) on
+// release and then OnClick when released over the same object.
+public class UICamera : MonoBehaviour
+{
+	static readonly List<UICamera> s_List = new List<UICamera>();
+	GameObject mPressed;
+	Vector3 mLast;
+
+	// The camera the widgets are seen and touched through.
+	public static Camera eventCamera
+	{
+		get
+		{
+			foreach (UICamera c in s_List)
+				if (c != null && c.isActiveAndEnabled && c.GetComponent<Camera>() != null) return c.GetComponent<Camera>();
+			return null;
+		}
+	}
+	void OnEnable() { s_List.Add(this); }
+	void OnDisable() { s_List.Remove(this); }
+
+	GameObject Hovered()
+	{
+		RaycastHit hit;
+		return Physics.Raycast(GetComponent<Camera>().ScreenPointToRay(Input.mousePosition), out hit) ? hit.collider.gameObject : null;
+	}
+	void Update()
+	{
+		Vector3 pos = Input.mousePosition;
+		if (Input.GetMouseButtonDown(0))
+		{
+			mPressed = Hovered();
+			if (mPressed != null) mPressed.SendMessage("OnPress", true, SendMessageOptions.DontRequireReceiver);
+		}
+		else if (Input.GetMouseButton(0) && mPressed != null && pos != mLast)
+			mPressed.SendMessage("OnDrag", (Vector2)(pos - mLast), SendMessageOptions.DontRequireReceiver);
+		if (Input.GetMouseButtonUp(0) && mPressed != null)
+		{
+			GameObject pressed = mPressed;
+			mPressed = null;
+			pressed.SendMessage("OnPress", false, SendMessageOptions.DontRequireReceiver);
+			if (Hovered() == pressed) pressed.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
+		}
+		mLast = pos;
+	}
+}
+
 // Sends functionName(gameObject) to the target (or to itself) when the object is clicked.
 public class UIButtonMessage : MonoBehaviour
 {
@@ -134,6 +220,14 @@ public class UIButtonMessage : MonoBehaviour
 		if (includeChildren) t.BroadcastMessage(functionName, gameObject, SendMessageOptions.DontRequireReceiver);
 		else t.SendMessage(functionName, gameObject, SendMessageOptions.DontRequireReceiver);
 	}
+}
+
+// Sets the target active (or inactive, state false) when the object is clicked.
+public class UIButtonActivate : MonoBehaviour
+{
+	public GameObject target;
+	public bool state = true;
+	void OnClick() { NGUITools.SetActive(target, state); }
 }
 
 // Runs from 0 to 1 over duration (Once, Loop or PingPong); each frame it samples, and at the end of a Once run it

@@ -267,6 +267,14 @@ namespace UnityEngine
 	public class BoxCollider : Collider
 	{
 		public Vector3 center, size = Vector3.one;
+		// Rays meet the box (center, size, in the object's space) on its faces.
+		internal override Mesh ColliderMesh()
+		{
+			Vector3[] v = new Vector3[8];
+			for (int i = 0; i < 8; i++)
+				v[i] = center + Vector3.Scale(size * 0.5f, new Vector3((i & 1) == 0 ? -1f : 1f, (i & 2) == 0 ? -1f : 1f, (i & 4) == 0 ? -1f : 1f));
+			return new Mesh { vertices = v, triangles = new[] { 0, 1, 3, 0, 3, 2, 4, 5, 7, 4, 7, 6, 0, 1, 5, 0, 5, 4, 2, 3, 7, 2, 7, 6, 0, 2, 6, 0, 6, 4, 1, 3, 7, 1, 7, 5 } };
+		}
 	}
 
 	public static class Physics
@@ -535,6 +543,7 @@ namespace UnityEngine
 			else if (Array.IndexOf(s_AudioExt, ext) >= 0) o = AudioClip.FromBytes(name, data);
 			else if (ext == ".ttf" || ext == ".otf" || ext == ".fontsettings") o = new Font();
 			else if (ext == ".mat") o = new Material((Shader)null);
+			else if (ext == ".prefab" && data.Length > 0) o = Prefab.Read(data, name);
 			else if (ext == ".prefab") { GameObject go = new GameObject(name); go.SetActive(false); o = go; }
 			else o = new TextAsset { m_Bytes = data };
 			o.name = name;

@@ -427,7 +427,8 @@ namespace UnityEngine
 			switch (e.type)
 			{
 				case EventType.MouseDown:
-					if (enabled && Hit(position)) { GUIUtility.keyboardControl = id; s_FocusRect = ScreenRect(position); e.Use(); }
+					// As Unity's: the field is hot until the release, so no button under it takes the release as its click.
+					if (enabled && Hit(position)) { GUIUtility.keyboardControl = id; GUIUtility.hotControl = id; s_FocusRect = ScreenRect(position); e.Use(); }
 					break;
 				case EventType.KeyDown:
 					if ((GUIUtility.keyboardControl == id || (GUIUtility.keyboardControl != 0 && ScreenRect(position) == s_FocusRect)) && enabled)

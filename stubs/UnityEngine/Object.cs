@@ -51,6 +51,7 @@ namespace UnityEngine
 			GameObject clone = go.CloneTree(null);
 			clone.name = go.name + "(Clone)";
 			if (position.HasValue) { clone.transform.position = position.Value; clone.transform.rotation = rotation; }
+			if (go.m_PrefabActive.HasValue) clone.SetActive(go.m_PrefabActive.Value);
 			if (original is Component)
 				return clone.GetComponent(original.GetType());
 			return clone;
@@ -91,6 +92,7 @@ namespace UnityEngine
 	{
 		internal readonly List<Component> m_Components = new List<Component>();
 		internal bool m_ActiveSelf = true;
+		internal bool? m_PrefabActive; // a prefab asset's root: whether its instances are active
 		Transform m_Transform;
 
 		public string tag = "Untagged";

@@ -166,6 +166,7 @@ namespace UnityEngine
 		public static string GetString(string key) { return GetString(key, ""); }
 		public static string GetString(string key, string defaultValue) { object v; return Values.TryGetValue(key, out v) && v is string ? (string)v : defaultValue; }
 		public static bool HasKey(string key) { return Values.ContainsKey(key); }
+		public static void DeleteKey(string key) { Values.Remove(key); }
 		public static void Save()
 		{
 			StringBuilder b = new StringBuilder();
@@ -352,20 +353,44 @@ namespace UnityEngine
 	}
 
 
-	// There is no Java VM here: classes and objects answer every call with the type's default.
+	// There is no Java VM here: the device's Java side (the game's Android plug-ins: notifications, billing) is a
+	// log of the calls the game makes (Calls, each also logged as "Android: class.method(args)") and answers a test
+	// may set (Answer); every other call answers the type's default.
 	public class AndroidJavaObject : IDisposable
 	{
+		public static readonly List<string> Calls = new List<string>();
+		static readonly Dictionary<string, object> s_Answers = new Dictionary<string, object>();
 		public readonly string m_ClassName;
 		public AndroidJavaObject(string className, params object[] args) { m_ClassName = className; }
-		public void Call(string methodName, params object[] args) { }
-		public ReturnType Call<ReturnType>(string methodName, params object[] args) { return Plain<ReturnType>(methodName); }
-		public void CallStatic(string methodName, params object[] args) { }
-		public ReturnType CallStatic<ReturnType>(string methodName, params object[] args) { return Plain<ReturnType>(methodName); }
+		/// <summary>What className.methodName answers from now on (null: the default again).</summary>
+		public static void Answer(string className, string methodName, object value)
+		{
+			lock (s_Answers) { if (value == null) s_Answers.Remove(className + "." + methodName); else s_Answers[className + "." + methodName] = value; }
+		}
+		/// <summary>Forgets the calls and the answers set.</summary>
+		public static void Reset() { lock (Calls) Calls.Clear(); lock (s_Answers) s_Answers.Clear(); }
+		public void Call(string methodName, params object[] args) { Note(methodName, args); }
+		public ReturnType Call<ReturnType>(string methodName, params object[] args) { Note(methodName, args); return Plain<ReturnType>(methodName); }
+		public void CallStatic(string methodName, params object[] args) { Note(methodName, args); }
+		public ReturnType CallStatic<ReturnType>(string methodName, params object[] args) { Note(methodName, args); return Plain<ReturnType>(methodName); }
 		public FieldType Get<FieldType>(string fieldName) { return Plain<FieldType>(fieldName); }
 		public void Set<FieldType>(string fieldName, FieldType val) { }
 		public FieldType GetStatic<FieldType>(string fieldName) { return Plain<FieldType>(fieldName); }
-		// A plain default; a Java object asked for is a plain object of its own (not null).
-		static T Plain<T>(string name) { return typeof(T) == typeof(AndroidJavaObject) ? (T)(object)new AndroidJavaObject(name) : default(T); }
+		void Note(string methodName, object[] args)
+		{
+			string call = m_ClassName + "." + methodName + "(" + string.Join(", ", Array.ConvertAll(args ?? new object[0], a => Convert.ToString(a, CultureInfo.InvariantCulture))) + ")";
+			lock (Calls) Calls.Add(call);
+			Debug.Log("Android: " + call);
+		}
+		// The answer set for the call, else a plain default (an empty string for a string); a Java object asked for is a
+		// plain object of its own (not null).
+		T Plain<T>(string name)
+		{
+			object v;
+			lock (s_Answers) if (s_Answers.TryGetValue(m_ClassName + "." + name, out v)) return (T)Convert.ChangeType(v, typeof(T), CultureInfo.InvariantCulture);
+			if (typeof(T) == typeof(string)) return (T)(object)string.Empty;
+			return typeof(T) == typeof(AndroidJavaObject) ? (T)(object)new AndroidJavaObject(name) : default(T);
+		}
 		public void SetStatic<FieldType>(string fieldName, FieldType val) { }
 		public IntPtr GetRawObject() { return IntPtr.Zero; }
 		public void Dispose() { }

@@ -107,7 +107,7 @@ public class CanvasTests : LoopTest
 		Assert.Equal(new object[] { "42" }, names);
 
 		Rect area = notice.HTMLContent.ScreenRect;
-		MarkupTag picture = notice.HTMLContent.GetTegList().Find(t => t.name == "i");
+		MarkupTag picture = notice.HTMLContent.GetTegList().Find(t => t._tegType == LayoutElement.Image);
 		Near(new Rect(0f, area.height * (1f - 0.613f) / 2f, area.width * 0.176f, area.height * 0.613f), picture._rect);
 		Assert.True(Drawn("No opponent").Rect.x >= area.x + area.width * 0.3f);
 	}

@@ -33,25 +33,36 @@ public sealed class GameHarness : IDisposable
 		Start();
 	}
 
-	// A start of the game as a new run of the program on another device: fresh data folder, prefs and cache.
-	void Start()
+	// A start of the game as a new run of the program on another device: fresh data folder, prefs and cache (or the
+	// given download cache).
+	void Start(string cache = null, string persistent = null, string device = null)
 	{
 		Application.dataPath = Fresh("data");
 		Directory.CreateDirectory(Path.Combine(Application.dataPath, "Resources"));
-		Application.persistentDataPath = Fresh("persistent");
-		Application.temporaryCachePath = Fresh("cache");
+		Application.persistentDataPath = persistent ?? Fresh("persistent");
+		Application.temporaryCachePath = cache ?? Fresh("cache");
 		PlayerPrefs.FilePath = Path.Combine(Application.persistentDataPath, "PlayerPrefs.txt");
-		SystemInfo.deviceUniqueIdentifier = Guid.NewGuid().ToString("N");
+		SystemInfo.deviceUniqueIdentifier = device ?? Guid.NewGuid().ToString("N");
+		ResetStatics(); // the game's static fields start from these folders (the download cache path among them)
 		GameScene.SetServer(Url);
 		GameScene.Build();
 		Settle();
 	}
 
-	// Quits the game and starts it again (the server keeps its state).
-	public void Restart()
+	// Quits the game and starts it again (the server keeps its state); keepCache: the download cache stays.
+	public void Restart(bool keepCache = false)
 	{
+		string cache = Application.temporaryCachePath;
 		End();
-		Start();
+		Start(keepCache ? cache : null);
+	}
+
+	// Quits the game and starts it again on the same device: its player prefs, cache and device id stay.
+	public void RestartSameDevice()
+	{
+		string cache = Application.temporaryCachePath, persistent = Application.persistentDataPath, device = SystemInfo.deviceUniqueIdentifier;
+		End();
+		Start(cache, persistent, device);
 	}
 
 	void End()
@@ -112,11 +123,44 @@ public sealed class GameHarness : IDisposable
 		Settle();
 	}
 
+	// Presses at one point, moves to the other over a few frames and lets go there, then lets the game settle.
+	public void Drag(float x0, float y0, float x1, float y1)
+	{
+		PlayerLoop.Drag(x0, y0, x1, y1);
+		Settle();
+	}
+
+	// Drags from the centre of one drawn record to the centre of another.
+	public void Drag(GuiRecord from, GuiRecord to)
+	{
+		Drag(from.Rect.center.x, from.Rect.center.y, to.Rect.center.x, to.Rect.center.y);
+	}
+
 	// Types into the focused field.
 	public void Type(string text)
 	{
 		PlayerLoop.Type(text);
 		Settle();
+	}
+
+	// A new player registers with that mail, makes a female elf hero of that name and reaches the village
+	// (the start's notices closed).
+	public void RegisterToVillage(string mail = "hero@example.com", string name = "Mira")
+	{
+		Click("TextFieldHero");
+		Type(mail);
+		Click("********");
+		Type("secret1");
+		Click("Done!");
+		RunUntil(() => Find("Female") != null);
+		Click("Female");
+		Click("Elves");
+		Click("TextFieldHero");
+		Type(name);
+		Click("Next");
+		Assert.Equal(ScreenId.village, Screen);
+		// The start's notices (the mail sent, the news, the mail to confirm: "Later") are closed as they come.
+		while (RunUntil(() => Find("OK") != null || Find("LATER") != null, 300)) Click(Find("OK") != null ? "OK" : "LATER");
 	}
 
 	public static GuiRecord Find(string label)

@@ -20,6 +20,9 @@ public abstract class LoopTest : IDisposable
 		Application.dataPath = Path.GetFullPath(Path.Combine(Path.GetDirectoryName(Here()), "../../src/Assets"));
 		PlayerPrefs.SetInt("isEnableTooltips", 1);
 		PlayerPrefs.SetInt("isEnableMusic", 0);
+		// The one picture the start skin names (ButtonHelp's) loads through the download cache, which runs on World:
+		// a test without World has it in the cache already.
+		ResourceCache.CacheObject(new Texture2D(64, 64) { name = "button_help" }, false);
 	}
 
 	public void Dispose()

@@ -61,7 +61,7 @@ internal class BuildingManager
 
 	internal Rect bmr()
 	{
-		return canvas.ButtonColored_1.Rect;
+		return canvas.ButtonColored_1.ScreenRect;
 	}
 
 	internal Rect GetBackRect()

@@ -5,6 +5,8 @@ using UnityEngine;
 
 internal partial class HeroScreen
 {
+   private bool dropPending;
+
    internal override void Show(bool bShow) {
       isHidden = !bShow;
    }
@@ -146,23 +148,29 @@ internal partial class HeroScreen
    }
 
    private void OnUpAttack(object sender, ElementEventArgs e) {
-      UpgradeSkill(SkillType.attack);
+      TrainSkill(SkillType.attack);
    }
 
    private void OnUpDefence(object sender, ElementEventArgs e) {
-      UpgradeSkill(SkillType.defence);
+      TrainSkill(SkillType.defence);
    }
 
    private void OnUpAgility(object sender, ElementEventArgs e) {
-      UpgradeSkill(SkillType.agility);
+      TrainSkill(SkillType.agility);
    }
 
    private void OnUpHealth(object sender, ElementEventArgs e) {
-      UpgradeSkill(SkillType.health);
+      TrainSkill(SkillType.health);
    }
 
    private void OnUpLuck(object sender, ElementEventArgs e) {
-      UpgradeSkill(SkillType.luck);
+      TrainSkill(SkillType.luck);
+   }
+
+   /// <summary>A "+" of the skills tab: the level is bought, then the gold left, the buttons and the balloon follow it.</summary>
+   private void TrainSkill(SkillType id) {
+      UpgradeSkill(id);
+      OnSkillUpgraded(id, m_Char.GetSkillLevel(id));
    }
 
    private void ShowPetTab() {
@@ -195,6 +203,9 @@ internal partial class HeroScreen
    private void DrawInventory() {
       if (inventoryCanvas == null) {
          return;
+      }
+      if (dropPending) {
+         DropOnRelease();
       }
       inventoryCanvas.Draw();
       slotPanel.Draw();
@@ -256,18 +267,29 @@ internal partial class HeroScreen
       return dragStarted;
    }
 
-   /// <summary>While the hand holds an item: a drag ends where the finger lets go; a tap puts the item back.</summary>
+   /// <summary>While the hand holds an item: notes whether the finger moved; once it lets go, the next GUI pass drops
+   /// the item there (the drop reads the pointer from the GUI event).</summary>
    private void UpdateDrag() {
-      if (!dragStarted || InventoryManager.DraggedItem == null || Input.GetMouseButton(0)) {
-         if (dragStarted && Input.GetMouseButton(0)) {
-            Vector2 pos = new Vector2(Input.mousePosition.x, Screen.height - Input.mousePosition.y);
-            dragMoved = dragMoved || (pos - dragStart).magnitude > 10f;
-         }
+      if (!dragStarted || InventoryManager.DraggedItem == null) {
+         return;
+      }
+      if (Input.GetMouseButton(0)) {
+         Vector2 pos = new Vector2(Input.mousePosition.x, Screen.height - Input.mousePosition.y);
+         dragMoved = dragMoved || (pos - dragStart).magnitude > 10f;
+         return;
+      }
+      dropPending = true;
+   }
+
+   /// <summary>The finger let go: a drag drops the item on the slot under the finger (EquipPanel checks that slot), a tap
+   /// puts it back.</summary>
+   private void DropOnRelease() {
+      dropPending = false;
+      if (InventoryManager.DraggedItem == null) {
          return;
       }
       if (dragMoved) {
-         Vector2 pos = new Vector2(Input.mousePosition.x, Screen.height - Input.mousePosition.y);
-         DropDraggedItem(equipPanel.IsPointOverSlots(pos), false, false);
+         DropDraggedItem(false, false, false);
          return;
       }
       m_Char.RestoreItem(Filter, InventoryManager.DraggedItem.Source, InventoryManager.DraggedItem.Index);
@@ -410,6 +432,13 @@ internal partial class HeroScreen
    private void AskSkillChangeConfirm() {
       DialogTraits2 traits = new DialogTraits2();
       traits.WindowId = 84;
+      string skills = string.Empty;
+      foreach (KeyValuePair<SkillType, int> change in skillChanges) {
+         skills += World.GetStatLabel(change.Key) + " +" + change.Value + "  ";
+      }
+      traits.HtmlParams = new Dictionary<string, object>();
+      traits.HtmlParams.Add("skills", skills);
+      traits.UseHtmlParams = true;
       traits.Host = new DialogCallback(OnSkillChangeAnswer);
       ScreenBase.OpenDialog(new DialogController(traits));
    }

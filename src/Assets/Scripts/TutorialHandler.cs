@@ -24,9 +24,13 @@ internal class TutorialHandler : MonoBehaviour
 		ready = (EventHandler)Delegate.Remove(ready, handler);
 	}
 
-	// No tutorial object could be had: the tutorial cannot run.
+	// No tutorial object could be had: the tutorial cannot run, so it ends here and the server is told (as a cancelled one).
 	private static void OnObjectMissing(object sender, EventArgs e)
 	{
+		if (World.Instance.Player.inTutorial)
+		{
+			ServerHandler.SendPacketWithHandler(new EndTutorialRequest(), null);
+		}
 		ready = null;
 		World.IsModalOpen = false;
 		ElementBase.NamedLocks.Remove("tutorial");

@@ -8,7 +8,8 @@ namespace IxtaFen
 	{
 		private string elementName = "Button";
 		public string AudioClipName = string.Empty;
-		/// <summary>Shown and handled as disabled (grey, no click) while IsEnabled stays as it is.</summary>
+		/// <summary>Shown as disabled (grey) while IsEnabled stays as it is: a press still reaches the screen, which says why
+		/// (the hero screen's training "+": dialog 17).</summary>
 		public bool m_DisableState;
 
 		public Button()
@@ -77,7 +78,7 @@ namespace IxtaFen
 				GUI.color = Color.gray;
 			bool clicked = GUI.Button(ScreenRect, Content, Style);
 			GUI.color = color;
-			if (clicked && enabled)
+			if (clicked && IsEnabled)
 				OnClicked();
 			DrawFinalize();
 		}
@@ -239,7 +240,7 @@ namespace IxtaFen
 			GUI.color = color;
 			if (labelStyle != null)
 				GUI.Label(ScreenRect, new GUIContent(Content.text, icon), labelStyle);
-			if (clicked && enabled)
+			if (clicked && IsEnabled)
 				OnClicked();
 			DrawFinalize();
 		}
@@ -313,7 +314,7 @@ namespace IxtaFen
 				GUI.DrawTexture(ScreenRect, texture, ScaleMode);
 			bool clicked = GUI.Button(ScreenRect, new GUIContent(Content.text), Style ?? GUIStyle.none);
 			GUI.color = color;
-			if (clicked && enabled)
+			if (clicked && IsEnabled)
 				OnClicked();
 			DrawFinalize();
 		}

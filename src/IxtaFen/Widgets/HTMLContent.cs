@@ -14,14 +14,14 @@ namespace IxtaFen
 	/// &lt;e eid=N;..&gt; an element handed in through HTMLElements, &lt;b style=..;parametr=..;icon=..;width/height&gt; a button
 	/// (a click calls BtnClikEvent with the parametr as sender), &lt;f&gt; flexible space, &lt;p space=N|N%&gt; fixed space,
 	/// &lt;l&gt; &lt;c&gt; &lt;r&gt; alignment of the texts that follow.
-	/// In texts: [loc:N] text of the locale, [c:#rrggbbaa|name] colour, [i:icon] / [t:texture] picture, [f:font] font,
+	/// In texts: [loc:N] text of the locale, [n:] a new line, [c:#rrggbbaa|name] colour, [i:icon] / [t:texture] picture, [f:font] font,
 	/// [bc:style&amp;p:parametr&amp;t:text] a text button. &amp;key; is replaced from ParamTable (a key "#x" replaces x itself).
 	/// Rects of the tags (GetTegList) are relative to the content's screen rect.
 	/// </summary>
 	[ElementAttribute]
 	public class HTMLContent : ElementBase
 	{
-		private static readonly Regex InlineRegex = new Regex(@"\[(loc|bc|c|i|t|f):([^\]]*)\]");
+		private static readonly Regex InlineRegex = new Regex(@"\[(loc|bc|c|i|t|f|n):([^\]]*)\]");
 		private string elementName = "HTMLContent";
 		public string _htmlText = string.Empty;
 		private Dictionary<string, string> paramTable;
@@ -116,16 +116,38 @@ namespace IxtaFen
 
 		private string Substitute(string html)
 		{
+			// The locale's texts carry &keys of their own: they are put in first; a value may bring a text with
+			// more &keys (a few rounds); longer keys first (&prcnt before &prc); a key "m_x" fills "&param_x".
+			html = Localize(html);
 			if (paramTable != null)
 			{
-				foreach (KeyValuePair<string, string> kvp in paramTable)
+				List<string> keys = new List<string>(paramTable.Keys);
+				keys.Sort((a, b) => b.Length.CompareTo(a.Length));
+				for (int round = 0; round < 3; round++)
 				{
-					if (kvp.Key.StartsWith("#"))
-						html = html.Replace(kvp.Key.Substring(1), kvp.Value);
-					else
-						html = html.Replace("&" + kvp.Key + ";", kvp.Value).Replace("&" + kvp.Key, kvp.Value);
+					string before = html;
+					foreach (string key in keys)
+					{
+						string value = paramTable[key];
+						if (key.StartsWith("#"))
+							html = html.Replace(key.Substring(1), value);
+						else
+						{
+							html = html.Replace("&" + key + ";", value).Replace("&" + key, value);
+							if (key.StartsWith("m_"))
+								html = html.Replace("&param_" + key.Substring(2), value);
+						}
+					}
+					html = Localize(html);
+					if (html == before)
+						break;
 				}
 			}
+			return Localize(html);
+		}
+
+		private string Localize(string html)
+		{
 			if (!EditorMode)
 			{
 				html = Regex.Replace(html, @"\[loc:(\d+)\]", m => Locale.GetText(int.Parse(m.Groups[1].Value)));
@@ -273,7 +295,6 @@ namespace IxtaFen
 				default:
 					return null;
 			}
-			tag.name = name;
 			if (attrs.TryGetValue("name", out value))
 				tag.name = value;
 			if (attrs.TryGetValue("style", out value))
@@ -339,6 +360,9 @@ namespace IxtaFen
 					case "loc":
 						AddWords(tokens, Locale.GetText(int.Parse(value)), style);
 						break;
+					case "n":
+						tokens.Add(null);
+						break;
 					case "c":
 						style = new GUIStyle(style);
 						style.normal.textColor = ParseColor(value);
@@ -385,6 +409,14 @@ namespace IxtaFen
 			float maxX = 0f;
 			foreach (MarkupTag token in tokens)
 			{
+				if (token == null)
+				{
+					// [n:] a new line
+					y += Mathf.Max(line, lineHeight);
+					x = 0f;
+					line = 0f;
+					continue;
+				}
 				float w = token._rect.width;
 				if (x > 0f && x + w > width && width > 0f)
 				{

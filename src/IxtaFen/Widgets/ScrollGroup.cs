@@ -200,6 +200,8 @@ namespace IxtaFen
 		{
 			if (eol == null)
 				return null;
+			if (holder == HolderFilter.merchant)
+				return idx < eol.Count ? eol[idx] : null;
 			foreach (Item item in eol)
 			{
 				if (item.Holder == holder && item.slot == idx)

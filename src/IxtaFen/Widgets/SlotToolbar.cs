@@ -128,6 +128,8 @@ namespace IxtaFen
 				GUI.color = content.Color;
 				GUI.Label(cell.rect, content.Content, style);
 				GUI.color = color;
+				if (content.GetTexture() != null)
+					GUI.DrawTexture(cell.rect_item, content.GetTexture(), ScaleMode.ScaleToFit);
 			}
 			else
 			{
@@ -167,10 +169,11 @@ namespace IxtaFen
 				ClickEvent(this, args);
 		}
 
-		/// <summary>Handles a click released on a slot; true when it took the click.</summary>
+		/// <summary>Handles a press on a slot (the slot is taken as the finger comes down, so an item can be dragged from
+		/// it and let go elsewhere); true when it took the press.</summary>
 		internal bool HandleSlotClick(Event e)
 		{
-			if (e.type != EventType.MouseUp || !IsEnabled)
+			if (e.type != EventType.MouseDown || !IsEnabled)
 				return false;
 			int idx = SlotAt(e.mousePosition);
 			if (idx < 0)

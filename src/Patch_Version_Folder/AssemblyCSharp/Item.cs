@@ -213,6 +213,10 @@ public class Item
 	private void OnIconLoaded(UnityEngine.Object o, ResourceCallback rc)
 	{
 		icon = o as Texture2D;
+		if (icon != null && World.Instance != null && World.Instance.Player != null)
+		{
+			World.Instance.Player.GetInventory().NoteIconLoaded(this);
+		}
 	}
 
 	// The picture of the item as the hero wears it.

@@ -218,6 +218,45 @@ internal partial class MerchantInventory
 		}
 	}
 
+	// Settles the visit with the server: the things sold go first (SalePacket, shop/sale/: it frees their places),
+	// then the things taken from the shelves and the places of the things moved (BuyItemsPacket, shop/buy/, made
+	// before the sale's answer reloads the hero's things); e is called once the answers are in.
+	internal void ApplyTransaction(PlayerData hero, EventHandler e)
+	{
+		closeHandler = e;
+		List<Item> sold = new List<Item>(soldItems.Values);
+		BuyItemsPacket buy = hero.TakeItemChanges();
+		EventHandler afterSale = delegate
+		{
+			if (buy != null)
+			{
+				ServerHandler.SendPacketWithHandler(buy, new EventHandler(OnTransactionDone));
+			}
+			else
+			{
+				OnTransactionDone(null, null);
+			}
+		};
+		if (sold.Count > 0)
+		{
+			ServerHandler.SendPacketWithHandler(new SalePacket(sold), afterSale);
+		}
+		else
+		{
+			afterSale(null, null);
+		}
+	}
+
+	private void OnTransactionDone(object sender, EventArgs e)
+	{
+		EventHandler handler = closeHandler;
+		closeHandler = null;
+		if (handler != null)
+		{
+			handler(sender, e);
+		}
+	}
+
 	// The boost being bought goes on the hero at once (bought and used).
 	private void dsm()
 	{

@@ -192,8 +192,8 @@ public partial class PlayerData
 	// Sends the places of the things moved since SaveState (as the shop's item tables); e is called after.
 	internal void SendItems(EventHandler e)
 	{
-		List<Item> moved = GetMovedItems();
-		if (moved.Count == 0)
+		BuyItemsPacket packet = TakeItemChanges();
+		if (packet == null)
 		{
 			if (e != null)
 			{
@@ -201,8 +201,20 @@ public partial class PlayerData
 			}
 			return;
 		}
+		ServerHandler.SendPacketWithHandler(packet, e);
+	}
+
+	// The shop packet of the changes since SaveState (the merchant's things taken, id 0, and the places of the things
+	// moved), made now while the things are as they stand; null when nothing changed.
+	internal BuyItemsPacket TakeItemChanges()
+	{
+		List<Item> moved = GetMovedItems();
+		if (moved.Count == 0)
+		{
+			return null;
+		}
 		SaveState();
-		ServerHandler.SendPacketWithHandler(new BuyItemsPacket(moved), e);
+		return new BuyItemsPacket(moved);
 	}
 
 	// Whether things were moved since SaveState.
@@ -218,7 +230,7 @@ public partial class PlayerData
 		foreach (Item it in inventory.GetItems(ItemFilter.all))
 		{
 			string place;
-			if (it.efb != 0 && (!savedPlaces.TryGetValue(it.egh(), out place) || place != it.eeq + ":" + it.slot))
+			if (it.efb == 0 || !savedPlaces.TryGetValue(it.egh(), out place) || place != it.eeq + ":" + it.slot)
 			{
 				moved.Add(it);
 			}

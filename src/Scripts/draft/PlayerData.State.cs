@@ -12,7 +12,6 @@ public partial class PlayerData
 	private int experience;
 	private int experienceMax;
 	private int maxLife;
-	private int skillPoints;
 	private int bagSize = 5;
 	private int magicSize = 5;
 	private int guildId;
@@ -61,7 +60,6 @@ public partial class PlayerData
 		AddFieldHandler("max_energy", delegate(object o, bool v) { maxEnergy = Convert.ToInt32(o); });
 		AddFieldHandler("rating", delegate(object o, bool v) { rating = Convert.ToInt32(o); });
 		AddFieldHandler("guild_id", delegate(object o, bool v) { guildId = Convert.ToInt32(o); });
-		AddFieldHandler("skill_points", delegate(object o, bool v) { skillPoints = Convert.ToInt32(o); });
 		AddFieldHandler("bag_size", delegate(object o, bool v) { bagSize = Convert.ToInt32(o); });
 		AddFieldHandler("magic_size", delegate(object o, bool v) { magicSize = Convert.ToInt32(o); });
 		AddFieldHandler("gender", delegate(object o, bool v) { CurrGender = Convert.ToString(o) == "f" ? Gender.female : Gender.male; });
@@ -517,20 +515,21 @@ public partial class PlayerData
 		m_Skils.SetStatPoints(id, value);
 	}
 
-	// The skill points a level of a skill costs.
+	// The gold a level of a skill costs (training is paid in gold: DLG_NOT_ENOUGH_GOLD, the training room's texts).
 	internal int GetSkillCost(SkillType id, int lvl)
 	{
 		return m_Skils.CalculateStat(id, lvl);
 	}
 
+	// What the hero pays skill training with: his gold.
 	internal int GetSkillPoints()
 	{
-		return skillPoints;
+		return dxp();
 	}
 
 	internal void SetSkillPoints(int value)
 	{
-		skillPoints = value;
+		dxw(value);
 	}
 
 	// --- buildings ---

@@ -124,6 +124,15 @@ internal partial class InventoryManager
 		}
 	}
 
+	// A thing's icon came in: when it is one of the hero's, the bags are drawn anew (their places hold the icons).
+	internal void NoteIconLoaded(Item it)
+	{
+		if (itemList.Contains(it) && bagChanged != null)
+		{
+			bagChanged(null, null);
+		}
+	}
+
 	internal void AddItemsHandler(System.EventHandler e)
 	{
 		itemsChanged += e;

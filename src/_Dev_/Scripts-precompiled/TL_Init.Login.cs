@@ -135,10 +135,12 @@ internal partial class LoginScreen
 		EnterGame();
 	}
 
+	/// <summary>The session starts at the screen "init" named (state and items, the screen stack, the merchant's goods,
+	/// then World.OnLoginCompleted: tutorial prompt, news and events shown from then on).</summary>
 	private void EnterGame()
 	{
 		ScreenBase.RemoveDialog(LoadingWindowId);
-		World.ChangeScreen(nextScreen, (ScreenState2)null);
+		World.Instance.ScreenBattlefieldResult(nextScreen);
 	}
 
 	/// <summary>A moment after "init": the answer's "link" has been read by then.</summary>

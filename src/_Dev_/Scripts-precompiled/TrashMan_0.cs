@@ -467,9 +467,9 @@ internal partial class InventoryManager
 		switch (fltr)
 		{
 		case HolderFilter.bag_holders:
-			return magicSlots;
-		case HolderFilter.magic_holders:
 			return bagSlots;
+		case HolderFilter.magic_holders:
+			return magicSlots;
 		default:
 			return null;
 		}

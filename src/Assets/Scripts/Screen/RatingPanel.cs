@@ -13,6 +13,12 @@ public class RatingPanel : IxtaFen.Canvas
 
 	public Button Button_next;
 
+	public Button Button_day;
+
+	public Button Button_week;
+
+	public Button Button_month;
+
 	public RatingPanel()
 	{
 		Init();
@@ -93,5 +99,24 @@ public class RatingPanel : IxtaFen.Canvas
 		Button_next.HandleClick = false;
 		AddElement(Button_next);
 
+		Button_day = AddPeriodButton("Button_day", 24f, ClientTextId.LBL_DAY);
+		Button_week = AddPeriodButton("Button_week", 36f, ClientTextId.LBL_WEEK);
+		Button_month = AddPeriodButton("Button_month", 48f, ClientTextId.LBL_MONTH);
+	}
+
+	// A button of the rating's period (wins and gold are counted by day, week or month).
+	private Button AddPeriodButton(string name, float y, ClientTextId text)
+	{
+		Button button = new Button(this);
+		button.ElementName = name;
+		button.Rect = new Rect(3f, y, 28f, 10f);
+		button.LayoutMode = ElementBase.ElementLayoutMode.Relative;
+		button.AudioClipName = "ui_click";
+		button.Style = StyleSkinManager.GetStyle("button", button.Style);
+		button.Text = Locale.GetText(text);
+		button.ParentRect = new Rect(0f, 0f, 800f, 480f);
+		button.HandleClick = false;
+		AddElement(button);
+		return button;
 	}
 }

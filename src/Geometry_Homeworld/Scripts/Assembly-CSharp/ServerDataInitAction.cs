@@ -57,6 +57,7 @@ internal partial class ServerDataInitAction : Action
 		if (tbl.ContainsKey("buildings"))
 		{
 			new BuildingLevelTable((Dictionary<string, object>)tbl["buildings"]);
+			BuildingLevelTable.ReadTower((Dictionary<string, object>)tbl["buildings"]);
 		}
 
 		startScreen = World.Instance.Player.heroCraft;

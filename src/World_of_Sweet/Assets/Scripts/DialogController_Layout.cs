@@ -85,12 +85,15 @@ internal partial class DialogController
 		return kind.ToString();
 	}
 
-	// The host callback says whether the dialog closes; the button's own job (go to a screen...) follows.
+	// The host callback says whether the dialog closes and does the button's job itself (ErrorHandlerAction's
+	// host hands it to HandleButtonClick, World.OnBuildingChoice goes to the arena/cave/dealer); without a host
+	// the button's own job (go to a screen...) follows.
 	private void OnButtonClick(object sender, EventArgs e)
 	{
 		DialogButton kind = (DialogButton)((ElementBase)sender).Tag;
 		bool close = true;
-		if (Traits.Host != null)
+		bool hosted = Traits.Host != null;
+		if (hosted)
 		{
 			close = Traits.Host(Traits.Tag, kind);
 		}
@@ -98,7 +101,11 @@ internal partial class DialogController
 		{
 			Destroy();
 		}
-		HandleButtonClick(kind, m_dialog != null ? this : null);
+		// A closed dialog is not handed on (GoToScreen would close it again), but Brag reads its traits (BragText).
+		if (!hosted)
+		{
+			HandleButtonClick(kind, m_dialog != null || kind == DialogButton.Brag ? this : null);
+		}
 	}
 
 	// Closing by the Back key: the host hears it as Back.

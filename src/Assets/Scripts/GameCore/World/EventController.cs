@@ -14,6 +14,7 @@ internal class EventController
 	private ProgressBarColored life;
 	private ProgressBarColored exp;
 	private ProgressBarColored energy;
+	private Button settings;
 	private bool panelVisible = true;
 	private bool menuVisible = true;
 	private bool active = true;
@@ -26,10 +27,17 @@ internal class EventController
 		hud.Rect = World.BaseWindowRect;
 		money = AddLabel("Label_Money", new Rect(30f, 1f, 15f, 6f));
 		shrooms = AddLabel("Label_Shrooms", new Rect(55f, 1f, 15f, 6f));
-		level = AddLabel("Label_Level", new Rect(1f, 1f, 8f, 8f));
-		life = AddBar("ProgressBar_Life", new Rect(1f, 10f, 12f, 4f));
-		exp = AddBar("ProgressBar_Exp", new Rect(1f, 15f, 12f, 4f));
-		energy = AddBar("ProgressBar_Energy", new Rect(1f, 20f, 12f, 4f));
+		level = AddLabel("Label_Level", new Rect(1f, 10f, 8f, 8f));
+		life = AddBar("ProgressBar_Life", new Rect(1f, 19f, 12f, 4f));
+		exp = AddBar("ProgressBar_Exp", new Rect(1f, 24f, 12f, 4f));
+		energy = AddBar("ProgressBar_Energy", new Rect(1f, 29f, 12f, 4f));
+		settings = new Button();
+		settings.ElementName = "Button_Settings";
+		settings.LayoutMode = ElementBase.ElementLayoutMode.Relative;
+		settings.ParentRect = World.BaseWindowRect;
+		settings.Rect = new Rect(1f, 34f, 12f, 6f);
+		settings.ClickEvent = new ElementBase.ClickEventDelegate(SettingsDialog.Open);
+		hud.AddElement(settings);
 	}
 
 	private T Place<T>(T element, string name, Rect rc) where T : ElementBase
@@ -75,7 +83,8 @@ internal class EventController
 	private void Refresh()
 	{
 		money.IsVisible = shrooms.IsVisible = panelVisible;
-		level.IsVisible = life.IsVisible = exp.IsVisible = energy.IsVisible = menuVisible;
+		level.IsVisible = life.IsVisible = exp.IsVisible = energy.IsVisible = settings.IsVisible = menuVisible;
+		settings.Text = Locale.GetText(ClientTextId.LBL_WND_SETTINGS);
 		money.Text = World.GetText((int)player.dxp());
 		shrooms.Text = World.GetText(player.dyh());
 		level.Text = player.GetLevel().ToString();

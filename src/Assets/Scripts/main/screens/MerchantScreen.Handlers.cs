@@ -10,9 +10,11 @@ partial class MerchantScreen
 		isPanelVisible = bShow;
 	}
 
+	/// <summary>The last picture Init asks for: from now on the screen takes the player's input (Draw skips it while initializing).</summary>
 	private void OnBlackSlotLoaded(UnityEngine.Object assign, ResourceCallback wd)
 	{
 		blackSlotTexture = (Texture2D)assign;
+		isInitialized = false;
 	}
 
 	private void OnRedSlotLoaded(UnityEngine.Object assign, ResourceCallback wd)
@@ -68,7 +70,7 @@ partial class MerchantScreen
 
 	private void OnCategoryClick(object sender, ElementEventArgs e)
 	{
-		itemCategory = (ItemCategory)Mathf.Clamp(e.elementIndex, 0, 3);
+		itemCategory = (ItemCategory)Mathf.Clamp(layout.WindowEx_2.GetValue(), 0, 3);
 		ShowMerchantItems(itemCategory);
 	}
 
@@ -115,10 +117,17 @@ partial class MerchantScreen
 		layout.ButtonColored_NewItems.IsEnabled = HasNewItems() || m_Char.inTutorial;
 	}
 
+	/// <summary>Whether the hero can pay for the thing; else the merchant says what is missing (gold or shrooms).</summary>
 	private bool CanAfford(Item item)
 	{
 		int[] cost = item.FromMerchant ? item.BuyCost : item.SellCost;
-		return m_Char.GetGold() >= cost[0] && m_Char.GetMushrooms() >= cost[1];
+		if (m_Char.GetGold() >= cost[0] && m_Char.GetMushrooms() >= cost[1])
+		{
+			return true;
+		}
+		ClientTextId text = m_Char.GetGold() < cost[0] ? ClientTextId.DLG_NOT_ENOUGH_GOLD_MERCHANT : ClientTextId.DLG_NOT_ENOUGH_SHROOMS_MERCHANT;
+		World.ShowDialog("ib_merch_good", Locale.GetText(ClientTextId.BTN_MERCHANT), Locale.GetText(text).Replace("&item_name", item.GetName()), SoundKind.ui_negative);
+		return false;
 	}
 
 	/// <summary>The merchant has new goods to offer (the player can pay for a new assortment).</summary>
@@ -208,6 +217,9 @@ partial class MerchantScreen
 		{
 			return;
 		}
+		Rect rc;
+		merchantPanel.TryGetSlotRect(idx, out rc);
+		InventoryManager.DraggedItem = new DraggedItem(item, ItemLocation.merchant, idx, rc);
 		int slot;
 		MoveToBag(ItemLocation.merchant, item, true, out slot);
 		InventoryManager.DraggedItem = null;
@@ -343,7 +355,7 @@ partial class MerchantScreen
 		{
 			World.Instance.GameStateHolder.bwy("ApplyTranzaction", true);
 			m_Char.CommitItems();
-			m_Char.SendItems(new EventHandler(OnTransactionApplied));
+			merchantInventory.ApplyTransaction(m_Char, new EventHandler(OnTransactionApplied));
 			return true;
 		}
 		RollbackPurchase(true, true);

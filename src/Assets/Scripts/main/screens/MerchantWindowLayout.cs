@@ -99,7 +99,7 @@ public class MerchantWindowLayout : IxtaFen.Canvas
 
 		DesignRect_Bag = new DesignRect(this);
 		DesignRect_Bag.ElementName = "DesignRect_Bag";
-		DesignRect_Bag.Rect = new Rect(3f, 55f, 43f, 40f);
+		DesignRect_Bag.Rect = new Rect(3f, 58f, 43f, 16f);
 		DesignRect_Bag.LayoutMode = ElementBase.ElementLayoutMode.Relative;
 		DesignRect_Bag.HandleClick = false;
 		AddElement(DesignRect_Bag);
@@ -117,14 +117,14 @@ public class MerchantWindowLayout : IxtaFen.Canvas
 
 		DesignRect_Merchant = new DesignRect(this);
 		DesignRect_Merchant.ElementName = "DesignRect_Merchant";
-		DesignRect_Merchant.Rect = new Rect(53f, 20f, 45f, 46f);
+		DesignRect_Merchant.Rect = new Rect(50.49f, 49.9f, 45.8f, 31.7f);
 		DesignRect_Merchant.LayoutMode = ElementBase.ElementLayoutMode.Relative;
 		DesignRect_Merchant.HandleClick = false;
 		AddElement(DesignRect_Merchant);
 
 		HTMLContent = new HTMLContent(this);
 		HTMLContent.ElementName = "HTMLContent";
-		HTMLContent.Rect = new Rect(53f, 67f, 45f, 22f);
+		HTMLContent.Rect = new Rect(53f, 20f, 45f, 28f);
 		HTMLContent.LayoutMode = ElementBase.ElementLayoutMode.Relative;
 		HTMLContent.Text = string.Empty;
 		HTMLContent.Color = new Color(1f, 1f, 1f, 1f);

@@ -87,9 +87,11 @@ internal partial class SlotListPanel
         }
     }
 
+    /// <summary>The slot under the pointer (a screen point: the slots lie in the scroll view's own coordinates).</summary>
     internal int GetHoveredSlot()
     {
-        return this.SlotToolbar.SlotAt(Event.current.mousePosition);
+        Rect view = this.scroll.ScreenRect;
+        return this.SlotToolbar.SlotAt(Event.current.mousePosition - new Vector2(view.x, view.y) + this.scroll.ScrollPosition);
     }
 
     /// <summary>The slots show these buttons (the hero's bag: PlayerData.GetSlotButtons).</summary>

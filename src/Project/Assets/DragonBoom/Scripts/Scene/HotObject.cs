@@ -44,13 +44,22 @@ internal class HotObject : MonoBehaviour
 		{
 			return;
 		}
-		ScreenId screen = World.GetScreenForBuilding(gameObject.name);
+		// The screen the building's layer leads to, refused below the building's level as LevelHolder refuses a click on it.
+		LevelHolder holder = transform.root.GetComponentInChildren<LevelHolder>();
+		GotoSubSceneEx sub = holder != null ? holder.GetSub(gameObject.name) : null;
+		ScreenId screen = sub != null && sub.m_Use ? sub.m_Screen : World.GetScreenForBuilding(gameObject.name);
+		if (World.Instance.Player.GetLevel() < BuildingLevelTable.GetMinLevel(World.GetBuildingForScreen(screen)))
+		{
+			ScreenBase.OpenDialogWindow(newDialogType.upgradeMissingRes);
+			return;
+		}
 		World.ChangeScreen(screen, new ScreenState2(), World.GetScreenParams(screen));
 	}
 
 	private void OnGUI()
 	{
-		if (button == null || button.m_HideTutor)
+		// (no main camera for a moment while the next screen's scene replaces this one)
+		if (button == null || button.m_HideTutor || Camera.main == null)
 		{
 			return;
 		}

@@ -28,6 +28,7 @@ internal class Scene : MonoBehaviour
 		CameraScenePos pos = World.Instance.CameraScene ?? CameraScenePos.Init();
 		points = World.lastLocation == ScreenId.mansion ? pos.m_MansionPos : pos.m_VillagePos;
 		curr_point = NearestPoint(Camera.main.transform.position.x);
+		SetCameraX(points[curr_point].x);
 		levelHolder = GetComponentInChildren<LevelHolder>();
 		if (levelHolder != null)
 		{
@@ -64,6 +65,10 @@ internal class Scene : MonoBehaviour
 	private void SetCameraX(float x)
 	{
 		x = Mathf.Clamp(x, points[0].x, points[points.Length - 1].x);
+		if (x == Camera.main.transform.position.x)
+		{
+			return;
+		}
 		foreach (Camera cam in Camera.allCameras)
 		{
 			cam.transform.position = new Vector3(x, cam.transform.position.y, cam.transform.position.z);

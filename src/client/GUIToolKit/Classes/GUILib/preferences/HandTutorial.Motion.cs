@@ -112,19 +112,24 @@ namespace IxtaFen
             get { return this._playing; }
         }
 
+        /// <summary>A picture of the reel came in; once all have, the reel is laid out (Init) with pictures drawn at random.</summary>
         private void OnTextureLoadCallback(UnityEngine.Object assign, LoadRequest wd)
         {
             this._texture_dictionary[(int)wd.m_Params] = (Texture2D)assign;
+            if (!this._initializes && !this._texture_dictionary.ContainsValue(null) && this._texture_dictionary.Count == this._items_count)
+            {
+                this.Init();
+            }
         }
 
-        /// <summary>One step of the reel: it scrolls by Speed until it has stopped on its picture.</summary>
+        /// <summary>One step of the reel: it scrolls by Speed (pixels a frame) until it has stopped on its picture.</summary>
         private void _PushNewState()
         {
             if (this._stop)
             {
                 return;
             }
-            this.SetDeltaScroll(this.Speed * Time.deltaTime);
+            this.SetDeltaScroll(this.Speed);
         }
     }
 }

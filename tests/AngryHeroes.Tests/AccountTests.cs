@@ -1,0 +1,190 @@
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+// The account through the game's own screens: the settings window (volume, tooltips, language, deletion), the Back
+// key's quit with the logout, the forgotten password, the mail confirmation, help; the Facebook sign-in with the brag
+// post and the hero comparison; the end of a tutorial whose steps cannot be had.
+public class AccountTests
+{
+	static int Sent(GameHarness g, string path)
+	{
+		lock (g.Server.Requests) return g.Server.Requests.Count(r => r == path);
+	}
+
+	// The Back key, once the last one (a second ago) is let go.
+	static void Back(GameHarness g)
+	{
+		PlayerLoop.Key(KeyCode.Escape);
+		g.Settle();
+		float pressed = Time.time;
+		Assert.True(g.RunUntil(() => Time.time - pressed > 1.2f));
+	}
+
+	// Music and effects volume, tooltips and the language are chosen in the settings window (the HUD's Settings): the
+	// texts turn Russian and the server hears of it (player/set_locale/); Back closes the window, leaves the guard for
+	// the village, where twice more quits with player/logout/; the next start on the device signs in again with all kept.
+	[Fact]
+	public void SettingsAreKeptOnTheDeviceAndBackTwiceQuits()
+	{
+		using (GameHarness g = new GameHarness()) {
+			g.RegisterToVillage("anna@example.com", "Anna");
+			g.Click("Guard");
+			g.Click("Settings");
+			Assert.NotNull(GameHarness.Find("Music 100%"));
+			GuiRecord music = PlayerLoop.Records.Where(r => r.Texture == "scroll_guard_2").Reverse().ElementAt(1); // music, sfx: the last two
+			g.Click(music.Rect.x + music.Rect.height / 2 + 0.8f * (music.Rect.width - music.Rect.height), music.Rect.center.y);
+			g.Click("Tooltips");
+			g.Click("English");
+			GuiRecord[] flags = PlayerLoop.Records.Where(r => r.Kind == "Button" && r.Style == "label").ToArray();
+			g.Click(flags[1].Rect.center.x, flags[1].Rect.center.y);
+			g.Click("OK");
+			Assert.NotNull(GameHarness.Find("Музыка 80%"));
+			Assert.NotNull(GameHarness.Find("Russian"));
+			Assert.Equal(1, Sent(g, "player/set_locale/"));
+			Back(g);
+			Assert.Null(GameHarness.Find("Russian"));
+			Back(g);
+			Assert.Equal(ScreenId.village, GameHarness.Screen);
+
+			PlayerLoop.Key(KeyCode.Escape);
+			PlayerLoop.RunFrames(3);
+			Assert.NotNull(GameHarness.Find("Нажмите Escape ещё раз, чтобы выйти!"));
+			PlayerLoop.Key(KeyCode.Escape);
+			PlayerLoop.RunFrames(3);
+			Assert.True(PlayerLoop.QuitRequested);
+			Assert.Equal(1, Sent(g, "player/logout/"));
+
+			g.RestartSameDevice();
+			Assert.Equal(ScreenId.village, GameHarness.Screen);
+			Assert.Equal("Anna", World.Instance.Player.dwj());
+			Assert.Equal(80f, World.GetMusicVolume());
+			Assert.Equal(100f, World.GetFxVolume());
+			Assert.False(World.TooltipsEnabled);
+			Assert.Equal((int)SystemLanguage.Russian, Locale.m_Locale);
+		}
+	}
+
+	// Deleting asks first (No keeps the account); Yes sends player/delete/, the device forgets the session and the game
+	// quits; the next start is at the login form, and signing in with that mail finds no hero: a new one is to be made.
+	[Fact]
+	public void DeletingTheAccountAsksFirstThenStartsOver()
+	{
+		using (GameHarness g = new GameHarness()) {
+			g.RegisterToVillage("dora@example.com", "Dora");
+			g.Click("Settings");
+			g.Click("Delete");
+			Assert.NotNull(GameHarness.Find("Delete Dora?"));
+			g.Click("NO");
+			Assert.Equal(0, Sent(g, "player/delete/"));
+			g.Click("Delete");
+			g.Click("YES");
+			Assert.Equal(1, Sent(g, "player/delete/"));
+			Assert.True(PlayerLoop.QuitRequested);
+			g.RestartSameDevice();
+			Assert.Equal(ScreenId.init, GameHarness.Screen);
+			Assert.NotNull(GameHarness.Find("Done!"));
+
+			g.Click("Sign in");
+			g.Click("TextFieldHero");
+			g.Type("dora@example.com");
+			g.Click("********");
+			g.Type("secret1");
+			g.Click("OK");
+			Assert.Equal(ScreenId.craft_hero, GameHarness.Screen);
+		}
+	}
+
+	// Forgotten password: a mail of the wrong form is refused on the form and nothing is sent; the mail of a hero is
+	// answered as sent. A mail to confirm is asked about at each start: Re-send sends player/send_confirmation_mail/.
+	[Fact]
+	public void ForgottenPasswordAndTheMailToConfirm()
+	{
+		using (GameHarness g = new GameHarness()) {
+			g.RegisterToVillage("fern@example.com", "Fern");
+			g.Restart();
+			g.Click("Sign in");
+			g.Click("TextFieldHero");
+			g.Type("fern@example");
+			g.Click("Forgot password");
+			Assert.NotNull(GameHarness.Find("This e-mail address is not valid."));
+			Assert.Equal(0, Sent(g, "player/reset_password/"));
+			g.Type(".com");
+			g.Click("Forgot password");
+			Assert.Equal(1, Sent(g, "player/reset_password/"));
+			Assert.NotNull(GameHarness.Find("fern@example.com"));
+
+			g.Click("********");
+			g.Type("secret1");
+			g.Click("OK");
+			while (g.RunUntil(() => GameHarness.Find("OK") != null, 300)) g.Click("OK");
+			Assert.True(g.RunUntil(() => GameHarness.Find("Re-send") != null));
+			g.Click("Re-send");
+			Assert.Equal(1, Sent(g, "player/send_confirmation_mail/"));
+		}
+	}
+
+	// A new hero's tutorial asks for its steps (the "tutorial" object); with none to be had it ends, and the server is
+	// told (player/end_tutorial/): the hero is no longer in the tutorial, so every screen has its Help button, which
+	// shows that screen's help; More help opens the topics' window over it.
+	[Fact]
+	public void TutorialWithoutStepsEndsAndHelpOpens()
+	{
+		using (GameHarness g = new GameHarness()) {
+			g.RegisterToVillage("tim@example.com", "Tim");
+			Assert.Equal(1, Sent(g, "player/end_tutorial/"));
+			Assert.False(World.Instance.Player.inTutorial);
+			g.Click("Guard");
+			g.Click("ButtonHelp");
+			Assert.NotNull(GameHarness.Find("Help/Faq"));
+			Assert.NotNull(GameHarness.Find("LBL_HELP_12"));
+			g.Click("More help");
+			Assert.Equal(2, PlayerLoop.Records.Count(r => r.Text == "Help/Faq"));
+		}
+	}
+
+	// Guards for an hour's worth and brags with the notice's Brag button.
+	static void GuardAndBrag(GameHarness g)
+	{
+		g.Click("Guard");
+		g.Click("GO GUARDING");
+		g.Server.Advance(8 * 3600 + 60);
+		g.Click("BACK");
+		g.Click("Guard");
+		Assert.True(g.RunUntil(() => GameHarness.Find("Brag") != null));
+		g.Click("Brag");
+		g.Click("Ok");
+	}
+
+	// Brag with no account signed in at Facebook: the sign-in is refused and nothing is sent. Signed in: the account
+	// is joined to the hero (player/facebook_login/) and the post goes to its feed. A second hero bragging with the same
+	// account is shown both heroes (facebook_synch) and keeps the first: this device then plays it.
+	[Fact]
+	public void BragSignsInWithFacebookAndASecondHeroIsCompared()
+	{
+		using (GameHarness g = new GameHarness()) {
+			Facebook.SignIn(null, null, null);
+			g.RegisterToVillage("fay@example.com", "Fay");
+			GuardAndBrag(g);
+			Assert.Equal(0, Sent(g, "player/facebook_login/"));
+			Assert.Empty(Facebook.Posts);
+
+			Facebook.SignIn("fb100", "Fay F", "token100");
+			g.Server.Advance(24 * 3600);
+			GuardAndBrag(g);
+			Assert.Equal(1, Sent(g, "player/facebook_login/"));
+			Assert.Single(Facebook.Posts);
+
+			g.Restart();
+			g.RegisterToVillage("gus@example.com", "Gus");
+			GuardAndBrag(g);
+			Assert.True(g.RunUntil(() => GameHarness.Screen == ScreenId.facebook_synch));
+			g.Settle();
+			Assert.NotNull(GameHarness.Find("Gus"));
+			Assert.NotNull(GameHarness.Find("Fay"));
+			GuiRecord keepFay = PlayerLoop.Records.Last(r => r.Text == "Keep");
+			g.Click(keepFay.Rect.center.x, keepFay.Rect.center.y);
+			Assert.True(g.RunUntil(() => GameHarness.Screen == ScreenId.village && World.Instance.Player.dwj() == "Fay"));
+		}
+	}
+}
