@@ -551,6 +551,11 @@ namespace UnityEngine
 			PushClip(w.Rect, Vector2.zero);
 			try { w.Func(w.Id); }
 			finally { s_Clips.Clear(); }
+			// As Unity's: a press on the window that nothing in it took focuses the window and is used there, so nothing
+			// under the window takes it (nor, not having been pressed, the release).
+			Event e = Event.current;
+			Vector3 p = w.Matrix.inverse.MultiplyPoint3x4(new Vector3(e.m_ScreenMouse.x, e.m_ScreenMouse.y, 0f));
+			if (e.type == EventType.MouseDown && w.Rect.Contains(new Vector2(p.x, p.y))) { e.Use(); s_PressScreen = new Vector2(float.NaN, float.NaN); }
 		}
 		// Called by the player loop around each script's OnGUI; returns the script's windows to keep for its next pass.
 		internal static void BeginWindows(List<WindowCall> last)

@@ -334,11 +334,11 @@ namespace UnityEngine
 
 	public static class Graphics
 	{
-		// Drawn in screen pixels (y down) through GUI.matrix, as in OnGUI; recorded like GUI draws.
+		// Drawn in OnGUI's pixels (y down): through the current group, scroll view or window and GUI.matrix, as the GUI
+		// draws; recorded like GUI draws.
 		static void Rec(Rect screenRect, Texture texture)
 		{
-			if (Event.current.type != EventType.Repaint || texture == null) return;
-			GUI.AddRecord("DrawTexture", GUI.TransformRect(screenRect, GUI.matrix), null, texture, null);
+			if (texture != null) GUI.Record("DrawTexture", screenRect, null, texture, null);
 		}
 		public static void DrawTexture(Rect screenRect, Texture texture) { Rec(screenRect, texture); }
 		public static void DrawTexture(Rect screenRect, Texture texture, Material mat) { Rec(screenRect, texture); }

@@ -22,14 +22,13 @@ public class AccountTests
 	}
 
 	// Music and effects volume, tooltips and the language are chosen in the settings window (the HUD's Settings): the
-	// texts turn Russian and the server hears of it (player/set_locale/); Back closes the window, leaves the guard for
-	// the village, where twice more quits with player/logout/; the next start on the device signs in again with all kept.
+	// texts turn Russian and the server hears of it (player/set_locale/); Back closes the window, and in the village
+	// twice more quits with player/logout/; the next start on the device signs in again with all kept.
 	[Fact]
 	public void SettingsAreKeptOnTheDeviceAndBackTwiceQuits()
 	{
 		using (GameHarness g = new GameHarness()) {
 			g.RegisterToVillage("anna@example.com", "Anna");
-			g.Click("Guard");
 			g.Click("Settings");
 			Assert.NotNull(GameHarness.Find("Music 100%"));
 			GuiRecord music = PlayerLoop.Records.Where(r => r.Texture == "scroll_guard_2").Reverse().ElementAt(1); // music, sfx: the last two
@@ -44,7 +43,6 @@ public class AccountTests
 			Assert.Equal(1, Sent(g, "player/set_locale/"));
 			Back(g);
 			Assert.Null(GameHarness.Find("Russian"));
-			Back(g);
 			Assert.Equal(ScreenId.village, GameHarness.Screen);
 
 			PlayerLoop.Key(KeyCode.Escape);
@@ -126,7 +124,7 @@ public class AccountTests
 
 	// A new hero's tutorial asks for its steps (the "tutorial" object); with none to be had it ends, and the server is
 	// told (player/end_tutorial/): the hero is no longer in the tutorial, so every screen has its Help button, which
-	// shows that screen's help; More help opens the topics' window over it.
+	// shows that screen's help; More help opens the topics' window over it, whose topic buttons (in its scroll area) close it.
 	[Fact]
 	public void TutorialWithoutStepsEndsAndHelpOpens()
 	{
@@ -140,6 +138,8 @@ public class AccountTests
 			Assert.NotNull(GameHarness.Find("LBL_HELP_12"));
 			g.Click("More help");
 			Assert.Equal(2, PlayerLoop.Records.Count(r => r.Text == "Help/Faq"));
+			g.Click("Arena");
+			Assert.Equal(1, PlayerLoop.Records.Count(r => r.Text == "Help/Faq"));
 		}
 	}
 

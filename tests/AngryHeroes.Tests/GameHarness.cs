@@ -153,13 +153,19 @@ public sealed class GameHarness : IDisposable
 		Type("secret1");
 		Click("Done!");
 		RunUntil(() => Find("Female") != null);
+		CloseNotices();
 		Click("Female");
 		Click("Elves");
 		Click("TextFieldHero");
 		Type(name);
 		Click("Next");
 		Assert.Equal(ScreenId.village, Screen);
-		// The start's notices (the mail sent, the news, the mail to confirm: "Later") are closed as they come.
+		CloseNotices();
+	}
+
+	// The start's notices (the mail sent, the mail to confirm: "Later", the news) are closed as they come.
+	public void CloseNotices()
+	{
 		while (RunUntil(() => Find("OK") != null || Find("LATER") != null, 300)) Click(Find("OK") != null ? "OK" : "LATER");
 	}
 

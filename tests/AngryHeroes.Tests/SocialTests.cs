@@ -28,11 +28,14 @@ public class SocialTests
 			Assert.Equal(ScreenId.inf_board, GameHarness.Screen);
 			Assert.NotNull(GameHarness.Find("Grimbold but failed to defeat them. You've lost "));
 			Assert.Equal(2, PlayerLoop.Records.Count(r => r.Text == "Watch"));
+			Assert.True(g.RunUntil(() => GameHarness.Find("Quest finished") != null));
+			g.Click("NO");
 
 			g.Click("News");
 			Assert.NotNull(GameHarness.Find("The arena is open"));
 			g.Click("Details");
 			Assert.Contains("news/get_news/", g.Server.Requests);
+			g.Click("OK");
 
 			g.Click("Rating");
 			Assert.Equal("Position", Cell(0, 0));
@@ -74,9 +77,9 @@ public class SocialTests
 			g.RegisterToVillage("sofia@example.com", "Sofia");
 			Post(g, "aria-device", "player/send_friendship/", "to_name", "Sofia");
 			g.Click("Inf.Board");
-			g.Click("Friends");
 			Assert.True(g.RunUntil(() => GameHarness.Find("Aria wants to be your friend.") != null, 600));
 			ClickDialog(g, "Accept");
+			g.Click("Friends");
 			Assert.True(g.RunUntil(() => GameHarness.Find("Aria") != null, 300));
 			Assert.Contains("\"Sofia\"", Post(g, "aria-device", "player/friends/"));
 			g.Click("News");

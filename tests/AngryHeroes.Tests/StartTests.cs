@@ -35,6 +35,7 @@ public class StartTests
 			g.Type("secret1");
 			g.Click("Done!");
 			Assert.Equal(ScreenId.craft_hero, GameHarness.Screen);
+			g.CloseNotices();
 
 			g.Click("Female");
 			g.Click("Elves");

@@ -92,6 +92,8 @@ namespace IxtaFen
 
 		public static bool EditorMode;
 		private static int nextElementID = 1;
+		/// <summary>The element the last press reached: a click is a press and a release on the same element.</summary>
+		private static ElementBase pressed;
 
 		protected Rect _rect;
 		protected bool _calcScreenRect = true;
@@ -327,6 +329,9 @@ namespace IxtaFen
 		{
 			Rect screen = ScreenRect;
 			eventLock = NamedLocks.Lock || !IsEnabled;
+			Event e = Event.current;
+			if (e.type == EventType.MouseDown && HandleClick && IsVisible && ClickEvent != null && screen.Contains(e.mousePosition))
+				pressed = this;
 			colorChanged = false;
 			matrixChanged = false;
 			if (eventLock && Event.current.type != EventType.Repaint)
@@ -347,7 +352,7 @@ namespace IxtaFen
 
 		/// <summary>
 		/// Ends a draw: restores colour and matrix; an element handling clicks reports a click
-		/// released inside it through ClickEvent and keeps it unless it lets clicks through.
+		/// pressed and released inside it through ClickEvent and keeps it unless it lets clicks through.
 		/// </summary>
 		public void DrawFinalize()
 		{
@@ -358,8 +363,9 @@ namespace IxtaFen
 			colorChanged = false;
 			matrixChanged = false;
 			Event e = Event.current;
-			if (HandleClick && IsVisible && !eventLock && ClickEvent != null && e.type == EventType.MouseUp && ScreenRect.Contains(e.mousePosition))
+			if (HandleClick && IsVisible && !eventLock && ClickEvent != null && e.type == EventType.MouseUp && pressed == this && ScreenRect.Contains(e.mousePosition))
 			{
+				pressed = null;
 				ClickEvent(this, new ElementEventArgs(0, Text, ElementName));
 				if (!ThroughClick)
 					e.Use();

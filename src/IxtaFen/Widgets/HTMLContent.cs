@@ -207,11 +207,16 @@ namespace IxtaFen
 			int textAt = text.IndexOf("text=");
 			if (textAt >= 0)
 			{
+				// The text runs to the end of the tag, or to the next attribute (the help buttons: text=...; icon=...;).
 				string value = text.Substring(textAt + 5);
+				Match next = Regex.Match(value, @";\s*\w+\s*=");
+				string rest = next.Success ? value.Substring(next.Index) : string.Empty;
+				if (next.Success)
+					value = value.Substring(0, next.Index);
 				if (value.EndsWith(";"))
 					value = value.Substring(0, value.Length - 1);
 				attrs["text"] = value.Trim();
-				text = text.Substring(0, textAt);
+				text = text.Substring(0, textAt) + rest;
 			}
 			foreach (string part in text.Split(';'))
 			{
@@ -501,10 +506,12 @@ namespace IxtaFen
 					LayoutInline(tag._text, tag._style, crossSize, out size);
 					return size.y;
 				case LayoutElement.Image:
-				case LayoutElement.Button:
 					if (tag._content.image == null)
 						return 0f;
 					return horizontal ? tag._content.image.width : tag._content.image.height;
+				case LayoutElement.Button:
+					Vector2 button = tag.Style.CalcSize(tag._content);
+					return horizontal ? button.x : button.y;
 				case LayoutElement.BeginHorizontal:
 				case LayoutElement.BeginVertical:
 				case LayoutElement.BeginScroll:
