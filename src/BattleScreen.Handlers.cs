@@ -63,8 +63,8 @@ internal partial class BattleScreen
         m_Index = 0;
         finished = false;
         m_OpponentChar = m_BattleLog.Opponent_info;
-        StartFighter(m_BattleCanvas.AnimationsGUIHero, m_BattleLog.Hero_info);
-        StartFighter(m_BattleCanvas.AnimationsGUIOpponent, m_OpponentChar);
+        BattleReportScreen.StartHero(m_BattleCanvas.AnimationsGUIHero, m_BattleLog.Hero_info);
+        BattleReportScreen.StartHero(m_BattleCanvas.AnimationsGUIOpponent, m_OpponentChar);
         ShowHealth(BattleReportScreen.HeroHealthBefore(m_BattleLog), m_OpponentChar.GetHealth());
         if (skipped)
         {
@@ -74,31 +74,12 @@ internal partial class BattleScreen
         World.Instance.gxy("WaitForTime", new ResourceCallback(OnRoundTime, RoundSeconds));
     }
 
-    private static void StartFighter(AnimationsGUI anim, PlayerData hero)
-    {
-        SpriteAnimationClip clip = AnimationClipHelper.GetClipByUser(hero);
-        if (clip == null)
-        {
-            return;
-        }
-        anim.SpriteClip = clip;
-        anim.Init(delegate(object sender, EventArgs e)
-        {
-            anim.Start(0);
-        });
-    }
-
     private void ShowHealth(int hero, int opponent)
     {
-        m_BattleCanvas.ProgressBarHero.Value = Percent(hero, m_BattleLog.Hero_info.GetMaxHealth());
+        m_BattleCanvas.ProgressBarHero.Value = BattleReportScreen.Percent(hero, m_BattleLog.Hero_info.GetMaxHealth());
         m_BattleCanvas.ProgressBarHero.Text = hero.ToString();
-        m_BattleCanvas.ProgressBarOpponent.Value = Percent(opponent, m_OpponentChar.GetMaxHealth());
+        m_BattleCanvas.ProgressBarOpponent.Value = BattleReportScreen.Percent(opponent, m_OpponentChar.GetMaxHealth());
         m_BattleCanvas.ProgressBarOpponent.Text = opponent.ToString();
-    }
-
-    private static float Percent(int value, int max)
-    {
-        return max <= 0 ? 0f : Mathf.Clamp(value * 100f / max, 0f, 100f);
     }
 
     private void OnRoundTime(UnityEngine.Object assign, ResourceCallback wd)

@@ -77,7 +77,7 @@ internal partial class BattleReportScreen
 		return log.Log[0].HeroHealth + log.Log[0].HeroDamage;
 	}
 
-	private static void StartHero(AnimationsGUI anim, PlayerData hero)
+	internal static void StartHero(AnimationsGUI anim, PlayerData hero)
 	{
 		SpriteAnimationClip clip = AnimationClipHelper.GetClipByUser(hero);
 		if (clip == null)
@@ -99,7 +99,7 @@ internal partial class BattleReportScreen
 		m_battle.ProgressBarOpponent.Text = opponent.ToString();
 	}
 
-	private static float Percent(int value, int max)
+	internal static float Percent(int value, int max)
 	{
 		return max <= 0 ? 0f : Mathf.Clamp(value * 100f / max, 0f, 100f);
 	}

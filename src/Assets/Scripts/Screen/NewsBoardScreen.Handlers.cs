@@ -133,18 +133,28 @@ internal partial class NewsBoardScreen
         m_news = new List<RequestData2>();
         foreach (object o in list)
         {
-            Dictionary<string, object> entry = (Dictionary<string, object>)o;
-            Dictionary<string, object> fields = entry.ContainsKey("event") ? (Dictionary<string, object>)entry["event"] : entry;
-            if (!fields.ContainsKey("kind"))
+            RequestData2 news = ReadEvent(o);
+            if (news != null)
             {
-                continue;
+                m_news.Add(news);
             }
-            RequestData2 news = new RequestData2();
-            news.Request = (NotificationCode)Convert.ToInt32(fields["kind"]);
-            news.Fields = fields;
-            m_news.Add(news);
         }
         FillNewsList(m_news);
+    }
+
+    /// <summary>One event of the list (the fields themselves or under "event"); null for one with no kind.</summary>
+    private static RequestData2 ReadEvent(object o)
+    {
+        Dictionary<string, object> entry = (Dictionary<string, object>)o;
+        Dictionary<string, object> fields = entry.ContainsKey("event") ? (Dictionary<string, object>)entry["event"] : entry;
+        if (!fields.ContainsKey("kind"))
+        {
+            return null;
+        }
+        RequestData2 news = new RequestData2();
+        news.Request = (NotificationCode)Convert.ToInt32(fields["kind"]);
+        news.Fields = fields;
+        return news;
     }
 
     /// <summary>The game's news, newest first: the date, the caption and the button that opens it (news/get_news/).</summary>
@@ -363,15 +373,12 @@ internal partial class NewsBoardScreen
         int row = 0;
         foreach (object o in list)
         {
-            Dictionary<string, object> entry = (Dictionary<string, object>)o;
-            Dictionary<string, object> fields = entry.ContainsKey("event") ? (Dictionary<string, object>)entry["event"] : entry;
-            if (!fields.ContainsKey("kind"))
+            RequestData2 news = ReadEvent(o);
+            if (news == null)
             {
                 continue;
             }
-            RequestData2 news = new RequestData2();
-            news.Request = (NotificationCode)Convert.ToInt32(fields["kind"]);
-            news.Fields = fields;
+            Dictionary<string, object> fields = news.Fields;
             HTMLContent content = new HTMLContent();
             content.LayoutMode = ElementBase.ElementLayoutMode.Absolute;
             content.Rect = new Rect(0f, height * row, m_popWarnning.ScrollGroup.ViewRect.width, height);
