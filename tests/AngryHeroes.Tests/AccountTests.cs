@@ -7,11 +7,6 @@ using Xunit;
 // post and the hero comparison; the end of a tutorial whose steps cannot be had.
 public class AccountTests
 {
-	static int Sent(GameHarness g, string path)
-	{
-		lock (g.Server.Requests) return g.Server.Requests.Count(r => r == path);
-	}
-
 	// The Back key, once the last one (a second ago) is let go.
 	static void Back(GameHarness g)
 	{
@@ -40,7 +35,7 @@ public class AccountTests
 			g.Click("OK");
 			Assert.NotNull(GameHarness.Find("Музыка 80%"));
 			Assert.NotNull(GameHarness.Find("Russian"));
-			Assert.Equal(1, Sent(g, "player/set_locale/"));
+			Assert.Equal(1, g.Requests("player/set_locale/"));
 			Back(g);
 			Assert.Null(GameHarness.Find("Russian"));
 			Assert.Equal(ScreenId.village, GameHarness.Screen);
@@ -51,7 +46,7 @@ public class AccountTests
 			PlayerLoop.Key(KeyCode.Escape);
 			PlayerLoop.RunFrames(3);
 			Assert.True(PlayerLoop.QuitRequested);
-			Assert.Equal(1, Sent(g, "player/logout/"));
+			Assert.Equal(1, g.Requests("player/logout/"));
 
 			g.RestartSameDevice();
 			Assert.Equal(ScreenId.village, GameHarness.Screen);
@@ -74,10 +69,10 @@ public class AccountTests
 			g.Click("Delete");
 			Assert.NotNull(GameHarness.Find("Delete Dora?"));
 			g.Click("NO");
-			Assert.Equal(0, Sent(g, "player/delete/"));
+			Assert.Equal(0, g.Requests("player/delete/"));
 			g.Click("Delete");
 			g.Click("YES");
-			Assert.Equal(1, Sent(g, "player/delete/"));
+			Assert.Equal(1, g.Requests("player/delete/"));
 			Assert.True(PlayerLoop.QuitRequested);
 			g.RestartSameDevice();
 			Assert.Equal(ScreenId.init, GameHarness.Screen);
@@ -106,10 +101,10 @@ public class AccountTests
 			g.Type("fern@example");
 			g.Click("Forgot password");
 			Assert.NotNull(GameHarness.Find("This e-mail address is not valid."));
-			Assert.Equal(0, Sent(g, "player/reset_password/"));
+			Assert.Equal(0, g.Requests("player/reset_password/"));
 			g.Type(".com");
 			g.Click("Forgot password");
-			Assert.Equal(1, Sent(g, "player/reset_password/"));
+			Assert.Equal(1, g.Requests("player/reset_password/"));
 			Assert.NotNull(GameHarness.Find("fern@example.com"));
 
 			g.Click("********");
@@ -118,7 +113,7 @@ public class AccountTests
 			while (g.RunUntil(() => GameHarness.Find("OK") != null, 300)) g.Click("OK");
 			Assert.True(g.RunUntil(() => GameHarness.Find("Re-send") != null));
 			g.Click("Re-send");
-			Assert.Equal(1, Sent(g, "player/send_confirmation_mail/"));
+			Assert.Equal(1, g.Requests("player/send_confirmation_mail/"));
 		}
 	}
 
@@ -130,7 +125,7 @@ public class AccountTests
 	{
 		using (GameHarness g = new GameHarness()) {
 			g.RegisterToVillage("tim@example.com", "Tim");
-			Assert.Equal(1, Sent(g, "player/end_tutorial/"));
+			Assert.Equal(1, g.Requests("player/end_tutorial/"));
 			Assert.False(World.Instance.Player.inTutorial);
 			g.Click("Guard");
 			g.Click("ButtonHelp");
@@ -166,13 +161,13 @@ public class AccountTests
 			Facebook.SignIn(null, null, null);
 			g.RegisterToVillage("fay@example.com", "Fay");
 			GuardAndBrag(g);
-			Assert.Equal(0, Sent(g, "player/facebook_login/"));
+			Assert.Equal(0, g.Requests("player/facebook_login/"));
 			Assert.Empty(Facebook.Posts);
 
 			Facebook.SignIn("fb100", "Fay F", "token100");
 			g.Server.Advance(24 * 3600);
 			GuardAndBrag(g);
-			Assert.Equal(1, Sent(g, "player/facebook_login/"));
+			Assert.Equal(1, g.Requests("player/facebook_login/"));
 			Assert.Single(Facebook.Posts);
 
 			g.Restart();

@@ -13,20 +13,10 @@ public class BuildingsAndWorkTests
 		get { return World.Instance.Player; }
 	}
 
-	static bool Shows(string part)
-	{
-		return PlayerLoop.Records.Any(r => r.Text != null && r.Text.Contains(part));
-	}
-
 	// Every &key of the texts got its value and every [n:] became a line break (HTMLContent's markup).
 	static void NoMarkLeft()
 	{
 		Assert.DoesNotContain(PlayerLoop.Records, r => r.Text != null && (r.Text.Contains("&") || r.Text.Contains("[n:]")));
-	}
-
-	static int Requests(GameHarness g, string path)
-	{
-		lock (g.Server.Requests) return g.Server.Requests.Count(r => r == path);
 	}
 
 	// A button of the open dialog (the screen's own BACK is drawn over it under the same name).
@@ -53,46 +43,46 @@ public class BuildingsAndWorkTests
 			g.RegisterToVillage("mansion@example.com", "Maud");
 			Open(g, "Mansion", ScreenId.mansion);
 			Open(g, "Walls", ScreenId.Wall);
-			Assert.True(Shows("0 and increase your defence by"));
+			Assert.True(GameHarness.Shows("0 and increase your defence by"));
 			Assert.NotNull(GameHarness.Find("450"));
 			NoMarkLeft();
 			g.Click("Upgrade");
-			Assert.True(Shows("250 more to upgrade Walls."));
+			Assert.True(GameHarness.Shows("250 more to upgrade Walls."));
 			Assert.Equal(200, Hero.GetGold());
-			Assert.Equal(0, Requests(g, "mansion/buy/"));
+			Assert.Equal(0, g.Requests("mansion/buy/"));
 			ClickDialog(g, "BACK");
 			Open(g, "BACK", ScreenId.mansion);
 
 			Open(g, "Tower", ScreenId.tower);
-			Assert.True(Shows("5 item slots"));
+			Assert.True(GameHarness.Shows("5 item slots"));
 			Assert.NotNull(GameHarness.Find("600 "));
 			NoMarkLeft();
 			Open(g, "BACK", ScreenId.mansion);
 
 			Open(g, "Treasury", ScreenId.treasury);
 			Open(g, "Gold Treasury", ScreenId.gold_treasury);
-			Assert.True(Shows("doesn't save any"));
+			Assert.True(GameHarness.Shows("doesn't save any"));
 			Assert.NotNull(GameHarness.Find("3 "));
 			g.Click("Upgrade");
 			Assert.Equal(1, Hero.GetBuildingLevel(BuildingType.gold_treasury));
 			Assert.Equal(7, Hero.dyh());
-			Assert.True(Shows("200 "));
+			Assert.True(GameHarness.Shows("200 "));
 			Assert.NotNull(GameHarness.Find("6 "));
 			NoMarkLeft();
 			g.Click("Upgrade");
 			Assert.Equal(2, Hero.GetBuildingLevel(BuildingType.gold_treasury));
 			Assert.Equal(1, Hero.dyh());
 			Assert.Null(GameHarness.Find("Upgrade"));
-			Assert.True(Shows("You have reached maximum level."));
-			Assert.Equal(2, Requests(g, "mansion/buy/"));
+			Assert.True(GameHarness.Shows("You have reached maximum level."));
+			Assert.Equal(2, g.Requests("mansion/buy/"));
 
 			Open(g, "BACK", ScreenId.treasury);
 			Open(g, "Mush Treasury", ScreenId.shrooms_treasury);
 			g.Click("Upgrade");
-			Assert.True(Shows("1 more to upgrade"));
+			Assert.True(GameHarness.Shows("1 more to upgrade"));
 			Assert.NotNull(GameHarness.Find("DEALER"));
 			Assert.Equal(0, Hero.GetBuildingLevel(BuildingType.shrooms_treasury));
-			Assert.Equal(2, Requests(g, "mansion/buy/"));
+			Assert.Equal(2, g.Requests("mansion/buy/"));
 		}
 	}
 
@@ -124,27 +114,27 @@ public class BuildingsAndWorkTests
 		using (GameHarness g = new GameHarness()) {
 			g.RegisterToVillage("guard@example.com", "Gwen");
 			Open(g, "Guard", ScreenId.guard);
-			Assert.True(Shows("8 HOURS TO GET"));
+			Assert.True(GameHarness.Shows("8 HOURS TO GET"));
 			GuiRecord track = GameHarness.Find("scroll_guard_2");
 			g.Click(track.Rect.x + 10 + 24 + (track.Rect.width - 20 - 48) * 3 / 8, track.Rect.center.y);
-			Assert.True(Shows("3 HOURS TO GET"));
+			Assert.True(GameHarness.Shows("3 HOURS TO GET"));
 			Assert.NotNull(GameHarness.Find("45 "));
 			Open(g, "GO GUARDING", ScreenId.guarding);
-			Assert.True(Shows("03:00:00") || Shows("02:59:"));
+			Assert.True(GameHarness.Shows("03:00:00") || GameHarness.Shows("02:59:"));
 			Assert.True(World.Instance.LoaderHandler.GetRemainingSeconds(TimerKind.guard_timer) > 3 * 3600 - 60);
 
 			Open(g, "BACK", ScreenId.village);
 			Open(g, "Mush Cave", ScreenId.cave);
 			Assert.True(PlayerLoop.Click("GO MINING"));
-			Assert.True(g.RunUntil(() => Shows("You can't dig mushes while guarding the village.")));
+			Assert.True(g.RunUntil(() => GameHarness.Shows("You can't dig mushes while guarding the village.")));
 			g.Settle();
 			Assert.Equal(ScreenId.guarding, GameHarness.Screen);
-			Assert.Equal(0, Requests(g, "shrooms_cave/timer/"));
+			Assert.Equal(0, g.Requests("shrooms_cave/timer/"));
 
 			g.Server.Advance(3 * 3600 + 60);
 			g.Click("BACK");
-			Assert.True(g.RunUntil(() => Shows("You successfully guarded")));
-			Assert.True(Shows("3 hours. You get"));
+			Assert.True(g.RunUntil(() => GameHarness.Shows("You successfully guarded")));
+			Assert.True(GameHarness.Shows("3 hours. You get"));
 			Assert.Equal(245, Hero.GetGold());
 			Assert.False(World.Instance.LoaderHandler.IsTimerRunning(TimerKind.guard_timer));
 		}
@@ -169,19 +159,19 @@ public class BuildingsAndWorkTests
 			Open(g, "GO GUARDING", ScreenId.guarding);
 			g.Server.Advance(8 * 3600 + 60);
 			Open(g, "BACK", ScreenId.village);
-			Assert.True(g.RunUntil(() => Shows("You successfully guarded")));
+			Assert.True(g.RunUntil(() => GameHarness.Shows("You successfully guarded")));
 			Assert.Equal(320, Hero.GetGold());
 			ClickDialog(g, "OK");
 
 			Open(g, "Guard", ScreenId.guard);
 			g.Click("GO GUARDING");
 			Assert.Equal(ScreenId.guard, GameHarness.Screen);
-			Assert.True(Shows("8 hours per day."));
+			Assert.True(GameHarness.Shows("8 hours per day."));
 			NoMarkLeft();
 			ClickDialog(g, "Renew");
 			Assert.Equal(ScreenId.guarding, GameHarness.Screen);
 			Assert.Equal(7, Hero.dyh());
-			Assert.Equal(1, Requests(g, "guard/resume/"));
+			Assert.Equal(1, g.Requests("guard/resume/"));
 		}
 	}
 
@@ -195,25 +185,25 @@ public class BuildingsAndWorkTests
 			g.RegisterToVillage("cave@example.com", "Cid");
 			Open(g, "Mush Cave", ScreenId.cave);
 			g.Click("GO MINING");
-			Assert.True(Shows("The Mush Cave opens at level"));
+			Assert.True(GameHarness.Shows("The Mush Cave opens at level"));
 			Assert.Equal(ScreenId.cave, GameHarness.Screen);
 			ClickDialog(g, "OK");
 
 			Assert.True(g.Server.SetLevel("cave@example.com", 7));
 			Open(g, "GO MINING", ScreenId.shroomsmine);
-			Assert.True(Shows("00:10:00") || Shows("00:09:5"));
+			Assert.True(GameHarness.Shows("00:10:00") || GameHarness.Shows("00:09:5"));
 			g.Click("CANCEL MINING");
 			g.Click("YES");
 			Assert.Equal(ScreenId.cave, GameHarness.Screen);
-			Assert.Equal(1, Requests(g, "shrooms_cave/cancel/"));
+			Assert.Equal(1, g.Requests("shrooms_cave/cancel/"));
 			Assert.False(World.Instance.LoaderHandler.IsTimerRunning(TimerKind.shrooms_cave_timer));
 
 			Open(g, "GO MINING", ScreenId.shroomsmine);
 			g.Server.Advance(11 * 60);
 			g.Click("BACK");
-			Assert.True(g.RunUntil(() => Shows("YOU'VE FOUND") || Shows("nowhere")));
-			Assert.Equal(Shows("YOU'VE FOUND"), Hero.dyh() > 10);
-			Assert.Equal(3, Requests(g, "shrooms_cave/timer/"));
+			Assert.True(g.RunUntil(() => GameHarness.Shows("YOU'VE FOUND") || GameHarness.Shows("nowhere")));
+			Assert.Equal(GameHarness.Shows("YOU'VE FOUND"), Hero.dyh() > 10);
+			Assert.Equal(3, g.Requests("shrooms_cave/timer/"));
 		}
 	}
 }

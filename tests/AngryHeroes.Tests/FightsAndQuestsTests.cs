@@ -13,16 +13,6 @@ public class FightsAndQuestsTests
 		get { return World.Instance.Player; }
 	}
 
-	static bool Shows(string part)
-	{
-		return PlayerLoop.Records.Any(r => r.Text != null && r.Text.Contains(part));
-	}
-
-	static int Requests(GameHarness g, string path)
-	{
-		lock (g.Server.Requests) return g.Server.Requests.Count(r => r == path);
-	}
-
 	static void To(GameHarness g, string building, ScreenId screen)
 	{
 		while (GameHarness.Find(building).Rect.x > Screen.width) g.Click("ButtonArrowR1");
@@ -54,17 +44,17 @@ public class FightsAndQuestsTests
 			g.RegisterToVillage("arena@example.com", "Ari");
 			To(g, "Arena", ScreenId.arena);
 			Assert.NotEqual(string.Empty, Opponent);
-			Assert.True(Shows("Level "));
+			Assert.True(GameHarness.Shows("Level "));
 
 			Strength(g, 0);
 			g.Click("SEARCH");
 			Assert.Equal(string.Empty, Opponent);
-			Assert.True(Shows("not found"));
+			Assert.True(GameHarness.Shows("not found"));
 
 			Strength(g, 1);
 			g.Click("SEARCH");
 			Assert.Equal("Grimbold", Opponent);
-			Assert.False(Shows("not found"));
+			Assert.False(GameHarness.Shows("not found"));
 			Strength(g, 2);
 			g.Click("SEARCH");
 			Assert.Contains(Opponent, new[] { "Grimbold", "Sylwen", "Krag" });
@@ -75,12 +65,12 @@ public class FightsAndQuestsTests
 			g.Type("Sylwen");
 			g.Click("SEARCH");
 			Assert.Equal("Sylwen", Opponent);
-			Assert.True(Shows("Level 3"));
+			Assert.True(GameHarness.Shows("Level 3"));
 			Assert.Equal(190, Hero.GetGold());
 			g.Type("x");
 			g.Click("SEARCH");
 			Assert.Equal(string.Empty, Opponent);
-			Assert.True(Shows("not found"));
+			Assert.True(GameHarness.Shows("not found"));
 			Assert.Equal(180, Hero.GetGold());
 
 			g.Click("BY SKILL");
@@ -89,7 +79,7 @@ public class FightsAndQuestsTests
 			Assert.True(g.Server.SetLevel("arena@example.com", 10));
 			g.Click("ATTACK");
 			Assert.True(g.RunUntil(() => GameHarness.Screen == ScreenId.arena && ScreenBase.GetDialogWnd(119) != null));
-			Assert.Equal(0, Requests(g, "fight/get_log/"));
+			Assert.Equal(0, g.Requests("fight/get_log/"));
 		}
 	}
 
@@ -111,12 +101,12 @@ public class FightsAndQuestsTests
 			Assert.True(PlayerLoop.Click("Skip"));
 			Assert.True(g.RunUntil(() => GameHarness.Screen == ScreenId.battle_debriefing));
 			g.Settle();
-			Assert.Equal(1, Requests(g, "fight/attack/"));
+			Assert.Equal(1, g.Requests("fight/attack/"));
 			Match m = Regex.Match(BattleDebriefingScreen.Reward, @"(\d+) \[i:i_gold\] \[c:#dc66c2ff\](\d+) \[i:i_shroo\] \[c:#feb7b5ff\](\d+) XP");
 			Assert.True(m.Success, BattleDebriefingScreen.Reward);
 			Assert.Equal(gold + int.Parse(m.Groups[1].Value), Hero.GetGold());
 			Assert.Equal(exp + int.Parse(m.Groups[3].Value), Hero.GetExperience());
-			Assert.True(Shows("SUCCESS") || Shows("BAD LUCK"));
+			Assert.True(GameHarness.Shows("SUCCESS") || GameHarness.Shows("BAD LUCK"));
 
 			g.Click("Arena");
 			Assert.Equal(ScreenId.arena, GameHarness.Screen);
@@ -125,9 +115,9 @@ public class FightsAndQuestsTests
 			g.Click("Zombie");
 			int shrooms = Hero.dyh();
 			g.Click("ATTACK");
-			Assert.Equal(1, Requests(g, "fight/eat_shroom/"));
+			Assert.Equal(1, g.Requests("fight/eat_shroom/"));
 			Assert.Equal(shrooms - 1, Hero.dyh());
-			Assert.Equal(2, Requests(g, "fight/attack/"));
+			Assert.Equal(2, g.Requests("fight/attack/"));
 		}
 	}
 
@@ -142,7 +132,7 @@ public class FightsAndQuestsTests
 			g.RegisterToVillage("tavern@example.com", "Tam");
 			To(g, "Tavern", ScreenId.tavern);
 			g.Click("Bartender");
-			Assert.True(Shows("2 "));
+			Assert.True(GameHarness.Shows("2 "));
 			g.Click("DRINK");
 			Assert.Equal(8, Hero.dyh());
 			g.Click("BACK");
@@ -183,7 +173,7 @@ public class FightsAndQuestsTests
 			To(g, "Tavern", ScreenId.tavern);
 			g.Click("Bartender");
 			g.Click("DRINK");
-			Assert.True(Shows("You can't buy drinks while you're in quest."));
+			Assert.True(GameHarness.Shows("You can't buy drinks while you're in quest."));
 			Assert.Equal(8, Hero.dyh());
 			g.Click("OK");
 			g.Click("BACK");
@@ -201,10 +191,10 @@ public class FightsAndQuestsTests
 			Assert.True(PlayerLoop.Click("Skip"));
 			Assert.True(g.RunUntil(() => ScreenBase.GetDialogWnd(102) != null || ScreenBase.GetDialogWnd(103) != null));
 			g.Settle();
-			Assert.True(Shows("Quest completed") || Shows("Quest failed"));
+			Assert.True(GameHarness.Shows("Quest completed") || GameHarness.Shows("Quest failed"));
 			g.Click("OK");
 			Assert.Equal(ScreenId.suspicious_stranger, GameHarness.Screen);
-			Assert.Equal(1, Requests(g, "tavern/skip_quest/"));
+			Assert.Equal(1, g.Requests("tavern/skip_quest/"));
 		}
 	}
 }

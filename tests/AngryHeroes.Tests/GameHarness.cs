@@ -163,6 +163,17 @@ public sealed class GameHarness : IDisposable
 		CloseNotices();
 	}
 
+	// The login form's Sign in, with that mail and password.
+	public void SignIn(string mail, string password)
+	{
+		Click("Sign in");
+		Click("TextFieldHero");
+		Type(mail);
+		Click("********");
+		Type(password);
+		Click("OK");
+	}
+
 	// The start's notices (the mail sent, the mail to confirm: "Later", the news) are closed as they come.
 	public void CloseNotices()
 	{
@@ -172,6 +183,18 @@ public sealed class GameHarness : IDisposable
 	public static GuiRecord Find(string label)
 	{
 		return PlayerLoop.Find(label);
+	}
+
+	// Whether a text of the last frame holds that part.
+	public static bool Shows(string part)
+	{
+		return PlayerLoop.Records.Any(r => r.Text != null && r.Text.Contains(part));
+	}
+
+	// How many times the game has posted to that path of the server.
+	public int Requests(string path)
+	{
+		lock (Server.Requests) return Server.Requests.Count(r => r == path);
 	}
 
 	public void Dispose()

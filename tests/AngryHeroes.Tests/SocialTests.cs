@@ -144,11 +144,11 @@ public class SocialTests
 			OpenChat(g, "Aria");
 			Assert.NotNull(GameHarness.Find(" : Hello all"));
 
-			int posts = g.Server.Requests.Count(r => r == "chat/post_message/");
+			int posts = g.Requests("chat/post_message/");
 			g.Click("TextfieldChat");
 			g.Type("   ");
 			g.Click("Send");
-			Assert.Equal(posts, g.Server.Requests.Count(r => r == "chat/post_message/"));
+			Assert.Equal(posts, g.Requests("chat/post_message/"));
 			g.Click("TextfieldChat");
 			string text = "Meet [me] at the <arena>; " + new string('x', 200);
 			g.Type(text);

@@ -48,24 +48,14 @@ public class StartTests
 			Assert.Equal(CharacterRace.elf, World.Instance.Player.CurrRace);
 
 			g.Restart();
-			SignIn(g, "wrong1");
+			g.SignIn("mira@example.com", "wrong1");
 			Assert.Equal(ScreenId.init, GameHarness.Screen);
 			Assert.NotNull(GameHarness.Find("There is no hero with this e-mail and password."));
 
 			g.Restart();
-			SignIn(g, "secret1");
+			g.SignIn("mira@example.com", "secret1");
 			Assert.Equal(ScreenId.village, GameHarness.Screen);
 			Assert.Equal("Mira", World.Instance.Player.dwj());
 		}
-	}
-
-	static void SignIn(GameHarness g, string password)
-	{
-		g.Click("Sign in");
-		g.Click("TextFieldHero");
-		g.Type("mira@example.com");
-		g.Click("********");
-		g.Type(password);
-		g.Click("OK");
 	}
 }

@@ -81,7 +81,7 @@ public class StartupServicesTests
 				PlayerLoop.Pause(true);
 				PlayerLoop.RunFrames(30);
 				PlayerLoop.Pause(false);
-				Assert.True(g.RunUntil(() => g.Server.Requests.Count(p => p == "sync_time/") == 2));
+				Assert.True(g.RunUntil(() => g.Requests("sync_time/") == 2));
 				Assert.DoesNotContain(AndroidJavaObject.Calls, c => c.StartsWith(Notifier));
 				Assert.Equal(ScreenId.village, GameHarness.Screen);
 

@@ -18,11 +18,6 @@ public class TradeTests
 	}
 
 	// Whether a drawn text holds that part (a long text is drawn a line at a time).
-	static bool Shows(string part)
-	{
-		return PlayerLoop.Records.Any(r => r.Text != null && r.Text.Contains(part));
-	}
-
 	// Clicks the last text drawn as a label (a window's own button text, not the screen's BACK button drawn after it).
 	static void ClickLabel(GameHarness g, string text)
 	{
@@ -35,11 +30,6 @@ public class TradeTests
 		while (GameHarness.Find("Merchant").Rect.x > Screen.width) g.Click("ButtonArrowR1");
 		g.Click("Merchant");
 		Assert.Equal(ScreenId.merchant, GameHarness.Screen);
-	}
-
-	static int Requests(GameHarness g, string path)
-	{
-		lock (g.Server.Requests) return g.Server.Requests.Count(r => r == path);
 	}
 
 	// The merchant's shelves come from shop/items/ by category; dragging a thing to the bag buys it and dragging it back
@@ -63,13 +53,13 @@ public class TradeTests
 			Assert.Equal(125, Hero.GetGold());
 			g.Drag(GameHarness.Find("icon_weapon_1"), GameHarness.Find("icon_armor_1"));
 			Assert.Equal(175, Hero.GetGold());
-			Assert.Equal(0, Requests(g, "shop/buy/"));
+			Assert.Equal(0, g.Requests("shop/buy/"));
 
 			g.Click("BACK");
 			Assert.NotNull(GameHarness.Find("you're  about to buy:"));
 			g.Click("YES");
 			Assert.Equal(ScreenId.village, GameHarness.Screen);
-			Assert.Equal(1, Requests(g, "shop/buy/"));
+			Assert.Equal(1, g.Requests("shop/buy/"));
 			Item helmet = Hero.GetItems(ItemFilter.all).Single(it => it.efc == "helmet_1");
 			Assert.NotEqual(0, helmet.efb);
 			Assert.Equal(175, Hero.GetGold());
@@ -80,7 +70,7 @@ public class TradeTests
 			g.Click("BACK");
 			Assert.NotNull(GameHarness.Find("you're  about to sell:"));
 			g.Click("YES");
-			Assert.Equal(1, Requests(g, "shop/sale/"));
+			Assert.Equal(1, g.Requests("shop/sale/"));
 			Assert.Equal(187, Hero.GetGold());
 			Assert.DoesNotContain(Hero.GetItems(ItemFilter.all), it => it.efc == "helmet_1");
 		}
@@ -102,7 +92,7 @@ public class TradeTests
 			Assert.Equal(ScreenId.village, GameHarness.Screen);
 			Assert.Equal(200, Hero.GetGold());
 			Assert.DoesNotContain(Hero.GetItems(ItemFilter.all), it => it.efc == "weapon_1");
-			Assert.Equal(0, Requests(g, "shop/buy/"));
+			Assert.Equal(0, g.Requests("shop/buy/"));
 
 			ToMerchant(g);
 			g.Click("Outfit");
@@ -114,7 +104,7 @@ public class TradeTests
 			Assert.Equal(75, Hero.GetGold());
 			g.Click("Outfit");
 			g.Drag(GameHarness.Find("icon_helmet_2"), BagSlot(4));
-			Assert.True(Shows("Hey pal, if you want Iron Helmet you should get"));
+			Assert.True(GameHarness.Shows("Hey pal, if you want Iron Helmet you should get"));
 			Assert.Equal(75, Hero.GetGold());
 			g.Click("OK");
 			g.Click(GameHarness.Find("Magic").Rect.center.x, GameHarness.Find("Magic").Rect.center.y);
@@ -122,21 +112,21 @@ public class TradeTests
 			Assert.Equal(50, Hero.GetGold());
 			g.Click("Weapons");
 			g.Drag(GameHarness.Find("icon_weapon_1"), BagSlot(0));
-			Assert.True(Shows("There is no room in your inventory"));
+			Assert.True(GameHarness.Shows("There is no room in your inventory"));
 			Assert.Equal(50, Hero.GetGold());
 			Assert.NotNull(GameHarness.Find("icon_weapon_1"));
 			g.Click("OK");
 
 			g.Click("New Items");
-			Assert.Equal(1, Requests(g, "shop/regenerate/"));
+			Assert.Equal(1, g.Requests("shop/regenerate/"));
 			Assert.Equal(9, Hero.GetMushrooms());
 			Assert.NotNull(GameHarness.Find("icon_weapon_1"));
 
 			g.Click("Boosts");
 			g.Drag(GameHarness.Find("icon_boost_attack"), GameHarness.Find("ButtonInventoryItemEmpty"));
-			Assert.True(Shows("Do you want to use"));
+			Assert.True(GameHarness.Shows("Do you want to use"));
 			g.Click("OK");
-			Assert.Equal(1, Requests(g, "shop/buy_and_use/"));
+			Assert.Equal(1, g.Requests("shop/buy_and_use/"));
 			Assert.Equal(7, Hero.GetMushrooms());
 			Assert.True(Hero.GetInventory().HasActiveBoost(SkillType.attack));
 		}
@@ -174,14 +164,14 @@ public class TradeTests
 			g.Click("Tavern");
 			g.Click("Slotmachine");
 			Assert.Equal(ScreenId.slot_mashine, GameHarness.Screen);
-			Assert.Equal(1, Requests(g, "gambling/slot_machine_index/"));
+			Assert.Equal(1, g.Requests("gambling/slot_machine_index/"));
 			int[] pays = { 100, 50, 25, 20, 15, 10, 5, 3, 2, 1 };
 			for (int spin = 1; spin <= 30; spin++) {
 				int gold = Hero.GetGold();
 				// While the reels turn the drawing never settles: a press is followed only until its effect shows.
 				Tap(SlotView.Button_Spin_ex);
 				Assert.True(g.RunUntil(() => SlotView.Button_Stop_1.IsEnabled));
-				Assert.Equal(spin, Requests(g, "gambling/start_slot_machine/"));
+				Assert.Equal(spin, g.Requests("gambling/start_slot_machine/"));
 				Assert.Equal(gold - 1, Hero.GetGold());
 				Tap(SlotView.Button_Stop_1);
 				Tap(SlotView.Button_Stop_2);
@@ -197,7 +187,7 @@ public class TradeTests
 					continue;
 				}
 				Tap(SlotView.ButtonTextureEx_Prev);
-				Assert.True(g.RunUntil(() => Requests(g, "gambling/slot_machine_finish/") == 1));
+				Assert.True(g.RunUntil(() => g.Requests("gambling/slot_machine_finish/") == 1));
 				Assert.True(g.RunUntil(() => Hero.GetGold() == gold - 1 + pays[row] + (row == 0 ? 1000 : 0)));
 				return;
 			}
@@ -228,8 +218,8 @@ public class TradeTests
 				GuiRecord track = GameHarness.Find("scroll_guard_2");
 				g.Click(track.Rect.xMax - 5f, track.Rect.center.y);
 				g.Click("Add");
-				Assert.True(Shows("without having enough"));
-				Assert.Equal(1, Requests(g, "dealer/buy_gold/"));
+				Assert.True(GameHarness.Shows("without having enough"));
+				Assert.Equal(1, g.Requests("dealer/buy_gold/"));
 				ClickLabel(g, "BACK");
 
 				GuiRecord thumb = GameHarness.Find("scroll_guard_1");
@@ -239,18 +229,18 @@ public class TradeTests
 				Assert.Equal(0, Hero.GetMushrooms());
 
 				g.Click("earn_shroo_on");
-				Assert.True(Shows("GATHERING"));
+				Assert.True(GameHarness.Shows("GATHERING"));
 				g.Click("CAVE");
-				Assert.True(Shows("The Mush Cave opens at level"));
+				Assert.True(GameHarness.Shows("The Mush Cave opens at level"));
 				g.Click("OK");
 
 				ClickLabel(g, "BACK");
 				g.Click("buy_shroo_on");
 				g.Click("pay_goo_on");
 				lock (AndroidJavaObject.Calls) Assert.Contains(AndroidJavaObject.Calls, c => c.StartsWith(store + ".ShroomsPurchase("));
-				Assert.Equal(0, Requests(g, "dealer/buy_shrooms_market/"));
+				Assert.Equal(0, g.Requests("dealer/buy_shrooms_market/"));
 				g.Click("pay_oth_on");
-				Assert.Equal(1, Requests(g, "dealer/mgates_url/"));
+				Assert.Equal(1, g.Requests("dealer/mgates_url/"));
 				Assert.Contains(PlayerLoop.TakeLog(), l => l.Contains("OpenURL " + g.Url + "dealer/mgates/"));
 
 				AndroidJavaObject.Answer(store, "GetInAppRequest", "{\"orderId\":\"1\",\"productId\":\"shrooms_55\"}");
@@ -258,7 +248,7 @@ public class TradeTests
 				ClickLabel(g, "BACK");
 				ClickLabel(g, "BACK");
 				Assert.Equal(ScreenId.village, GameHarness.Screen);
-				Assert.Equal(1, Requests(g, "dealer/buy_shrooms_market/"));
+				Assert.Equal(1, g.Requests("dealer/buy_shrooms_market/"));
 				Assert.Equal(0, Hero.GetMushrooms());
 			} finally {
 				AndroidJavaObject.Reset();
@@ -272,7 +262,7 @@ public class TradeTests
 			Assert.False(SlotView.Button_Spin_ex.IsEnabled);
 			Tap(SlotView.Button_Spin_ex);
 			PlayerLoop.RunFrames(30);
-			Assert.Equal(0, Requests(g, "gambling/start_slot_machine/"));
+			Assert.Equal(0, g.Requests("gambling/start_slot_machine/"));
 			Tap(SlotView.ToggleButton_gold);
 			Assert.True(SlotView.Button_Spin_ex.IsEnabled);
 		}

@@ -117,13 +117,13 @@ public class VillageAndHeroTests
 			Assert.Equal(CharacterRace.orc, hero.CurrRace);
 			Assert.Equal(4, hero.dyh());
 
-			int sent = g.Server.Requests.Count(r => r == "player/change_skin/");
+			int sent = g.Requests("player/change_skin/");
 			g.Click("edit_hero_on");
 			g.Click("Female");
 			g.Click("Save 6");
 			Assert.Equal(ScreenId.hero_edit, GameHarness.Screen);
 			Assert.NotNull(GameHarness.Find("DEALER"));
-			Assert.Equal(sent, g.Server.Requests.Count(r => r == "player/change_skin/"));
+			Assert.Equal(sent, g.Requests("player/change_skin/"));
 		}
 	}
 
@@ -183,14 +183,8 @@ public class VillageAndHeroTests
 
 	static void SignIn(GameHarness g, string mail)
 	{
-		g.Click("Sign in");
-		g.Click("TextFieldHero");
-		g.Type(mail);
-		g.Click("********");
-		g.Type("secret1");
-		g.Click("OK");
+		g.SignIn(mail, "secret1");
 		Assert.Equal(ScreenId.village, GameHarness.Screen);
-		while (g.RunUntil(() => GameHarness.Find("OK") != null || GameHarness.Find("LATER") != null, 300))
-			g.Click(GameHarness.Find("OK") != null ? "OK" : "LATER");
+		g.CloseNotices();
 	}
 }
