@@ -23,6 +23,9 @@ public abstract class LoopTest : IDisposable
 		// The one picture the start skin names (ButtonHelp's) loads through the download cache, which runs on World:
 		// a test without World has it in the cache already.
 		ResourceCache.CacheObject(new Texture2D(64, 64) { name = "button_help" }, false);
+		// The start's skin, as the game has it until its packs are read (a test before may have read them): a button's
+		// click sound then loads from the resources, without World.
+		StyleSkinManager.bUseStartGameSkin = true;
 	}
 
 	public void Dispose()
