@@ -66,18 +66,20 @@ public class CanvasTests : LoopTest
 		List<object> clicks = new List<object>();
 		canvas.ButtonUp.ClickEvent = delegate(object s, ElementEventArgs e) { clicks.Add(s); };
 		Show(canvas.Draw);
+		// Where they are drawn: the buttons lie in the canvas's window, their ScreenRect is seen from its corner.
+		Rect upgrade = Drawn(Locale.GetText(ClientTextId.BTN_UPGRADE)).Rect, back = Drawn(Locale.GetText(ClientTextId.BTN_BACK)).Rect;
 
-		ClickAt(canvas.ButtonUp.ScreenRect);
+		ClickAt(upgrade);
 		Assert.Equal(new object[] { canvas.ButtonUp }, clicks);
-		ClickAt(canvas.Button.ScreenRect);
+		ClickAt(back);
 		Assert.Single(clicks);
 
 		ElementBase.NamedLocks.Add("EatShroom", 1);
-		ClickAt(canvas.ButtonUp.ScreenRect);
+		ClickAt(upgrade);
 		Assert.Single(clicks);
 		ElementBase.NamedLocks.Remove("EatShroom");
 		ElementBase.NamedLocks.Add("ServerHandler", 0);
-		ClickAt(canvas.ButtonUp.ScreenRect);
+		ClickAt(upgrade);
 		Assert.Equal(2, clicks.Count);
 	}
 
