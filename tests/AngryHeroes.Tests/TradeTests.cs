@@ -99,7 +99,7 @@ public class TradeTests
 			g.Drag(GameHarness.Find("icon_helmet_1"), BagSlot(0));
 			g.Drag(GameHarness.Find("icon_shield_1"), BagSlot(1));
 			g.Drag(GameHarness.Find("icon_armor_1"), BagSlot(2));
-			g.Click(GameHarness.Find("Magic").Rect.center.x, GameHarness.Find("Magic").Rect.center.y);
+			g.Click("Magic");
 			g.Drag(GameHarness.Find("icon_amulet_1"), BagSlot(3));
 			Assert.Equal(75, Hero.GetGold());
 			g.Click("Outfit");
@@ -107,7 +107,7 @@ public class TradeTests
 			Assert.True(GameHarness.Shows("Hey pal, if you want Iron Helmet you should get"));
 			Assert.Equal(75, Hero.GetGold());
 			g.Click("OK");
-			g.Click(GameHarness.Find("Magic").Rect.center.x, GameHarness.Find("Magic").Rect.center.y);
+			g.Click("Magic");
 			g.Drag(GameHarness.Find("icon_ring_1"), BagSlot(4));
 			Assert.Equal(50, Hero.GetGold());
 			g.Click("Weapons");
