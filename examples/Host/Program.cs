@@ -7,7 +7,9 @@
 // `--scene NAME` builds another scene of the game instead (Scenes: match3, match3-table, emblem, exit), `--seed N`
 // makes its random numbers the same each run;
 // `--data DIR` gives the game another data folder (Application.dataPath), whose Resources come before the shipped ones;
-// the downloads are cached in DIR/cache (Application.temporaryCachePath), kept from one run to the next.
+// the downloads are cached in DIR/cache (Application.temporaryCachePath), kept from one run to the next; the player
+// prefs and the device id are kept in DIR/persistent (Application.persistentDataPath; without --data in
+// angryheroes-persistent of the temp folder), so that the next run is the same device.
 using System;
 using System.Globalization;
 using UnityEngine;
@@ -19,11 +21,18 @@ static class Program
 	static int Main(string[] args)
 	{
 		int d = Array.IndexOf(args, "--data");
+		string persistent = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "angryheroes-persistent");
 		if (d >= 0 && d + 1 < args.Length) {
 			Application.dataPath = System.IO.Path.GetFullPath(args[d + 1]);
 			System.IO.Directory.CreateDirectory(System.IO.Path.Combine(Application.dataPath, "Resources"));
 			Application.temporaryCachePath = System.IO.Directory.CreateDirectory(System.IO.Path.Combine(Application.dataPath, "cache")).FullName;
+			persistent = System.IO.Path.Combine(Application.dataPath, "persistent");
 		}
+		// The device, the same from one run to the next: its player prefs and its id kept in its data folder.
+		Application.persistentDataPath = System.IO.Directory.CreateDirectory(persistent).FullName;
+		string device = System.IO.Path.Combine(persistent, "device.txt");
+		if (!System.IO.File.Exists(device)) System.IO.File.WriteAllText(device, SystemInfo.deviceUniqueIdentifier);
+		SystemInfo.deviceUniqueIdentifier = System.IO.File.ReadAllText(device);
 		int i = Array.IndexOf(args, "--server");
 		if (i >= 0 && i + 1 < args.Length) GameScene.SetServer(args[i + 1]);
 		// `--android`: the game runs as on an Android device (its Java side is the stand-in's log of calls).
