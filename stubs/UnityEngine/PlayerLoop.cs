@@ -566,6 +566,8 @@ namespace UnityEngine
 			scripts = scripts.OrderByDescending(b => s_GuiDepth.TryGetValue(b, out d) ? d : 0).ToList();
 			foreach (MonoBehaviour b in scripts)
 			{
+				// (as Unity, no OnGUI for a script destroyed, disabled or deactivated by one drawn before it in this pass)
+				if (b.m_Destroyed || !b.m_Enabled || !b.gameObject.activeInHierarchy) continue;
 				GUI.BeginBehaviour();
 				GUI.depth = s_GuiDepth.TryGetValue(b, out d) ? d : 0;
 				List<GUI.WindowCall> windows;

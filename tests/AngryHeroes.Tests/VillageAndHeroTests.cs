@@ -9,8 +9,8 @@ using Xunit;
 public class VillageAndHeroTests
 {
 	// The HUD shows the server's values; the names of the next location's buildings lie right of the screen until the
-	// right stick scrolls there; a name opens its building, and the mansion (no building type) its screen too; the
-	// golden mine, below its level (the server's {min_level}), is refused with dialog 133.
+	// right stick scrolls there; a name opens its building, and the mansion (no building type) its screen too, with no
+	// exception; the golden mine, below its level (the server's {min_level}), is refused with dialog 133.
 	[Fact]
 	public void VillageScrollsAndItsBuildingsOpenTheirScreens()
 	{
@@ -28,8 +28,10 @@ public class VillageAndHeroTests
 
 			g.Click("BACK");
 			Assert.Equal(ScreenId.village, GameHarness.Screen);
+			PlayerLoop.TakeLog();
 			g.Click("Mansion");
 			Assert.Equal(ScreenId.mansion, GameHarness.Screen);
+			Assert.DoesNotContain(PlayerLoop.TakeLog(), l => l.StartsWith("Exception"));
 			g.Click("Golden Mine");
 			Assert.Equal(ScreenId.mansion, GameHarness.Screen);
 			Assert.NotNull(GameHarness.Find("Your level is too low for this building yet."));
