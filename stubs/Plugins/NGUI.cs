@@ -21,7 +21,8 @@ public abstract class UIWidget : MonoBehaviour
 
 	// The stand-in's drawing: a record of the widget where the camera shows it (its localScale is its size): kind
 	// "UISprite"/"UILabel"... with its tint when not white, text = the label's text or the name of the object a click
-	// on it reaches (the nearest one with a collider), texture = the sprite's name.
+	// on it reaches (the nearest one with a collider), texture = the sprite's name. A filled sprite's kind goes on
+	// with its fill direction and amount.
 	void OnGUI()
 	{
 		if (Event.current.type != EventType.Repaint) return;
@@ -32,6 +33,7 @@ public abstract class UIWidget : MonoBehaviour
 		Rect r = Rect.MinMaxRect(Math.Min(a.x, b.x), Screen.height - Math.Max(a.y, b.y), Math.Max(a.x, b.x), Screen.height - Math.Min(a.y, b.y));
 		string kind = GetType().Name;
 		if (color != Color.white) kind += " #" + ((Color32)color).r.ToString("x2") + ((Color32)color).g.ToString("x2") + ((Color32)color).b.ToString("x2") + ((Color32)color).a.ToString("x2");
+		if (this is UIFilledSprite) kind += " " + ((UIFilledSprite)this).fillDirection + " " + ((UIFilledSprite)this).fillAmount.ToString(System.Globalization.CultureInfo.InvariantCulture);
 		GUI.s_Records.Add(new GuiRecord { Kind = kind, Rect = r, Text = Caption(), Texture = this is UISprite ? ((UISprite)this).spriteName : null });
 	}
 	protected virtual string Caption()
