@@ -88,8 +88,20 @@ public class AccountTests
 		}
 	}
 
-	// Forgotten password: a mail of the wrong form is refused on the form and nothing is sent; the mail of a hero is
-	// answered as sent. A mail to confirm is asked about at each start: Re-send sends player/send_confirmation_mail/.
+	// The answer to the forgotten password: a notice of that title with the mail, still there seconds later, until OK.
+	static void ResetAnswer(GameHarness g, string title, string mail)
+	{
+		float asked = Time.time;
+		Assert.True(g.RunUntil(() => Time.time - asked > 3f));
+		Assert.Equal("WindowTitle", GameHarness.Find(title)?.Style);
+		Assert.Equal("Label", GameHarness.Find(mail).Kind);
+		g.Click("OK");
+		Assert.StartsWith("TextField", GameHarness.Find(mail).Kind);
+	}
+
+	// Forgotten password: a mail of the wrong form is refused on the form and nothing is sent; a mail with no account
+	// is answered as an error, the mail of a hero as sent. A mail to confirm is asked about at each start: Re-send
+	// sends player/send_confirmation_mail/.
 	[Fact]
 	public void ForgottenPasswordAndTheMailToConfirm()
 	{
@@ -102,10 +114,13 @@ public class AccountTests
 			g.Click("Forgot password");
 			Assert.NotNull(GameHarness.Find("This e-mail address is not valid."));
 			Assert.Equal(0, g.Requests("player/reset_password/"));
-			g.Type(".com");
+			g.Type(".co");
 			g.Click("Forgot password");
-			Assert.Equal(1, g.Requests("player/reset_password/"));
-			Assert.NotNull(GameHarness.Find("fern@example.com"));
+			ResetAnswer(g, "Error", "fern@example.co");
+			g.Type("m");
+			g.Click("Forgot password");
+			Assert.Equal(2, g.Requests("player/reset_password/"));
+			ResetAnswer(g, "Forgot password", "fern@example.com");
 
 			g.Click("********");
 			g.Type("secret1");
@@ -119,7 +134,8 @@ public class AccountTests
 
 	// A new hero's tutorial asks for its steps (the "tutorial" object); with none to be had it ends, and the server is
 	// told (player/end_tutorial/): the hero is no longer in the tutorial, so every screen has its Help button, which
-	// shows that screen's help; More help opens the topics' window over it, whose topic buttons (in its scroll area) close it.
+	// shows that screen's help; More help opens the topics' window over it, whose topic buttons (in its scroll area) close it
+	// and open the topic's help in its place.
 	[Fact]
 	public void TutorialWithoutStepsEndsAndHelpOpens()
 	{
@@ -135,6 +151,7 @@ public class AccountTests
 			Assert.Equal(2, PlayerLoop.Records.Count(r => r.Text == "Help/Faq"));
 			g.Click("Arena");
 			Assert.Equal(1, PlayerLoop.Records.Count(r => r.Text == "Help/Faq"));
+			Assert.NotNull(GameHarness.Find("LBL_HELP_30"));
 		}
 	}
 

@@ -264,10 +264,8 @@ internal partial class LoginScreen
 
 	private void OnPasswordReset(object sender, EventArgs e)
 	{
-		if (registerCanvas != null && sender is bool && (bool)sender)
-		{
-			registerCanvas.HTMLContent_1.HtmlText = FormatMessage(Locale.GetText(ClientTextId.BTN_FORGOT) + ": " + PlayerPrefs.GetString("mail", string.Empty), "#00ff00ff");
-		}
+		bool sent = sender is bool && (bool)sender;
+		World.ShowDialog("ib_notice", Locale.GetText(sent ? ClientTextId.BTN_FORGOT : ClientTextId.LBL_ERROR), (sent ? "[c:#00ff00ff]" : "[c:#ff0000ff]") + PlayerPrefs.GetString("mail", string.Empty), sent ? SoundKind.ui_message : SoundKind.ui_negative);
 	}
 
 	/// <summary>Signs in with the saved mail and the given password (also when a new password came by mail).</summary>

@@ -930,6 +930,7 @@ internal abstract partial class ScreenBase
         DialogTraits2 htmlParams = new DialogTraits2();
         htmlParams.Host = new DialogCallback(this.OnHelpWndBtn);
         htmlParams.WindowId = 100;
+        htmlParams.IsReplace = true;
         DialogWindowData windowHtmlContentFromBinary = WindowsManager.GetWindowHTMLContentFromBinary(htmlParams.WindowId);
         windowHtmlContentFromBinary.content = this.screen_help_templ;
         windowHtmlContentFromBinary.content = windowHtmlContentFromBinary.content.Replace("ib_guard_ico", icon);
