@@ -38,8 +38,10 @@ public class VillageAndHeroTests
 
 	// Training is paid in gold, the cost growing from level 7 on: agility 5 -> 11 costs 1+4+12+24+40+61 gold, the next
 	// level (87) is refused with dialog 17; Back asks to keep the levels: No reads the server's back, Yes sends them.
-	// Equipping: an item above the hero's level is refused (dialog 16), one of his level goes to its slot; Back sends
-	// the places (shop/buy/). A later start on another device finds the level kept and the weapon worn.
+	// Equipping: an item above the hero's level is refused (dialog 16), one of his level goes to its slot and is drawn
+	// there; a drag from its slot to the bag takes it off. Back sends the places (shop/buy/). A later start on another
+	// device finds the level kept and the weapon worn; a double tap on its slot takes it off (the Effects tab loses its
+	// +2), and Back sends it in the bag.
 	[Fact]
 	public void HeroEquipsAndTrainsAndTheServerKeepsIt()
 	{
@@ -78,6 +80,11 @@ public class VillageAndHeroTests
 			Assert.Null(hero.GetItem(0, ItemLocation.equip, HolderFilter.bag_holders));
 			g.Drag(bag[0], onHero);
 			Assert.Equal("weapon_1", hero.GetItem(3, ItemLocation.equip, HolderFilter.bag_holders).efc);
+			GuiRecord worn = Records("ButtonInventoryItemEmpty").Single(r => r.Texture == "icon_weapon_1");
+			g.Drag(worn, bag[2]);
+			Assert.Null(hero.GetItem(3, ItemLocation.equip, HolderFilter.bag_holders));
+			Assert.Equal("weapon_1", hero.GetItem(2, ItemLocation.bag, HolderFilter.bag_holders).efc);
+			g.Drag(bag[2], onHero);
 			g.Click("BACK");
 			Assert.Equal(ScreenId.village, GameHarness.Screen);
 			Assert.Equal("shop/buy/", g.Server.Requests.Last(r => r.StartsWith("shop/")));
@@ -90,6 +97,18 @@ public class VillageAndHeroTests
 			g.Click("Hero");
 			Assert.Equal("weapon_1", hero.GetItem(3, ItemLocation.equip, HolderFilter.bag_holders).efc);
 			Assert.Equal("helmet_2", hero.GetItem(1, ItemLocation.bag, HolderFilter.bag_holders).efc);
+
+			g.Click("Inventory");
+			PlayerLoop.Click(worn.Rect.center.x, worn.Rect.center.y);
+			g.Click(worn.Rect.center.x, worn.Rect.center.y);
+			Assert.Equal("weapon_1", hero.GetItem(0, ItemLocation.bag, HolderFilter.bag_holders).efc);
+			g.Click("Effects");
+			Assert.False(GameHarness.Shows("+2"));
+			g.Click("BACK");
+			g.Restart();
+			SignIn(g, "vala@example.com");
+			Assert.Null(World.Instance.Player.GetItem(3, ItemLocation.equip, HolderFilter.bag_holders));
+			Assert.Equal("weapon_1", World.Instance.Player.GetItem(0, ItemLocation.bag, HolderFilter.bag_holders).efc);
 		}
 	}
 

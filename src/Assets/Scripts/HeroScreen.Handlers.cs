@@ -233,13 +233,13 @@ internal partial class HeroScreen
    }
 
    private void OnEquipClick(object sender, EventArgs e) {
-      int slot = equipPanel.SelectedIndex();
+      int slot = (int)sender;
       ShowItemInfo(ItemLocation.equip, slot);
       StartDrag(ItemLocation.equip, slot);
    }
 
    private void OnEquipDoubleClick(object sender, EventArgs e) {
-      if (StartDrag(ItemLocation.equip, equipPanel.SelectedIndex())) {
+      if (StartDrag(ItemLocation.equip, (int)sender)) {
          DropDraggedItem(false, true, true);
       }
    }

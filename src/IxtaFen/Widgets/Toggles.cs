@@ -89,7 +89,7 @@ namespace IxtaFen
 		}
 	}
 
-	/// <summary>An equipment slot toggle: shows the slot icon, knows its slot and item, and tells a second click soon after the first.</summary>
+	/// <summary>An equipment slot toggle: shows the thing worn there (else the slot icon), knows its slot and item, and tells a second click soon after the first.</summary>
 	[ElementAttribute]
 	public class ToggleButton2 : ToggleButton
 	{
@@ -117,11 +117,21 @@ namespace IxtaFen
 
 		protected override GUIContent DrawnContent()
 		{
-			return m_Icon != null ? new GUIContent(Content.text, m_Icon) : Content;
+			return m_HolderID != null ? new GUIContent(Content.text, m_HolderID.egd()) : m_Icon != null ? new GUIContent(Content.text, m_Icon) : Content;
+		}
+
+		/// <summary>The slot is taken as the finger comes down (a worn thing can be dragged from it); the release clicks nothing.</summary>
+		public override void Draw()
+		{
+			if (Event.current.type == EventType.MouseDown && IsVisible && IsEnabled && !NamedLocks.Lock && ScreenRect.Contains(Event.current.mousePosition))
+				OnToggled();
+			base.Draw();
 		}
 
 		protected override void OnToggled()
 		{
+			if (Event.current.type != EventType.MouseDown)
+				return;
 			bool dbl = lastClickTime >= 0f && Time.time - lastClickTime <= DoubleClickTime;
 			lastClickTime = dbl ? -1f : Time.time;
 			if (dbl && m_EventDoubleclick != null)

@@ -150,7 +150,8 @@ internal partial class MerchantSlotPanel2
 
     internal int GetHoveredSlot()
     {
-        return this.SlotToolbar.SlotAt(Event.current.mousePosition);
+        Rect view = this.scroll.ScreenRect;
+        return this.SlotToolbar.SlotAt(Event.current.mousePosition - new Vector2(view.x, view.y) + this.scroll.ScrollPosition);
     }
 
     internal Rect GetSlotRect(int idx)

@@ -163,6 +163,7 @@ internal partial class EquipPanel
 
 	internal void HandleHolderChanged(ItemKind hldr)
 	{
+		this.equipSlots[(int)hldr - 1].button.m_HolderID = this.player.GetSlotItem((int)hldr - 1, ItemLocation.equip, HolderFilter.bag_holders);
 	}
 
 	internal Rect GetSelectedSlotRect()
