@@ -201,7 +201,7 @@ internal partial class ShroomsDealerScreen
             int shrooms = this.intMap3[this.addGoldCanvas.HorizontalSliderFixed.Value];
             if (m_Char.dyh() < shrooms)
             {
-                ScreenBase.OpenDialogWindow(94);
+                World.ShowDialog("ib_notice", Locale.GetText(ClientTextId.WND_CAPTION_SHROOMS_DEALER), Locale.GetText(ClientTextId.LBL_NOT_SHROOMS_TO_ADD_GOLD_DEALER), SoundKind.ui_negative);
                 return;
             }
             ServerHandler.SendPacketWithHandler(new BuyGoldPacket(shrooms), OnGoldBought);

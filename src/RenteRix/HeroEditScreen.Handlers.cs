@@ -153,7 +153,7 @@ internal partial class HeroEditScreen
     {
         if (m_Char.dyh() < skinCost)
         {
-            ScreenBase.OpenDialogWindow(94);
+            World.ShowDialog("ib_notice", Locale.GetText(ClientTextId.LBL_WND_EDIT_HERO), Locale.GetText(ClientTextId.DLG_DEALER_NOT_SHROOMS_FOR_EDIT_HERO).Replace("&value", skinCost.ToString()), SoundKind.ui_negative);
             return;
         }
         OnHeroChanged(false);

@@ -102,7 +102,7 @@ internal class Quest : ScreenBase
 		int cost = quest != null && quest.skip_price > 0 ? quest.skip_price : (price == null ? 0 : price.cost_[1]);
 		if (m_Char.dyh() < cost)
 		{
-			ScreenBase.OpenDialogWindow(94);
+			World.ShowDialog("ib_notice", Locale.GetText(ClientTextId.LBL_NOT_ENOUGH_SHROOMS), Locale.GetText(ClientTextId.LBL_QUEST_SKIP_NOT_SHROOMS), SoundKind.ui_negative);
 			return;
 		}
 		ServerHandler.SendPacketWithHandler(new SkipQuestPacket(), OnQuestSkipped);

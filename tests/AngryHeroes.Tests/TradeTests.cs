@@ -78,7 +78,8 @@ public class TradeTests
 
 	// No on leaving (window 83) takes the visit's purchases back and sends nothing; a thing dearer than the hero's gold is
 	// refused with the merchant's notice; a drop on a taken place of a full bag opens window 48 and buys nothing; New Items (shop/regenerate/) refills the shelves for its price in shrooms; a boost
-	// dropped on the hero is bought and used at once (shop/buy_and_use/) once the player says so.
+	// dropped on the hero is bought and used at once (shop/buy_and_use/) once the player says so, the visit's purchases
+	// settled first (window 83, shop/buy/), so that leaving afterwards keeps them.
 	[Fact]
 	public void MerchantRollsBackRefusesAFullBagAndRenewsItsGoods()
 	{
@@ -126,9 +127,16 @@ public class TradeTests
 			g.Drag(GameHarness.Find("icon_boost_attack"), GameHarness.Find("ButtonInventoryItemEmpty"));
 			Assert.True(GameHarness.Shows("Do you want to use"));
 			g.Click("OK");
+			Assert.NotNull(GameHarness.Find("you're  about to buy:"));
+			g.Click("YES");
+			Assert.Equal(1, g.Requests("shop/buy/"));
 			Assert.Equal(1, g.Requests("shop/buy_and_use/"));
 			Assert.Equal(7, Hero.GetMushrooms());
 			Assert.True(Hero.GetInventory().HasActiveBoost(SkillType.attack));
+			g.Click("BACK");
+			Assert.Equal(ScreenId.village, GameHarness.Screen);
+			Assert.Equal(50, Hero.GetGold());
+			Assert.Contains(Hero.GetItems(ItemFilter.all), it => it.efc == "ring_1");
 		}
 	}
 
@@ -199,8 +207,8 @@ public class TradeTests
 	// amounts, more shrooms than the hero has refused; the earn page; a shrooms pack through the Android bridge, whose
 	// store answers unpaid (no signed purchase), adds nothing; the other way to pay opens the page dealer/mgates_url/
 	// names; a purchase the store signed (a test's own answer) goes to dealer/buy_shrooms_market/, whose signature the
-	// stand-in cannot check, so nothing is added either. With no shrooms left the slot machine offers no shroom bet (Spin
-	// stays off: its bets are steps up to half the money the hero has).
+	// stand-in cannot check, so nothing is added either. With no shrooms left the merchant's New Items says so, and the
+	// slot machine offers no shroom bet (Spin stays off: its bets are steps up to half the money the hero has).
 	[Fact]
 	public void DealerSellsGoldForShroomsAndAddsNoUnpaidShrooms()
 	{
@@ -218,9 +226,9 @@ public class TradeTests
 				GuiRecord track = GameHarness.Find("scroll_guard_2");
 				g.Click(track.Rect.xMax - 5f, track.Rect.center.y);
 				g.Click("Add");
-				Assert.True(GameHarness.Shows("without having enough"));
+				Assert.True(GameHarness.Shows("you need more"));
 				Assert.Equal(1, g.Requests("dealer/buy_gold/"));
-				ClickLabel(g, "BACK");
+				g.Click("OK");
 
 				GuiRecord thumb = GameHarness.Find("scroll_guard_1");
 				g.Click(thumb.Rect.center.x - (track.Rect.width - track.Rect.height) / 9f, track.Rect.center.y);
@@ -254,6 +262,12 @@ public class TradeTests
 				AndroidJavaObject.Reset();
 			}
 
+			ToMerchant(g);
+			g.Click("New Items");
+			Assert.True(GameHarness.Shows("if you want New Items bring me some"));
+			Assert.Equal(0, g.Requests("shop/regenerate/"));
+			g.Click("OK");
+			g.Click("BACK");
 			while (GameHarness.Find("Tavern").Rect.x > Screen.width) g.Click("ButtonArrowR1");
 			g.Click("Tavern");
 			g.Click("Slotmachine");

@@ -95,7 +95,7 @@ public class VillageAndHeroTests
 
 	// Hero edit, from the shrooms dealer, at the price table's price: a new name, gender and race are saved
 	// (player/change_skin/, the shrooms taken); a second change with too few shrooms left is refused by the screen
-	// (dialog 94) and nothing is sent.
+	// (the dealer's notice of the mixture's price) and nothing is sent.
 	[Fact]
 	public void HeroEditSavesTheNewLookUntilTheShroomsRunOut()
 	{
@@ -122,7 +122,7 @@ public class VillageAndHeroTests
 			g.Click("Female");
 			g.Click("Save 6");
 			Assert.Equal(ScreenId.hero_edit, GameHarness.Screen);
-			Assert.NotNull(GameHarness.Find("DEALER"));
+			Assert.True(GameHarness.Shows("Magic Smoxing Mixture ain't free"));
 			Assert.Equal(sent, g.Requests("player/change_skin/"));
 		}
 	}

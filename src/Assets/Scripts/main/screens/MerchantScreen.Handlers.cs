@@ -111,10 +111,10 @@ partial class MerchantScreen
 		UpdateView(true);
 	}
 
-	/// <summary>The money changed: whether the merchant's new goods can be paid for now.</summary>
+	/// <summary>The money changed: whether the merchant's new goods can be paid for now (else greyed; a press says what is missing).</summary>
 	private void UpdateMoney()
 	{
-		layout.ButtonColored_NewItems.IsEnabled = HasNewItems() || m_Char.inTutorial;
+		layout.ButtonColored_NewItems.m_DisableState = !HasNewItems() && !m_Char.inTutorial;
 	}
 
 	/// <summary>Whether the hero can pay for the thing; else the merchant says what is missing (gold or shrooms).</summary>
@@ -142,7 +142,7 @@ partial class MerchantScreen
 	{
 		if (!HasNewItems())
 		{
-			ScreenBase.OpenDialogWindow(94);
+			World.ShowDialog("ib_merch_good", Locale.GetText(ClientTextId.BTN_MERCHANT), Locale.GetText(ClientTextId.DLG_NOT_ENOUGH_SHROOMS_MERCHANT).Replace("&item_name", Locale.GetText(ClientTextId.BTN_NEW_ITEMS)), SoundKind.ui_negative);
 			return;
 		}
 		ServerHandler.SendPacketWithHandler(new RegenerateShopPacket(), new EventHandler(MerchantInventory.dso));
@@ -325,7 +325,7 @@ partial class MerchantScreen
 		return true;
 	}
 
-	/// <summary>Buy and use a boost: Ok buys it and uses it at once (UseItemsPacket), else it goes back to the shelf.</summary>
+	/// <summary>Buy and use a boost: Ok buys it and uses it at once (UseItemsPacket), the visit's purchases settled first (window 83), else it goes back to the shelf.</summary>
 	private bool OnBoostDialogResult(object sender, DialogButton bt)
 	{
 		ItemUseRequest request = sender as ItemUseRequest;
@@ -335,8 +335,19 @@ partial class MerchantScreen
 		}
 		if (bt == DialogButton.Ok && CanAfford(request.Item))
 		{
-			World.Instance.GameStateHolder.bwy("BUY_AND_USE_BOOST", true);
-			ServerHandler.SendPacketWithHandler(new UseItemsPacket(new List<Item>() { request.Item }), new EventHandler(OnBoostBought));
+			EventHandler use = delegate
+			{
+				World.Instance.GameStateHolder.bwy("BUY_AND_USE_BOOST", true);
+				ServerHandler.SendPacketWithHandler(new UseItemsPacket(new List<Item>() { request.Item }), new EventHandler(OnBoostBought));
+			};
+			if (merchantInventory.HasChanges())
+			{
+				ShowConfirmDialog(false, use, true);
+			}
+			else
+			{
+				use(null, null);
+			}
 		}
 		InventoryManager.DraggedItem = null;
 		return true;

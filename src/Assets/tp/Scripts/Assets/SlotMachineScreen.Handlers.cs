@@ -100,7 +100,7 @@ internal partial class SlotMachineScreen
         int bet = GetBet(currency);
         if (bet <= 0)
         {
-            ScreenBase.OpenDialogWindow(94);
+            World.ShowDialog("ib_notice", Locale.GetText(ClientTextId.LBL_SLOTMACHINE), Locale.GetText(currency == BetCurrency.gold ? ClientTextId.LBL_NOT_ENOUGH_GOLD : ClientTextId.LBL_EARN_SHROOMS_CAVE_DEALER), SoundKind.ui_negative);
             return;
         }
         isSpinning = true;
