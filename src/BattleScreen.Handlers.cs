@@ -140,7 +140,7 @@ internal partial class BattleScreen
 
     private bool OnResultClosed(object sender, DialogButton bt)
     {
-        World.ChangeScreen(World.GetBackTargetScreen(), (ScreenState2)null);
+        World.GoBack();
         return true;
     }
 }

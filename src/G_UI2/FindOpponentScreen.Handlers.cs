@@ -6,6 +6,8 @@ using Canvas = IxtaFen.Canvas;
 
 internal partial class FindOpponentScreen
 {
+	private bool timerCostShown;
+
 	/// <summary>Another screen picked the opponent to fight (a rating, a news): the arena shows him at once.</summary>
 	internal static void SetPendingOpponent(PlayerData opponent)
 	{
@@ -57,9 +59,15 @@ internal partial class FindOpponentScreen
 		arenaCanvas.Toolbar_1.Contents[column] = new ContentElement(new GUIContent((Texture2D)assign), arenaCanvas.Toolbar.Style);
 	}
 
-	/// <summary>What the search of the shown tab costs.</summary>
+	/// <summary>What the search of the shown tab costs; while the fight timer runs, what the shroom that ends it costs.</summary>
 	private void cpg()
 	{
+		timerCostShown = World.Instance.LoaderHandler.IsTimerRunning(TimerKind.fight_timer);
+		if (timerCostShown)
+		{
+			arenaCanvas.HTMLContent_Cost.HtmlText = "<h><f><t text=" + Locale.GetText(ClientTextId.LBL_SHROOMS_ARENA_COST).Replace("&value", TimerPrice().ToString()) + ";><f></h>";
+			return;
+		}
 		SearchOpponentPricesPrice prices = PriceTable.GetPrice(PriceType.search_opponent_prices) as SearchOpponentPricesPrice;
 		string key = CurrentSearchType().ToString();
 		int[] cost = null;
@@ -202,7 +210,14 @@ internal partial class FindOpponentScreen
 		cachedPage = currentTab;
 	}
 
-	/// <summary>Attack! With the fight timer running, a shroom ends it first (EatShroom).</summary>
+	/// <summary>The shrooms that end the fight timer (cancel_fight_timer).</summary>
+	private static int TimerPrice()
+	{
+		CancelFightTimerPrice price = PriceTable.GetPrice(PriceType.cancel_fight_timer) as CancelFightTimerPrice;
+		return price == null ? 0 : price.cost_[1];
+	}
+
+	/// <summary>Attack! With the fight timer running, a shroom ends it first (EatShroom); with too few the hero is told so.</summary>
 	private void cos(object sender, ElementEventArgs e)
 	{
 		if (opponent == null || ElementBase.NamedLocks.Contains("EatShroom"))
@@ -211,6 +226,11 @@ internal partial class FindOpponentScreen
 		}
 		if (World.Instance.LoaderHandler.IsTimerRunning(TimerKind.fight_timer))
 		{
+			if (m_Char.dyh() < TimerPrice())
+			{
+				World.ShowDialog("ib_notice", Locale.GetText(ClientTextId.LBL_NOT_ENOUGH_SHROOMS), Locale.GetText(ClientTextId.DLG_ARENA_NOT_SHROOM_TO_EAT), SoundKind.ui_negative);
+				return;
+			}
 			EatShroom();
 			return;
 		}

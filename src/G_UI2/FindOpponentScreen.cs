@@ -100,6 +100,10 @@ internal partial class FindOpponentScreen : ScreenBase
 			arenaCanvas.ProgressBar_Timer.Value = timer / World.Instance.LoaderHandler.hlv(TimerKind.fight_timer) * 100f;
 		}
 		arenaCanvas.ProgressBar_Timer.Text = World.Instance.LoaderHandler.hlu(TimerKind.fight_timer);
+		if (timer > 0f != timerCostShown)
+		{
+			cpg();
+		}
 	}
 
 	internal override void Draw()

@@ -64,7 +64,7 @@ internal class BattleDebriefingScreen : ScreenBase
 		{
 			Event.current.Use();
 		}
-		World.ChangeScreen(World.GetBackTargetScreen(), (ScreenState2)null);
+		World.GoBack();
 	}
 
 	internal override void Draw()

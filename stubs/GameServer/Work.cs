@@ -637,7 +637,7 @@ namespace GameServerStandIn
 			log["award_shrooms"] = 0;
 			log["award_experience"] = exp;
 			Notify(u, won ? 1 : 2, false, "fight_log_id", log["id"], "name", o.Name, "opponent_id", o.Id, "money1", gain, "experience", exp);
-			Notify(o, won ? 3 : 4, true, "fight_log_id", log["id"], "name", u.Name, "opponent_id", u.Id, "loose_money", loot);
+			Notify(o, won ? 4 : 3, true, "fight_log_id", log["id"], "name", u.Name, "opponent_id", u.Id, "money1", 0, "loose_money", loot);
 			AddExp(u, exp);
 			return D("current_user", CurrentUser(u), "fight_log", log);
 		}

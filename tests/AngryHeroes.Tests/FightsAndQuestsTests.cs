@@ -36,7 +36,9 @@ public class FightsAndQuestsTests
 	// The arena finds an opponent on its own; the skill search asks for one weaker (none is, for a new hero: the
 	// arena says so in NotOpponentCanvas), as strong (the nearest in skills) or stronger; the name search costs 10
 	// gold, and an unknown name is not found. A fight the server refuses (here: the hero has grown too strong for
-	// this opponent) leaves the battlefield for the arena, where the refusal's window shows.
+	// this opponent) leaves the battlefield for the arena, where the refusal's window shows. With no shroom left, the
+	// fight timer's price shows after a fight and ATTACK brings the game's notice, nothing eaten; BACK from the
+	// fight's results returns to the arena, and one BACK more to the village.
 	[Fact]
 	public void ArenaFindsOpponentsBySkillStrengthAndNameAndShowsRefusals()
 	{
@@ -80,9 +82,32 @@ public class FightsAndQuestsTests
 			g.Click("ATTACK");
 			Assert.True(g.RunUntil(() => GameHarness.Screen == ScreenId.arena && ScreenBase.GetDialogWnd(119) != null));
 			Assert.Equal(0, g.Requests("fight/get_log/"));
+
+			g.Settle();
+			g.Click("OK");
+			SocialTests.Post(g, SystemInfo.deviceUniqueIdentifier, "dealer/buy_gold/", "shrooms", "10");
+			g.Click("ZOMBIE");
+			g.Click("Zombie");
+			Assert.True(PlayerLoop.Click("ATTACK"));
+			Assert.True(g.RunUntil(() => GameHarness.Screen == ScreenId.battlefield && GameHarness.Find("Skip") != null));
+			Assert.True(PlayerLoop.Click("Skip"));
+			Assert.True(g.RunUntil(() => GameHarness.Screen == ScreenId.battle_debriefing));
+			g.Settle();
+			g.Click("BACK");
+			Assert.Equal(ScreenId.arena, GameHarness.Screen);
+			Assert.True(GameHarness.Shows("Cost : ") && GameHarness.Find("1 ") != null);
+			Assert.Equal(0, Hero.dyh());
+			g.Click("ATTACK");
+			Assert.True(GameHarness.Shows("in order to eat "));
+			Assert.Equal(0, g.Requests("fight/eat_shroom/"));
+			g.Click("OK");
+			g.Click("BACK");
+			Assert.Equal(ScreenId.village, GameHarness.Screen);
 		}
 	}
 
+	// Another player attacks the hero: the board's news says whether the hero was beaten and what he lost; BACK after
+	// its Watch returns to the board.
 	// Attack (a zombie: one is always there to fight): the stand-in fights it out and the battlefield plays the log; Skip (pressed before the log is in) jumps
 	// to the debriefing, which shows what the fight brought, and the hero has it. Back in the arena the fight timer
 	// runs: attacking again eats a shroom first (fight/eat_shroom/), then the attack goes on.
@@ -91,6 +116,23 @@ public class FightsAndQuestsTests
 	{
 		using (GameHarness g = new GameHarness()) {
 			g.RegisterToVillage("battle@example.com", "Bea");
+			SocialTests.OtherHero(g, "gorak-device", "Gorak");
+			string fight = SocialTests.Post(g, "gorak-device", "fight/attack/", "id", Hero.m_UserID);
+			int lost = int.Parse(Regex.Match(fight, "\"award_gold\":(\\d+)").Groups[1].Value);
+			g.Server.Advance(7200);
+			g.Click("Inf.Board");
+			g.CloseNotices();
+			Assert.True(GameHarness.Shows(lost > 0 ? "Gorak and got beaten. You've lost " : "Gorak but bravely defended and won"));
+			Assert.Equal(lost > 0, GameHarness.Find(lost + " ") != null);
+			Assert.Null(GameHarness.Find("0 "));
+			Assert.True(PlayerLoop.Click("Watch"));
+			Assert.True(g.RunUntil(() => GameHarness.Screen == ScreenId.battlefield && GameHarness.Find("Skip") != null));
+			Assert.True(PlayerLoop.Click("Skip"));
+			Assert.True(g.RunUntil(() => GameHarness.Screen == ScreenId.battle_debriefing));
+			g.Settle();
+			g.Click("BACK");
+			Assert.Equal(ScreenId.inf_board, GameHarness.Screen);
+			g.Click("BACK");
 			To(g, "Arena", ScreenId.arena);
 			g.Click("ZOMBIE");
 			g.Click("Zombie");
@@ -101,14 +143,14 @@ public class FightsAndQuestsTests
 			Assert.True(PlayerLoop.Click("Skip"));
 			Assert.True(g.RunUntil(() => GameHarness.Screen == ScreenId.battle_debriefing));
 			g.Settle();
-			Assert.Equal(1, g.Requests("fight/attack/"));
+			Assert.Equal(2, g.Requests("fight/attack/"));
 			Match m = Regex.Match(BattleDebriefingScreen.Reward, @"(\d+) \[i:i_gold\] \[c:#dc66c2ff\](\d+) \[i:i_shroo\] \[c:#feb7b5ff\](\d+) XP");
 			Assert.True(m.Success, BattleDebriefingScreen.Reward);
 			Assert.Equal(gold + int.Parse(m.Groups[1].Value), Hero.GetGold());
 			Assert.Equal(exp + int.Parse(m.Groups[3].Value), Hero.GetExperience());
 			Assert.True(GameHarness.Shows("SUCCESS") || GameHarness.Shows("BAD LUCK"));
 
-			g.Click("Arena");
+			g.Click("BACK");
 			Assert.Equal(ScreenId.arena, GameHarness.Screen);
 			Assert.True(World.Instance.LoaderHandler.IsTimerRunning(TimerKind.fight_timer));
 			Assert.Null(GameHarness.Find("00:00"));
@@ -117,14 +159,14 @@ public class FightsAndQuestsTests
 			g.Click("ATTACK");
 			Assert.Equal(1, g.Requests("fight/eat_shroom/"));
 			Assert.Equal(shrooms - 1, Hero.dyh());
-			Assert.Equal(2, g.Requests("fight/attack/"));
+			Assert.Equal(3, g.Requests("fight/attack/"));
 		}
 	}
 
 	// The bartender pours his ale for shrooms. The stranger lists his quests (next, previous); one is started: the
 	// quest screen counts down, and while it runs the arena, guard duty and the ale are refused; Back passes the
 	// stranger; the quest can be cancelled. Skipped, the quest is fought at once on the quest battlefield, whose
-	// result window brings the hero back to the stranger.
+	// result window brings the hero back to the stranger, and BACK from him to the tavern.
 	[Fact]
 	public void TavernAleAndTheStrangersQuestsStartBlockCancelAndSkipToTheirBattle()
 	{
@@ -195,6 +237,8 @@ public class FightsAndQuestsTests
 			g.Click("OK");
 			Assert.Equal(ScreenId.suspicious_stranger, GameHarness.Screen);
 			Assert.Equal(1, g.Requests("tavern/skip_quest/"));
+			g.Click("BACK");
+			Assert.Equal(ScreenId.tavern, GameHarness.Screen);
 		}
 	}
 }

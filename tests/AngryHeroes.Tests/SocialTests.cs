@@ -228,13 +228,13 @@ public class SocialTests
 	}
 
 	// A hero played on another device of the stand-in (its device id): made with the game's requests. Returns the answer.
-	static string OtherHero(GameHarness g, string device, string name)
+	internal static string OtherHero(GameHarness g, string device, string name)
 	{
 		Post(g, device, "check_resources/");
 		return Post(g, device, "player/change_skin/", "name", name, "gender", "f", "race", "3", "head", "1", "body", "1");
 	}
 
-	static string Post(GameHarness g, string device, string path, params string[] fields)
+	internal static string Post(GameHarness g, string device, string path, params string[] fields)
 	{
 		Dictionary<string, string> form = new Dictionary<string, string> { { "device_ID", device }, { "hs", "" } };
 		for (int i = 0; i + 1 < fields.Length; i += 2) form[fields[i]] = fields[i + 1];
