@@ -36,12 +36,17 @@ public class BuildingsAndWorkTests
 	// window 93 says how much is missing, nothing is sent; too little shrooms: the same with the cave and the dealer
 	// offered); a paid upgrade goes through mansion/buy/, the stand-in takes the price and the room shows the next
 	// level; at the last level there is no Upgrade. The tower's own table (outside the 12..20 the tables are read for).
+	// The golden mine is refused below level 5; once an answer brings level 5 its window fetches the tables afresh
+	// (mansion/index/) and shows the mine's table and price.
 	[Fact]
 	public void MansionRoomsShowTheirLevelsAndUpgradeAtTheirPrice()
 	{
 		using (GameHarness g = new GameHarness()) {
 			g.RegisterToVillage("mansion@example.com", "Maud");
 			Open(g, "Mansion", ScreenId.mansion);
+			g.Click("Golden Mine");
+			Assert.True(GameHarness.Shows("Your level is too low for this building yet."));
+			ClickDialog(g, "OK");
 			Open(g, "Walls", ScreenId.Wall);
 			Assert.True(GameHarness.Shows("0 and increase your defence by"));
 			Assert.NotNull(GameHarness.Find("450"));
@@ -59,6 +64,7 @@ public class BuildingsAndWorkTests
 			NoMarkLeft();
 			Open(g, "BACK", ScreenId.mansion);
 
+			Assert.True(g.Server.SetLevel("mansion@example.com", 5));
 			Open(g, "Treasury", ScreenId.treasury);
 			Open(g, "Gold Treasury", ScreenId.gold_treasury);
 			Assert.True(GameHarness.Shows("doesn't save any"));
@@ -82,6 +88,18 @@ public class BuildingsAndWorkTests
 			Assert.True(GameHarness.Shows("1 more to upgrade"));
 			Assert.NotNull(GameHarness.Find("DEALER"));
 			Assert.Equal(0, Hero.GetBuildingLevel(BuildingType.shrooms_treasury));
+			Assert.Equal(2, g.Requests("mansion/buy/"));
+
+			ClickDialog(g, "BACK");
+			Open(g, "BACK", ScreenId.treasury);
+			Open(g, "BACK", ScreenId.mansion);
+			Open(g, "Golden Mine", ScreenId.golden_mine);
+			Assert.True(GameHarness.Shows("Your Golden Mine is now"));
+			Assert.NotNull(GameHarness.Find("500"));
+			NoMarkLeft();
+			g.Click("Upgrade");
+			Assert.True(GameHarness.Shows("300 more to upgrade Golden Mine."));
+			Assert.Equal(1, g.Requests("mansion/index/"));
 			Assert.Equal(2, g.Requests("mansion/buy/"));
 		}
 	}

@@ -58,6 +58,9 @@ internal partial class GoldMineScreen : ScreenBase {
       }
       m_UpdateWnd = new BuildingManager(this, Locale.GetText(ClientTextId.BTN_GOLDMINE));
       m_BackBtn.Rect = m_UpdateWnd.GetBackRect();
+      if (BuildingLevelTable.GetMaxLevel(BuildingType.golden_mine) == 0) {
+         ServerHandler.SendPacketWithHandler(new MansionRequest(), OnMansion);
+      }
    }
 
    public override IxtaFen.Canvas GetScreenCanvas() {
