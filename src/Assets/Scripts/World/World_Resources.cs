@@ -269,18 +269,18 @@ public partial class World : MonoBehaviour
             {
               string building = "";
               string icon = "";
-              if(aValue.ContainsKey("userbuilding"))
+              if(aValue != null && aValue.ContainsKey("userbuilding"))
               {
                 building = (string)aValue["userbuilding"];
               }
-              if(building == BuildingType.gold_treasury.ToString())
+              if(building == BuildingType.gold_treasury.ToString() || aValue == null)
               {
                 icon = "[i:i_gold]";
                 string expiredT1 = Locale.GetText(1309);
                 expiredT1 = expiredT1.Replace("&icon",icon);
                 Content1 = Content1.Replace("&param_tr_g",expiredT1);
               }
-              if(building == BuildingType.shrooms_treasury.ToString())
+              if(building == BuildingType.shrooms_treasury.ToString() || aValue == null)
               {
                 icon = "[i:i_shroo]";
                 string expiredT2 = Locale.GetText(1309);
