@@ -159,7 +159,7 @@ partial class GuildScreen : ScreenBase
             Tab = currTap.anp;
         }
 
-        if (m_Char.dxn() != 1)
+        if (m_Char.dxn() <= 0)
         {
             m_guildName = new IxtaFen.TextField();
             m_guildName.MaxLength = 15;

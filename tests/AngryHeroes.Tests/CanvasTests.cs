@@ -86,7 +86,7 @@ public class CanvasTests : LoopTest
 	// The game's markup is laid out into the parts it names. A chat line (ChatPanel): the time, the sender's name
 	// as a button and the message, one after another from the left of the line; a click on the name reports the
 	// sender's id. The notice layout (ServerHandler's): a picture of 17.6% x 61.3% of the content, centred between
-	// two flexible spaces in the left column of 30%, the text in the right column.
+	// two flexible spaces in the left column of 30%, the text in the right column, [pr:9] a space of 9 between its words.
 	[Fact]
 	public void MarkupIsLaidOutIntoItsParts()
 	{
@@ -96,7 +96,7 @@ public class CanvasTests : LoopTest
 		chat.AddMessage(ChatScreen.messages, "12:00", "Bob", 42, string.Empty, 0, "hello all", BattleSide.self, false, false, false);
 		NotOpponentCanvas notice = new NotOpponentCanvas();
 		notice.HTMLContent.HtmlText = "<h>\r\n<v width=30%;>\r\n<f>\r\n<i  width=17.6%; height=61.3%; scale=StretchToFill; src=ib_notice;>\r\n<f>\r\n</v>\r\n"
-			+ "<v width=70%;>\r\n<f>\r\n<t text=No opponent;> \r\n<f>\r\n</v>\r\n</h>";
+			+ "<v width=70%;>\r\n<f>\r\n<t text=No opponent[pr:9]now;> \r\n<f>\r\n</v>\r\n</h>";
 		Show(delegate { chat.Draw(); notice.Draw(); });
 
 		GuiRecord name = Drawn("Bob");
@@ -112,5 +112,6 @@ public class CanvasTests : LoopTest
 		MarkupTag picture = notice.HTMLContent.GetTegList().Find(t => t._tegType == LayoutElement.Image);
 		Near(new Rect(0f, area.height * (1f - 0.613f) / 2f, area.width * 0.176f, area.height * 0.613f), picture._rect);
 		Assert.True(Drawn("No opponent").Rect.x >= area.x + area.width * 0.3f);
+		Assert.Equal(Drawn("No opponent").Rect.xMax + 9f, Drawn("now").Rect.x);
 	}
 }

@@ -67,7 +67,8 @@ public class SocialTests
 
 	// A request to the player comes as the game's notice and is accepted there, which opens the friends' news; a
 	// request by a name nobody has is refused with the game's notice; by name it waits for the other player, by number
-	// a villager accepts at once; Reject on a profile takes a request back or ends a friendship.
+	// a villager accepts at once, his profile shows his skills under his race and his three things worn beside them; Reject
+	// on a profile takes a request back or ends a friendship.
 	[Fact]
 	public void FriendsAreAskedByNameOrNumberConfirmedAndDropped()
 	{
@@ -93,6 +94,13 @@ public class SocialTests
 			Assert.NotNull(GameHarness.Find("Bjorn (request sent)"));
 			AddFriend(g, "1");
 			Assert.NotNull(GameHarness.Find("Grimbold"));
+			ClickRow(g, "Grimbold");
+			Rect race = GameHarness.Find("Humans").Rect;
+			Rect skills = PlayerLoop.Records.First(r => r.Kind == "Box" && r.Style == "labelwinbackground").Rect;
+			Assert.Equal(new Vector2(race.x, race.yMax), skills.position);
+			Assert.True(skills.width > 0f && skills.height > 0f);
+			Assert.Equal(3, PlayerLoop.Records.Count(r => r.Kind == "DrawTexture" && r.Rect.x >= skills.xMax && r.Rect.width * r.Rect.height > 0f));
+			ClickDialog(g, "BACK");
 
 			ClickRow(g, "Bjorn (request sent)");
 			Assert.NotNull(GameHarness.Find("Profile"));
@@ -172,7 +180,8 @@ public class SocialTests
 	}
 
 	// A guild is founded at its price (dialog 157; a too short name is not taken), another hero joins it by its name,
-	// the members' list and the guild chat show both; a hero without the shrooms is refused; war and requests tabs open.
+	// the members' list and the guild chat show both; a hero without the shrooms is refused; war and requests tabs open;
+	// the founder of a second guild, back on the guild screen, sees his guild.
 	[Fact]
 	public void GuildIsFoundedJoinedAndTalkedIn()
 	{
@@ -214,6 +223,15 @@ public class SocialTests
 			g.Click("Guild");
 			NameGuild(g, "Owls");
 			Assert.NotNull(GameHarness.Find("Not enough Mushes"));
+
+			g.Restart();
+			g.RegisterToVillage("owen@example.com", "Owen");
+			g.Click("Guild");
+			NameGuild(g, "Owls");
+			g.Click("BACK");
+			g.Click("Guild");
+			Assert.Null(GameHarness.Find("Name your new guild. It costs "));
+			Assert.NotNull(GameHarness.Find("Owen"));
 		}
 	}
 

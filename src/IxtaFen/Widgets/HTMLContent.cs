@@ -11,17 +11,17 @@ namespace IxtaFen
 	/// Groups: &lt;h&gt;..&lt;/h&gt; (side by side), &lt;v&gt;..&lt;/v&gt; (one under another), &lt;s&gt;..&lt;/s&gt; (a scrolled column);
 	/// attributes style=, name=, width=N% / height=N% (of the whole content rect), expwidth/expheight=true.
 	/// Items: &lt;t font=..;color=#rrggbbaa;text=..&gt; text, &lt;i src=..;width=..%;height=..%;scale=..&gt; picture,
-	/// &lt;e eid=N;..&gt; an element handed in through HTMLElements, &lt;b style=..;parametr=..;icon=..;width/height&gt; a button
+	/// &lt;e eid=N;..&gt; an element handed in through HTMLElements (no width/height: the room left), &lt;b style=..;parametr=..;icon=..;width/height&gt; a button
 	/// (a click calls BtnClikEvent with the parametr as sender), &lt;f&gt; flexible space, &lt;p space=N|N%&gt; fixed space,
 	/// &lt;l&gt; &lt;c&gt; &lt;r&gt; alignment of the texts that follow.
-	/// In texts: [loc:N] text of the locale, [n:] a new line, [c:#rrggbbaa|name] colour, [i:icon] / [t:texture] picture, [f:font] font,
+	/// In texts: [loc:N] text of the locale, [n:] a new line, [pr:N] a space of N, [c:#rrggbbaa|name] colour, [i:icon] / [t:texture] picture, [f:font] font,
 	/// [bc:style&amp;p:parametr&amp;t:text] a text button. &amp;key; is replaced from ParamTable (a key "#x" replaces x itself).
 	/// Rects of the tags (GetTegList) are relative to the content's screen rect.
 	/// </summary>
 	[ElementAttribute]
 	public class HTMLContent : ElementBase
 	{
-		private static readonly Regex InlineRegex = new Regex(@"\[(loc|bc|c|i|t|f|n):([^\]]*)\]");
+		private static readonly Regex InlineRegex = new Regex(@"\[(loc|bc|c|i|t|f|n|pr):([^\]]*)\]");
 		private string elementName = "HTMLContent";
 		public string _htmlText = string.Empty;
 		private Dictionary<string, string> paramTable;
@@ -368,6 +368,9 @@ namespace IxtaFen
 					case "n":
 						tokens.Add(null);
 						break;
+					case "pr":
+						tokens.Add(new MarkupTag(style) { _tegType = LayoutElement.Probel, _rect = new Rect(0f, 0f, float.Parse(value), 0f) });
+						break;
 					case "c":
 						style = new GUIStyle(style);
 						style.normal.textColor = ParseColor(value);
@@ -495,6 +498,7 @@ namespace IxtaFen
 			switch (tag._tegType)
 			{
 				case LayoutElement.FlexibleSpace:
+				case LayoutElement.ElementBase:
 					return -1f;
 				case LayoutElement.Space:
 					float space = Percent(tag._text, horizontal ? area.width : area.height);
@@ -534,7 +538,7 @@ namespace IxtaFen
 				return true;
 			foreach (MarkupTag child in group._tegs)
 			{
-				if (child._tegType == LayoutElement.FlexibleSpace && group._tegType != LayoutElement.BeginHorizontal)
+				if ((child._tegType == LayoutElement.FlexibleSpace && group._tegType != LayoutElement.BeginHorizontal) || (child._tegType == LayoutElement.ElementBase && string.IsNullOrEmpty(child.heightGroup)))
 					return true;
 				if (IsGroup(child) && StretchesVertically(child))
 					return true;

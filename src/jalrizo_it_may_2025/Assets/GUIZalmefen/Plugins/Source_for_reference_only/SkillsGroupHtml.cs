@@ -202,6 +202,7 @@ namespace IxtaFen
     {
       content_ = new HTMLContent();
       content_.UseAlphaInLayout = true;
+      content_.LayoutMode = ElementLayoutMode.Absolute;
       content_.OnRecalcContent = ClickEventDelegat;
       
       HandleClick = false;
