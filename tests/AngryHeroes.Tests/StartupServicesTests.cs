@@ -10,7 +10,7 @@ public class StartupServicesTests
 
 	// The start fetches the bundle list and the packs the server links (get_last_bundle_version/, check_resources/,
 	// packs/), keeps the packs and unpacks their bundles in the cache; a later start on the same device takes them from
-	// there and fetches none again. No error is reported twice.
+	// there and fetches none again; a bundle missing from the cache has the packs fetched again. No error is reported twice.
 	[Fact]
 	public void PacksAreFetchedUnpackedAndKeptInTheCache()
 	{
@@ -44,6 +44,12 @@ public class StartupServicesTests
 			Assert.Equal(ScreenId.village, GameHarness.Screen);
 			Assert.Contains("check_resources/", g.Server.Requests);
 			Assert.DoesNotContain(g.Server.Requests, p => p.StartsWith("packs/"));
+
+			File.Delete(cache + "/vlg_tavern.u3d");
+			g.Restart(true);
+			g.SignIn("packs@example.com", "secret1");
+			Assert.Equal(ScreenId.village, GameHarness.Screen);
+			Assert.True(File.Exists(cache + "/vlg_tavern.u3d"));
 		}
 	}
 

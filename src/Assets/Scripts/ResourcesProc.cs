@@ -204,6 +204,7 @@ public class ResourcesProc : MonoBehaviour
 						{
 							UnityEngine.Debug.LogError("file not found" + array[0]);
 						}
+						last_up_time = string.Empty;
 						return false;
 					}
 				}

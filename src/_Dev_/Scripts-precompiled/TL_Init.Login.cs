@@ -90,7 +90,10 @@ internal partial class LoginScreen
 		if (e is ScreenLaunchEventArgs)
 		{
 			launchArgs = (ScreenLaunchEventArgs)e;
-			if (sender is string && (string)sender == ResourcesProc.ReadLastUpdateTime())
+			ProgressBarRecord cache = new ProgressBarRecord();
+			cache.ProgressBar = progressBar;
+			World.Instance.gxy("CheckAllResources", new ResourceCallback(null, cache));
+			if (sender is string && (string)sender == cache.Caption)
 			{
 				launchArgs.m_links.Clear();
 			}
