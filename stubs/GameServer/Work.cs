@@ -557,7 +557,7 @@ namespace GameServerStandIn
 		// A fight with the hero of that id (or a zombie): refused while busy or waiting for the next fight, with
 		// too little health, against a hero too weak or too strong, or fought within the hour; the landscape
 		// may let the defender avoid it. The winner takes a share of the loser's gold (his treasury keeps some,
-		// the attacker's road adds to it); the defender hears of it at his next look.
+		// the attacker's road adds to it); the defender hears of it at his next look, the attacker of his victory.
 		object Attack(Req r)
 		{
 			User u = r.U;
@@ -636,7 +636,7 @@ namespace GameServerStandIn
 			log["award_gold"] = gain;
 			log["award_shrooms"] = 0;
 			log["award_experience"] = exp;
-			Notify(u, won ? 1 : 2, false, "fight_log_id", log["id"], "name", o.Name, "opponent_id", o.Id, "money1", gain, "experience", exp);
+			Notify(u, won ? 1 : 2, won, "fight_log_id", log["id"], "name", o.Name, "opponent_id", o.Id, "money1", gain, "experience", exp);
 			Notify(o, won ? 3 : 4, true, "fight_log_id", log["id"], "name", u.Name, "opponent_id", u.Id, "loose_money", loot);
 			AddExp(u, exp);
 			return D("current_user", CurrentUser(u), "fight_log", log);

@@ -138,14 +138,24 @@ public class AccountTests
 		}
 	}
 
-	// Guards for an hour's worth and brags with the notice's Brag button.
-	static void GuardAndBrag(GameHarness g)
+	// An hour on (the elf Vic has his health back), the hero finds Vic by name in the arena and beats him (an orc
+	// does); back in the village (Back passes the arena before the fight) the victory's notice comes, and the hero
+	// brags with its Brag button.
+	static void WinAndBrag(GameHarness g)
 	{
-		g.Click("Guard");
-		g.Click("GO GUARDING");
-		g.Server.Advance(8 * 3600 + 60);
+		g.Server.Advance(3600);
+		while (GameHarness.Find("Arena").Rect.x > Screen.width) g.Click("ButtonArrowR1");
+		g.Click("Arena");
+		g.Click("BY NAME");
+		g.Click("TextFieldHero");
+		g.Type("Vic");
+		g.Click("SEARCH");
+		g.Click("ATTACK");
+		Assert.True(g.RunUntil(() => GameHarness.Screen == ScreenId.battle_debriefing));
+		g.Settle();
+		g.Click("Arena");
 		g.Click("BACK");
-		g.Click("Guard");
+		g.Click("BACK");
 		Assert.True(g.RunUntil(() => GameHarness.Find("Brag") != null));
 		g.Click("Brag");
 		g.Click("Ok");
@@ -158,21 +168,22 @@ public class AccountTests
 	public void BragSignsInWithFacebookAndASecondHeroIsCompared()
 	{
 		using (GameHarness g = new GameHarness()) {
+			g.RegisterToVillage("vic@example.com", "Vic");
+			g.Restart();
 			Facebook.SignIn(null, null, null);
-			g.RegisterToVillage("fay@example.com", "Fay");
-			GuardAndBrag(g);
+			g.RegisterToVillage("fay@example.com", "Fay", "Orcs");
+			WinAndBrag(g);
 			Assert.Equal(0, g.Requests("player/facebook_login/"));
 			Assert.Empty(Facebook.Posts);
 
 			Facebook.SignIn("fb100", "Fay F", "token100");
-			g.Server.Advance(24 * 3600);
-			GuardAndBrag(g);
+			WinAndBrag(g);
 			Assert.Equal(1, g.Requests("player/facebook_login/"));
-			Assert.Single(Facebook.Posts);
+			Assert.Matches(@"^Fay has just defeated Vic, and looted \d+ Gold!$", Assert.Single(Facebook.Posts));
 
 			g.Restart();
-			g.RegisterToVillage("gus@example.com", "Gus");
-			GuardAndBrag(g);
+			g.RegisterToVillage("gus@example.com", "Gus", "Orcs");
+			WinAndBrag(g);
 			Assert.True(g.RunUntil(() => GameHarness.Screen == ScreenId.facebook_synch));
 			g.Settle();
 			Assert.NotNull(GameHarness.Find("Gus"));

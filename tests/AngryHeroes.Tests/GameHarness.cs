@@ -143,9 +143,9 @@ public sealed class GameHarness : IDisposable
 		Settle();
 	}
 
-	// A new player registers with that mail, makes a female elf hero of that name and reaches the village
+	// A new player registers with that mail, makes a female hero of that name and race (elf) and reaches the village
 	// (the start's notices closed).
-	public void RegisterToVillage(string mail = "hero@example.com", string name = "Mira")
+	public void RegisterToVillage(string mail = "hero@example.com", string name = "Mira", string race = "Elves")
 	{
 		Click("TextFieldHero");
 		Type(mail);
@@ -155,7 +155,7 @@ public sealed class GameHarness : IDisposable
 		RunUntil(() => Find("Female") != null);
 		CloseNotices();
 		Click("Female");
-		Click("Elves");
+		Click(race);
 		Click("TextFieldHero");
 		Type(name);
 		Click("Next");

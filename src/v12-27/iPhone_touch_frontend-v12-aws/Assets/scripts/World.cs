@@ -94,6 +94,12 @@ public partial class World : MonoBehaviour
 			value = (string)eh.Fields["user_name"];
 		}
 		eh2.HtmlParams.Add("name", value);
+		if (eh.Request == NotificationCode.FIGHT_USER_WON)
+		{
+			eh2.WindowId = 125;
+			eh2.HtmlParams.Add("reward", NewsBoardScreen.GetReward(eh.Request, eh.Fields));
+			eh2.BragText = Locale.GetText(ClientTextId.LBL_BRAG_ARENA).Replace("&user", Player.dwj()).Replace("&opponent", value).Replace("&reward", eh.Fields["money1"] + " " + Locale.GetText(ClientTextId.LBL_GOLD));
+		}
 
 		if (Player.inTutorial)
 		{
