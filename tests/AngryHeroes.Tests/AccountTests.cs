@@ -156,8 +156,8 @@ public class AccountTests
 	}
 
 	// An hour on (the elf Vic has his health back), the hero finds Vic by name in the arena and beats him (an orc
-	// does); back in the village (Back passes the arena before the fight) the victory's notice comes, and the hero
-	// brags with its Brag button.
+	// does); back in the village (the results go back to the arena) the victory's notice comes, and the hero brags
+	// with its Brag button.
 	static void WinAndBrag(GameHarness g)
 	{
 		g.Server.Advance(3600);
@@ -171,7 +171,6 @@ public class AccountTests
 		Assert.True(g.RunUntil(() => GameHarness.Screen == ScreenId.battle_debriefing));
 		g.Settle();
 		g.Click("Arena");
-		g.Click("BACK");
 		g.Click("BACK");
 		Assert.True(g.RunUntil(() => GameHarness.Find("Brag") != null));
 		g.Click("Brag");
