@@ -20,6 +20,15 @@ public class FightsAndQuestsTests
 		Assert.Equal(screen, GameHarness.Screen);
 	}
 
+	// The battlefield plays the fight; Skip (pressed before the log is in) jumps to the results.
+	static void SkipToResults(GameHarness g)
+	{
+		Assert.True(g.RunUntil(() => GameHarness.Screen == ScreenId.battlefield && GameHarness.Find("Skip") != null));
+		Assert.True(PlayerLoop.Click("Skip"));
+		Assert.True(g.RunUntil(() => GameHarness.Screen == ScreenId.battle_debriefing));
+		g.Settle();
+	}
+
 	// The opponent the arena shows (empty when none).
 	static string Opponent
 	{
@@ -89,10 +98,7 @@ public class FightsAndQuestsTests
 			g.Click("ZOMBIE");
 			g.Click("Zombie");
 			Assert.True(PlayerLoop.Click("ATTACK"));
-			Assert.True(g.RunUntil(() => GameHarness.Screen == ScreenId.battlefield && GameHarness.Find("Skip") != null));
-			Assert.True(PlayerLoop.Click("Skip"));
-			Assert.True(g.RunUntil(() => GameHarness.Screen == ScreenId.battle_debriefing));
-			g.Settle();
+			SkipToResults(g);
 			g.Click("BACK");
 			Assert.Equal(ScreenId.arena, GameHarness.Screen);
 			Assert.True(GameHarness.Shows("Cost : ") && GameHarness.Find("1 ") != null);
@@ -126,10 +132,7 @@ public class FightsAndQuestsTests
 			Assert.Equal(lost > 0, GameHarness.Find(lost + " ") != null);
 			Assert.Null(GameHarness.Find("0 "));
 			Assert.True(PlayerLoop.Click("Watch"));
-			Assert.True(g.RunUntil(() => GameHarness.Screen == ScreenId.battlefield && GameHarness.Find("Skip") != null));
-			Assert.True(PlayerLoop.Click("Skip"));
-			Assert.True(g.RunUntil(() => GameHarness.Screen == ScreenId.battle_debriefing));
-			g.Settle();
+			SkipToResults(g);
 			g.Click("BACK");
 			Assert.Equal(ScreenId.inf_board, GameHarness.Screen);
 			g.Click("BACK");
@@ -139,10 +142,7 @@ public class FightsAndQuestsTests
 			Assert.Equal("Zombie", Opponent);
 			int gold = Hero.GetGold(), exp = Hero.GetExperience();
 			Assert.True(PlayerLoop.Click("ATTACK"));
-			Assert.True(g.RunUntil(() => GameHarness.Screen == ScreenId.battlefield && GameHarness.Find("Skip") != null));
-			Assert.True(PlayerLoop.Click("Skip"));
-			Assert.True(g.RunUntil(() => GameHarness.Screen == ScreenId.battle_debriefing));
-			g.Settle();
+			SkipToResults(g);
 			Assert.Equal(2, g.Requests("fight/attack/"));
 			Match m = Regex.Match(BattleDebriefingScreen.Reward, @"(\d+) \[i:i_gold\] \[c:#dc66c2ff\](\d+) \[i:i_shroo\] \[c:#feb7b5ff\](\d+) XP");
 			Assert.True(m.Success, BattleDebriefingScreen.Reward);
