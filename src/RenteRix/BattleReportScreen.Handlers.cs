@@ -14,6 +14,9 @@ internal partial class BattleReportScreen
 	/// <summary>Skip was pressed before the fight log came: the result shows as soon as it is in.</summary>
 	private bool skipped;
 
+	/// <summary>The fight is watched again from its log (the info board's Watch): its result is the player's side's, with no reward.</summary>
+	private bool replay;
+
 	internal override void Show(bool bShow)
 	{
 	}

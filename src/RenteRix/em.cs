@@ -89,7 +89,7 @@ partial class BattleReportScreen : ScreenBase
             {
                 new_FightLogRow = null;
 
-                BattleLogReader log = useLocalLog ? new BattleLogReader(battleLogTable, false, true) : new BattleLogReader(battleLogTable);
+                BattleLogReader log = useLocalLog ? new BattleLogReader(battleLogTable, false, true) : new BattleLogReader(battleLogTable, replay, !replay);
 
                 new_FightLogRow = log.GetBattleLog();
 
@@ -193,6 +193,7 @@ partial class BattleReportScreen : ScreenBase
                     {
 
                         _continue = battleData.IsPending;
+                        replay = battleData.Request is PacketGetFightLog;
                   
                         ServerHandler.SendPacketWithHandler(battleData.Request, new System.EventHandler(OnResultRecieved));
                     }

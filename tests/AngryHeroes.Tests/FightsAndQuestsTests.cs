@@ -112,8 +112,8 @@ public class FightsAndQuestsTests
 		}
 	}
 
-	// Another player attacks the hero: the board's news says whether the hero was beaten and what he lost; BACK after
-	// its Watch returns to the board.
+	// Another player attacks the hero: the board's news says whether the hero was beaten and what he lost; its Watch
+	// ends on the hero's own result (BAD LUCK when beaten) with no reward, and BACK returns to the board.
 	// Attack (a zombie: one is always there to fight): the stand-in fights it out and the battlefield plays the log; Skip (pressed before the log is in) jumps
 	// to the debriefing, which shows what the fight brought, and the hero has it. Back in the arena the fight timer
 	// runs: attacking again eats a shroom first (fight/eat_shroom/), then the attack goes on.
@@ -133,6 +133,8 @@ public class FightsAndQuestsTests
 			Assert.Null(GameHarness.Find("0 "));
 			Assert.True(PlayerLoop.Click("Watch"));
 			SkipToResults(g);
+			Assert.True(GameHarness.Shows(lost > 0 ? "BAD LUCK" : "SUCCESS"));
+			Assert.DoesNotContain("XP", BattleDebriefingScreen.Reward);
 			g.Click("BACK");
 			Assert.Equal(ScreenId.inf_board, GameHarness.Screen);
 			g.Click("BACK");

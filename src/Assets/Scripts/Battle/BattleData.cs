@@ -44,7 +44,8 @@ internal class BattleLogReader
 	{
 	}
 
-	// replay: the fight is watched again (no rewards are handed out); own: the hero is this client's player.
+	// replay: the fight is watched again (no rewards are handed out); own: the hero is this client's player, else the
+	// log's "user" (the attacker), and the result is that of the player's side (the defender's when he is not the attacker).
 	internal BattleLogReader(Dictionary<string, object> tbl, bool replay, bool own)
 	{
 		log = new BattleLog();
@@ -56,7 +57,7 @@ internal class BattleLogReader
 		log.FightLogID = GetInt(tbl, "id");
 		log.Hero_info = own && World.Instance != null ? World.Instance.Player : ReadHero(tbl, "user", "user_items", BattleSide.self);
 		log.Opponent_info = ReadHero(tbl, "opponent", "opponent_items", BattleSide.opponent);
-		log.HeroWon = tbl.ContainsKey("winner") && (string)tbl["winner"] == "user";
+		log.HeroWon = tbl.ContainsKey("winner") && (string)tbl["winner"] == (own || log.Hero_info.m_UserID == World.Instance.Player.m_UserID ? "user" : "opponent");
 		log.Gold = GetInt(tbl, "award_gold");
 		log.Shrooms = GetInt(tbl, "award_shrooms");
 		log.Experience = GetInt(tbl, "award_experience");
