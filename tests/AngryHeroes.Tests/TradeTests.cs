@@ -34,7 +34,9 @@ public class TradeTests
 
 	// The merchant's shelves come from shop/items/ by category; dragging a thing to the bag buys it and dragging it back
 	// calls the purchase off, with the money changing on the client only; leaving asks (window 83) and Yes sends
-	// shop/buy/, whose answer is what the hero has afterwards; a later visit sells a thing back (shop/sale/).
+	// shop/buy/, whose answer is what the hero has afterwards; a later visit sells a thing back (shop/sale/). A thing
+	// dragged from the shelf onto the hero is drawn in its place and bought worn, which a later start finds; dragged
+	// from its place into the bag, it is sent there on leaving.
 	[Fact]
 	public void MerchantBuysAndSellsByDraggingAndSettlesOnLeaving()
 	{
@@ -73,13 +75,33 @@ public class TradeTests
 			Assert.Equal(1, g.Requests("shop/sale/"));
 			Assert.Equal(187, Hero.GetGold());
 			Assert.DoesNotContain(Hero.GetItems(ItemFilter.all), it => it.efc == "helmet_1");
+
+			ToMerchant(g);
+			g.Drag(GameHarness.Find("icon_weapon_1"), GameHarness.Find("ButtonInventoryItemEmpty"));
+			Assert.Equal(137, Hero.GetGold());
+			Assert.Contains(PlayerLoop.Records, r => r.Style == "ButtonInventoryItemEmpty" && r.Texture == "icon_weapon_1");
+			g.Click("BACK");
+			g.Click("YES");
+			Assert.Equal(2, g.Requests("shop/buy/"));
+			g.Restart();
+			g.SignIn("trade@example.com", "secret1");
+			g.CloseNotices();
+			Assert.Equal(137, Hero.GetGold());
+			Assert.Equal("weapon_1", Hero.GetItem(3, ItemLocation.equip, HolderFilter.bag_holders).efc);
+
+			ToMerchant(g);
+			g.Drag(PlayerLoop.Records.Single(r => r.Style == "ButtonInventoryItemEmpty" && r.Texture == "icon_weapon_1"), BagSlot(0));
+			g.Click("BACK");
+			Assert.Equal(3, g.Requests("shop/buy/"));
+			Assert.Null(Hero.GetItem(3, ItemLocation.equip, HolderFilter.bag_holders));
+			Assert.Equal("weapon_1", Hero.GetItem(0, ItemLocation.bag, HolderFilter.bag_holders).efc);
 		}
 	}
 
 	// No on leaving (window 83) takes the visit's purchases back and sends nothing; a thing dearer than the hero's gold is
 	// refused with the merchant's notice; a drop on a taken place of a full bag opens window 48 and buys nothing; New Items (shop/regenerate/) refills the shelves for its price in shrooms; a boost
 	// dropped on the hero is bought and used at once (shop/buy_and_use/) once the player says so, the visit's purchases
-	// settled first (window 83, shop/buy/), so that leaving afterwards keeps them.
+	// settled first (window 83 with the boost's line, shop/buy/), so that leaving afterwards keeps them.
 	[Fact]
 	public void MerchantRollsBackRefusesAFullBagAndRenewsItsGoods()
 	{
@@ -128,6 +150,7 @@ public class TradeTests
 			Assert.True(GameHarness.Shows("Do you want to use"));
 			g.Click("OK");
 			Assert.NotNull(GameHarness.Find("you're  about to buy:"));
+			Assert.True(GameHarness.Shows("The boost works on your hero at once."));
 			g.Click("YES");
 			Assert.Equal(1, g.Requests("shop/buy/"));
 			Assert.Equal(1, g.Requests("shop/buy_and_use/"));

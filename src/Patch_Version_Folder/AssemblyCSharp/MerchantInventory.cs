@@ -227,7 +227,7 @@ internal partial class MerchantInventory
 
     internal string BuildWindowXml(float wnd_height_general, out int wnd_height, bool boost)
     {
-        string format = "<v>\r\n                <f>\r\n            &block1\r\n            &block2\r\n            &trade\r\n                <f>\r\n            </v>";
+        string format = "<v>\r\n                <f>\r\n            &block0\r\n            &block1\r\n            &block2\r\n            &trade\r\n                <f>\r\n            </v>";
         float num = wnd_height_general / (boost ? 70f : 60f);
         if (((this.boughtItems.Count > 0) || (this.boughtConsumables.Count > 0)) && (this.soldItems.Count > 0))
         {

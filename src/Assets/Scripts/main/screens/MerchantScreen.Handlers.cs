@@ -94,7 +94,7 @@ partial class MerchantScreen
 		}
 	}
 
-	/// <summary>The screen shows the shelf of the category, the bag and the hero's money as they are now.</summary>
+	/// <summary>The screen shows the shelf of the category, the bag, the things worn and the hero's money as they are now.</summary>
 	private void UpdateView(bool reload)
 	{
 		if (reload)
@@ -103,6 +103,10 @@ partial class MerchantScreen
 		}
 		ShowMerchantItems(itemCategory);
 		RefreshBag();
+		for (int i = 1; i <= 6; i++)
+		{
+			equipPanel.HandleHolderChanged((ItemKind)i);
+		}
 		UpdateMoney();
 	}
 
@@ -227,14 +231,14 @@ partial class MerchantScreen
 
 	private void OnEquipSlotClick(object sender, EventArgs e)
 	{
-		int idx = equipPanel.SelectedIndex();
+		int idx = (int)sender;
 		SelectSlot(ItemLocation.equip, idx);
 		PickUp(ItemLocation.equip, idx, equipPanel.GetSelectedSlotRect());
 	}
 
 	private void OnEquipSlotDoubleClick(object sender, EventArgs e)
 	{
-		int idx = equipPanel.SelectedIndex();
+		int idx = (int)sender;
 		if (PickUp(ItemLocation.equip, idx, equipPanel.GetSelectedSlotRect()))
 		{
 			int slot;

@@ -582,6 +582,7 @@ partial class MerchantScreen : ScreenBase
             }
             if (src == ItemLocation.merchant)
             {
+                this.AddToPlayer(itemData);
                 if (itemData.FromMerchant)
                 {
                     m_Char.SetGold(m_Char.GetGold() - itemData.BuyCost[0]);
