@@ -135,7 +135,8 @@ public class AccountTests
 	// A new hero's tutorial asks for its steps (the "tutorial" object); with none to be had it ends, and the server is
 	// told (player/end_tutorial/): the hero is no longer in the tutorial, so every screen has its Help button, which
 	// shows that screen's help; More help opens the topics' window over it, whose topic buttons (in its scroll area) close it
-	// and open the topic's help in its place.
+	// and open the topic's help in its place. The Help button has its picture's size (from the packs this first run
+	// fetched) on the hero's, the tavern's, the merchant's and the guard's screens.
 	[Fact]
 	public void TutorialWithoutStepsEndsAndHelpOpens()
 	{
@@ -143,7 +144,17 @@ public class AccountTests
 			g.RegisterToVillage("tim@example.com", "Tim");
 			Assert.Equal(1, g.Requests("player/end_tutorial/"));
 			Assert.False(World.Instance.Player.inTutorial);
+			foreach (string building in new[] { "Hero", "Tavern", "Merchant" }) {
+				while (GameHarness.Find(building).Rect.x > Screen.width) g.Click("ButtonArrowR1");
+				g.Click(building);
+				Assert.Equal(new Vector2(64f, 64f), GameHarness.Find("ButtonHelp").Rect.size);
+				g.Click("ButtonHelp");
+				Assert.NotNull(GameHarness.Find("Help/Faq"));
+				g.Click("OK");
+				g.Click("BACK");
+			}
 			g.Click("Guard");
+			Assert.Equal(new Vector2(64f, 64f), GameHarness.Find("ButtonHelp").Rect.size);
 			g.Click("ButtonHelp");
 			Assert.NotNull(GameHarness.Find("Help/Faq"));
 			Assert.NotNull(GameHarness.Find("LBL_HELP_12"));

@@ -126,8 +126,12 @@ internal partial class LoginScreen
 		World.Instance.StartResourceLoad(bundle);
 	}
 
+	/// <summary>The packs are in the cache: the loads that found nothing there are let go and the start's skin is built
+	/// afresh from it, so its pictures from the packs (the Help button's) reach their styles.</summary>
 	private void OnPacksLoaded(object sender, EventArgs e)
 	{
+		World.listenersByName.Clear();
+		StyleSkinManager.ResetDefaultSkin();
 		bundle.bgs = OnBundlesLoaded;
 		resourcesProc = new GameObject("ResourcesProc").AddComponent<ResourcesProc>();
 		resourcesProc.InitBundles(bundle);
