@@ -82,12 +82,15 @@ internal partial class TapScreenTutorialAction : TBaseAction
                         UnityEngine.Debug.LogError((object)(" 1 TARGET ----- " + et.m_GUIArrowTarget + " " + (this.targetElement == null).ToString()));
                     }
 
-                    arrowRect = this.targetElement.ScreenRect;
-                    bool isScaled = !(World.gxx() == ScaleMode2.none);
-                    if (isScaled && et.UseCorrection)
+                    if (this.targetElement != null)
                     {
-                        arrowRect.x -= World.BaseWindowRect.x;
-                        arrowRect.y -= World.BaseWindowRect.y;
+                        arrowRect = this.targetElement.ScreenRect;
+                        bool isScaled = !(World.gxx() == ScaleMode2.none);
+                        if (isScaled && et.UseCorrection)
+                        {
+                            arrowRect.x -= World.BaseWindowRect.x;
+                            arrowRect.y -= World.BaseWindowRect.y;
+                        }
                     }
 
                     break;
