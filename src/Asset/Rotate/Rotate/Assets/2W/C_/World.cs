@@ -290,14 +290,15 @@ public partial class World : MonoBehaviour
 									ErrorReportException.SentFormattedMSG("obj==null : " + query.assetBundle.mainAsset.name, StackTraceUtility.ExtractStackTrace());
 								}
 
-								ResourceCache.CacheObject(objLoad, obj.IsRequested);
+								if (objLoad != null)
+									ResourceCache.CacheObject(objLoad, obj.IsRequested);
 								query.assetBundle.Unload(false);
 
 								if (obj.Category != null && obj.Category.Callback != null)
 								{
 									obj.Category.Callback(objLoad, obj.Category);
 								}
-								if (listenersByName.ContainsKey(objLoad.name.ToLower()))
+								if (objLoad != null && listenersByName.ContainsKey(objLoad.name.ToLower()))
 								{
 									List<ResourceEntry> listMerged = listenersByName[objLoad.name.ToLower()];
 									for (int i = 0; i < listMerged.Count; ++i)
@@ -376,7 +377,7 @@ public partial class World : MonoBehaviour
 				int iTries=3;
 				bool bBadEnded=false;
 
-				while(loadArch.loadState!=LoadState2.loaded)
+				while(loadArch.loadState!=LoadState2.loaded && !bBadEnded)
 				{
 					StartCoroutine("LoadByLink", loadArch);
 
@@ -396,6 +397,7 @@ public partial class World : MonoBehaviour
 
 					case LoadState2.save_error:
 						iTries=-1;
+						bBadEnded=true;
 						ShowExitDialog();
 						break;
 
@@ -493,7 +495,7 @@ public partial class World : MonoBehaviour
 			fTimeLeft = fTimeLeft - Time.deltaTime;
 			float fCurrentX = transition.m_ScrollGroup.ScrollPosition.x + transition.m_Size.x * Time.deltaTime / transition.m_Time;
 			transition.m_ScrollGroup.ScrollPosition = new Vector2(fCurrentX, transition.m_ScrollGroup.ScrollPosition.y);
-			yield return new WaitForSeconds(0.1f);
+			yield return null;
 		}
 
 		transition.m_ScrollGroup.ScrollPosition = new Vector2(fTargetX, transition.m_ScrollGroup.ScrollPosition.y);
