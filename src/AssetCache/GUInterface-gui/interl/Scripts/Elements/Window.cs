@@ -163,6 +163,8 @@ namespace IxtaFen
 			if(eventLock && Event.current.type != EventType.Repaint) return; //se em modo editor, o método foi forçado a rodar e information demasiada eh geradad!
 			
 			Rect drawRect = GetNewRectInCanvas();
+			if (windowFunction == null)
+				windowFunction = WindowFunctionWrapper;
 			
 			GUI.Window(windowID, drawRect, windowFunction, Content, Style);
 			DrawFinalize();
@@ -404,6 +406,7 @@ namespace IxtaFen
 		public void Close()
 		{
 			isModal = false;
+			this.IsVisible = false;
 		}
 		
 		public override void Delete ()
