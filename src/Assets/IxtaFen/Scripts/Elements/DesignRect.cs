@@ -74,7 +74,7 @@ namespace IxtaFen
 
 			if(mchildCanvas!=null)
 			{
-				if(count < 5)
+				if(count < 5 || mchildCanvas.Rect != ScreenRect)
 				{
 					count++;
 
