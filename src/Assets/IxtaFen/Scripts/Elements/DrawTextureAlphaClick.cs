@@ -151,8 +151,7 @@ namespace IxtaFen
 				{
 					if(Texture != null && ScreenRect.Contains(Event.current.mousePosition))
 					{
-						Color p = Texture.GetPixel((int)Event.current.mousePosition.x - (int)ScreenRect.x, (int)ScreenRect.height - 
-						                              ((int)Event.current.mousePosition.y - (int)ScreenRect.y));
+						Color p = GetPixelAt(Event.current.mousePosition);
 
 						if(p.a > 0.01f)
 						{
@@ -196,6 +195,33 @@ namespace IxtaFen
 		public override ElementBase GetNewInstance()
 		{
 			return new DrawTextureAlphaClick();
+		}
+
+		private Color GetPixelAt(Vector2 pos)
+		{
+			Rect r = ScreenRect;
+			float aspect = imgAspect > 0.0f ? imgAspect : (float)Texture.width / Texture.height;
+			if(scaleMode != ScaleMode.StretchToFill && r.height > 0.0f)
+			{
+				bool wider = (r.width / r.height) > aspect;
+				if(wider == (scaleMode == ScaleMode.ScaleToFit))
+				{
+					float w = r.height * aspect;
+					r = new Rect(r.x + (r.width - w) * 0.5f, r.y, w, r.height);
+				}
+				else
+				{
+					float h = r.width / aspect;
+					r = new Rect(r.x, r.y + (r.height - h) * 0.5f, r.width, h);
+				}
+			}
+			float u = (pos.x - r.x) / r.width;
+			float v = 1.0f - (pos.y - r.y) / r.height;
+			if(u < 0.0f || u > 1.0f || v < 0.0f || v > 1.0f)
+			{
+				return Color.clear;
+			}
+			return Texture.GetPixel((int)(u * Texture.width), (int)(v * Texture.height));
 		}
 		public override ElementBase Copy()
 		{
