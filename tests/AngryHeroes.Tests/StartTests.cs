@@ -24,7 +24,8 @@ public class StartTests
 	}
 
 	// A new player registers, makes the hero and reaches the village; a later start on another device signs in with
-	// the same mail and password to the same hero, and a wrong password gets the game's error dialog.
+	// the same mail and password to the same hero, and a wrong password gets the game's error dialog. What others did
+	// meanwhile (an attack, a friendship asked) comes in one summary, closed with its OK.
 	[Fact]
 	public void RegisterCreateTheHeroThenSignInAgain()
 	{
@@ -52,10 +53,17 @@ public class StartTests
 			Assert.Equal(ScreenId.init, GameHarness.Screen);
 			Assert.NotNull(GameHarness.Find("There is no hero with this e-mail and password."));
 
+			SocialTests.OtherHero(g, "gorak-device", "Gorak");
+			SocialTests.Post(g, "gorak-device", "fight/attack/", "id", World.Instance.Player.m_UserID);
+			SocialTests.Post(g, "gorak-device", "player/send_friendship/", "to_name", "Mira");
 			g.Restart();
 			g.SignIn("mira@example.com", "secret1");
 			Assert.Equal(ScreenId.village, GameHarness.Screen);
 			Assert.Equal("Mira", World.Instance.Player.dwj());
+			g.Click("OK"); // the mail's notice
+			Assert.True(g.RunUntil(() => GameHarness.Shows("While you were away")));
+			g.Click("OK");
+			Assert.False(g.RunUntil(() => GameHarness.Shows("While you were away"), 300));
 		}
 	}
 }

@@ -46,8 +46,10 @@ internal class EventSummaryAction : Action {
             } else {
                summary.Fields.Add(kind, eventData);
             }
-            World.Instance.StartCoroutine("EventsEx", summary);
          }
+      }
+      if (summary.Fields.Count > 0) {
+         World.Instance.StartCoroutine("EventsEx", summary);
       }
       if (e != null) {
          e(null, null);
