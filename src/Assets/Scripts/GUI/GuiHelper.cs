@@ -12,7 +12,10 @@ public static class GuiHelper
 		if (GuiHelper._coloredLineTexture == null || GuiHelper._coloredLineColor != color)
 		{
 			GuiHelper._coloredLineColor = color;
-			GuiHelper._coloredLineTexture = new Texture2D(1, 1);
+			if (GuiHelper._coloredLineTexture == null)
+			{
+				GuiHelper._coloredLineTexture = new Texture2D(1, 1);
+			}
 			GuiHelper._coloredLineTexture.SetPixel(0, 0, GuiHelper._coloredLineColor);
 			GuiHelper._coloredLineTexture.wrapMode = TextureWrapMode.Repeat;
 			GuiHelper._coloredLineTexture.Apply();
