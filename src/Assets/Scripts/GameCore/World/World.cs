@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Security.Cryptography;
 using System.Text;
@@ -595,7 +596,7 @@ public partial class World : MonoBehaviour
 		{
 		case "Label_Money":
 			message = World.Instance.Player.dxp().ToString("N1");
-			message = message.Substring(0, message.IndexOf('.'));
+			message = message.Substring(0, message.IndexOf(NumberFormatInfo.CurrentInfo.NumberDecimalSeparator, StringComparison.Ordinal));
 			break;
 		case "Label_Shrooms":
 			{
@@ -615,7 +616,7 @@ public partial class World : MonoBehaviour
 				text = remaining.ToString(format);
 				if (remaining > 1000)
 				{
-					text = text.Substring(0, text.IndexOf('.'));
+					text = text.Substring(0, text.IndexOf(NumberFormatInfo.CurrentInfo.NumberDecimalSeparator, StringComparison.Ordinal));
 				}
 				format = string.Empty;
 				if (current > 1000)
@@ -625,7 +626,7 @@ public partial class World : MonoBehaviour
 				text2 = current.ToString(format);
 				if (current > 1000)
 				{
-					text2 = text2.Substring(0, text2.IndexOf('.'));
+					text2 = text2.Substring(0, text2.IndexOf(NumberFormatInfo.CurrentInfo.NumberDecimalSeparator, StringComparison.Ordinal));
 				}
 				break;
 			}
