@@ -76,6 +76,10 @@ public class VillageAndHeroTests
 			g.Click("Inventory");
 			List<GuiRecord> bag = Records("ButtonInventoryItem");
 			GuiRecord onHero = Records("ButtonInventoryItemEmpty")[0];
+			g.Drag(bag[1], bag[3]);
+			Assert.Null(hero.GetItem(1, ItemLocation.bag, HolderFilter.bag_holders));
+			g.Drag(bag[3], bag[1]);
+			Assert.Null(hero.GetItem(3, ItemLocation.bag, HolderFilter.bag_holders));
 			g.Drag(bag[1], onHero);
 			Assert.NotNull(GameHarness.Find("This item requires "));
 			g.Click("OK");

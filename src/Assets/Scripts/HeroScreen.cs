@@ -138,6 +138,7 @@ internal partial class HeroScreen : ScreenBase {
             }
             if (!ToEquip) {
                result = DropInBag(find_placement, dbl);
+               handled = result != PlacementResult.fail;
             }
             if (!handled) {
                result = DropInEquip(ToEquip, false, dbl);
