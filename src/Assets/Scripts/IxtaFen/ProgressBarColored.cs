@@ -241,6 +241,11 @@ namespace IxtaFen {
 			m_BackgroundTexture = Style.normal.background;
 			m_ProgressBarStyle.normal.background = Style.hover.background;
 			
+			m_ElementSprite = (Texture2D)ResourceLoader.Load("pr_lin" , new LoadRequest((assign, wd) => {
+				m_ElementSprite = (Texture2D) assign;
+			}, null));
+			m_Effect = ShaderEffect.Load("progressbarcolored");
+			
 			Value = original.Value;
 			
 			DefaultColor();
