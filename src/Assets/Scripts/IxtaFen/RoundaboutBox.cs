@@ -130,7 +130,7 @@ namespace IxtaFen {
 				float x2y = size.x/size.y;
 
 				size.x = ScreenRect.height;
-				size.y = ScreenRect.height*x2y;
+				size.y = ScreenRect.height/x2y;
 
 				item.Rect.width = size.x*scale;
 				item.Rect.x -= item.Rect.width/2;
