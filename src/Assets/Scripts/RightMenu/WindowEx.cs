@@ -94,6 +94,29 @@ namespace IxtaFen
                     this._disabledButtonsList.Add(false);
                 }
             }
+            this.UseAutoPadding = original.UseAutoPadding;
+            this._buttonClickSound = original._buttonClickSound;
+            this._bottomLabel = new GUIContent(original._bottomLabel);
+            this._buttonSize = original._buttonSize;
+            this._winOverButtonsPxl = original._winOverButtonsPxl;
+            this._buttonPadding = original._buttonPadding;
+            this._title = original._title;
+            this._titleMarign = original._titleMarign;
+            this._elementName = original._elementName;
+            this._visBack = original._visBack;
+            this._text = original._text;
+            this._docking = original._docking;
+            this._stylebackground = original._stylebackground;
+            this._styleframe = original._styleframe;
+            this._styletitle = original._styletitle;
+            this._stylebutton = original._stylebutton;
+            this._contents = original._contents;
+            this._selected = original._selected;
+            this._disabledButtonsList = new ArrayList(original._disabledButtonsList);
+            this._visibleButton = new Dictionary<int, Rect>(original._visibleButton);
+            this._rframebackground = original._rframebackground;
+            this._rectbackground = original._rectbackground;
+            this._backgroundtitlerect = original._backgroundtitlerect;
         }
 
         public override void Delete()
