@@ -248,9 +248,9 @@ public partial class World : MonoBehaviour
             if(aKey == NotificationCode.LEVEL_UP)
             {
               ActivityHappend = true;
-              string levelUp = NewsBoardScreen.GetNewsHtmlContentStr(aKey,aValue);
+              string levelUp = NewsBoardScreen.GetNewsHtmlContentStr(aKey,aValue ?? new Dictionary<string,object>{{"level",Player.GetLevel()}});
               Content1 = Content1.Replace("&param_level",levelUp);
-              if(aValue.ContainsKey("money4"))
+              if(aValue != null && aValue.ContainsKey("money4"))
                 Content1 = Content1.Replace("&value",((int)aValue["money4"]).ToString());
               else
                 Content1 = Content1.Replace("&value","0");
