@@ -44,7 +44,7 @@ internal class DenseStore<T>
 		if (index != -1 && data.parentHashID == ownerHash)
 		{
 			var last = size - 1;
-			if (index < maxSize && last < maxSize)
+			if (index < size && System.Collections.Generic.EqualityComparer<T>.Default.Equals(datas[index], data.value))
 			{
 				datas[index] = datas[last];
 				datas[last] = default(T);
