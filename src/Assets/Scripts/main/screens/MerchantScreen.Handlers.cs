@@ -318,7 +318,7 @@ partial class MerchantScreen
 	{
 		if (InventoryManager.DraggedItem != null && InventoryManager.DraggedItem.origin != ItemLocation.merchant)
 		{
-			m_Char.RestoreItem(holderFilter, InventoryManager.DraggedItem.origin, InventoryManager.DraggedItem.slotIndex);
+			m_Char.RestoreItem(InventoryManager.DraggedItem.origin == ItemLocation.equip ? HolderFilter.equip_holders : holderFilter, InventoryManager.DraggedItem.origin, InventoryManager.DraggedItem.slotIndex);
 		}
 		InventoryManager.DraggedItem = null;
 	}
