@@ -34,6 +34,7 @@ internal partial class ConfigStore
 	// Forgets the stored file too.
 	internal void ReleaseMemory()
 	{
+		configs.Clear();
 		string pt = ResourcesProc.GetCachedDirectory() + "/config.txt";
 		if (File.Exists(pt))
 		{
