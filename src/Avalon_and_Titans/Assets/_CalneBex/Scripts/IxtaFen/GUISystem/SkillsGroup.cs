@@ -278,7 +278,7 @@ namespace IxtaFen
 							dictionary[3] = rect;
 						}
 						this.m_ItemsOffsets[(SkillKind)this.SkillList[i]] = dictionary;
-						this.m_Skills[(SkillKind)this.SkillList[i]].SetRect(dictionary[3]);
+						if (this.m_bShowTitle) this.m_Skills[(SkillKind)this.SkillList[i]].SetRect(dictionary[3]);
 					}
 				}
 				else
@@ -335,7 +335,7 @@ namespace IxtaFen
 							}
 						}
 						this.m_ItemsOffsets[(SkillKind)this.SkillList[j]] = dictionary2;
-						this.m_Skills[(SkillKind)this.SkillList[j]].SetRect(dictionary2[3]);
+						if (this.m_bShowTitle) this.m_Skills[(SkillKind)this.SkillList[j]].SetRect(dictionary2[3]);
 					}
 				}
 			}
@@ -388,7 +388,7 @@ namespace IxtaFen
 						dictionary3[3] = rect;
 					}
 					this.m_ItemsOffsets[(SkillKind)this.SkillList[k]] = dictionary3;
-					this.m_Skills[(SkillKind)this.SkillList[k]].SetRect(dictionary3[3]);
+					if (this.m_bShowTitle) this.m_Skills[(SkillKind)this.SkillList[k]].SetRect(dictionary3[3]);
 				}
 			}
 		}
@@ -431,7 +431,7 @@ namespace IxtaFen
 					{
 						GUI.Label(this.m_ItemsOffsets[(SkillKind)this.SkillList[i]][2], this.m_Skills[skill].base_value, this.m_ValueStyle);
 					}
-					if (this.m_bUseSecondValue && this.m_bShowTitle)
+					if (this.m_bUseSecondValue && this.m_bShowTitle && this.m_ItemsOffsets[(SkillKind)this.SkillList[i]].ContainsKey(4))
 					{
 						GUI.Label(this.m_ItemsOffsets[(SkillKind)this.SkillList[i]][4], this.m_Skills[skill].secondValue, this.m_SecondValueStyle);
 					}
@@ -470,7 +470,7 @@ namespace IxtaFen
 			else
 			{
 				this.m_Skills[skill].base_value = value;
-				this.m_Skills[skill].secondValue = string.Empty;
+				this.m_Skills[skill].secondValue = secondValue;
 			}
 		}
 
