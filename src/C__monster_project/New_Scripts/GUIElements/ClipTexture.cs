@@ -94,7 +94,10 @@ namespace IxtaFen
 					return;
 				}
 				GUI.BeginGroup(this.ScreenRect);
-				GUI.Box(new Rect(this.m_Offset.x, this.m_Offset.y, (float)this.m_Texture.width, (float)this.m_Texture.height), new GUIContent(string.Empty), this.boxStyle);
+				if (this.m_Texture != null)
+				{
+					GUI.Box(new Rect(this.m_Offset.x, this.m_Offset.y, (float)this.m_Texture.width, (float)this.m_Texture.height), new GUIContent(string.Empty), this.boxStyle);
+				}
 				GUI.EndGroup();
 				base.DrawFinalize();
 			}
