@@ -62,7 +62,7 @@ public partial class Tile : MonoBehaviour
 	 
 	internal static void TrySwap (Tile age1, Tile age2)
 	{
-		if ((age1.GridX == age2.GridX && Mathf.Abs(age1.GridY - age2.GridY) == 1) || (age1.GridY == age2.GridY && Mathf.Abs(age1.GridX - age2.GridX) == 1))
+		if (age1 != null && age2 != null && ((age1.GridX == age2.GridX && Mathf.Abs(age1.GridY - age2.GridY) == 1) || (age1.GridY == age2.GridY && Mathf.Abs(age1.GridX - age2.GridX) == 1)))
 		{
 			if (age1 != null && age2 != null)
 			{
@@ -172,6 +172,7 @@ public partial class Tile : MonoBehaviour
 				this.MoveTo (TargetPosition ());
 			}
 			dragHandled = false;
+			pressPosition = Vector3.zero;
 		}
 	}
 

@@ -31,11 +31,11 @@ public class SceneObjectsTests
 	}
 
 	// Two neighbouring tiles whose swap makes a line of three or not, as the board's own rule says.
-	static Tile[] Neighbours(bool matching)
+	static Tile[] Neighbours(bool matching, bool across = false)
 	{
 		for (int x = 0; x < 6; x++)
 			for (int y = 0; y < 6; y++)
-				foreach (int[] d in new[] { new[] { 1, 0 }, new[] { 0, 1 } }) {
+				foreach (int[] d in across ? new[] { new[] { 1, 0 } } : new[] { new[] { 1, 0 }, new[] { 0, 1 } }) {
 					if (x + d[0] > 5 || y + d[1] > 5) continue;
 					Tile a = MatchBoard2.Tiles[x, y], b = MatchBoard2.Tiles[x + d[0], y + d[1]];
 					if (a.Kind == b.Kind) continue;
@@ -78,6 +78,20 @@ public class SceneObjectsTests
 		Assert.Equal(before, Kinds());
 		Assert.Null(Tile.Selected);
 		Assert.Equal(score.text, GameObject.Find("LabelResult").GetComponent<UILabel>().text);
+
+		// A tile a swap moved, then dragged a few pixels, swaps with nothing.
+		pair = Neighbours(true, true);
+		Click(pair[0].name);
+		Click(pair[1].name);
+		PlayerLoop.RunFrames(300);
+		Tile moved = pair[0] != null ? pair[0] : pair[1];
+		GuiRecord at = PlayerLoop.Find(moved.name);
+		PlayerLoop.Drag(at.Rect.center.x, at.Rect.center.y, at.Rect.center.x + 4, at.Rect.center.y, 2);
+		PlayerLoop.RunFrames(4);
+		for (int x = 0; x < 6; x++)
+			for (int y = 0; y < 6; y++)
+				if (MatchBoard2.Tiles[x, y] != moved)
+					Assert.Equal(MatchBoard2.Tiles[x, y].TargetPosition(), MatchBoard2.Tiles[x, y].transform.localPosition);
 	}
 
 	// The first board (UITables of BoardItems): two taps swap the items, names, columns and board positions.
