@@ -180,9 +180,9 @@ public partial class AnimationClipHelper
 			break;
 		}
 		string text4 = text3 + text2;
-		if (text4 != string.Empty)
+		if (text2 != string.Empty)
 		{
-			text4 = "_" + text2;
+			text4 = text3 + "_" + text2;
 		}
 		if (clip.ContainsSegment(text4))
 		{
