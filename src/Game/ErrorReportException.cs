@@ -8,7 +8,7 @@ class ErrorReportException : Exception
     private static Dictionary<string, float> m_Sent;
     public ErrorReportException(string msg) : base(msg)
     {
-        SentFormattedMSG(msg, StackTrace);
+        SentFormattedMSG(msg, Environment.StackTrace);
     }
 
     static ErrorReportException()
