@@ -54,7 +54,7 @@ public partial class StyleSkinManager
             }
 
             m_GUI = ScriptableObject.CreateInstance<GUISkin>();
-            m_GUI.name = "gameskin";
+            m_GUI.name = skin_name.Replace("_asset", "");
             CreateSkin(m_GUI, skin_name);
         }
 
@@ -404,8 +404,8 @@ public partial class StyleSkinManager
 
         GUIStyle[] newArray = skin.customStyles;
         Array.Resize(ref newArray, skin.customStyles.Length + 1);
+        newArray[newArray.Length - 1] = addedStyle;
         skin.customStyles = newArray;
-        skin.customStyles[skin.customStyles.Length - 1] = addedStyle;
     }
 
     public partial class StyleEntry
