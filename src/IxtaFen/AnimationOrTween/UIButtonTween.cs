@@ -28,7 +28,7 @@ public class UIButtonTween : MonoBehaviour
 		foreach (UITweener tw in tweens)
 		{
 			if (tw.tweenGroup != tweenGroup) continue;
-			if (ifDisabledOnPlay != AnimationOrTween.ActivateAction.EnableThenPlay && !tw.enabled) continue;
+			if (ifDisabledOnPlay != AnimationOrTween.ActivateAction.EnableThenPlay && !tw.gameObject.activeInHierarchy) continue;
 			if (playDirection == AnimationOrTween.PlayDirection.Toggle) tw.Toggle();
 			else
 			{
