@@ -391,7 +391,10 @@ namespace IxtaFen
 
 		public virtual ElementBase Copy()
 		{
-			return (ElementBase)MemberwiseClone();
+			ElementBase copy = (ElementBase)MemberwiseClone();
+			copy.content = new GUIContent(content);
+			copy.ElementID = nextElementID++;
+			return copy;
 		}
 
 		public virtual void Delete()
