@@ -49,15 +49,18 @@ namespace IxtaFen
         }
         public AnimatedLabel(AnimatedLabel original) : base(original)
         {
-            name = "LabelAnimation";
-            textColor = Color.white;
-            alignment = TextAnchor.MiddleCenter;
+            name = original.name;
+            textFont = original.textFont;
+            textColor = original.textColor;
+            alignment = original.alignment;
+            DataList = original._DataList;
             scale = Vector2.one;
             color = Color.white;
             LayoutMode = ElementLayoutMode.Absolute;
             Style = StyleFactory.GetStyle("LabelAnimation", base.Style);
             startTime = Time.time;
             DoRecalculateRect();
+            Text = original.text;
         }
 
         public override string ElementName
