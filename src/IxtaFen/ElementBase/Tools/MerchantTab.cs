@@ -75,19 +75,21 @@ namespace IxtaFen
         {
             left = new ButtonCustomStyle();
             right = new ButtonCustomStyle();
-            normalLeftName = "arrow_tab_r";
-            pressedLeftName = "arrow_tab_r";
-            normalRightName = "arrow_tab_l";
-            pressedRightName = "arrow_tab_l";
-            _ButtonsList = new List<ElementView>();
-            elementName = "WindowMerchantTab";
-            padding = 10f;
-            size = 10f;
-            UseAutoPadding = true;
-            winOverButtonsPxl = 10f;
-            _TabClickAudioName = "ui_click";
+            normalLeftName = original.normalLeftName;
+            pressedLeftName = original.pressedLeftName;
+            normalRightName = original.normalRightName;
+            pressedRightName = original.pressedRightName;
+            _ButtonsList = original._ButtonsList.ConvertAll(b => new ElementView { area = b.area, iconContent = new GUIContent(b.iconContent), isEnabled = b.isEnabled, isSelected = b.isSelected, isPressed = b.isPressed });
+            elementName = original.elementName;
+            padding = original.padding;
+            size = original.size;
+            UseAutoPadding = original.UseAutoPadding;
+            winOverButtonsPxl = original.winOverButtonsPxl;
+            _TabClickAudioName = original._TabClickAudioName;
             _content = new GUIContent(string.Empty);
-            buttonsStyle = StyleFactory.GetStyle("button", null);
+            background = original.background != null ? new GUIStyle(original.background) : null;
+            frame = original.frame != null ? new GUIStyle(original.frame) : null;
+            buttonsStyle = original.buttonsStyle != null ? new GUIStyle(original.buttonsStyle) : null;
             CalculateElementRect();
         }
 
