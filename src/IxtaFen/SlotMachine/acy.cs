@@ -156,6 +156,7 @@ namespace IxtaFen
 			{
 				base.DrawPreproccess();
 				base.DrawFinalize();
+				return;
 			}
 			else
 			{
