@@ -117,6 +117,7 @@ namespace IxtaFen
 		public ButtonColored()
 		{
 			ElementName = "ButtonColored";
+			Style = StyleFactory.GetCloneStyle("button", null);
 			labelStyle = StyleFactory.GetCloneStyle("label", null);
 		}
 
