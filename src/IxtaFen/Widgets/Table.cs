@@ -145,7 +145,7 @@ namespace IxtaFen
 			if (eventLock && Event.current.type != EventType.Repaint)
 				return;
 			Rect area = ScreenRect;
-			if (columnShares == null)
+			if (columnShares == null || columnShares.Count == 0)
 				RecalcArrayContent();
 			CalcContentHeigth();
 			Rect view = new Rect(0f, 0f, area.width - 20f, Mathf.Max(area.height, contentHeight));
