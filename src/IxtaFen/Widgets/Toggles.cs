@@ -110,6 +110,15 @@ namespace IxtaFen
 			ParentCanvas = canvas;
 		}
 
+		public ToggleButton2(ToggleButton2 original) : base(original)
+		{
+			ElementName = original.ElementName;
+			m_EquipIndex = original.m_EquipIndex;
+			m_HolderID = original.m_HolderID;
+			m_Icon = original.m_Icon;
+			m_EventDoubleclick = original.m_EventDoubleclick;
+		}
+
 		public override string ElementType
 		{
 			get { return "ToggleButton2"; }
@@ -143,6 +152,11 @@ namespace IxtaFen
 		public override ElementBase GetNewInstance()
 		{
 			return new ToggleButton2();
+		}
+
+		public override ElementBase Copy()
+		{
+			return new ToggleButton2(this);
 		}
 
 		public override void Delete()
@@ -400,6 +414,13 @@ namespace IxtaFen
 			copy.StylePopup = StylePopup;
 			copy.MaxValue = MaxValue;
 			copy.Value = Value;
+			copy.ScaleMode = ScaleMode;
+			copy.BorderTop = BorderTop;
+			copy.BorderBottom = BorderBottom;
+			copy.BorderLeft = BorderLeft;
+			copy.BorderRight = BorderRight;
+			copy.AudioClipName = AudioClipName;
+			copy.ElementName = ElementName;
 			return copy;
 		}
 	}
