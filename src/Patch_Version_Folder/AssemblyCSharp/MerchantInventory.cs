@@ -172,14 +172,15 @@ internal partial class MerchantInventory
                 this.drx(pair2.Value);
             }
         }
+        HashSet<string> refunded = new HashSet<string>();
         if (itemsByCategory.ContainsKey(ItemCategory.magic))
         {
             foreach (Item m_item in itemsByCategory[ItemCategory.magic])
             {
-                if ((m_item != null) && this.boughtConsumables.ContainsKey(m_item.efc) && rollback_money)
+                if ((m_item != null) && this.boughtConsumables.ContainsKey(m_item.efc) && rollback_money && refunded.Add(m_item.efc))
                 {
-                    this.player.dxw(this.player.dxp() + m_item.eff[0]);
-                    this.player.dyi(this.player.dyh() + m_item.eff[1]);
+                    this.player.dxw(this.player.dxp() + m_item.eff[0] * this.boughtConsumables[m_item.efc]);
+                    this.player.dyi(this.player.dyh() + m_item.eff[1] * this.boughtConsumables[m_item.efc]);
                 }
             }
         }
@@ -187,10 +188,10 @@ internal partial class MerchantInventory
         {
             foreach (Item m_item2 in itemsByCategory[ItemCategory.boost])
             {
-                if ((m_item2 != null) && this.boughtConsumables.ContainsKey(m_item2.efc) && rollback_money)
+                if ((m_item2 != null) && this.boughtConsumables.ContainsKey(m_item2.efc) && rollback_money && refunded.Add(m_item2.efc))
                 {
-                    this.player.dxw(this.player.dxp() + m_item2.eff[0]);
-                    this.player.dyi(this.player.dyh() + m_item2.eff[1]);
+                    this.player.dxw(this.player.dxp() + m_item2.eff[0] * this.boughtConsumables[m_item2.efc]);
+                    this.player.dyi(this.player.dyh() + m_item2.eff[1] * this.boughtConsumables[m_item2.efc]);
                 }
             }
         }
@@ -241,7 +242,11 @@ internal partial class MerchantInventory
         List<Item> item = new List<Item>();
         if (this.boughtConsumables.Count > 0)
         {
-            List<Item> list2 = itemsByCategory[ItemCategory.magic];
+            List<Item> list2 = new List<Item>();
+            if (itemsByCategory.ContainsKey(ItemCategory.magic))
+            {
+                list2 = itemsByCategory[ItemCategory.magic];
+            }
             Dictionary<string, Item> dictionary = new Dictionary<string, Item>();
             foreach (Item m_item in list2)
             {
