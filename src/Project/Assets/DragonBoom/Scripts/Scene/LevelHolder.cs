@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
 using UnityEngine;
 
 [ExecuteInEditMode]
@@ -110,13 +111,8 @@ public class LevelHolder : MonoBehaviour
     {
 
         m_BuildingsOrdered = new List<Layer> ();
-        Hashtable hashay = new Hashtable ();
-        foreach (var item in m_Buildings) {
-            hashay.Add (item.Order, item);
-        }
-
-        foreach (object value in hashay.Values) {
-            m_BuildingsOrdered.Add (value as Layer);
+        foreach (var item in m_Buildings.OrderBy (b => b.Order)) {
+            m_BuildingsOrdered.Add (item);
         }
         m_TextureObj = new Dictionary<string, Texture2D> ();
         m_Sel = new MaterialSlot ();
@@ -254,7 +250,7 @@ public class LevelHolder : MonoBehaviour
 
     private void OnLoadedImg (UnityEngine.Object assigned, ResourceCallback wd)
     {
-        this.m_TextureObj.Add (assigned.name , (Texture2D)assigned);
+        this.m_TextureObj [assigned.name] = (Texture2D)assigned;
         counter--;
         if (counter == 0) {
             var loadedTemplateCallback = new ResourceCallback(OnLoadedMaterial , null);
@@ -308,7 +304,7 @@ public class LevelHolder : MonoBehaviour
                 HeroRecord upg = new HeroRecord ();
 
                 upg.Id = tttkv [i];
-                upg.level = lvl;
+                upg.level = lvl < m_BuildingsOrdered [upg.Id].m_TextureData.Length ? lvl : 0;
                 upg.Positions = array;
                 upg.name = name;
                 TextureData  item = m_BuildingsOrdered [upg.Id].m_TextureData [upg.level];
