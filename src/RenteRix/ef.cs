@@ -119,7 +119,11 @@ partial class HeroEditScreen : ScreenBase
         }
         if (m_Char.CurrGender == Gender.male)
         {
-            m_hero.ToggleButtonMale.Value = false;
+            m_hero.ToggleButtonMale.Value = true;
+        }
+        else
+        {
+            m_hero.ToggleButtonFemale.Value = true;
         }
         m_hero.ToggleButtonMale.ClickEvent = new IxtaFen.ElementBase.ClickEventDelegate(OnMaleSelected);
         m_hero.ToggleButtonFemale.ClickEvent = new IxtaFen.ElementBase.ClickEventDelegate(OnFemaleSelected);
