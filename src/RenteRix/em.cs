@@ -116,7 +116,7 @@ partial class BattleReportScreen : ScreenBase
 				m_battle.Label_Opponent.Text = new_FightLogRow.Opponent_info.dwj();
                 m_battle.DesignRect_Hero.fya = BattleSide.self;
                 m_battle.DesignRect_Hero.Init(new_FightLogRow.Hero_info);
-                m_battle.DesignRect_Hero.fya = BattleSide.opponent;
+                m_battle.DesignRect_Opponent.fya = BattleSide.opponent;
                 m_battle.DesignRect_Opponent.Init(new_FightLogRow.Opponent_info);
 
                 if(ScreenHandler.CurrentState == LoadState.done)
