@@ -55,8 +55,10 @@ partial class BuildingLevelTable
             }
             else
             {
-                Dictionary<string, object> otherTabls = (Dictionary<string, object>)tbls[_building];
-                if (otherTabls.ContainsKey("min_level"))
+                object otherObj;
+                tbls.TryGetValue(_building, out otherObj);
+                Dictionary<string, object> otherTabls = otherObj as Dictionary<string, object>;
+                if (otherTabls != null && otherTabls.ContainsKey("min_level"))
                 {
                     TableContructionLevelsToBuy[(BuildingType) i] = (int)otherTabls["min_level"];
                 }
