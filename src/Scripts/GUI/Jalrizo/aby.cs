@@ -182,15 +182,17 @@ namespace IxtaFen
 		{
 			if (_tx_Hi != null || _tx_Def != null)
 			{
-				Graphics.DrawTexture(_txR, _tx_Def);
-				if (isHiLight || isHiLightTutor)
+				if (_tx_Def != null)
+					Graphics.DrawTexture(_txR, _tx_Def);
+				if ((isHiLight || isHiLightTutor) && _tx_Hi != null)
 					Graphics.DrawTexture(_txR, _tx_Hi);
 			}
 
 			if (_tx_tutHi != null || _tx_tutDef != null)
 			{
-				Graphics.DrawTexture(_cnR, _tx_tutDef, 4, 4, 4, 4);
-				if (isHiLight || isHiLightTutor)
+				if (_tx_tutDef != null)
+					Graphics.DrawTexture(_cnR, _tx_tutDef, 4, 4, 4, 4);
+				if ((isHiLight || isHiLightTutor) && _tx_tutHi != null)
 					Graphics.DrawTexture(_cnR, _tx_tutHi);
 			}
 
