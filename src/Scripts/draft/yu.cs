@@ -607,10 +607,10 @@ public partial class PlayerData
             if (typeName != null) {
                 if (typeSwitchMap == null) {
                     Dictionary<string, int> map = new Dictionary<string, int>(4);
-                    map.Add("int", 0);
-                    map.Add("string", 1);
-                    map.Add("EGender", 2);
-                    map.Add("ERace", 3);
+                    map.Add(typeof(int).ToString(), 0);
+                    map.Add(typeof(string).ToString(), 1);
+                    map.Add(typeof(Gender).ToString(), 2);
+                    map.Add(typeof(CharacterRace).ToString(), 3);
                     typeSwitchMap = map;
                 }
                 int index;
@@ -707,7 +707,9 @@ public partial class PlayerData
                 }
                 shrooms += GetMoney3();
             }
-            dyi(shrooms);
+            if (table.ContainsKey("money2") || !from_vars) {
+                dyi(shrooms);
+            }
             if (table.ContainsKey("money4")) {
                 dyk((int)table["money4"]);
             }
