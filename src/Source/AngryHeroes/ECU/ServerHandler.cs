@@ -359,8 +359,8 @@ internal class ServerHandler : MonoBehaviour
                     Internet_problem = true;
                     resend = true;
                    
-                    if (wd.uploadResult != null && wd.uploadResult.Result != null){
-                        MemoryStream memstream = new MemoryStream(wd.uploadResult.Result);
+                    if (wd.uploadResult != null && e.Response != null){
+                        Stream memstream = e.Response.GetResponseStream();
                         StreamReader sr = new StreamReader(memstream);
                         string info = sr.ReadToEnd();
                         if(info == null)	info = "NULL";
@@ -389,6 +389,9 @@ internal class ServerHandler : MonoBehaviour
                           Internet_problem = true;
                           break;
                  case WebExceptionStatus.UnknownError:
+                    Internet_problem = true;
+                    break;
+                 default:
                     Internet_problem = true;
                     break;
 			}
@@ -624,7 +627,14 @@ internal class ServerHandler : MonoBehaviour
             if (params_for_active_conn.Count > 0)
             {
                 UploadResultHolder _message = params_for_active_conn.Dequeue();
-                ProcessError(_message);
+                try
+                {
+                    ProcessError(_message);
+                }
+                catch (Exception ex)
+                {
+                    if (World.UseDebugLog) Debug.LogError(ex);
+                }
             }
             yield return new WaitForSeconds(0.5f);
         }
