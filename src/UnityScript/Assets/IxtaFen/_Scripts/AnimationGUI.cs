@@ -256,8 +256,10 @@ namespace IxtaFen
                     _spriteAnimation.gameObject.layer = 7 + max;
                 }
 
-                 _spriteAnimation.transform.position = new Vector3((-_spriteClip.size.x * 0.5f + position.x) * World.ScaleCoeff.x,
-                     (-(_spriteClip.size.y) * 0.5f - position.y) * World.ScaleCoeff.y, 0);
+                 float clipW = (_spriteClip != null) ? _spriteClip.size.x : 0f;
+                 float clipH = (_spriteClip != null) ? _spriteClip.size.y : 0f;
+                 _spriteAnimation.transform.position = new Vector3((-clipW * 0.5f + position.x) * World.ScaleCoeff.x,
+                     (-(clipH) * 0.5f - position.y) * World.ScaleCoeff.y, 0);
                  _spriteAnimation.transform.localScale = new Vector3(World.ScaleCoeff.x, World.ScaleCoeff.y, 1);
 
                  Vector3 shift = _spriteAnimation.transform.position;
@@ -266,14 +268,14 @@ namespace IxtaFen
                      Vector3 newScale = _spriteAnimation.transform.localScale;
                      newScale.x *= World.GetLayoutScale();
                      _spriteAnimation.transform.localScale = newScale;
-                     shift.x = (-_spriteClip.size.x * 0.5f + position.x) * newScale.x;
+                     shift.x = (-clipW * 0.5f + position.x) * newScale.x;
                  }
                  else if (World.GetSideBox() == DimensionKind.height)
                  {
                      Vector3 newScale = _spriteAnimation.transform.localScale;
                      newScale.y *= World.GetLayoutScale();
                      _spriteAnimation.transform.localScale = newScale;
-                     shift.y = (-(_spriteClip.size.y) * 0.5f - position.y) * newScale.y;
+                     shift.y = (-(clipH) * 0.5f - position.y) * newScale.y;
                  }
 
                  _spriteAnimation.transform.position = shift;
