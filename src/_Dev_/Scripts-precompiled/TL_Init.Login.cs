@@ -280,7 +280,7 @@ internal partial class LoginScreen
 	{
 		string mail = registerCanvas != null ? registerCanvas.TextField_1.Value.Trim() : PlayerPrefs.GetString("mail", string.Empty);
 		PlayerPrefs.SetString("mail", mail);
-		PlayerPrefs.SetString("password", pass);
+		PlayerPrefs.DeleteKey("password");
 		PlayerPrefs.Save();
 		string locale = Locale.GetSupportedLocale().ContainsKey(Locale.m_Locale) ? Locale.GetSupportedLocale()[Locale.m_Locale] : string.Empty;
 		ServerHandler.SendPacketWithHandler(new RegisterPacket(mail, pass, ServerHandler.GetDeviceUniqueId(), locale), done ?? new EventHandler(OnSignedIn));
