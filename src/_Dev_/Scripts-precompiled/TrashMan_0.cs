@@ -125,6 +125,10 @@ internal partial class InventoryManager
 			if (freeSlot == -1)
 			{
 				ScreenBase.OpenDialogWindow(16);
+				current.Holder = item_ex.item.Holder;
+				item_ex.item.Holder = holder;
+				equipSlots[idx_equip] = current;
+				return;
 			}
 			else
 			{
