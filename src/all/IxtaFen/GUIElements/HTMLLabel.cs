@@ -35,6 +35,7 @@ namespace IxtaFen
 			this.defaulStyle = StyleFactory.CloneStyle(StyleFactory.GetStyle("label", null));
 			this.defaulStyle.margin.top = 3;
 			this.defaulStyle.margin.bottom = 3;
+			this.HtmlText = original.HtmlText;
 		}
 
 		public override string ElementName {
