@@ -338,7 +338,7 @@ namespace IxtaFen
             content += "<v style=" + valueStyle_.name + "><f><h>" + alignStr + "<t name=" + sk.ToString() + ";" + fontStr_ + "text=" + skillNameValue[sk] + "></h><f></v>";
             if (drawTitle_)
             {
-              content += "<v style=" + titleStyle_.name + ";width=" + maxStrWidth + ";widthgroup=w1><f>" + strAligment22 + "<t" + fontStr_ + " text=" + World.GetStatLabel(sk) + "><f></v>";
+              content += "<v style=" + titleStyle_.name + ";width=" + maxStrWidth + ";widthgroup=w1><f>" + strAligment22 + "<t " + fontStr_ + "text=" + World.GetStatLabel(sk) + "><f></v>";
             }
             content += "<v style=" + Style.name + ";width="+ww+"%><f><i src=" + TextureManager.GetTexture(sk, skillIconSize) + "><f></v>";
             content += "</h>";
@@ -519,6 +519,9 @@ namespace IxtaFen
       if (drawSkills.Contains(skill))
       {
         drawSkills.Remove(skill);
+        skillNameValue.Remove(skill);
+        skillNameMultyValue.Remove(skill);
+        skillBonusValue.Remove(skill);
         resizeContent_ = true;
       }
     }
@@ -572,6 +575,9 @@ namespace IxtaFen
     {
       
       drawSkills.Clear();
+      skillNameValue.Clear();
+      skillNameMultyValue.Clear();
+      skillBonusValue.Clear();
     }
     
 
