@@ -125,6 +125,16 @@ partial class ChatPanel
 		}
 	}
 	
+	internal static string StripMarkup(string s)
+	{
+		if (s == null) return string.Empty;
+		System.Text.StringBuilder sb = new System.Text.StringBuilder(s.Length);
+		foreach (char c in s) {
+			if (c != '[' && c != ']' && c != '<' && c != '>') sb.Append(c);
+		}
+		return sb.ToString();
+	}
+	
 	internal void AddMessage(ChatScreen is_my, string _time, string nameFrom, int id_from,string nameTo, int id_to, string msg, BattleSide side,bool my_message, bool is_new, bool old_mess)
 	{
 		HTMLContent cont = null;
@@ -144,17 +154,17 @@ partial class ChatPanel
 		
 		guiStyle = StyleSkinManager.GetStyle(style, guiStyle);
 		
-		str_name_from = "[bc:LabelChatName&p:" + id_from.ToString() + "&t:"+ nameFrom.Trim() +"]";
+		str_name_from = "[bc:LabelChatName&p:" + id_from.ToString() + "&t:"+ StripMarkup(nameFrom.Trim()) +"]";
 		str_name_to = string.Empty;
 		if (id_to > 0) {
-			str_name_to = " ## [bc:LabelChatName&p:" + id_to.ToString() + "&t:" + nameTo.Trim() + "] ";
+			str_name_to = " ## [bc:LabelChatName&p:" + id_to.ToString() + "&t:" + StripMarkup(nameTo.Trim()) + "] ";
 		}
 		width_w = chatView.ScrollGroupChat.ScreenRect.width;
 		cont.HtmlText = 
 			"<v style="+style+";width=100%;expheight=true>"
 			+"<f>"
 			+"<l>"
-			+"<t text="+ (is_new ? "[i:green_point] " : string.Empty) + _time + " " + str_name_from + str_name_to + " : "+msg + ">"
+			+"<t text="+ (is_new ? "[i:green_point] " : string.Empty) + _time + " " + str_name_from + str_name_to + " : "+StripMarkup(msg) + ">"
 			+"<f>"
 			+"</v>";
 		
