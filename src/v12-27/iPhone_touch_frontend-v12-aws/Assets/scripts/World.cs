@@ -733,10 +733,24 @@ public partial class World : MonoBehaviour
 	public static TextAsset LoadTextAssetAsync(string url, LoadCallback clb)
 	{
 		WWW w = new WWW(url);
-		var mydatastr = (TextAsset)w.assetBundle.Load(w.assetBundle.mainAsset.name, typeof(TextAsset));
-		w.assetBundle.Unload(false);
+		World.Instance.StartCoroutine(LoadTextAssetRoutine(w, clb));
+		return null;
+	}
+
+	private static IEnumerator LoadTextAssetRoutine(WWW w, LoadCallback clb)
+	{
+		yield return w;
+		TextAsset mydatastr = null;
+		if (string.IsNullOrEmpty(w.error) && w.assetBundle != null)
+		{
+			mydatastr = (TextAsset)w.assetBundle.Load(w.assetBundle.mainAsset.name, typeof(TextAsset));
+			w.assetBundle.Unload(false);
+		}
 		w.Dispose();
-		return mydatastr;
+		if (clb != null)
+		{
+			clb(mydatastr, new ResourceCallback(clb, null));
+		}
 	}
 
 	public static AudioClip LoadAudioClipAsync(string name, string url, ResourceCallback wclb)
