@@ -114,7 +114,7 @@ namespace IxtaFen
 			}
 			else
 			{
-				if (this.m_TileX > 0 && this.m_TileY > 0)
+				if (this.m_TileX > 0 && this.m_TileY > 0 && this.m_Texture != null)
 				{
 					base.DrawPreproccess();
 					if (this.eventLock && Event.current.type != EventType.Repaint)
