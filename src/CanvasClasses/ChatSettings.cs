@@ -107,6 +107,7 @@ internal class ChatSettings : ScreenBase
 
 	private void AddMessage(string time, string nameFrom, int idFrom, string nameTo, int idTo, string text, bool isNew)
 	{
+		text = ChatPanel.StripMarkup(text);
 		string style = idFrom.ToString() == m_Char.m_UserID ? "LabelChatM" : (colorSwitch ? "LabelChatW" : "LabelChatB");
 		colorSwitch = !colorSwitch;
 		string to = idTo > 0 ? " ## [bc:LabelChatName&p:" + idTo + "&t:" + nameTo.Trim() + "] " : string.Empty;
