@@ -97,7 +97,7 @@ internal class GoldTreasuryScreen : ScreenBase
             case 2:
                 GuardRewardPrice rewardPrice = (GuardRewardPrice)PriceTable.GetPrice(PriceType.guard_reward_per_unit);
                 int rewardIncome = rewardPrice.cost * 8;
-                string saved = PlayerData.CalcSavedMoney(rewardIncome, long.Parse(levelData["saves_money1_percent"]));
+                string saved = PlayerData.CalcSavedMoney(rewardPrice.cost, long.Parse(levelData["saves_money1_percent"]));
                 conditionText = Locale.GetText(821);
                 string savedText = "[f:font_6][c:#e9b93dff]" + saved;
                 dic.Add("prcnt", savedText);
