@@ -57,7 +57,7 @@ internal partial class SkillBonusTutorialAction : TBaseAction
 			}
 			arrow = new ArrowTutorialElement();
 			arrow.ArrowType = m_et.m_ArrowToObject;
-			arrow.TargetRect = targetElement.ScreenRect;
+			arrow.TargetRect = targetElement != null ? targetElement.ScreenRect : new Rect();
 		}
 		ScreenBase ScreenBase = World.GetCurrentScreen();
 		if (ScreenBase is MerchantScreen)
