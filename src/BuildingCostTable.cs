@@ -209,7 +209,7 @@ using System.IO;
         {
             for (int i = 0; i < titleList.Count; i++)
             {
-                titleList[i] = kc.GetTitleContent(titleList[i]);
+                titleList[i] = CostTableTitles.GetTitleContent(titleList[i]);
             }
         }
 

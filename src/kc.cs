@@ -1,5 +1,5 @@
 /// <summary>Column titles of the building cost tables: a title holds [loc:N] tags standing for locale strings.</summary>
-internal static class kc
+internal static class CostTableTitles
 {
 	internal static string GetTitleContent(string title)
 	{

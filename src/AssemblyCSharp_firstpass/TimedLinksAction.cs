@@ -4,13 +4,13 @@ internal class TimedLinksAction : Action
     {
         if (evnt != null)
         {
-            System.Collections.Generic.SortedDictionary<bk, System.Collections.Generic.List<string>> groups = new System.Collections.Generic.SortedDictionary<bk, System.Collections.Generic.List<string>>((System.Collections.Generic.IComparer<bk>)new bh());
+            System.Collections.Generic.SortedDictionary<LinkFolder, System.Collections.Generic.List<string>> groups = new System.Collections.Generic.SortedDictionary<LinkFolder, System.Collections.Generic.List<string>>((System.Collections.Generic.IComparer<LinkFolder>)new LinkFolderComparer());
             ScreenLaunchEventArgs args = new ScreenLaunchEventArgs();
             for (int index = 0; index < lst.Count; index++)
             {
                 string link = (string)lst[index];
                 string[] parts = link.Split(new char[] { '/' });
-                bk key = new bk(parts[0]);
+                LinkFolder key = new LinkFolder(parts[0]);
                 if (!groups.ContainsKey(key))
                 {
                     groups.Add(key, new System.Collections.Generic.List<string>());
@@ -20,7 +20,7 @@ internal class TimedLinksAction : Action
             }
 
             System.Collections.ArrayList links = new System.Collections.ArrayList();
-            foreach (System.Collections.Generic.KeyValuePair<bk, System.Collections.Generic.List<string>> pair in groups)
+            foreach (System.Collections.Generic.KeyValuePair<LinkFolder, System.Collections.Generic.List<string>> pair in groups)
             {
                 links.AddRange((System.Collections.ICollection)pair.Value.ToArray());
             }

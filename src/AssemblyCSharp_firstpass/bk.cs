@@ -1,18 +1,18 @@
 /// <summary>The folder a resource link lies in (the part before its first '/'): links are fetched folder by folder.</summary>
-internal class bk
+internal class LinkFolder
 {
 	internal string name;
 
-	internal bk(string folder)
+	internal LinkFolder(string folder)
 	{
 		name = folder;
 	}
 }
 
 /// <summary>Orders link folders: numbered folders by number, before named ones, named ones by name.</summary>
-internal class bh : System.Collections.Generic.IComparer<bk>
+internal class LinkFolderComparer : System.Collections.Generic.IComparer<LinkFolder>
 {
-	public int Compare(bk x, bk y)
+	public int Compare(LinkFolder x, LinkFolder y)
 	{
 		int a;
 		int b;

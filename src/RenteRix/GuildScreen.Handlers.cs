@@ -17,7 +17,7 @@ internal partial class GuildScreen
     /// <summary>A tab of the guild window: structure, chat, war, requests.</summary>
     private void TabSelected(object sender, ElementEventArgs e)
     {
-        Tab = (ha)(m_guildCanvas.WindowEx.GetValue() + 1);
+        Tab = (GuildTab)(m_guildCanvas.WindowEx.GetValue() + 1);
     }
 
     /// <summary>The guild's members, read again every few minutes.</summary>
@@ -138,7 +138,7 @@ internal partial class GuildScreen
             m_detailsWar = new GuildWarCanvas();
             m_detailsWar.Rect = m_guildCanvas.DesignRect.ScreenRect;
         }
-        Configuration = gu.battle;
+        Configuration = GuildWarView.battle;
     }
 
     /// <summary>The requests tab: not open yet in the game.</summary>

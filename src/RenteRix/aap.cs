@@ -1,7 +1,7 @@
 using IxtaFen;
 using UnityEngine;
 
-public class aap : IxtaFen.Canvas
+public class GuildCanvas : IxtaFen.Canvas
 {
 	public DrawTextureAnimBgPlaneElement DrawTextureAnimBg;
 
@@ -11,7 +11,7 @@ public class aap : IxtaFen.Canvas
 
 	public DesignRect DesignRect;
 
-	public aap()
+	public GuildCanvas()
 	{
 		Init();
 	}

@@ -1,7 +1,7 @@
 /// <summary>Asks for the members of the guild with the given id.</summary>
-internal class ck : Packet
+internal class GuildMembersPacket : Packet
 {
-	internal ck(int guild)
+	internal GuildMembersPacket(int guild)
 	{
 		m_form.cnv("id", guild);
 	}

@@ -112,7 +112,7 @@ partial class QuestSelectScreen: ScreenBase
             m_waitingForResponse = true;
             SetQuestButtonsEnabledState(false);
 
-            Packet q = new yc(selectedQuest);
+            Packet q = new StartQuestPacket(selectedQuest);
 
             if (World.UseDebugLog)
             {

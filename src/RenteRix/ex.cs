@@ -9,13 +9,13 @@ partial class GuildScreen : ScreenBase
     public const int MIN_NAME_LENGTH = 2;
     public const int MAX_NAME_LENGTH = 16;
     public const float TIME_MEMBERS_UPDATE = 5 * 60;
-    private aap m_guildCanvas;
+    private GuildCanvas m_guildCanvas;
     private GuildStructureCanvas m_structure;
     private GuildWarCanvas m_detailsWar;
     private GuildWarBattleCanvas m_battleConfig;
     private ChatPanel m_chat;
-    private ha m_tab;
-    private gu m_configuration;
+    private GuildTab m_tab;
+    private GuildWarView m_configuration;
     private IxtaFen.ButtonColored m_bPlaceEdit;
     private IxtaFen.ButtonColored m_bPlaceWarWar;
     private IxtaFen.ButtonColored m_bPlaceWarConfigBattle;
@@ -28,7 +28,7 @@ partial class GuildScreen : ScreenBase
     private string m_blockTemplate = "<h>\r\n                     <f>\r\n                     <v width=25%; height=25%;>\r\n                     <f>\r\n                     <i  width=20%; height=20%; scale=ScaleToFit; src=val_icon;>\r\n                     <f>\r\n                     </v>\r\n                     <f>\r\n                     <v width=25%; height=25%;>\r\n                     <f>\r\n                     <t text=val_text_desc;>\r\n                     <f>\r\n                     </v>\r\n                     <f>\r\n                     </h>\r\n                     <f>\r\n                     <h>\r\n                     <f>\r\n                     <v>\r\n                     <f>\r\n                     <e eid=&btn_id; width=20%; height=15%;>\r\n                     <f>\r\n                     </v>\r\n                     <v>\r\n                     <f>\r\n                     <t text=val_text_cost;>\r\n                     <f>\r\n                     </v>\r\n                     <f>\r\n                     </h>";
     private IxtaFen.TextField m_guildName;
 
-    private ha Tab
+    private GuildTab Tab
     {
         get
         {
@@ -43,23 +43,23 @@ partial class GuildScreen : ScreenBase
             m_tab = value;
             switch (m_tab)
             {
-            case ha.structure:
+            case GuildTab.structure:
                 ShowDetailsStructure();
                 break;
-            case ha.chat:
+            case GuildTab.chat:
                 ShowChat();
                 break;
-            case ha.edit:
+            case GuildTab.edit:
                 ShowDetailsEdit();
                 break;
-            case ha.war:
+            case GuildTab.war:
                 ShowDetailsWar();
                 break;
             }
         }
     }
 
-    private gu Configuration
+    private GuildWarView Configuration
     {
         get
         {
@@ -74,13 +74,13 @@ partial class GuildScreen : ScreenBase
             m_configuration = value;
             switch (m_configuration)
             {
-            case gu.battle:
+            case GuildWarView.battle:
                 ShowConfigBattle();
                 break;
-            case gu.war_status:
+            case GuildWarView.war_status:
                 ShowConfigStatus();
                 break;
-            case gu.items:
+            case GuildWarView.items:
                 ShowConfiguration();
                 break;
             }
@@ -89,7 +89,7 @@ partial class GuildScreen : ScreenBase
 
     internal override object GetState()
     {
-        return new cw { anp = m_tab };
+        return new GuildScreenState { anp = m_tab };
     }
 
     #region Draw and Update
@@ -98,16 +98,16 @@ partial class GuildScreen : ScreenBase
         m_guildCanvas.Draw();
         switch (m_tab)
         {
-            case ha.structure: m_structure.Draw(); break;
-            case ha.chat: m_chat.Draw(); break;
-            case ha.war:
+            case GuildTab.structure: m_structure.Draw(); break;
+            case GuildTab.chat: m_chat.Draw(); break;
+            case GuildTab.war:
                 m_detailsWar.Draw();
                 switch (m_configuration)
                 {
-                    case gu.battle: 
+                    case GuildWarView.battle: 
                         m_battleConfig.Draw(); break;
-                    case gu.items: break;
-                    case gu.war_status:break;
+                    case GuildWarView.items: break;
+                    case GuildWarView.war_status:break;
                 }
                 break;
         }
@@ -135,7 +135,7 @@ partial class GuildScreen : ScreenBase
             InitMusic(m_BgMusicClipName);
         }
 
-        m_guildCanvas = new aap();
+        m_guildCanvas = new GuildCanvas();
         m_guildCanvas.Rect = World.BaseWindowRect;
 
         m_BackBtn.Rect = m_guildCanvas.DesignRectTemplate.ScreenRect;
@@ -149,10 +149,10 @@ partial class GuildScreen : ScreenBase
         m_guildCanvas.WindowEx.ShowTitle = true;
         m_guildCanvas.WindowEx.TitleText = Locale.GetText(ClientTextId.LBL_GUILD);
         m_guildCanvas.WindowEx.ClickEvent = new IxtaFen.ElementBase.ClickEventDelegate(TabSelected);
-        cw currTap = state as cw;
+        GuildScreenState currTap = state as GuildScreenState;
         if (currTap == null)
         {
-            Tab = ha.structure;
+            Tab = GuildTab.structure;
         }
         else
         {
@@ -193,7 +193,7 @@ partial class GuildScreen : ScreenBase
         {
             m_curUpdateMemberListTimer = UnityEngine.Time.time;
             m_bIsNeedToUpdateMembersList = false;
-            Packet q = new ck(m_Char.dxn());
+            Packet q = new GuildMembersPacket(m_Char.dxn());
             ServerHandler.SendPacketWithHandler(q, new System.EventHandler(OnGetGuildMembersListResult));
         }
 

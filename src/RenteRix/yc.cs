@@ -1,7 +1,7 @@
 /// <summary>Starts the tavern quest with the given id.</summary>
-internal class yc : Packet
+internal class StartQuestPacket : Packet
 {
-	internal yc(int quest)
+	internal StartQuestPacket(int quest)
 	{
 		m_form.cnv("id", quest);
 	}

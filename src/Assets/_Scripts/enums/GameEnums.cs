@@ -1,5 +1,4 @@
 // The game's enums. Where a number is read from data or cast from an int, the value is fixed here.
-global using zx = ScreenId;
 global using SkillKind = SkillType;
 global using PlayerSide = BattleSide;
 global using ArrowTarget = TutorialArrowKind;
@@ -158,14 +157,14 @@ internal class BringFrontElement
 }
 
 // Guild screen tabs (in the order of their titles) and the war tab's views; 0 is "none shown yet", so the first choice shows.
-internal enum ha { structure = 1, chat, war, edit }
-internal enum gu { battle = 1, war_status, items }
+internal enum GuildTab { structure = 1, chat, war, edit }
+internal enum GuildWarView { battle = 1, war_status, items }
 public enum ChatScreen { messages }
 
 public enum ActionType { unknow, idle, attack, critical_attack, block, dodge, hurt, knockout, win, lose }
 
 // Server error numbers (errorID): group * 1000 + number. The fight ones are the codes the fight screens get back.
-internal enum es
+internal enum ServerErrorCode
 {
 	GLOBAL_IN_ACTIVITY = 10001,
 	AUTHORIZATION_LOGIN_IS_BUSY = 11001,

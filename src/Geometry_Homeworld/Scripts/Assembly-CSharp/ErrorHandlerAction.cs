@@ -59,21 +59,21 @@ internal partial class ErrorHandlerAction : Action
 
 	private int GetErrorTextId(int m_ErrorID, ref Dictionary<string, object> dic, Dictionary<string, object> table)
 	{
-		switch ((es)m_ErrorID)
+		switch ((ServerErrorCode)m_ErrorID)
 		{
-		case es.GLOBAL_IN_ACTIVITY:
+		case ServerErrorCode.GLOBAL_IN_ACTIVITY:
 			return 0;
-		case es.AUTHORIZATION_LOGIN_IS_BUSY:
+		case ServerErrorCode.AUTHORIZATION_LOGIN_IS_BUSY:
 			return 59;
-		case es.AUTHORIZATION_LOGIN_IS_TOO_SHORT:
+		case ServerErrorCode.AUTHORIZATION_LOGIN_IS_TOO_SHORT:
 			return 59;
-		case es.AUTHORIZATION_LOGIN_IS_TOO_LONG:
+		case ServerErrorCode.AUTHORIZATION_LOGIN_IS_TOO_LONG:
 			return 59;
-		case es.ACTIVITY_QUEST_NOT_ENOUGH_ENERGY:
+		case ServerErrorCode.ACTIVITY_QUEST_NOT_ENOUGH_ENERGY:
 			return 35;
-		case es.AUTHORIZATION_PLAYING_FROM_OTHER_DEVICE:
+		case ServerErrorCode.AUTHORIZATION_PLAYING_FROM_OTHER_DEVICE:
 			return 135;
-		case es.GUARD_USE_TIME_MORE_THAN_AVAILABLE:
+		case ServerErrorCode.GUARD_USE_TIME_MORE_THAN_AVAILABLE:
 		{
             GuardResumePrice price = (GuardResumePrice)PriceTable.GetPrice(PriceType.guard_resume_price);
 
@@ -92,15 +92,15 @@ internal partial class ErrorHandlerAction : Action
 			dic.Add("time_left", value.ToString());
 			return 80;
 		}
-		case es.AUTHORIZATION_LOGIN_CONTAINS_SPECIAL_SYMBOLS:
+		case ServerErrorCode.AUTHORIZATION_LOGIN_CONTAINS_SPECIAL_SYMBOLS:
 			return 87;
-		case es.SHOP_THING_CANT_USE:
+		case ServerErrorCode.SHOP_THING_CANT_USE:
 			return 16;
-		case es.AUTHORIZATION_USER_NOT_EXISTS:
+		case ServerErrorCode.AUTHORIZATION_USER_NOT_EXISTS:
 			return 136;
-		case es.AUTHORIZATION_MAIL_NOT_VALID:
+		case ServerErrorCode.AUTHORIZATION_MAIL_NOT_VALID:
 			return 137;
-		case es.FIGHT_NOT_ENOUGH_HEALTH:
+		case ServerErrorCode.FIGHT_NOT_ENOUGH_HEALTH:
 			if (callback != null)
 			{
 				StateHolder pac_ = new StateHolder();
@@ -113,7 +113,7 @@ internal partial class ErrorHandlerAction : Action
 				return 89;
 			}
 			return 92;
-		case es.FIGHT_OPPONENT_AVOIDED_BATTLE:
+		case ServerErrorCode.FIGHT_OPPONENT_AVOIDED_BATTLE:
 			if (callback != null)
 			{
 				StateHolder pac__ = new StateHolder();
@@ -121,11 +121,11 @@ internal partial class ErrorHandlerAction : Action
 				callback(pac__, null);
 			}
 			return 116;
-		case es.SHOP_NOT_ENOUGH_SPACE_FOR_ITEMS:
+		case ServerErrorCode.SHOP_NOT_ENOUGH_SPACE_FOR_ITEMS:
 			return 48;
-		case es.SHOP_NOT_ENOUGH_SPACE_FOR_POTIONS:
+		case ServerErrorCode.SHOP_NOT_ENOUGH_SPACE_FOR_POTIONS:
 			return 48;
-		case es.FIGHT_OPPONENT_IS_TOO_WEAK:
+		case ServerErrorCode.FIGHT_OPPONENT_IS_TOO_WEAK:
 			if (callback != null)
 			{
 				StateHolder pac___ = new StateHolder();
@@ -134,7 +134,7 @@ internal partial class ErrorHandlerAction : Action
 			}
 			dic.Add("level", "<" + (World.Instance.Player.dxr() - 5).ToString());
 			return 119;
-		case es.FIGHT_OPPONENT_IS_TOO_STRONG:
+		case ServerErrorCode.FIGHT_OPPONENT_IS_TOO_STRONG:
 			if (callback != null)
 			{
 				StateHolder pac___2 = new StateHolder();
@@ -143,7 +143,7 @@ internal partial class ErrorHandlerAction : Action
 			}
 			dic.Add("level", ">" + (World.Instance.Player.dxr() - 5).ToString());
 			return 120;
-		case es.FIGHT_OPPONENT_WAIT_1_HOUR:
+		case ServerErrorCode.FIGHT_OPPONENT_WAIT_1_HOUR:
 			if (callback != null)
 			{
 				StateHolder pac___3 = new StateHolder();
@@ -151,9 +151,9 @@ internal partial class ErrorHandlerAction : Action
 				callback(pac___3, null);
 			}
 			return 122;
-		case es.ACTIVITY_QUEST_NOT_ENOUGH_HEALTH:
+		case ServerErrorCode.ACTIVITY_QUEST_NOT_ENOUGH_HEALTH:
 			return 126;
-		case es.ACTIVITY_SHROOMS_CAVE_LOW_LEVEL:
+		case ServerErrorCode.ACTIVITY_SHROOMS_CAVE_LOW_LEVEL:
 			return 132;
 		default:
 			return -1;

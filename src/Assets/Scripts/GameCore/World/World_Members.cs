@@ -1,4 +1,3 @@
-global using rs = ScreenState2;
 using System;
 using System.Collections;
 using System.Collections.Generic;

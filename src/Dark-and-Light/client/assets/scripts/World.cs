@@ -991,7 +991,7 @@ public partial class World : MonoBehaviour
 
 		bool allowed = IsTutorialAllowed();
 
-		if ( !allowed && GetCurrentScreen().get_ScreenID() == zx.village ) {
+		if ( !allowed && GetCurrentScreen().get_ScreenID() == ScreenId.village ) {
 			ShowTutorialPrompt();
 			return;
 		}
@@ -1094,13 +1094,13 @@ public partial class World : MonoBehaviour
 	/// If new screen with parameter id is connected with specific HUD
 	/// the reference to the HUD element, otherwise - invalid
 	/// </returns>
-	internal static zx GetScreenFallback( zx id ) {
+	internal static ScreenId GetScreenFallback( ScreenId id ) {
 		
 		if ( World.Instance.gwo.ContainsKey( id ) ) {
 			return World.Instance.gwo[ id ];
 		}
 		
-		return zx.invalid;
+		return ScreenId.invalid;
  	}
 
 	/// <summary>
@@ -1109,27 +1109,27 @@ public partial class World : MonoBehaviour
 	/// <returns>
 	/// The prev screen.
 	/// </returns>
-	internal static zx GetBackTargetScreen() {
+	internal static ScreenId GetBackTargetScreen() {
 
-		zx curScr = TargetScreenId;
+		ScreenId curScr = TargetScreenId;
 
 		if ( ( int ) curScr == 0 ) {
 			curScr = GetCurrentScreenId();
 		}
 
 		switch ( curScr ) {
-			case zx.battlefield:	return zx.arena; // всегда возвращаем на страницу арены после боя
-			case zx.battle_debriefing:	return zx.arena;
-			case zx.intro:			return zx.craft_hero;
-			case zx.table_cost:	return zx.mansion;
-			case zx.shroomsmine:	return zx.cave;
-			case zx.battlefield_quest:	return zx.suspicious_stranger;
-			case zx.quest:		return zx.suspicious_stranger;
-			case zx.facebook_synch:	
+			case ScreenId.battlefield:	return ScreenId.arena; // всегда возвращаем на страницу арены после боя
+			case ScreenId.battle_debriefing:	return ScreenId.arena;
+			case ScreenId.intro:			return ScreenId.craft_hero;
+			case ScreenId.table_cost:	return ScreenId.mansion;
+			case ScreenId.shroomsmine:	return ScreenId.cave;
+			case ScreenId.battlefield_quest:	return ScreenId.suspicious_stranger;
+			case ScreenId.quest:		return ScreenId.suspicious_stranger;
+			case ScreenId.facebook_synch:	
 				if ( World.Instance != null && Instance.Player != null && Instance.Player.isTemp ) {
-					return zx.craft_hero;
+					return ScreenId.craft_hero;
 				}
-				return zx.village;
+				return ScreenId.village;
 			default:			break;
 		}
 
@@ -1151,10 +1151,10 @@ public partial class World : MonoBehaviour
 	/// <returns>
 	/// The current screen.
 	/// </returns>
-	internal static zx GetCurrentScreenId() {
+	internal static ScreenId GetCurrentScreenId() {
 		if ( ScreenHandler.ActiveScreen == null )
 
-			return zx.invalid;
+			return ScreenId.invalid;
 
 		return ScreenHandler.ActiveScreen.get_ScreenID();
 	}
@@ -1184,9 +1184,9 @@ public partial class World : MonoBehaviour
 	/// <param name='evnt'>
 	/// Evnt.
 	/// </param>
-	internal static void ChangeScreen( zx id, EventHandler evnt ) {
+	internal static void ChangeScreen( ScreenId id, EventHandler evnt ) {
 
-		ChangeScreen( id, ( rs ) null, null );
+		ChangeScreen( id, ( ScreenState2 ) null, null );
 	}
 
 	/// <summary>
@@ -1198,7 +1198,7 @@ public partial class World : MonoBehaviour
 	/// <param name='dt'>
 	/// Dt.
 	/// </param>
-	internal static void ChangeScreen( zx id, rs dt ) {
+	internal static void ChangeScreen( ScreenId id, ScreenState2 dt ) {
 
 		ChangeScreen( id, dt, null );
 	}
@@ -1207,7 +1207,7 @@ public partial class World : MonoBehaviour
 	/// Scree the force back.
 	/// </summary>
 	internal static void IterateScreenStack() {
-		foreach ( rs e in Instance.gwp ) {
+		foreach ( ScreenState2 e in Instance.gwp ) {
 		}
 	}
 
@@ -1223,7 +1223,7 @@ public partial class World : MonoBehaviour
 	/// <param name='tag'>
 	/// Tag.
 	/// </param>
-	internal static void ChangeScreen( zx id, rs dt, object tag ) {
+	internal static void ChangeScreen( ScreenId id, ScreenState2 dt, object tag ) {
 
 		ChangeScreen( id, dt, tag, true );
 	}
@@ -1243,7 +1243,7 @@ public partial class World : MonoBehaviour
 	/// <param name='useDialoglst'>
 	/// If set to <c>true</c> use dialoglst.
 	/// </param>
-	internal static void ChangeScreen( zx id, rs dt, object tag, bool useDialoglst ) {
+	internal static void ChangeScreen( ScreenId id, ScreenState2 dt, object tag, bool useDialoglst ) {
 
 		ChangeScreen( id, dt, tag, useDialoglst, false );
 	}
@@ -1266,7 +1266,7 @@ public partial class World : MonoBehaviour
 	/// <param name='destroyPrev'>
 	/// If set to <c>true</c> destroy previos.
 	/// </param>
-	internal static void ChangeScreen( zx id, rs dt, object tag, bool useDialoglst, bool destroyPrev ) {
+	internal static void ChangeScreen( ScreenId id, ScreenState2 dt, object tag, bool useDialoglst, bool destroyPrev ) {
 
 		if ( ( int ) id == 0 ) {
 			return;
@@ -1276,8 +1276,8 @@ public partial class World : MonoBehaviour
 
 		Camera2D cam = Camera.main.GetComponent< Camera2D > ();
 		if ( cam != null && ScreenHandler.ActiveScreen != null ) {
-			if ( id == zx.village || id == zx.mansion || id == zx.cage || 
-				id == zx.landscape || id == zx.road || id == zx.stable || id == zx.Wall ) {
+			if ( id == ScreenId.village || id == ScreenId.mansion || id == ScreenId.cage || 
+				id == ScreenId.landscape || id == ScreenId.road || id == ScreenId.stable || id == ScreenId.Wall ) {
 				
 				cam.SetScreenSize( false );
 			} else {
@@ -1295,7 +1295,7 @@ public partial class World : MonoBehaviour
 		  World.Instance.GameStateHolder.bwy( gwt.ToString(), false );
 		}
 
-		if ( dt != null && gwt != zx.battle_debriefing ) {
+		if ( dt != null && gwt != ScreenId.battle_debriefing ) {
 			World.Instance.gwp.Push( dt );
 		}
 
@@ -1315,8 +1315,8 @@ public partial class World : MonoBehaviour
 
 		ScreenHandler.ActiveScreen = ScreenBase.GetScreenByID( id );
 
-		if ( id != zx.init && ( int ) id != 0 && id != zx.craft_hero &&
-			id != zx.battle_debriefing && ScreenHandler.ActiveScreen != null && ScreenHandler.ActiveScreen.IsSendBlank() ) {
+		if ( id != ScreenId.init && ( int ) id != 0 && id != ScreenId.craft_hero &&
+			id != ScreenId.battle_debriefing && ScreenHandler.ActiveScreen != null && ScreenHandler.ActiveScreen.IsSendBlank() ) {
 			
 			Packet wp = new BlankPacket();
 			ServerHandler.SendPacket( ( wp ) );
@@ -1365,9 +1365,9 @@ public partial class World : MonoBehaviour
 	/// <param name='useDialoglst'>
 	/// If set to <c>true</c> use dialoglst.
 	/// </param>
-	internal static void ChangeScreen( zx curr, bool useDialoglst ) {
+	internal static void ChangeScreen( ScreenId curr, bool useDialoglst ) {
 		
-		ChangeScreen( curr, ( rs ) null, null, useDialoglst );
+		ChangeScreen( curr, ( ScreenState2 ) null, null, useDialoglst );
 	}
 
 	/// <summary>
@@ -1376,9 +1376,9 @@ public partial class World : MonoBehaviour
 	/// <param name='curr'>
 	/// Curr.
 	/// </param>
-	internal static void RestoreScreen( zx curr ) {
+	internal static void RestoreScreen( ScreenId curr ) {
 
-		ChangeScreen( curr, (rs) null, null, true );
+		ChangeScreen( curr, (ScreenState2) null, null, true );
 	}
 
 	/// <summary>
@@ -1394,7 +1394,7 @@ public partial class World : MonoBehaviour
 	/// <param name='id'>
 	/// Identifier.
 	/// </param>
-	internal static void PopScreenIfMatches( zx id ) {
+	internal static void PopScreenIfMatches( ScreenId id ) {
 
 		if ( World.Instance.gwp.Peek().Screen == id ) {
 
@@ -1408,15 +1408,15 @@ public partial class World : MonoBehaviour
 	/// <returns>
 	/// The screen.
 	/// </returns>
-	internal static zx PeekScreenId() {
+	internal static ScreenId PeekScreenId() {
 
 		if ( World.Instance == null )
-			return zx.invalid;
+			return ScreenId.invalid;
 
 		if ( World.Instance.gwp.Count > 0 )
 			return World.Instance.gwp.Peek().Screen;
 
-		return zx.invalid;
+		return ScreenId.invalid;
 	}
 
 	/// <summary>
@@ -1443,9 +1443,9 @@ public partial class World : MonoBehaviour
 
 		PreviousScreenId			= GetCurrentScreenId();
 
-		rs screen_back	= World.Instance.gwp.Pop();
+		ScreenState2 screen_back	= World.Instance.gwp.Pop();
 
-		if ( ( int ) screen_back.Screen == 0 || screen_back.Screen == zx.init ) {
+		if ( ( int ) screen_back.Screen == 0 || screen_back.Screen == ScreenId.init ) {
 
 			ElementBase.NamedLocks.Remove( "AssignScreen" );
 
@@ -1504,12 +1504,12 @@ public partial class World : MonoBehaviour
 	private static Boolean DetermineIfLandscapeMode() {
 		
 		switch ( ScreenHandler.ActiveScreen.get_ScreenID() ) {
-		case zx.village: return true;
-		case zx.mansion: return true;
-		case zx.stable: return true;
-		case zx.road: return true;
-		case zx.Wall: return true;
-		case zx.landscape: return true;
+		case ScreenId.village: return true;
+		case ScreenId.mansion: return true;
+		case ScreenId.stable: return true;
+		case ScreenId.road: return true;
+		case ScreenId.Wall: return true;
+		case ScreenId.landscape: return true;
 		}
 		
 		return false;
