@@ -10,7 +10,7 @@ class BuyItemsPacket : Packet
         int i = 0;
         foreach (Item it in items)
         {
-            items_param += it.egi();
+            items_param += it.ToJson();
             if (i < items.Count - 1) items_param += ",";
             i++;
         }

@@ -61,7 +61,7 @@ internal class Guarding : ScreenBase
 			window.Button.IsEnabled = false;
 			return;
 		}
-		workCanvas.ProgressBarGuard.Value = 100f - timers.GetRemainingSeconds(TimerKind.guard_timer) / timers.hlv(TimerKind.guard_timer) * 100f;
+		workCanvas.ProgressBarGuard.Value = 100f - timers.GetRemainingSeconds(TimerKind.guard_timer) / timers.GetTimerLength(TimerKind.guard_timer) * 100f;
 		workCanvas.ProgressBarGuard.Text = timers.GetRemainingText(TimerKind.guard_timer);
 	}
 

@@ -2,17 +2,17 @@
 // a sale takes off what it brings. ApplyPurchase calls a noted trade off again.
 partial class PurchaseLedger
 {
-	internal void cav(Item it)
+	internal void RecordTrade(Item it)
 	{
-		if (it.efa == ItemKind.potions)
+		if (it.itemKind == ItemKind.potions)
 		{
-			if (this.purchasedPotions.ContainsKey(it.efc))
+			if (this.purchasedPotions.ContainsKey(it.itemId))
 			{
-				this.purchasedPotions[it.efc]++;
+				this.purchasedPotions[it.itemId]++;
 			}
 			else
 			{
-				this.purchasedPotions.Add(it.efc, 1);
+				this.purchasedPotions.Add(it.itemId, 1);
 			}
 		}
 		else
@@ -21,11 +21,11 @@ partial class PurchaseLedger
 		}
 		if (it.FromMerchant)
 		{
-			this.UpdateTotals(true, it.eff);
+			this.UpdateTotals(true, it.cost);
 		}
 		else
 		{
-			this.UpdateTotals(false, it.efh);
+			this.UpdateTotals(false, it.saleCost);
 		}
 	}
 }

@@ -26,9 +26,9 @@ partial class PurchaseLedger
 
     internal bool IsPurchased(Item it)
     {
-        if (it.efa == ItemKind.potions)
+        if (it.itemKind == ItemKind.potions)
         {
-            return this.purchasedPotions.ContainsKey(it.efc);
+            return this.purchasedPotions.ContainsKey(it.itemId);
         }
 
         return this.purchasedItems.ContainsKey(it.egh());
@@ -36,18 +36,18 @@ partial class PurchaseLedger
 
     internal void ApplyPurchase(Item it, bool buy)
     {
-        if (it.efa == ItemKind.potions)
+        if (it.itemKind == ItemKind.potions)
         {
-            if (this.purchasedPotions.ContainsKey(it.efc))
+            if (this.purchasedPotions.ContainsKey(it.itemId))
             {
-                this.purchasedPotions[it.efc]--;
+                this.purchasedPotions[it.itemId]--;
 
-                if (this.purchasedPotions[it.efc] <= 0)
+                if (this.purchasedPotions[it.itemId] <= 0)
                 {
-                    this.purchasedPotions.Remove(it.efc);
+                    this.purchasedPotions.Remove(it.itemId);
                 }
 
-                int[] cost = (buy) ? it.efh : it.eff;
+                int[] cost = (buy) ? it.saleCost : it.cost;
                 this.UpdateTotals(buy, cost);
             }
 
@@ -59,7 +59,7 @@ partial class PurchaseLedger
         {
             this.purchasedItems.Remove(key);
 
-            int[] cost = (buy) ? it.efh : it.eff;
+            int[] cost = (buy) ? it.saleCost : it.cost;
             this.UpdateTotals(buy, cost);
         }
     }

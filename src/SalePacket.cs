@@ -18,7 +18,7 @@ class SalePacket : Packet
         i = 0;
         foreach (Item it in new_list)
         {
-            ids += it.efb;
+            ids += it.serverId;
             if (i < new_list.Count - 1) ids += ",";
             i++;
         }

@@ -10,7 +10,7 @@ class UseItemsPacket : Packet
         int i = 0;
         foreach (Item it in m_arr)
         {
-            items += it.egi();
+            items += it.ToJson();
             if (i < m_arr.Count - 1) items += ",";
             i++;
         }

@@ -158,11 +158,11 @@ internal partial class BattleScreen : ScreenBase
         DeleteAnimations();
         if (m_Char != null)
         {
-            m_Char.dyz();
+            m_Char.ReleaseItemTextures();
         }
         if (m_OpponentChar != null)
         {
-            m_OpponentChar.dyz();
+            m_OpponentChar.ReleaseItemTextures();
         }
         ElementBase.NamedLocks.fmi = true;
     }

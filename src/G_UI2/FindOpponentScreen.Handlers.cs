@@ -148,7 +148,7 @@ internal partial class FindOpponentScreen
 		int column = 10;
 		for (int i = 1; i < 6; i++)
 		{
-			arenaCanvas.Toolbar_1.Contents[column++] = new ContentElement(new GUIContent(opponent.dwg((SkillType)i).ToString()), arenaCanvas.Toolbar.Style);
+			arenaCanvas.Toolbar_1.Contents[column++] = new ContentElement(new GUIContent(opponent.GetSkillTotal((SkillType)i).ToString()), arenaCanvas.Toolbar.Style);
 		}
 		animationClip = AnimationClipHelper.GetClipByUser(opponent);
 		if (animationClip != null)

@@ -97,7 +97,7 @@ internal partial class FindOpponentScreen : ScreenBase
 		}
 		else
 		{
-			arenaCanvas.ProgressBar_Timer.Value = timer / World.Instance.LoaderHandler.hlv(TimerKind.fight_timer) * 100f;
+			arenaCanvas.ProgressBar_Timer.Value = timer / World.Instance.LoaderHandler.GetTimerLength(TimerKind.fight_timer) * 100f;
 		}
 		arenaCanvas.ProgressBar_Timer.Text = World.Instance.LoaderHandler.hlu(TimerKind.fight_timer);
 		if (timer > 0f != timerCostShown)
@@ -287,7 +287,7 @@ internal partial class FindOpponentScreen : ScreenBase
 		int num = 5;
 		for (int i = 1; i < 6; i++)
 		{
-			int num2 = m_Char.dwg((SkillType)i);
+			int num2 = m_Char.GetSkillTotal((SkillType)i);
 			Color color = Color.white;
 			if (dictionary.ContainsKey((SkillType)i))
 			{

@@ -31,7 +31,7 @@ internal partial class GuildScreen
         }
         ShowMembers();
         m_curUpdateMemberListTimer = -TIME_MEMBERS_UPDATE;
-        m_bIsNeedToUpdateMembersList = m_Char.dxn() > 0;
+        m_bIsNeedToUpdateMembersList = m_Char.GetGuildId() > 0;
     }
 
     private void ShowMembers()
@@ -74,7 +74,7 @@ internal partial class GuildScreen
     private void OnChatRefresh(object sender, ElementEventArgs e)
     {
         m_curUpdateMemberListTimer = -TIME_MEMBERS_UPDATE;
-        m_bIsNeedToUpdateMembersList = m_Char.dxn() > 0;
+        m_bIsNeedToUpdateMembersList = m_Char.GetGuildId() > 0;
         if (m_chat != null)
         {
             PostChat(string.Empty);

@@ -90,7 +90,7 @@ internal partial class HeroEditScreen
 
     private void RefreshHeroPreview(object sender, ElementEventArgs e)
     {
-        m_Char.dyg();
+        m_Char.RandomizeAppearance();
         RefreshHeroPreview();
     }
 

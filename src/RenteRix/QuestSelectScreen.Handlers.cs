@@ -110,7 +110,7 @@ internal partial class QuestSelectScreen
         {
             return;
         }
-        if (m_Char.dwt() < quests[shownQuest].energy_cost)
+        if (m_Char.GetEnergy() < quests[shownQuest].energy_cost)
         {
             // the game's not-enough-energy window (as for the server's 14001), with the way to the bartender's ale
             ScreenBase.OpenDialogWindow(35);

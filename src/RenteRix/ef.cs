@@ -92,7 +92,7 @@ partial class HeroEditScreen : ScreenBase
         m_hero = new HeroEditCanvas();
         ChangeSkinPrice skinPrice = (ChangeSkinPrice)PriceTable.GetPrice(PriceType.change_skin_price);
         arp(skinPrice.cost_[1]);
-        m_Char.dwf(new HeroChangeListener(OnHeroChanged));
+        m_Char.AddHeroChangeListener(new HeroChangeListener(OnHeroChanged));
         m_hero.WindowEx.TitleText = Locale.GetText(ClientTextId.BTN_EDIT_HERO);
         m_hero.Rect = World.BaseWindowRect;
         m_BackBtn.Rect = m_hero.DesignRectTemplate.ScreenRect;
@@ -195,7 +195,7 @@ partial class HeroEditScreen : ScreenBase
 
     protected override void OnDestroy()
     {
-        m_Char.dwg(new HeroChangeListener(OnHeroChanged));
+        m_Char.RemoveHeroChangeListener(new HeroChangeListener(OnHeroChanged));
         TimerManager.dqr(new EventRequest(FightTimerView.OnFightTimerChanged));
         m_hero.AnimationsGUI.Delete();
         m_hero.DrawTextureAnimBg.Delete();

@@ -218,12 +218,12 @@ partial class BattleReportScreen : ScreenBase
             DestroyInfo();
             if(m_Char != null)
             {
-                m_Char.dyz();
+                m_Char.ReleaseItemTextures();
             }
             
             if (CheatOpponent != null)
             {
-                CheatOpponent.dyz();
+                CheatOpponent.ReleaseItemTextures();
             }
 
             if (m_animFrames != null)

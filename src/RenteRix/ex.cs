@@ -159,7 +159,7 @@ partial class GuildScreen : ScreenBase
             Tab = currTap.anp;
         }
 
-        if (m_Char.dxn() <= 0)
+        if (m_Char.GetGuildId() <= 0)
         {
             m_guildName = new IxtaFen.TextField();
             m_guildName.MaxLength = 15;
@@ -193,7 +193,7 @@ partial class GuildScreen : ScreenBase
         {
             m_curUpdateMemberListTimer = UnityEngine.Time.time;
             m_bIsNeedToUpdateMembersList = false;
-            Packet q = new GuildMembersPacket(m_Char.dxn());
+            Packet q = new GuildMembersPacket(m_Char.GetGuildId());
             ServerHandler.SendPacketWithHandler(q, new System.EventHandler(OnGetGuildMembersListResult));
         }
 

@@ -51,7 +51,7 @@ namespace GameServerStandIn
 
 	public sealed partial class GameServer
 	{
-		// errorID numbers the client knows (its enum es).
+		// errorID numbers the client knows (its enum ServerErrorCode).
 		const int InActivity = 10001, LoginBusy = 11001, TooShort = 11002, TooLong = 11003, BadSymbols = 11004,
 			NoUser = 11005, BadMail = 11006, CantUse = 12001, BagFull = 12002, MagicFull = 12003, NoHealth = 13002,
 			Avoided = 13003, TooWeak = 13005, TooStrong = 13006, WaitHour = 13007, NoEnergy = 14001,

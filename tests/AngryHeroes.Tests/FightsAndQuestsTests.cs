@@ -191,11 +191,11 @@ public class FightsAndQuestsTests
 			g.Click("PREVIOUS");
 			Assert.Equal(id, stranger.selectedQuest);
 			Assert.Equal(first, PlayerLoop.Records.First(r => r.Style == "labelwinbackground").Text);
-			int energy = Hero.dwt();
+			int energy = Hero.GetEnergy();
 			g.Click("START QUEST");
 			Assert.Equal(ScreenId.quest, GameHarness.Screen);
 			Assert.True(World.Instance.LoaderHandler.IsTimerRunning(TimerKind.quest_timer));
-			Assert.True(Hero.dwt() < energy);
+			Assert.True(Hero.GetEnergy() < energy);
 			Assert.NotNull(GameHarness.Find(first));
 
 			g.Click("BACK");

@@ -29,7 +29,7 @@ public class PlayerRulesTests : SceneTest
 		TimerManager timers = World.Instance.LoaderHandler;
 		Assert.Equal(new object[] { "7", "Иван", 4, 150, 25, 5 }, new object[] { Player.m_UserID, Player.GetName(), Player.GetLevel(), Player.GetGold(), Player.GetMushrooms(), Player.GetMoney3() });
 		Assert.Equal(3600f, timers.GetRemainingSeconds(TimerKind.guard_timer));
-		Assert.Equal("helmet_1", Player.GetItem(0, ItemLocation.equip, HolderFilter.equip_holders).efc);
+		Assert.Equal("helmet_1", Player.GetItem(0, ItemLocation.equip, HolderFilter.equip_holders).itemId);
 
 		UserAnswer("\"money1\":90,\"guard_timer\":0,\"guard_timer_length\":0,\"quest_timer\":60,\"quest_timer_length\":600");
 		Assert.Equal(new object[] { 4, 90 }, new object[] { Player.GetLevel(), Player.GetGold() });
@@ -71,12 +71,12 @@ public class PlayerRulesTests : SceneTest
 		InventoryManager.DraggedItem = new DraggedItem(bought, ItemLocation.merchant, 0, new Rect());
 		Assert.Equal(PlacementResult.success, panel.CheckItemDrop(InventoryManager.DraggedItem, ItemLocation.merchant, out idx, true, false));
 		Assert.Equal(PlacementResult.busy, panel.ProcessItemDrop(InventoryManager.DraggedItem, ItemLocation.merchant, out idx, true, false));
-		Assert.Equal("helmet_1", Player.GetItem(0, ItemLocation.equip, HolderFilter.equip_holders).efc);
+		Assert.Equal("helmet_1", Player.GetItem(0, ItemLocation.equip, HolderFilter.equip_holders).itemId);
 		Assert.Equal(PlacementResult.requirement, panel.CheckItemDrop(new DraggedItem(tooHigh, ItemLocation.merchant, 1, new Rect()), ItemLocation.merchant, out idx, true, false));
 
 		UserAnswer("\"bag_size\":3");
 		Assert.Equal(PlacementResult.success, panel.ProcessItemDrop(InventoryManager.DraggedItem, ItemLocation.merchant, out idx, true, false));
-		Assert.Equal("helmet_2", Player.GetItem(0, ItemLocation.equip, HolderFilter.equip_holders).efc);
-		Assert.Equal("helmet_1", Player.GetItem(2, ItemLocation.bag, HolderFilter.bag_holders).efc);
+		Assert.Equal("helmet_2", Player.GetItem(0, ItemLocation.equip, HolderFilter.equip_holders).itemId);
+		Assert.Equal("helmet_1", Player.GetItem(2, ItemLocation.bag, HolderFilter.bag_holders).itemId);
 	}
 }

@@ -62,8 +62,8 @@ public class TradeTests
 			g.Click("YES");
 			Assert.Equal(ScreenId.village, GameHarness.Screen);
 			Assert.Equal(1, g.Requests("shop/buy/"));
-			Item helmet = Hero.GetItems(ItemFilter.all).Single(it => it.efc == "helmet_1");
-			Assert.NotEqual(0, helmet.efb);
+			Item helmet = Hero.GetItems(ItemFilter.all).Single(it => it.itemId == "helmet_1");
+			Assert.NotEqual(0, helmet.serverId);
 			Assert.Equal(175, Hero.GetGold());
 
 			ToMerchant(g);
@@ -74,7 +74,7 @@ public class TradeTests
 			g.Click("YES");
 			Assert.Equal(1, g.Requests("shop/sale/"));
 			Assert.Equal(187, Hero.GetGold());
-			Assert.DoesNotContain(Hero.GetItems(ItemFilter.all), it => it.efc == "helmet_1");
+			Assert.DoesNotContain(Hero.GetItems(ItemFilter.all), it => it.itemId == "helmet_1");
 
 			ToMerchant(g);
 			g.Drag(GameHarness.Find("icon_weapon_1"), GameHarness.Find("ButtonInventoryItemEmpty"));
@@ -87,14 +87,14 @@ public class TradeTests
 			g.SignIn("trade@example.com", "secret1");
 			g.CloseNotices();
 			Assert.Equal(137, Hero.GetGold());
-			Assert.Equal("weapon_1", Hero.GetItem(3, ItemLocation.equip, HolderFilter.bag_holders).efc);
+			Assert.Equal("weapon_1", Hero.GetItem(3, ItemLocation.equip, HolderFilter.bag_holders).itemId);
 
 			ToMerchant(g);
 			g.Drag(PlayerLoop.Records.Single(r => r.Style == "ButtonInventoryItemEmpty" && r.Texture == "icon_weapon_1"), BagSlot(0));
 			g.Click("BACK");
 			Assert.Equal(3, g.Requests("shop/buy/"));
 			Assert.Null(Hero.GetItem(3, ItemLocation.equip, HolderFilter.bag_holders));
-			Assert.Equal("weapon_1", Hero.GetItem(0, ItemLocation.bag, HolderFilter.bag_holders).efc);
+			Assert.Equal("weapon_1", Hero.GetItem(0, ItemLocation.bag, HolderFilter.bag_holders).itemId);
 		}
 	}
 
@@ -114,7 +114,7 @@ public class TradeTests
 			g.Click("NO");
 			Assert.Equal(ScreenId.village, GameHarness.Screen);
 			Assert.Equal(200, Hero.GetGold());
-			Assert.DoesNotContain(Hero.GetItems(ItemFilter.all), it => it.efc == "weapon_1");
+			Assert.DoesNotContain(Hero.GetItems(ItemFilter.all), it => it.itemId == "weapon_1");
 			Assert.Equal(0, g.Requests("shop/buy/"));
 
 			ToMerchant(g);
@@ -159,7 +159,7 @@ public class TradeTests
 			g.Click("BACK");
 			Assert.Equal(ScreenId.village, GameHarness.Screen);
 			Assert.Equal(50, Hero.GetGold());
-			Assert.Contains(Hero.GetItems(ItemFilter.all), it => it.efc == "ring_1");
+			Assert.Contains(Hero.GetItems(ItemFilter.all), it => it.itemId == "ring_1");
 		}
 	}
 

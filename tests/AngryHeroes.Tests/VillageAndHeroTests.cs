@@ -85,11 +85,11 @@ public class VillageAndHeroTests
 			g.Click("OK");
 			Assert.Null(hero.GetItem(0, ItemLocation.equip, HolderFilter.bag_holders));
 			g.Drag(bag[0], onHero);
-			Assert.Equal("weapon_1", hero.GetItem(3, ItemLocation.equip, HolderFilter.bag_holders).efc);
+			Assert.Equal("weapon_1", hero.GetItem(3, ItemLocation.equip, HolderFilter.bag_holders).itemId);
 			GuiRecord worn = Records("ButtonInventoryItemEmpty").Single(r => r.Texture == "icon_weapon_1");
 			g.Drag(worn, bag[2]);
 			Assert.Null(hero.GetItem(3, ItemLocation.equip, HolderFilter.bag_holders));
-			Assert.Equal("weapon_1", hero.GetItem(2, ItemLocation.bag, HolderFilter.bag_holders).efc);
+			Assert.Equal("weapon_1", hero.GetItem(2, ItemLocation.bag, HolderFilter.bag_holders).itemId);
 			g.Drag(bag[2], onHero);
 			g.Click("BACK");
 			Assert.Equal(ScreenId.village, GameHarness.Screen);
@@ -101,20 +101,20 @@ public class VillageAndHeroTests
 			Assert.Equal(6, hero.GetSkillLevel(SkillType.agility));
 			Assert.Equal(199 - 150, hero.dxp());
 			g.Click("Hero");
-			Assert.Equal("weapon_1", hero.GetItem(3, ItemLocation.equip, HolderFilter.bag_holders).efc);
-			Assert.Equal("helmet_2", hero.GetItem(1, ItemLocation.bag, HolderFilter.bag_holders).efc);
+			Assert.Equal("weapon_1", hero.GetItem(3, ItemLocation.equip, HolderFilter.bag_holders).itemId);
+			Assert.Equal("helmet_2", hero.GetItem(1, ItemLocation.bag, HolderFilter.bag_holders).itemId);
 
 			g.Click("Inventory");
 			PlayerLoop.Click(worn.Rect.center.x, worn.Rect.center.y);
 			g.Click(worn.Rect.center.x, worn.Rect.center.y);
-			Assert.Equal("weapon_1", hero.GetItem(0, ItemLocation.bag, HolderFilter.bag_holders).efc);
+			Assert.Equal("weapon_1", hero.GetItem(0, ItemLocation.bag, HolderFilter.bag_holders).itemId);
 			g.Click("Effects");
 			Assert.False(GameHarness.Shows("+2"));
 			g.Click("BACK");
 			g.Restart();
 			SignIn(g, "vala@example.com");
 			Assert.Null(World.Instance.Player.GetItem(3, ItemLocation.equip, HolderFilter.bag_holders));
-			Assert.Equal("weapon_1", World.Instance.Player.GetItem(0, ItemLocation.bag, HolderFilter.bag_holders).efc);
+			Assert.Equal("weapon_1", World.Instance.Player.GetItem(0, ItemLocation.bag, HolderFilter.bag_holders).itemId);
 		}
 	}
 

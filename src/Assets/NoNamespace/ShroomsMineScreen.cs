@@ -55,7 +55,7 @@ internal class ShroomsMineScreen : MineController
 			workCanvas.ProgressBarShrooms.Text = timers.FormatTime(0f);
 			return;
 		}
-		workCanvas.ProgressBarShrooms.Value = 100f - timers.GetRemainingSeconds(TimerKind.shrooms_cave_timer) / timers.hlv(TimerKind.shrooms_cave_timer) * 100f;
+		workCanvas.ProgressBarShrooms.Value = 100f - timers.GetRemainingSeconds(TimerKind.shrooms_cave_timer) / timers.GetTimerLength(TimerKind.shrooms_cave_timer) * 100f;
 		workCanvas.ProgressBarShrooms.Text = timers.GetRemainingText(TimerKind.shrooms_cave_timer);
 	}
 

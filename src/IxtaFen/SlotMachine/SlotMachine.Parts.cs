@@ -32,7 +32,7 @@ namespace IxtaFen
 				isLoaded = false;
 				return;
 			}
-			inventItemTex = item.egd();
+			inventItemTex = item.GetIcon();
 			inventItemTexOverlay = null;
 			tooltipContent = new HTMLContent();
 			tooltipContent.LayoutMode = ElementLayoutMode.Absolute;
@@ -46,7 +46,7 @@ namespace IxtaFen
 		private void UpdateTooltip()
 		{
 			if (item != null && inventItemTex == null)
-				inventItemTex = item.egd();
+				inventItemTex = item.GetIcon();
 			Rect rc = ScreenRect;
 			tooltipContent.Rect = new Rect(rc.xMax, rc.y, rc.width * 3f, rc.height * 2f);
 		}

@@ -281,7 +281,7 @@ namespace IxtaFen
 
 		public Vector2 GetSize()
 		{
-			Texture2D icon = item.egd();
+			Texture2D icon = item.GetIcon();
 			return icon != null ? new Vector2(icon.width, icon.height) : new Vector2(32f, 32f);
 		}
 
@@ -289,7 +289,7 @@ namespace IxtaFen
 		{
 			if (Event.current.type != EventType.Repaint)
 				return;
-			Texture2D icon = item.egd();
+			Texture2D icon = item.GetIcon();
 			if (icon != null)
 				GUI.DrawTexture(rc, icon, ScaleMode.ScaleToFit);
 		}

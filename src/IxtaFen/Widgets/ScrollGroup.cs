@@ -183,7 +183,7 @@ namespace IxtaFen
 			Item item = ItemAt(idx);
 			if (item != null)
 			{
-				Texture2D icon = item.egd();
+				Texture2D icon = item.GetIcon();
 				if (icon != null)
 					GUI.DrawTexture(cell.rect_item, icon, ScaleMode.ScaleToFit);
 			}

@@ -126,7 +126,7 @@ namespace IxtaFen
 
 		protected override GUIContent DrawnContent()
 		{
-			return m_HolderID != null ? new GUIContent(Content.text, m_HolderID.egd()) : m_Icon != null ? new GUIContent(Content.text, m_Icon) : Content;
+			return m_HolderID != null ? new GUIContent(Content.text, m_HolderID.GetIcon()) : m_Icon != null ? new GUIContent(Content.text, m_Icon) : Content;
 		}
 
 		/// <summary>The slot is taken as the finger comes down (a worn thing can be dragged from it); the release clicks nothing.</summary>

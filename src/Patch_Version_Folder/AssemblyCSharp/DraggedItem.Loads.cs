@@ -19,7 +19,7 @@ internal partial class DraggedItem
 	}
 
 	// The worn picture: drawn at the size it has on the hero.
-	private void dtk(Object o, ResourceCallback rc)
+	private void OnWornTextureLoaded(Object o, ResourceCallback rc)
 	{
 		Texture2D texture = o as Texture2D;
 		if (texture == null || item == null)
@@ -27,12 +27,12 @@ internal partial class DraggedItem
 			return;
 		}
 		Vector2 baseScale = ScreenScaler.GetBaseScale();
-		item.eer = texture;
-		item.ees = new Rect(item.ees.x, item.ees.y, texture.width * World.ScaleCoeff.x / baseScale.x, texture.height * World.ScaleCoeff.y / baseScale.y);
+		item.dragTexture = texture;
+		item.dragRect = new Rect(item.dragRect.x, item.dragRect.y, texture.width * World.ScaleCoeff.x / baseScale.x, texture.height * World.ScaleCoeff.y / baseScale.y);
 	}
 
 	// The icon: drawn at the size of the slot it was taken from.
-	private void dtl(Object o, ResourceCallback rc)
+	private void OnIconLoaded(Object o, ResourceCallback rc)
 	{
 		Texture2D texture = o as Texture2D;
 		if (texture == null || item == null)
@@ -40,7 +40,7 @@ internal partial class DraggedItem
 			return;
 		}
 		Rect r = (Rect)rc.m_Params;
-		item.eer = texture;
-		item.ees = notPositioned ? r : new Rect(item.ees.x, item.ees.y, r.width, r.height);
+		item.dragTexture = texture;
+		item.dragRect = notPositioned ? r : new Rect(item.dragRect.x, item.dragRect.y, r.width, r.height);
 	}
 }

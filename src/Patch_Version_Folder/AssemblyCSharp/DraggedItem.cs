@@ -15,29 +15,29 @@ internal partial class DraggedItem
         this.item = it;
         this.origin = from;
         this.slotIndex = slot_idx;
-        it.efu = false;
+        it.isNew = false;
         Texture2D texture = null;
-        if ((((it.efa == ItemKind.shield) || (it.efa == ItemKind.armor)) || (it.efa == ItemKind.helmet)) || (it.efa == ItemKind.weapon))
+        if ((((it.itemKind == ItemKind.shield) || (it.itemKind == ItemKind.armor)) || (it.itemKind == ItemKind.helmet)) || (it.itemKind == ItemKind.weapon))
         {
-            string inm = this.item.ego();
-            ResourceCache.Load(inm, new ResourceCallback(new LoadCallback(this.dtk), null));
+            string inm = this.item.GetWornTextureName();
+            ResourceCache.Load(inm, new ResourceCallback(new LoadCallback(this.OnWornTextureLoaded), null));
         }
         else
         {
-            texture = this.item.egd();
+            texture = this.item.GetIcon();
             if (texture == null)
             {
-                ResourceCache.Load(this.item.efi, new ResourceCallback(new LoadCallback(this.dtl), rc));
+                ResourceCache.Load(this.item.iconName, new ResourceCallback(new LoadCallback(this.OnIconLoaded), rc));
             }
             else
             {
-                this.item.eer = texture;
+                this.item.dragTexture = texture;
                 Vector2 baseScale = ScreenScaler.GetBaseScale();
                 Vector2 vector = World.ScaleCoeff;
                 rc.width = (texture.width * vector.x) / baseScale.x;
                 Vector2 vector2 = World.ScaleCoeff;
                 rc.height = (texture.height * vector2.y) / baseScale.y;
-                this.item.ees = rc;
+                this.item.dragRect = rc;
             }
         }
     }
@@ -49,8 +49,8 @@ internal partial class DraggedItem
 
     internal void SetPosition(Vector2 pos)
     {
-        this.item.ees.x = pos.x - (this.item.ees.width / 2f);
-        this.item.ees.y = pos.y - (this.item.ees.height / 2f);
+        this.item.dragRect.x = pos.x - (this.item.dragRect.width / 2f);
+        this.item.dragRect.y = pos.y - (this.item.dragRect.height / 2f);
         this.notPositioned = false;
     }
 
@@ -58,9 +58,9 @@ internal partial class DraggedItem
     {
         if (this.visible && (Event.current.type == EventType.Repaint))
         {
-            if ((this.item.eer != null) && !this.notPositioned)
+            if ((this.item.dragTexture != null) && !this.notPositioned)
             {
-                Graphics.DrawTexture(this.item.ees, this.item.eer);
+                Graphics.DrawTexture(this.item.dragRect, this.item.dragTexture);
             }
         }
     }

@@ -11,24 +11,24 @@ public class Item
 {
 	private static int localSerial;
 
-	internal int efb;
-	internal string efc = string.Empty;
-	internal ItemKind efa;
-	internal HolderFilter eeq = HolderFilter.bag_holders;
-	internal ItemLocation eft = ItemLocation.bag;
+	internal int serverId;
+	internal string itemId = string.Empty;
+	internal ItemKind itemKind;
+	internal HolderFilter holderFilter = HolderFilter.bag_holders;
+	internal ItemLocation location = ItemLocation.bag;
 	internal int slot = -1;
-	internal int efe;
-	internal int[] eff = new int[2];
-	internal int[] efh = new int[2];
-	internal string efi = string.Empty;
+	internal int level;
+	internal int[] cost = new int[2];
+	internal int[] saleCost = new int[2];
+	internal string iconName = string.Empty;
 	internal int race;
-	internal bool efs = true;
-	internal bool efq = true;
-	internal bool efu;
-	internal Texture2D eer;
-	internal Rect ees;
-	internal Dictionary<SkillType, int> eew = new Dictionary<SkillType, int>();
-	internal Dictionary<SkillType, int> eex = new Dictionary<SkillType, int>();
+	internal bool anyRace = true;
+	internal bool fitsHero = true;
+	internal bool isNew;
+	internal Texture2D dragTexture;
+	internal Rect dragRect;
+	internal Dictionary<SkillType, int> skills = new Dictionary<SkillType, int>();
+	internal Dictionary<SkillType, int> skillsPercent = new Dictionary<SkillType, int>();
 	internal bool IsBought;
 	internal bool FromMerchant;
 	internal bool buyAndUse;
@@ -41,100 +41,100 @@ public class Item
 
 	internal Item(Dictionary<string, object> t)
 	{
-		efb = GetInt(t, "id");
-		efc = Convert.ToString(t["item_id"]);
-		efa = (ItemKind)Enum.Parse(typeof(ItemKind), Convert.ToString(t["kind"]));
+		serverId = GetInt(t, "id");
+		itemId = Convert.ToString(t["item_id"]);
+		itemKind = (ItemKind)Enum.Parse(typeof(ItemKind), Convert.ToString(t["kind"]));
 		if (t.ContainsKey("holder"))
 		{
-			eeq = (HolderFilter)Enum.Parse(typeof(HolderFilter), Convert.ToString(t["holder"]));
+			holderFilter = (HolderFilter)Enum.Parse(typeof(HolderFilter), Convert.ToString(t["holder"]));
 		}
 		else
 		{
-			eeq = (efa == ItemKind.potions || efa == ItemKind.boost) ? HolderFilter.magic_holders : HolderFilter.bag_holders;
+			holderFilter = (itemKind == ItemKind.potions || itemKind == ItemKind.boost) ? HolderFilter.magic_holders : HolderFilter.bag_holders;
 		}
-		eft = eeq == HolderFilter.equip_holders ? ItemLocation.equip : ItemLocation.bag;
+		location = holderFilter == HolderFilter.equip_holders ? ItemLocation.equip : ItemLocation.bag;
 		slot = t.ContainsKey("slot") ? GetInt(t, "slot") : -1;
-		efe = GetInt(t, "level");
-		eff = GetCost(t, "cost");
-		efh = GetCost(t, "sale_cost");
-		efi = t.ContainsKey("icon") ? Convert.ToString(t["icon"]) : "icon_" + efc;
+		level = GetInt(t, "level");
+		cost = GetCost(t, "cost");
+		saleCost = GetCost(t, "sale_cost");
+		iconName = t.ContainsKey("icon") ? Convert.ToString(t["icon"]) : "icon_" + itemId;
 		race = GetInt(t, "race");
-		efs = race == 0;
+		anyRace = race == 0;
 		nameId = GetInt(t, "name_id");
 		suffixId = GetInt(t, "suffix_id");
 		if (t.ContainsKey("name"))
 		{
 			name = Convert.ToString(t["name"]);
 		}
-		eew = GetSkills(t, "skills");
-		eex = GetSkills(t, "skills_percent");
+		skills = GetSkills(t, "skills");
+		skillsPercent = GetSkills(t, "skills_percent");
 		if (t.ContainsKey("boost_type"))
 		{
 			boostType = (SkillType)Enum.Parse(typeof(SkillType), Convert.ToString(t["boost_type"]));
 		}
 		buyAndUse = t.ContainsKey("buy_and_use") && Convert.ToBoolean(t["buy_and_use"]);
 		IsBought = t.ContainsKey("is_new") && Convert.ToBoolean(t["is_new"]);
-		efu = IsBought;
-		FromMerchant = efb == 0;
+		isNew = IsBought;
+		FromMerchant = serverId == 0;
 		InventoryManager.NoteSort(this);
 	}
 
 	internal ItemKind kind
 	{
-		get { return efa; }
-		set { efa = value; }
+		get { return itemKind; }
+		set { itemKind = value; }
 	}
 
 	internal ItemKind Kind
 	{
-		get { return efa; }
-		set { efa = value; }
+		get { return itemKind; }
+		set { itemKind = value; }
 	}
 
 	internal HolderFilter holder
 	{
-		get { return eeq; }
-		set { eeq = value; }
+		get { return holderFilter; }
+		set { holderFilter = value; }
 	}
 
 	internal HolderFilter Holder
 	{
-		get { return eeq; }
-		set { eeq = value; }
+		get { return holderFilter; }
+		set { holderFilter = value; }
 	}
 
 	internal int artid
 	{
-		get { return efb; }
+		get { return serverId; }
 	}
 
 	// The item's sort (its art name): potions of one sort stack under it.
 	internal string Id
 	{
-		get { return efc; }
+		get { return itemId; }
 	}
 
 	// "0" for what the merchant still holds; a bought or owned item has its own number.
 	internal string SaleId
 	{
-		get { return efb.ToString(); }
+		get { return serverId.ToString(); }
 	}
 
 	internal int[] BuyCost
 	{
-		get { return eff; }
+		get { return cost; }
 	}
 
 	internal int[] SellCost
 	{
-		get { return efh; }
+		get { return saleCost; }
 	}
 
 	internal ItemCategory Category
 	{
 		get
 		{
-			switch (efa)
+			switch (itemKind)
 			{
 			case ItemKind.weapon:
 				return ItemCategory.weapon;
@@ -153,9 +153,9 @@ public class Item
 	// The key that tells this one item from every other, the merchant's unnumbered offers included.
 	internal string egh()
 	{
-		if (efb != 0)
+		if (serverId != 0)
 		{
-			return efb.ToString();
+			return serverId.ToString();
 		}
 		if (localKey == null)
 		{
@@ -185,8 +185,8 @@ public class Item
 	// Makes the item ready to be shown: its icon, and whether its race fits the player's hero.
 	internal void Initialize()
 	{
-		efq = race == 0 || (World.Instance != null && World.Instance.Player != null && (int)World.Instance.Player.CurrRace == race);
-		egd();
+		fitsHero = race == 0 || (World.Instance != null && World.Instance.Player != null && (int)World.Instance.Player.CurrRace == race);
+		GetIcon();
 	}
 
 	internal void egm()
@@ -201,11 +201,11 @@ public class Item
 	}
 
 	// The small picture of the item; null until it is loaded.
-	internal Texture2D egd()
+	internal Texture2D GetIcon()
 	{
 		if (icon == null)
 		{
-			icon = ResourceCache.Load(efi, new ResourceCallback(new LoadCallback(OnIconLoaded), null)) as Texture2D;
+			icon = ResourceCache.Load(iconName, new ResourceCallback(new LoadCallback(OnIconLoaded), null)) as Texture2D;
 		}
 		return icon;
 	}
@@ -220,31 +220,31 @@ public class Item
 	}
 
 	// The picture of the item as the hero wears it.
-	internal string ego()
+	internal string GetWornTextureName()
 	{
-		return World.gxy(efc, false);
+		return World.gxy(itemId, false);
 	}
 
 	internal void Delete()
 	{
-		eer = null;
+		dragTexture = null;
 		icon = null;
 	}
 
 	// The item's lines in the list of what a hero has.
-	internal TextListEntry egc()
+	internal TextListEntry ToTextListEntry()
 	{
 		TextListEntry entry = new TextListEntry();
 		entry.Name = GetName();
-		if (efe > 0)
+		if (level > 0)
 		{
-			entry.Values.Add("[c:#feb7b5ff]" + efe + " " + Locale.GetText(1226));
+			entry.Values.Add("[c:#feb7b5ff]" + level + " " + Locale.GetText(1226));
 		}
-		foreach (KeyValuePair<SkillType, int> pair in eew)
+		foreach (KeyValuePair<SkillType, int> pair in skills)
 		{
 			entry.Values.Add("[c:#feb7b5ff]+" + pair.Value + " " + World.GetStatLabel(pair.Key));
 		}
-		foreach (KeyValuePair<SkillType, int> pair in eex)
+		foreach (KeyValuePair<SkillType, int> pair in skillsPercent)
 		{
 			entry.Values.Add("[c:#feb7b5ff]+" + pair.Value + "% " + World.GetStatLabel(pair.Key));
 		}
@@ -254,7 +254,7 @@ public class Item
 	// Writes the item's description into an HTML panel; with_cost adds what it costs (or brings, when sold).
 	internal void FillDescription(HTMLContent content, bool with_cost, string extra)
 	{
-		TextListEntry entry = egc();
+		TextListEntry entry = ToTextListEntry();
 		StringBuilder html = new StringBuilder("<v><f><h><f><t font=font_6;text=" + entry.Name + ";><f></h>");
 		foreach (string line in entry.Values)
 		{
@@ -262,7 +262,7 @@ public class Item
 		}
 		if (with_cost)
 		{
-			html.Append("<h><f>" + CostFormatter.FormatCost(FromMerchant ? eff : efh) + "<f></h>");
+			html.Append("<h><f>" + CostFormatter.FormatCost(FromMerchant ? cost : saleCost) + "<f></h>");
 		}
 		html.Append(extra);
 		html.Append("<f></v>");
@@ -270,15 +270,15 @@ public class Item
 	}
 
 	// The item as the shop packets send it.
-	internal string egi()
+	internal string ToJson()
 	{
 		StringBuilder s = new StringBuilder("{");
-		s.Append("\"id\":").Append(efb);
-		s.Append(",\"item_id\":\"").Append(efc).Append('"');
-		s.Append(",\"kind\":\"").Append(efa).Append('"');
-		s.Append(",\"holder\":\"").Append(eeq).Append('"');
+		s.Append("\"id\":").Append(serverId);
+		s.Append(",\"item_id\":\"").Append(itemId).Append('"');
+		s.Append(",\"kind\":\"").Append(itemKind).Append('"');
+		s.Append(",\"holder\":\"").Append(holderFilter).Append('"');
 		s.Append(",\"slot\":").Append(slot);
-		s.Append(",\"cost\":[").Append(eff[0]).Append(',').Append(eff[1]).Append(']');
+		s.Append(",\"cost\":[").Append(cost[0]).Append(',').Append(cost[1]).Append(']');
 		s.Append('}');
 		return s.ToString();
 	}

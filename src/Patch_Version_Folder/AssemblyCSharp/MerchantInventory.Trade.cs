@@ -7,7 +7,7 @@ internal partial class MerchantInventory
 {
 	// Takes the server's "merchant" table: {"items": [item tables]}; each goes on the shelf of its category
 	// (its holder stays the bag it goes into when bought).
-	internal static void dso(object sender, EventArgs e)
+	internal static void OnShopItems(object sender, EventArgs e)
 	{
 		Dictionary<string, object> table = sender as Dictionary<string, object>;
 		if (table != null && table.ContainsKey("items"))
@@ -17,7 +17,7 @@ internal partial class MerchantInventory
 			foreach (object o in (ArrayList)table["items"])
 			{
 				Item it = new Item((Dictionary<string, object>)o);
-				it.eft = ItemLocation.merchant;
+				it.location = ItemLocation.merchant;
 				it.FromMerchant = true;
 				if (!itemsByCategory.ContainsKey(it.Category))
 				{
@@ -40,10 +40,10 @@ internal partial class MerchantInventory
 	}
 
 	// Asks the server for the merchant's goods; the handler is called once they are on the shelves.
-	internal static void dsl(EventHandler handler)
+	internal static void RequestShopItems(EventHandler handler)
 	{
 		sharedHandler = handler;
-		ServerHandler.SendPacketWithHandler(new ShopItemsPacket(), new EventHandler(dso));
+		ServerHandler.SendPacketWithHandler(new ShopItemsPacket(), new EventHandler(OnShopItems));
 	}
 
 	internal static void AddUpdateHandler(EventHandler e)
@@ -134,11 +134,11 @@ internal partial class MerchantInventory
 			RemoveSoldItem(it);
 			return;
 		}
-		dsl(it);
-		ledger.cav(it);
-		if (it.efa == ItemKind.potions || it.efa == ItemKind.boost)
+		TakeFromShelf(it);
+		ledger.RecordTrade(it);
+		if (it.itemKind == ItemKind.potions || it.itemKind == ItemKind.boost)
 		{
-			boughtConsumables[it.efc] = boughtConsumables.ContainsKey(it.efc) ? boughtConsumables[it.efc] + 1 : 1;
+			boughtConsumables[it.itemId] = boughtConsumables.ContainsKey(it.itemId) ? boughtConsumables[it.itemId] + 1 : 1;
 		}
 		else
 		{
@@ -153,11 +153,11 @@ internal partial class MerchantInventory
 	// A purchase of this visit is called off.
 	internal void RemovePurchase(Item it)
 	{
-		if (it.efa == ItemKind.potions || it.efa == ItemKind.boost)
+		if (it.itemKind == ItemKind.potions || it.itemKind == ItemKind.boost)
 		{
-			if (boughtConsumables.ContainsKey(it.efc) && --boughtConsumables[it.efc] <= 0)
+			if (boughtConsumables.ContainsKey(it.itemId) && --boughtConsumables[it.itemId] <= 0)
 			{
-				boughtConsumables.Remove(it.efc);
+				boughtConsumables.Remove(it.itemId);
 			}
 		}
 		else
@@ -173,22 +173,22 @@ internal partial class MerchantInventory
 	{
 		soldItems.Remove(it.egh());
 		ledger.ApplyPurchase(it, true);
-		dsl(it);
+		TakeFromShelf(it);
 	}
 
 	internal void ReturnItem(Item it)
 	{
-		drx(it);
+		PutOnShelf(it);
 	}
 
 	// Puts a thing (back) on the merchant's shelf.
-	private void drx(Item it)
+	private void PutOnShelf(Item it)
 	{
 		if (it == null)
 		{
 			return;
 		}
-		it.eft = ItemLocation.merchant;
+		it.location = ItemLocation.merchant;
 		if (!itemsByCategory.ContainsKey(it.Category))
 		{
 			itemsByCategory.Add(it.Category, new List<Item>());
@@ -205,7 +205,7 @@ internal partial class MerchantInventory
 	}
 
 	// Takes a thing off the merchant's shelf.
-	private void dsl(Item it)
+	private void TakeFromShelf(Item it)
 	{
 		if (it != null && itemsByCategory.ContainsKey(it.Category))
 		{
@@ -258,9 +258,9 @@ internal partial class MerchantInventory
 	}
 
 	// The boost being bought goes on the hero at once (bought and used).
-	private void dsm()
+	private void AddCurrentBoostToEffects()
 	{
-		if (currentItem != null && currentItem.efa == ItemKind.boost && !extraItems.Contains(currentItem))
+		if (currentItem != null && currentItem.itemKind == ItemKind.boost && !extraItems.Contains(currentItem))
 		{
 			extraItems.Add(currentItem);
 		}

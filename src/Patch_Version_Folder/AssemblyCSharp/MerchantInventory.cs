@@ -56,17 +56,17 @@ internal partial class MerchantInventory
         }
         if (it != null)
         {
-            if ((it.efa == ItemKind.potions) || (it.efa == ItemKind.boost))
+            if ((it.itemKind == ItemKind.potions) || (it.itemKind == ItemKind.boost))
             {
-                if (this.boughtConsumables.ContainsKey(it.efc))
+                if (this.boughtConsumables.ContainsKey(it.itemId))
                 {
-                    this.boughtConsumables[it.efc]--;
-                    if (this.boughtConsumables[it.efc] <= 0)
+                    this.boughtConsumables[it.itemId]--;
+                    if (this.boughtConsumables[it.itemId] <= 0)
                     {
-                        this.boughtConsumables.Remove(it.efc);
+                        this.boughtConsumables.Remove(it.itemId);
                     }
                     this.ledger.ApplyPurchase(it, false);
-                    it.eft = ItemLocation.invalid;
+                    it.location = ItemLocation.invalid;
                 }
                 else
                 {
@@ -77,8 +77,8 @@ internal partial class MerchantInventory
                     }
                     if (!this.soldItems.ContainsKey(inm))
                     {
-                        it.eft = src;
-                        this.ledger.cav(it);
+                        it.location = src;
+                        this.ledger.RecordTrade(it);
                         this.soldItems.Add(inm, it);
                     }
                     else
@@ -98,7 +98,7 @@ internal partial class MerchantInventory
                     }
                     this.boughtItems.Remove(str2);
                     this.ledger.ApplyPurchase(it, false);
-                    it.eft = ItemLocation.invalid;
+                    it.location = ItemLocation.invalid;
                 }
                 else
                 {
@@ -108,8 +108,8 @@ internal partial class MerchantInventory
                     }
                     if (!this.soldItems.ContainsKey(str2))
                     {
-                        it.eft = src;
-                        this.ledger.cav(it);
+                        it.location = src;
+                        this.ledger.RecordTrade(it);
                         this.soldItems.Add(str2, it);
                     }
                     else
@@ -118,7 +118,7 @@ internal partial class MerchantInventory
                     }
                 }
             }
-            this.drx(it);
+            this.PutOnShelf(it);
         }
     }
 
@@ -140,7 +140,7 @@ internal partial class MerchantInventory
         this.player = World.GetCurrentScreen().GetCharacter();
         foreach (KeyValuePair<string, Item> pair in this.boughtItems)
         {
-            this.player.dyp(pair.Value);
+            this.player.RemoveFromInventory(pair.Value);
             if (World.UseDebugLog)
             {
                 Debug.LogError("1 remove -- " + pair.Value.egh());
@@ -149,10 +149,10 @@ internal partial class MerchantInventory
             {
                 if ((pair.Value != null) && rollback_money)
                 {
-                    this.player.dxw(this.player.dxp() + pair.Value.eff[0]);
-                    this.player.dyi(this.player.dyh() + pair.Value.eff[1]);
+                    this.player.dxw(this.player.dxp() + pair.Value.cost[0]);
+                    this.player.dyi(this.player.dyh() + pair.Value.cost[1]);
                 }
-                this.drx(pair.Value);
+                this.PutOnShelf(pair.Value);
             }
         }
         foreach (KeyValuePair<string, Item> pair2 in this.boughtEquippedItems)
@@ -161,15 +161,15 @@ internal partial class MerchantInventory
             {
                 Debug.LogError("2 remove -- " + pair2.Value.egh());
             }
-            this.player.dyp(pair2.Value);
+            this.player.RemoveFromInventory(pair2.Value);
             if (rollbak)
             {
                 if ((pair2.Value != null) && rollback_money)
                 {
-                    this.player.dxw(this.player.dxp() + pair2.Value.eff[0]);
-                    this.player.dyi(this.player.dyh() + pair2.Value.eff[1]);
+                    this.player.dxw(this.player.dxp() + pair2.Value.cost[0]);
+                    this.player.dyi(this.player.dyh() + pair2.Value.cost[1]);
                 }
-                this.drx(pair2.Value);
+                this.PutOnShelf(pair2.Value);
             }
         }
         HashSet<string> refunded = new HashSet<string>();
@@ -177,10 +177,10 @@ internal partial class MerchantInventory
         {
             foreach (Item m_item in itemsByCategory[ItemCategory.magic])
             {
-                if ((m_item != null) && this.boughtConsumables.ContainsKey(m_item.efc) && rollback_money && refunded.Add(m_item.efc))
+                if ((m_item != null) && this.boughtConsumables.ContainsKey(m_item.itemId) && rollback_money && refunded.Add(m_item.itemId))
                 {
-                    this.player.dxw(this.player.dxp() + m_item.eff[0] * this.boughtConsumables[m_item.efc]);
-                    this.player.dyi(this.player.dyh() + m_item.eff[1] * this.boughtConsumables[m_item.efc]);
+                    this.player.dxw(this.player.dxp() + m_item.cost[0] * this.boughtConsumables[m_item.itemId]);
+                    this.player.dyi(this.player.dyh() + m_item.cost[1] * this.boughtConsumables[m_item.itemId]);
                 }
             }
         }
@@ -188,41 +188,41 @@ internal partial class MerchantInventory
         {
             foreach (Item m_item2 in itemsByCategory[ItemCategory.boost])
             {
-                if ((m_item2 != null) && this.boughtConsumables.ContainsKey(m_item2.efc) && rollback_money && refunded.Add(m_item2.efc))
+                if ((m_item2 != null) && this.boughtConsumables.ContainsKey(m_item2.itemId) && rollback_money && refunded.Add(m_item2.itemId))
                 {
-                    this.player.dxw(this.player.dxp() + m_item2.eff[0] * this.boughtConsumables[m_item2.efc]);
-                    this.player.dyi(this.player.dyh() + m_item2.eff[1] * this.boughtConsumables[m_item2.efc]);
+                    this.player.dxw(this.player.dxp() + m_item2.cost[0] * this.boughtConsumables[m_item2.itemId]);
+                    this.player.dyi(this.player.dyh() + m_item2.cost[1] * this.boughtConsumables[m_item2.itemId]);
                 }
             }
         }
-        this.player.dwh(this.boughtConsumables);
-        this.player.dwi(this.boughtConsumables);
+        this.player.TakeBackBagConsumables(this.boughtConsumables);
+        this.player.TakeBackEffectConsumables(this.boughtConsumables);
         this.boughtItems.Clear();
         this.boughtConsumables.Clear();
         foreach (KeyValuePair<string, Item> pair3 in this.soldItems)
         {
-            this.player.GetInventory().czp(pair3.Value);
-            this.dsl(pair3.Value);
+            this.player.GetInventory().ReturnToBag(pair3.Value);
+            this.TakeFromShelf(pair3.Value);
             if ((pair3.Value != null) && rollback_money)
             {
-                this.player.dxw(this.player.dxp() - pair3.Value.efh[0]);
-                this.player.dyi(this.player.dyh() - pair3.Value.efh[1]);
+                this.player.dxw(this.player.dxp() - pair3.Value.saleCost[0]);
+                this.player.dyi(this.player.dyh() - pair3.Value.saleCost[1]);
             }
         }
         this.soldItems.Clear();
-        List<Item> dwl = this.player.dwl();
+        List<Item> dwl = this.player.GetSavedEquipment();
         Dictionary<string, Item> dictionary = this.player.GetInventory().czc(ItemLocation.bag, HolderFilter.bag_holders);
         foreach (Item m_item3 in dwl)
         {
             if (dictionary.ContainsKey(m_item3.egh()))
             {
-                m_item3.eeq = HolderFilter.bag_holders;
-                this.player.GetInventory().czo(m_item3);
+                m_item3.holderFilter = HolderFilter.bag_holders;
+                this.player.GetInventory().RemoveFromBags(m_item3);
             }
         }
         foreach (Item m_item4 in dwl)
         {
-            this.player.GetInventory().czc(m_item4, ItemLocation.equip, ((int) m_item4.efa) - 1);
+            this.player.GetInventory().czc(m_item4, ItemLocation.equip, ((int) m_item4.itemKind) - 1);
         }
     }
 
@@ -250,9 +250,9 @@ internal partial class MerchantInventory
             Dictionary<string, Item> dictionary = new Dictionary<string, Item>();
             foreach (Item m_item in list2)
             {
-                if (((m_item != null) && (m_item.efa == ItemKind.potions)) && !dictionary.ContainsKey(m_item.efc))
+                if (((m_item != null) && (m_item.itemKind == ItemKind.potions)) && !dictionary.ContainsKey(m_item.itemId))
                 {
-                    dictionary.Add(m_item.efc, m_item);
+                    dictionary.Add(m_item.itemId, m_item);
                 }
             }
             foreach (KeyValuePair<string, int> pair in this.boughtConsumables)
@@ -276,9 +276,9 @@ internal partial class MerchantInventory
             Dictionary<string, Item> dictionary2 = new Dictionary<string, Item>();
             foreach (Item m_item2 in list3)
             {
-                if (((m_item2 != null) && (m_item2.efa == ItemKind.boost)) && !dictionary2.ContainsKey(m_item2.efc))
+                if (((m_item2 != null) && (m_item2.itemKind == ItemKind.boost)) && !dictionary2.ContainsKey(m_item2.itemId))
                 {
-                    dictionary2.Add(m_item2.efc, m_item2);
+                    dictionary2.Add(m_item2.itemId, m_item2);
                 }
             }
             foreach (KeyValuePair<string, int> pair2 in this.boughtConsumables)
@@ -303,7 +303,7 @@ internal partial class MerchantInventory
         string str6 = this.BuildItemBlock(num, list4, Locale.GetText(0x3c2));
         if (boost)
         {
-            this.dsm();
+            this.AddCurrentBoostToEffects();
             format = format.Replace("&block0", "<t text=[loc:1498];>");
         }
         else
@@ -340,7 +340,7 @@ internal partial class MerchantInventory
         {
             if (m_item != null)
             {
-                str6 = str6 + string.Format(str5, m_item.efi);
+                str6 = str6 + string.Format(str5, m_item.iconName);
             }
         }
         return (str6 + str4);

@@ -9,7 +9,7 @@ internal class TakeOffItemsPacket : Packet
         string str = string.Empty;
         for (int i = 0; i < lst.Count; i++)
         {
-            str = str + lst[i].efb;
+            str = str + lst[i].serverId;
             if (i < (lst.Count - 1))
             {
                 str = str + ",";

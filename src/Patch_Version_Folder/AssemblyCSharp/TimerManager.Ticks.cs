@@ -6,7 +6,7 @@ internal partial class TimerManager
 {
 	private DateTime lastUpdate = DateTime.Now;
 
-	internal void dqo(TimerKind tm, float val, float len, EventHandler evnt)
+	internal void SetTimerLocked(TimerKind tm, float val, float len, EventHandler evnt)
 	{
 		lock (timers)
 		{
@@ -31,7 +31,7 @@ internal partial class TimerManager
 	}
 
 	// The timer's whole length.
-	internal float hlv(TimerKind tm)
+	internal float GetTimerLength(TimerKind tm)
 	{
 		return timers.ContainsKey(tm) ? timers[tm].length : 0f;
 	}

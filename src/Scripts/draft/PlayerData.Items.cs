@@ -5,12 +5,12 @@ using System.Collections.Generic;
 public partial class PlayerData
 {
 	// Bag and magic bag sizes.
-	internal int dxl()
+	internal int GetBagSize()
 	{
 		return bagSize;
 	}
 
-	internal int dxm()
+	internal int GetMagicSize()
 	{
 		return magicSize;
 	}
@@ -107,39 +107,39 @@ public partial class PlayerData
 	// The hero drinks a potion: its health points come back, and the server is told.
 	internal void UsePotion(Item it)
 	{
-		int heal = it.eew.ContainsKey(SkillType.health) ? it.eew[SkillType.health] : 0;
-		dym(Math.Min(GetMaxHealth(), GetHealth() + heal));
+		int heal = it.skills.ContainsKey(SkillType.health) ? it.skills[SkillType.health] : 0;
+		SetHealth(Math.Min(GetMaxHealth(), GetHealth() + heal));
 		inventory.Remove(it);
 		UseItems(null, new List<Item> { it });
 	}
 
 	// Takes a thing away from the hero (a purchase called off).
-	internal void dyp(Item it)
+	internal void RemoveFromInventory(Item it)
 	{
 		inventory.Remove(it);
 	}
 
 	// Takes back out of the bags the consumables bought on a visit called off (sort -> count);
 	// what is not found there is left in the table for dwi.
-	internal void dwh(Dictionary<string, int> bought)
+	internal void TakeBackBagConsumables(Dictionary<string, int> bought)
 	{
 		TakeConsumables(bought, false);
 	}
 
 	// ... and out of the working effects.
-	internal void dwi(Dictionary<string, int> bought)
+	internal void TakeBackEffectConsumables(Dictionary<string, int> bought)
 	{
 		TakeConsumables(bought, true);
 	}
 
 	private void TakeConsumables(Dictionary<string, int> bought, bool effects)
 	{
-		List<Item> owned = effects ? inventory.czq() : inventory.GetItems(ItemFilter.all);
+		List<Item> owned = effects ? inventory.GetActiveEffects() : inventory.GetItems(ItemFilter.all);
 		foreach (string key in new List<string>(bought.Keys))
 		{
 			foreach (Item it in owned)
 			{
-				if (bought[key] > 0 && it.efc == key && (effects || it.eeq != HolderFilter.skills))
+				if (bought[key] > 0 && it.itemId == key && (effects || it.holderFilter != HolderFilter.skills))
 				{
 					inventory.Remove(it);
 					bought[key]--;
@@ -149,7 +149,7 @@ public partial class PlayerData
 	}
 
 	// What was worn when the places were last saved.
-	internal List<Item> dwl()
+	internal List<Item> GetSavedEquipment()
 	{
 		return new List<Item>(savedEquip);
 	}
@@ -170,7 +170,7 @@ public partial class PlayerData
 		}
 		foreach (Item it in inventory.GetItems(ItemFilter.all))
 		{
-			savedPlaces[it.egh()] = it.eeq + ":" + it.slot;
+			savedPlaces[it.egh()] = it.holderFilter + ":" + it.slot;
 		}
 	}
 
@@ -230,7 +230,7 @@ public partial class PlayerData
 		foreach (Item it in inventory.GetItems(ItemFilter.all))
 		{
 			string place;
-			if (it.efb == 0 || !savedPlaces.TryGetValue(it.egh(), out place) || place != it.eeq + ":" + it.slot)
+			if (it.serverId == 0 || !savedPlaces.TryGetValue(it.egh(), out place) || place != it.holderFilter + ":" + it.slot)
 			{
 				moved.Add(it);
 			}
@@ -244,7 +244,7 @@ public partial class PlayerData
 	}
 
 	// Lets go of the pictures of the hero's things.
-	internal void dyz()
+	internal void ReleaseItemTextures()
 	{
 		foreach (Item it in inventory.GetItems(ItemFilter.all))
 		{

@@ -22,7 +22,7 @@ public partial class PlayerData
 	// Readies a hero made for another player (opponent, profile, fight log).
 	internal static void Initialize(PlayerData player)
 	{
-		player.dys();
+		player.ResetLoadFlags();
 	}
 
 	internal static void dwi(PlayerData player)
@@ -31,14 +31,14 @@ public partial class PlayerData
 	}
 
 	// Makes the containers and the arrays; registers which user-table key sets what.
-	private void dyu()
+	private void CreateInventory()
 	{
 		inventory = new InventoryManager(15, this);
 		towerPrimary = new int[0];
 		towerSecondary = new int[0];
 	}
 
-	private void dyr()
+	private void RegisterFieldHandlers()
 	{
 		AddFieldHandler("id", delegate(object o, bool v) { m_UserID = Convert.ToString(o); });
 		AddFieldHandler("name", delegate(object o, bool v) { SetUserName(Convert.ToString(o)); });
@@ -51,9 +51,9 @@ public partial class PlayerData
 		AddFieldHandler("is_active", SetActive);
 		AddFieldHandler("level", delegate(object o, bool v) { level = Convert.ToInt32(o); });
 		AddFieldHandler("money1", delegate(object o, bool v) { dxw(Convert.ToInt32(o)); });
-		AddFieldHandler("energy", delegate(object o, bool v) { dyl(Convert.ToInt32(o)); });
-		AddFieldHandler("life", delegate(object o, bool v) { dym(Convert.ToInt32(o)); });
-		AddFieldHandler("new_message_count", delegate(object o, bool v) { dxy(Convert.ToInt32(o)); });
+		AddFieldHandler("energy", delegate(object o, bool v) { SetEnergy(Convert.ToInt32(o)); });
+		AddFieldHandler("life", delegate(object o, bool v) { SetHealth(Convert.ToInt32(o)); });
+		AddFieldHandler("new_message_count", delegate(object o, bool v) { SetMessageCount(Convert.ToInt32(o)); });
 		AddFieldHandler("experience", delegate(object o, bool v) { experience = Convert.ToInt32(o); });
 		AddFieldHandler("experience_max", delegate(object o, bool v) { experienceMax = Convert.ToInt32(o); });
 		AddFieldHandler("max_life", delegate(object o, bool v) { maxLife = Convert.ToInt32(o); });
@@ -97,20 +97,20 @@ public partial class PlayerData
 	}
 
 	// A new session: nothing of the user is loaded yet.
-	private void dys()
+	private void ResetLoadFlags()
 	{
 		isLoaded = false;
 		userLoaded = false;
 	}
 
 	// The player's own hero tells the boost panels when its bags change.
-	private void dyt()
+	private void SubscribeBagChanged()
 	{
 		inventory.Subscribe(delegate(object s, EventArgs e) { EventHub.RaiseBoostersChanged(battleSide); }, ContainerEvent.ContainsBagChanged);
 	}
 
 	// The equipment changed: the skill bonuses of what is worn are counted again.
-	private void dyf(object sender, EventArgs e)
+	private void OnEquipChanged(object sender, EventArgs e)
 	{
 		m_BonusSkils = new StatCalculator();
 		Dictionary<SkillType, int> bonus = new Dictionary<SkillType, int>();
@@ -121,7 +121,7 @@ public partial class PlayerData
 			{
 				continue;
 			}
-			foreach (KeyValuePair<SkillType, int> pair in it.eew)
+			foreach (KeyValuePair<SkillType, int> pair in it.skills)
 			{
 				bonus[pair.Key] = (bonus.ContainsKey(pair.Key) ? bonus[pair.Key] : 0) + pair.Value;
 			}
@@ -135,14 +135,14 @@ public partial class PlayerData
 	// --- the server's tables ---
 
 	// Takes the things of tbl["user_items"].
-	internal void dwh(Dictionary<string, object> tbl)
+	internal void LoadItems(Dictionary<string, object> tbl)
 	{
 		if (!tbl.ContainsKey("user_items"))
 		{
 			return;
 		}
 		inventory.Load((ArrayList)tbl["user_items"]);
-		dyf(null, null);
+		OnEquipChanged(null, null);
 		EventHub.RaiseBoostersChanged(battleSide);
 	}
 
@@ -154,7 +154,7 @@ public partial class PlayerData
 
 	internal void ApplyTable(Dictionary<string, object> tbl)
 	{
-		dwh(tbl);
+		LoadItems(tbl);
 	}
 
 	// Applies a user table that came while the hero was not ready.
@@ -205,24 +205,24 @@ public partial class PlayerData
 		return money3;
 	}
 
-	internal void dyj(int value)
+	internal void SetMoney3(int value)
 	{
 		money3 = value;
 	}
 
 	// The shrooms that are not dug ones.
-	internal int dxq()
+	internal int GetUndugMushrooms()
 	{
 		return money2 - money3;
 	}
 
 	// Tokens (money4).
-	internal int dwk()
+	internal int GetTokens()
 	{
 		return money4;
 	}
 
-	internal void dyk(int value)
+	internal void SetTokens(int value)
 	{
 		money4 = value;
 		if (stateHandler3 != null)
@@ -252,17 +252,17 @@ public partial class PlayerData
 	}
 
 	// Who hears of gold (dwl), shroom (dwn) and token (dwp) changes.
-	internal void dwl(StateCallback e)
+	internal void AddGoldListener(StateCallback e)
 	{
 		stateHandler += e;
 	}
 
-	internal void dwn(StateCallback e)
+	internal void AddMushroomsListener(StateCallback e)
 	{
 		stateHandler2 += e;
 	}
 
-	internal void dwp(StateCallback e)
+	internal void AddTokensListener(StateCallback e)
 	{
 		stateHandler3 += e;
 	}
@@ -290,7 +290,7 @@ public partial class PlayerData
 	}
 
 	// The experience the next level needs.
-	internal int dwz()
+	internal int GetMaxExperience()
 	{
 		return experienceMax;
 	}
@@ -300,7 +300,7 @@ public partial class PlayerData
 		return life;
 	}
 
-	internal void dym(int value)
+	internal void SetHealth(int value)
 	{
 		life = value;
 	}
@@ -320,33 +320,33 @@ public partial class PlayerData
 		return maxLife;
 	}
 
-	internal int dwt()
+	internal int GetEnergy()
 	{
 		return energy;
 	}
 
-	internal void dyl(int value)
+	internal void SetEnergy(int value)
 	{
 		energy = value;
 	}
 
-	internal void dxy(int value)
+	internal void SetMessageCount(int value)
 	{
 		messageCount = value;
 	}
 
-	internal void dxp(bool active)
+	internal void SetIsActive(bool active)
 	{
 		isActive = active;
 	}
 
 	// The tutorial step the hero is at.
-	internal int dtz
+	internal int TutorialStep
 	{
 		get { return tutorialStep; }
 	}
 
-	internal int dxn()
+	internal int GetGuildId()
 	{
 		return guildId;
 	}
@@ -423,7 +423,7 @@ public partial class PlayerData
 	}
 
 	// A random look: gender, and a body among those the race has ("bodies" of its races table).
-	internal void dyg()
+	internal void RandomizeAppearance()
 	{
 		CurrGender = UnityEngine.Random.Range(0, 2) == 0 ? Gender.male : Gender.female;
 		if (raceParams != null && raceParams.ContainsKey(CurrRace.ToString()))
@@ -436,33 +436,33 @@ public partial class PlayerData
 		}
 	}
 
-	internal void dwf(HeroChangeListener e)
+	internal void AddHeroChangeListener(HeroChangeListener e)
 	{
 		heroChangeListeners += e;
 	}
 
-	internal void dwg(HeroChangeListener e)
+	internal void RemoveHeroChangeListener(HeroChangeListener e)
 	{
 		heroChangeListeners -= e;
 	}
 
-	internal void dwf(HeroNameListener e)
+	internal void AddHeroNameListener(HeroNameListener e)
 	{
 		heroNameListeners += e;
 	}
 
-	internal void dwg(HeroNameListener e)
+	internal void RemoveHeroNameListener(HeroNameListener e)
 	{
 		heroNameListeners -= e;
 	}
 
 	// Who hears that the hero's looks changed.
-	internal void dxd(EventHandler e)
+	internal void AddAppearanceListener(EventHandler e)
 	{
 		appearanceChanged += e;
 	}
 
-	internal void dxe(EventHandler e)
+	internal void RemoveAppearanceListener(EventHandler e)
 	{
 		appearanceChanged -= e;
 	}
@@ -490,7 +490,7 @@ public partial class PlayerData
 	// --- skills ---
 
 	// A skill with the bonus of what the hero wears.
-	internal int dwg(SkillType id)
+	internal int GetSkillTotal(SkillType id)
 	{
 		return GetSkill(id) + GetSkillBonus(id);
 	}

@@ -105,11 +105,11 @@ public partial class PlayerData
         isReady = true;
         battleSide = side;
         m_Skils = new StatCalculator();
-        dyu();
+        CreateInventory();
         currGender = Gender.male;
         currRace = CharacterRace.elf;
         heroPartCache = new HeroPartCache(this);
-        dyr();
+        RegisterFieldHandlers();
     }
 
     internal event HeroChangeListener HeroChange {
@@ -257,16 +257,16 @@ public partial class PlayerData
                     if (kv.Value == 1) {
                         str6 = Locale.GetText(1139);
                         value = int.Parse(dictionary5["saves_money2"]);
-                        num4 = dxq() - value;
+                        num4 = GetUndugMushrooms() - value;
                         if (num4 <= 0) {
-                            str6 = str6.Replace("&count_s", "[c:#feb7b5ff]" + dxq().ToString());
+                            str6 = str6.Replace("&count_s", "[c:#feb7b5ff]" + GetUndugMushrooms().ToString());
                         } else {
                             str6 = str6.Replace("&count_s", "[c:#feb7b5ff]" + dictionary5["saves_money2"]);
                         }
                         num5 = int.Parse(dictionary5["saves_money4"]);
                         str7 = num5.ToString();
-                        if (dwk() < num5) {
-                            str7 = dwk().ToString();
+                        if (GetTokens() < num5) {
+                            str7 = GetTokens().ToString();
                         }
                         str6 = str6.Replace("&count_t", str7);
                         values.Add(str6);
@@ -276,15 +276,15 @@ public partial class PlayerData
                         str8 = Locale.GetText(1140);
                         dictionary6 = BuildingLevelTable.GetLevelData(BuildingType.shrooms_treasury, 1);
                         num6 = int.Parse(dictionary6["saves_money2"]);
-                        num7 = dxq() - num6;
+                        num7 = GetUndugMushrooms() - num6;
                         if (num7 <= 0) {
-                            str8 = str8.Replace("&count_s", "[c:#feb7b5ff]" + dxq().ToString());
+                            str8 = str8.Replace("&count_s", "[c:#feb7b5ff]" + GetUndugMushrooms().ToString());
                         } else {
                             num8 = (num7 * long.Parse(dictionary5["saves_money2_percent"])) / 100L;
                             str8 = str8.Replace("&count_s", "[c:#feb7b5ff]" + num6.ToString() + " [c:#feb7b5ff]+ [c:#feb7b5ff]" + num8.ToString());
                         }
                         num9 = int.Parse(dictionary6["saves_money4"]);
-                        num10 = dwk();
+                        num10 = GetTokens();
                         long num11 = num10 - num9;
                         if (num11 <= 0L) {
                             num11 = 0L;
@@ -326,11 +326,11 @@ public partial class PlayerData
     }
 
     internal void AddBoostSkills(ItemFilter state, ref Dictionary<SkillType, int> skills_data) {
-        List<Item> list = inventory.czq();
+        List<Item> list = inventory.GetActiveEffects();
         foreach (Item aan2 in list) {
-            if (aan2.efa == ItemKind.boost) {
-                if (InventoryManager.cyz(aan2.efc)) {
-                    foreach (KeyValuePair<SkillType, int> pair in aan2.eew) {
+            if (aan2.itemKind == ItemKind.boost) {
+                if (InventoryManager.IsFlatBoost(aan2.itemId)) {
+                    foreach (KeyValuePair<SkillType, int> pair in aan2.skills) {
                         if ((pair.Key == SkillType.level) || (pair.Key == 0)) {
                             continue;
                         }
@@ -342,7 +342,7 @@ public partial class PlayerData
                     }
                     continue;
                 }
-                foreach (KeyValuePair<SkillType, int> pair2 in aan2.eex) {
+                foreach (KeyValuePair<SkillType, int> pair2 in aan2.skillsPercent) {
                     int hero_skill = m_Skils.GetStatPoints(pair2.Key);
                     int num3 = 0;
                     if (skills_data.ContainsKey(pair2.Key)) {
@@ -386,8 +386,8 @@ public partial class PlayerData
         }
         List<Item> items = dwh(ItemFilter.all);
         for (int i = 0; i < items.Count; i++) {
-            if (items[i].efa != ItemKind.potions) {
-                values.Add(items[i].egc());
+            if (items[i].itemKind != ItemKind.potions) {
+                values.Add(items[i].ToTextListEntry());
             }
         }
         return values;
@@ -406,18 +406,18 @@ public partial class PlayerData
 
     internal static string GetRequirementText(ItemCheckResult st, Item it) {
         if (st == ItemCheckResult.req_level) {
-            return "[c:#feb7b5ff]" + it.efe.ToString() + " [c:#feb7b5ff]" + Locale.GetText(1226);
+            return "[c:#feb7b5ff]" + it.level.ToString() + " [c:#feb7b5ff]" + Locale.GetText(1226);
         }
         return string.Empty;
     }
 
     internal ItemCheckResult CheckItemUsable(Item it) {
-        if (dxr() < it.efe) {
+        if (dxr() < it.level) {
             return ItemCheckResult.req_level;
         }
-        if (!it.efs) {
-            if (it.efa == ItemKind.amulet || it.efa == ItemKind.ring) {
-                if (!it.efq) {
+        if (!it.anyRace) {
+            if (it.itemKind == ItemKind.amulet || it.itemKind == ItemKind.ring) {
+                if (!it.fitsHero) {
                     return ItemCheckResult.req_level;
                 }
             }
@@ -448,7 +448,7 @@ public partial class PlayerData
     internal void ApplyUserData(Dictionary<string, object> tbl, EventHandler evnt, bool from_vars) {
         m_BonusSkils = new StatCalculator();
         m_BoostBonusSkills = new StatCalculator();
-        dwh(tbl);
+        LoadItems(tbl);
         if (tbl.ContainsKey("current_user")) {
             Dictionary<string, object> currentUser = (Dictionary<string, object>)tbl["current_user"];
             ApplyUserTable((Dictionary<string, object>)currentUser["user"], from_vars);
@@ -463,9 +463,9 @@ public partial class PlayerData
         case HolderFilter.merchant:
             return 10;
         case HolderFilter.bag_holders:
-            return dxl();
+            return GetBagSize();
         case HolderFilter.magic_holders:
-            return dxm();
+            return GetMagicSize();
         case HolderFilter.equip_holders:
             return 15;
         default:
@@ -481,7 +481,7 @@ public partial class PlayerData
     }
 
     internal void RequestRename(bool with_name, EventHandler eh) {
-        dyg();
+        RandomizeAppearance();
         if (with_name) {
             int mode = 1;
             Packet packet = new GenerateNamePacket(this, mode);
@@ -535,7 +535,7 @@ public partial class PlayerData
         Item[] items = inventory.czc(fltr);
         for (int i = 0; i < 15; i++) {
             if (items != null && i < items.Length && items[i] != null) {
-                buttons[i] = new ContentElement(new UnityEngine.GUIContent(string.Empty), style, items[i].egd());
+                buttons[i] = new ContentElement(new UnityEngine.GUIContent(string.Empty), style, items[i].GetIcon());
             } else {
                 buttons[i] = new ContentElement(new UnityEngine.GUIContent(string.Empty), style);
             }
@@ -583,16 +583,16 @@ public partial class PlayerData
 
     internal void Awake() {
         isGameReady = false;
-        dys();
+        ResetLoadFlags();
     }
 
     internal void Start() {
         if (battleSide == BattleSide.self) {
-            dyt();
+            SubscribeBagChanged();
         }
         switch (battleSide) {
         case BattleSide.self:
-            inventory.czc(new EventHandler(dyf), ContainerEvent.ContainsEquipChanged);
+            inventory.czc(new EventHandler(OnEquipChanged), ContainerEvent.ContainsEquipChanged);
             break;
         }
     }
@@ -689,10 +689,10 @@ public partial class PlayerData
             }
             int shrooms = 0;
             if (!table.ContainsKey("money3") && !from_vars) {
-                dyj(0);
+                SetMoney3(0);
             }
             if (!table.ContainsKey("money4") && !from_vars) {
-                dyk(0);
+                SetTokens(0);
             }
             if (table.ContainsKey("money2")) {
                 shrooms = (int)table["money2"];
@@ -701,7 +701,7 @@ public partial class PlayerData
                 }
             }
             if (table.ContainsKey("money3")) {
-                dyj((int)table["money3"]);
+                SetMoney3((int)table["money3"]);
                 if (GetMoney3() < 0) {
                     ErrorReportException.SentFormattedMSG("PlayerMoney3 < 0  ==== " + GetMoney3(), string.Empty);
                 }
@@ -711,61 +711,61 @@ public partial class PlayerData
                 dyi(shrooms);
             }
             if (table.ContainsKey("money4")) {
-                dyk((int)table["money4"]);
+                SetTokens((int)table["money4"]);
             }
             if (!table.ContainsKey("energy") && !from_vars) {
-                dyl(0);
+                SetEnergy(0);
             }
             if (!table.ContainsKey("life") && !from_vars) {
-                dym(0);
+                SetHealth(0);
             }
             if (!table.ContainsKey("new_message_count") && !from_vars) {
-                dxy(0);
+                SetMessageCount(0);
             }
             if (table.ContainsKey("shrooms_cave_timer") && table.ContainsKey("shrooms_cave_timer_length")) {
                 timer = Convert.ToInt32(table["shrooms_cave_timer"]);
                 timerLength = Convert.ToInt32(table["shrooms_cave_timer_length"]);
-                World.Instance.LoaderHandler.dqo(TimerKind.shrooms_cave_timer, timer, timerLength, null);
+                World.Instance.LoaderHandler.SetTimerLocked(TimerKind.shrooms_cave_timer, timer, timerLength, null);
             } else if (!from_vars) {
                 timer = 0;
                 timerLength = 0;
-                World.Instance.LoaderHandler.dqo(TimerKind.shrooms_cave_timer, timer, timerLength, null);
+                World.Instance.LoaderHandler.SetTimerLocked(TimerKind.shrooms_cave_timer, timer, timerLength, null);
             }
             if (table.ContainsKey("fight_timer") && table.ContainsKey("fight_timer_length")) {
                 timer = Convert.ToInt32(table["fight_timer"]);
                 timerLength = Convert.ToInt32(table["fight_timer_length"]);
-                World.Instance.LoaderHandler.dqo(TimerKind.fight_timer, timer, timerLength, null);
+                World.Instance.LoaderHandler.SetTimerLocked(TimerKind.fight_timer, timer, timerLength, null);
             } else if (!from_vars) {
                 timer = 0;
                 timerLength = 0;
-                World.Instance.LoaderHandler.dqo(TimerKind.fight_timer, timer, timerLength, null);
+                World.Instance.LoaderHandler.SetTimerLocked(TimerKind.fight_timer, timer, timerLength, null);
             }
             if (table.ContainsKey("guard_timer") && table.ContainsKey("guard_timer_length")) {
                 timer = Convert.ToInt32(table["guard_timer"]);
                 timerLength = Convert.ToInt32(table["guard_timer_length"]);
-                World.Instance.LoaderHandler.dqo(TimerKind.guard_timer, timer, timerLength, null);
+                World.Instance.LoaderHandler.SetTimerLocked(TimerKind.guard_timer, timer, timerLength, null);
             } else if (!from_vars) {
                 timer = 0;
                 timerLength = 0;
-                World.Instance.LoaderHandler.dqo(TimerKind.guard_timer, timer, timerLength, null);
+                World.Instance.LoaderHandler.SetTimerLocked(TimerKind.guard_timer, timer, timerLength, null);
             }
             if (table.ContainsKey("slot_machine_timer") && table.ContainsKey("slot_machine_timer_length")) {
                 timer = Convert.ToInt32(table["slot_machine_timer"]);
                 timerLength = Convert.ToInt32(table["slot_machine_timer_length"]);
-                World.Instance.LoaderHandler.dqo(TimerKind.slot_timer, timer, timerLength, null);
+                World.Instance.LoaderHandler.SetTimerLocked(TimerKind.slot_timer, timer, timerLength, null);
             } else if (!from_vars) {
                 timer = 0;
                 timerLength = 0;
-                World.Instance.LoaderHandler.dqo(TimerKind.slot_timer, timer, timerLength, null);
+                World.Instance.LoaderHandler.SetTimerLocked(TimerKind.slot_timer, timer, timerLength, null);
             }
             if (table.ContainsKey("quest_timer") && table.ContainsKey("quest_timer_length")) {
                 timer = Convert.ToInt32(table["quest_timer"]);
                 timerLength = Convert.ToInt32(table["quest_timer_length"]);
-                World.Instance.LoaderHandler.dqo(TimerKind.quest_timer, timer, timerLength, null);
+                World.Instance.LoaderHandler.SetTimerLocked(TimerKind.quest_timer, timer, timerLength, null);
             } else if (!from_vars) {
                 timer = 0;
                 timerLength = 0;
-                World.Instance.LoaderHandler.dqo(TimerKind.quest_timer, timer, timerLength, null);
+                World.Instance.LoaderHandler.SetTimerLocked(TimerKind.quest_timer, timer, timerLength, null);
             }
             if (table.ContainsKey("tutorial_step")) {
                 tutorialStep = (int)table["tutorial_step"];
@@ -847,10 +847,10 @@ public partial class PlayerData
         if (aan2 == null) {
             return string.Empty;
         }
-        return World.gxy(aan2.efc, false);
+        return World.gxy(aan2.itemId, false);
     }
 
     private void SetActive(object o, bool from_vars) {
-        dxp((bool)o);
+        SetIsActive((bool)o);
     }
 }

@@ -13,19 +13,19 @@ internal partial class InventoryManager
 	// Takes a sort of thing the server described, to answer cyz and IsUsable for it later.
 	internal static void NoteSort(Item it)
 	{
-		if (it.efa != ItemKind.boost)
+		if (it.itemKind != ItemKind.boost)
 		{
 			return;
 		}
-		boostSorts.Add(it.efc);
-		if (it.eex.Count > 0)
+		boostSorts.Add(it.itemId);
+		if (it.skillsPercent.Count > 0)
 		{
-			percentBoosts.Add(it.efc);
+			percentBoosts.Add(it.itemId);
 		}
 	}
 
 	// Whether a boost of this sort adds its points as they are.
-	internal static bool cyz(string key)
+	internal static bool IsFlatBoost(string key)
 	{
 		return !percentBoosts.Contains(key);
 	}
@@ -68,15 +68,15 @@ internal partial class InventoryManager
 
 	private void Put(Item it)
 	{
-		Item[] slots = GetHolderSlots(it.eeq);
+		Item[] slots = GetHolderSlots(it.holderFilter);
 		if (slots == null)
 		{
 			return;
 		}
 		int idx = it.slot;
-		if (it.eeq == HolderFilter.equip_holders && (idx < 0 || idx >= slots.Length))
+		if (it.holderFilter == HolderFilter.equip_holders && (idx < 0 || idx >= slots.Length))
 		{
-			idx = (int)it.efa - 1;
+			idx = (int)it.itemKind - 1;
 		}
 		if (idx < 0 || idx >= slots.Length || slots[idx] != null)
 		{
@@ -116,9 +116,9 @@ internal partial class InventoryManager
 			{
 				if (slots[i] != null)
 				{
-					slots[i].eeq = fltr;
+					slots[i].holderFilter = fltr;
 					slots[i].slot = i;
-					slots[i].eft = fltr == HolderFilter.equip_holders ? ItemLocation.equip : ItemLocation.bag;
+					slots[i].location = fltr == HolderFilter.equip_holders ? ItemLocation.equip : ItemLocation.bag;
 				}
 			}
 		}
@@ -177,7 +177,7 @@ internal partial class InventoryManager
 	}
 
 	// The active effects.
-	internal List<Item> czq()
+	internal List<Item> GetActiveEffects()
 	{
 		List<Item> list = new List<Item>();
 		if (extraSlots != null)
@@ -194,7 +194,7 @@ internal partial class InventoryManager
 	}
 
 	// Takes the thing out of the bags.
-	internal void czo(Item it)
+	internal void RemoveFromBags(Item it)
 	{
 		if (!RemoveItem(bagSlots, it, false))
 		{
@@ -203,18 +203,18 @@ internal partial class InventoryManager
 	}
 
 	// Gives back a thing that was sold: into a free place of its bag.
-	internal void czp(Item it)
+	internal void ReturnToBag(Item it)
 	{
 		if (!itemList.Contains(it))
 		{
 			itemList.Add(it);
 		}
 		itemsById[it.egh()] = it;
-		if (it.eeq != HolderFilter.magic_holders)
+		if (it.holderFilter != HolderFilter.magic_holders)
 		{
-			it.eeq = HolderFilter.bag_holders;
+			it.holderFilter = HolderFilter.bag_holders;
 		}
-		int idx = FindFreeSlot(playerData.GetHolderCapacity(it.eeq), it.eeq);
+		int idx = FindFreeSlot(playerData.GetHolderCapacity(it.holderFilter), it.holderFilter);
 		if (idx != -1)
 		{
 			PlaceItem(it, ItemLocation.bag, idx);
@@ -257,7 +257,7 @@ internal partial class InventoryManager
 
 	internal bool HasActiveBoost(SkillType kind)
 	{
-		foreach (Item it in czq())
+		foreach (Item it in GetActiveEffects())
 		{
 			if (it.boostType == kind)
 			{
@@ -270,7 +270,7 @@ internal partial class InventoryManager
 	internal List<IxtaFen.PanelItem> GetBoosts()
 	{
 		List<IxtaFen.PanelItem> list = new List<IxtaFen.PanelItem>();
-		foreach (Item it in czq())
+		foreach (Item it in GetActiveEffects())
 		{
 			list.Add(new IxtaFen.PanelItem(it));
 		}

@@ -94,7 +94,7 @@ internal class BattleLogReader
 		{
 			Dictionary<string, object> items = new Dictionary<string, object>();
 			items.Add("user_items", tbl[itemsKey]);
-			hero.dwh(items);
+			hero.LoadItems(items);
 		}
 		return hero;
 	}

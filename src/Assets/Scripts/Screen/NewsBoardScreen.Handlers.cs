@@ -44,14 +44,14 @@ internal partial class NewsBoardScreen
     {
         foreach (Item item in World.Instance.Player.GetItems(ItemFilter.all))
         {
-            if (item.efc == key)
+            if (item.itemId == key)
             {
                 return item.GetName();
             }
         }
         foreach (Item item in MerchantInventory.cachedItems)
         {
-            if (item.efc == key)
+            if (item.itemId == key)
             {
                 return item.GetName();
             }

@@ -16,7 +16,7 @@ internal partial class CreateHeroScreen
 			traits = new List<int>();
 			foreach (SkillType skill in Skills)
 			{
-				traits.Add(m_Char.dwg(skill));
+				traits.Add(m_Char.GetSkillTotal(skill));
 			}
 		}
 		Label[] labels = new Label[] { panel.Label_AttackN, panel.Label_DefenceN, panel.Label_AgilityN, panel.Label_HealthN, panel.Label_LuckN };

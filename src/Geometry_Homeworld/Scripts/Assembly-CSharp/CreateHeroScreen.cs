@@ -181,11 +181,11 @@ internal partial class CreateHeroScreen : ScreenBase
 		(panel.WindowEx).TitleText = Locale.GetText(ClientTextId.LBL_CREATE_A_HERO);
 		(panel.ButtonColored_1).ClickEvent = new ElementBase.ClickEventDelegate(bjb);
 		(panel.ButtonColored).ClickEvent = new ElementBase.ClickEventDelegate(biz);
-		(panel.Label_AgilityN).Text = m_Char.dwg(SkillType.agility).ToString();
-		(panel.Label_AttackN).Text = m_Char.dwg(SkillType.attack).ToString();
-		(panel.Label_DefenceN).Text = m_Char.dwg(SkillType.defence).ToString();
-		(panel.Label_HealthN).Text = m_Char.dwg(SkillType.health).ToString();
-		(panel.Label_LuckN).Text = m_Char.dwg(SkillType.luck).ToString();
+		(panel.Label_AgilityN).Text = m_Char.GetSkillTotal(SkillType.agility).ToString();
+		(panel.Label_AttackN).Text = m_Char.GetSkillTotal(SkillType.attack).ToString();
+		(panel.Label_DefenceN).Text = m_Char.GetSkillTotal(SkillType.defence).ToString();
+		(panel.Label_HealthN).Text = m_Char.GetSkillTotal(SkillType.health).ToString();
+		(panel.Label_LuckN).Text = m_Char.GetSkillTotal(SkillType.luck).ToString();
 		(panel.ProgressBar_Attack).MaxValue = 100f;
 		(panel.ProgressBar_Agility).MaxValue = 100f;
 		(panel.ProgressBar_Defence).MaxValue = 100f;
@@ -196,8 +196,8 @@ internal partial class CreateHeroScreen : ScreenBase
 		int num3 = 5;
 		shownStats = new int[num3];
 		traitChoices = new Dictionary<CharacterRace, List<int>>();
-		m_Char.dwf(new HeroChangeListener(biw));
-		m_Char.dwf(new HeroNameListener(biw));
+		m_Char.AddHeroChangeListener(new HeroChangeListener(biw));
+		m_Char.AddHeroNameListener(new HeroNameListener(biw));
 
 		panel.TextField.Value = m_Char.dwj();
 		(panel.ToggleButtonMale).ClickEvent = new ElementBase.ClickEventDelegate(bjn);
@@ -219,12 +219,12 @@ internal partial class CreateHeroScreen : ScreenBase
 		textField.ClickEvent = (ElementBase.ClickEventDelegate)(object)Delegate.Combine((Delegate)textField.ClickEvent, (Delegate)new ElementBase.ClickEventDelegate(bix));
 		(panel.ButtonTexture_1).ClickEvent = new ElementBase.ClickEventDelegate(bjx);
 		(panel.ButtonTexture).ClickEvent = new ElementBase.ClickEventDelegate(bjy);
-		m_Char.dxd(new EventHandler(bjt));
+		m_Char.AddAppearanceListener(new EventHandler(bjt));
 		bjf(m_Char.raceParams, null);
 		(panel.ToggleButtonFemale).Value = true;
 		(panel.ToggleButtonMale).Value = false;
 
-		m_Char.dyg();
+		m_Char.RandomizeAppearance();
 		this.bjj();
 		this.bjk();
 		ResourceCallback d = new ResourceCallback(new LoadCallback(bju), (object)1f);
@@ -239,11 +239,11 @@ internal partial class CreateHeroScreen : ScreenBase
 	protected override void OnDestroy()
 	{
 		World.Instance.LoginHandler = null;
-		m_Char.dwg(new HeroNameListener(biw));
+		m_Char.RemoveHeroNameListener(new HeroNameListener(biw));
 		TextField textField = panel.TextField;
 		textField.ClickEvent = (ElementBase.ClickEventDelegate)(object)Delegate.Remove((Delegate)textField.ClickEvent, (Delegate)new ElementBase.ClickEventDelegate(bix));
-		m_Char.dwg(new HeroChangeListener(biw));
-		m_Char.dxe(new EventHandler(bjt));
+		m_Char.RemoveHeroChangeListener(new HeroChangeListener(biw));
+		m_Char.RemoveAppearanceListener(new EventHandler(bjt));
 		(panel.AnimationsGUI).Delete();
 		(panel.DrawTextureAnimBg).Delete();
 		AnimationCleaner.doi();

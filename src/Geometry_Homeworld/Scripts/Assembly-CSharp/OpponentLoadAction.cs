@@ -15,7 +15,7 @@ internal class OpponentLoadAction : Action
 		opponent.ApplyUserTable(dic2, from_vars);
 		if (dic3.ContainsKey("user_items"))
 		{
-			opponent.dwh(dic3);
+			opponent.LoadItems(dic3);
 		}
 		if (e != null)
 		{

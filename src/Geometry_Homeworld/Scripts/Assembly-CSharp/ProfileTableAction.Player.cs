@@ -10,7 +10,7 @@ internal partial class ProfileTableAction
 		player.ApplyUserTable((Dictionary<string, object>)table["user"], true);
 		if (table.ContainsKey("user_items"))
 		{
-			player.dwh(table);
+			player.LoadItems(table);
 		}
 		if (callback != null)
 		{

@@ -78,11 +78,11 @@ partial class HeroCompareScreen:ScreenBase{
 		table.Add("lvl","[c:#feb7b5ff]"+character.dxr());
 		table.Add("race","[c:#feb7b5ff]"+World.gxx(character.CurrRace));
 		table.Add("gender","[c:#feb7b5ff]"+World.gxx(character.CurrGender));
-		table.Add("defence","[c:#feb7b5ff]"+character.dwg(SkillType.defence));
-		table.Add("attack","[c:#feb7b5ff]"+character.dwg(SkillType.attack));
-		table.Add("agility","[c:#feb7b5ff]"+character.dwg(SkillType.agility));
-		table.Add("health","[c:#feb7b5ff]"+character.dwg(SkillType.health));
-		table.Add("luck","[c:#feb7b5ff]"+character.dwg(SkillType.luck));
+		table.Add("defence","[c:#feb7b5ff]"+character.GetSkillTotal(SkillType.defence));
+		table.Add("attack","[c:#feb7b5ff]"+character.GetSkillTotal(SkillType.attack));
+		table.Add("agility","[c:#feb7b5ff]"+character.GetSkillTotal(SkillType.agility));
+		table.Add("health","[c:#feb7b5ff]"+character.GetSkillTotal(SkillType.health));
+		table.Add("luck","[c:#feb7b5ff]"+character.GetSkillTotal(SkillType.luck));
 		string s=character.dwh(BuildingType.tower).ToString();
 		table.Add("tower","[c:#feb7b5ff]"+s);
 		s=character.dwh(BuildingType.gold_treasury).ToString();

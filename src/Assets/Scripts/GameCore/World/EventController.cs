@@ -89,8 +89,8 @@ internal class EventController
 		shrooms.Text = World.GetText(player.dyh());
 		level.Text = player.GetLevel().ToString();
 		SetBar(life, player.dwu(), player.dxh());
-		SetBar(exp, player.dxa(), player.dwz());
-		SetBar(energy, player.dwt(), player.maxEnergy);
+		SetBar(exp, player.dxa(), player.GetMaxExperience());
+		SetBar(energy, player.GetEnergy(), player.maxEnergy);
 	}
 
 	private static void SetBar(ProgressBarColored bar, float value, float max)

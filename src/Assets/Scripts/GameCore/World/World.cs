@@ -405,7 +405,7 @@ public partial class World : MonoBehaviour
 
 	internal static bool IsSpecialLevel()
 	{
-		int num = World.Instance.Player.dtz - 1;
+		int num = World.Instance.Player.TutorialStep - 1;
 		if ((num > -1 && num < 4) || num == -2 || num == 12 || num == 21 || num == 22 || num == 26)
 		{
 			return true;
@@ -634,10 +634,10 @@ public partial class World : MonoBehaviour
 			message = World.Instance.Player.dwu().ToString() + "/" + World.Instance.Player.dxh();
 			break;
 		case "ProgressBar_Exp":
-			message = World.Instance.Player.dxa().ToString() + "/" + World.Instance.Player.dwz();
+			message = World.Instance.Player.dxa().ToString() + "/" + World.Instance.Player.GetMaxExperience();
 			break;
 		case "ProgressBar_Energy":
-			message = World.Instance.Player.dwt().ToString() + "/" + World.Instance.Player.maxEnergy;
+			message = World.Instance.Player.GetEnergy().ToString() + "/" + World.Instance.Player.maxEnergy;
 			break;
 		default:
 			return;

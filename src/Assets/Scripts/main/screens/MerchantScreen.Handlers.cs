@@ -149,7 +149,7 @@ partial class MerchantScreen
 			World.ShowDialog("ib_merch_good", Locale.GetText(ClientTextId.BTN_MERCHANT), Locale.GetText(ClientTextId.DLG_NOT_ENOUGH_SHROOMS_MERCHANT).Replace("&item_name", Locale.GetText(ClientTextId.BTN_NEW_ITEMS)), SoundKind.ui_negative);
 			return;
 		}
-		ServerHandler.SendPacketWithHandler(new RegenerateShopPacket(), new EventHandler(MerchantInventory.dso));
+		ServerHandler.SendPacketWithHandler(new RegenerateShopPacket(), new EventHandler(MerchantInventory.OnShopItems));
 	}
 
 	private void AddToPlayer(Item item)

@@ -168,7 +168,7 @@ internal partial class MerchantSlotPanel2
         for (int i = 0; i < this.slotCount; i++)
         {
             Item item = items != null && i < items.Count ? items[i] : null;
-            contents[i] = item != null ? new ContentElement(new GUIContent(item.egd()), this.itemStyle) : new ContentElement(new GUIContent(string.Empty), this.itemStyle);
+            contents[i] = item != null ? new ContentElement(new GUIContent(item.GetIcon()), this.itemStyle) : new ContentElement(new GUIContent(string.Empty), this.itemStyle);
         }
         this.SlotToolbar.Contents = contents;
     }

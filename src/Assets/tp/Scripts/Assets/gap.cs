@@ -644,11 +644,11 @@ internal partial class SlotMachineScreen : ScreenBase
         this.lighting.AddBarometr(this.view.SlotMashineBarometr_2);
         this.lighting.AddBarometr(this.view.SlotMashineBarometr_3);
         this.lighting.AddBarometr(this.view.SlotMashineBarometr_4);
-        this.m_Char.dwl(new StateCallback(this.chk));
-        this.m_Char.dwn(new StateCallback(this.chl));
-        this.m_Char.dwp(new StateCallback(this.chk));
+        this.m_Char.AddGoldListener(new StateCallback(this.chk));
+        this.m_Char.AddMushroomsListener(new StateCallback(this.chl));
+        this.m_Char.AddTokensListener(new StateCallback(this.chk));
         this.view.SlotMashineWinTab.JackPotElement = this.view.DrawTexture_JackPotArtefakt;
-        if (!World.Instance.Preferences.ebi("FIRST_PART_SLOTMACHINE") && !m_Char.inTutorial && m_Char.dxp() > 0 && m_Char.dwk() > 0)
+        if (!World.Instance.Preferences.ebi("FIRST_PART_SLOTMACHINE") && !m_Char.inTutorial && m_Char.dxp() > 0 && m_Char.GetTokens() > 0)
         {
             World.StartTutorialStep(TutorialStep);
         }

@@ -900,7 +900,7 @@ public partial class World : MonoBehaviour
 
 		Instance.Player.inTutorial = false;
 		Packet wp = new ShopItemsPacket();
-		ServerHandler.SendPacketWithHandler( wp, new EventHandler( MerchantInventory.dso ) );
+		ServerHandler.SendPacketWithHandler( wp, new EventHandler( MerchantInventory.OnShopItems ) );
 	}
 
 	/// <summary>
@@ -965,7 +965,7 @@ public partial class World : MonoBehaviour
 	/// </param>
 	private static void OnTutorialEndSent( object sender, EventArgs e ) {
 
-		ServerHandler.SendPacketWithHandler( new ShopItemsPacket(), new EventHandler( MerchantInventory.dso ) );
+		ServerHandler.SendPacketWithHandler( new ShopItemsPacket(), new EventHandler( MerchantInventory.OnShopItems ) );
 	}
 
 	/// <summary>

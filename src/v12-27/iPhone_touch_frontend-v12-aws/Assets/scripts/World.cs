@@ -311,7 +311,7 @@ public partial class World : MonoBehaviour
 		{
 			ScreenStack.Push(states[i]);
 		}
-		MerchantInventory.dsl(new EventHandler(OnLoginCompleted));
+		MerchantInventory.RequestShopItems(new EventHandler(OnLoginCompleted));
 
 		if (Application.platform == RuntimePlatform.Android && AndroidBridge != null)
 		{
@@ -347,13 +347,13 @@ public partial class World : MonoBehaviour
 		if (Player.inTutorial && !Player.isGuest)
 		{
 			Player.isGuest = true;
-			if (GetCurrentScreen().GetCharacter().dtz == 0)
+			if (GetCurrentScreen().GetCharacter().TutorialStep == 0)
 			{
 				ShowTutorialPrompt();
 			}
 			else
 			{
-				int step = GetCurrentScreen().GetCharacter().dtz - 1;
+				int step = GetCurrentScreen().GetCharacter().TutorialStep - 1;
 				StartTutorialStep(step);
 			}
 		}
