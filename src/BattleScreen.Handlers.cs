@@ -19,18 +19,18 @@ internal partial class BattleScreen
     {
     }
 
-    private void dek(UnityEngine.Object assign, ResourceCallback wd)
+    private void OnHeroLabelFontLoaded(UnityEngine.Object assign, ResourceCallback wd)
     {
         m_BattleCanvas.Label_Hero.Font = (Font)assign;
     }
 
-    private void del(UnityEngine.Object assign, ResourceCallback wd)
+    private void OnOpponentLabelFontLoaded(UnityEngine.Object assign, ResourceCallback wd)
     {
         m_BattleCanvas.Label_Opponent.Font = (Font)assign;
     }
 
     /// <summary>The quest's place: its picture behind the fight, and the camera's controller that can stop animations.</summary>
-    private void dem()
+    private void InitQuestScene()
     {
         m_AnimationController = Camera.main.GetComponent<AnimationEventController>();
         m_BattleCanvas.DrawTextureAnimBg.TextureName = "quest_bg_" + _locationID;
@@ -38,7 +38,7 @@ internal partial class BattleScreen
     }
 
     /// <summary>The fight log of the quest came.</summary>
-    private void den(object sender, EventArgs e)
+    private void OnFightLogReceived(object sender, EventArgs e)
     {
         Dictionary<string, object> log = sender as Dictionary<string, object>;
         if (log == null)
@@ -58,7 +58,7 @@ internal partial class BattleScreen
     }
 
     /// <summary>Both fighters take their places; the rounds play one after another.</summary>
-    private void deo()
+    private void StartRounds()
     {
         m_Index = 0;
         finished = false;
@@ -68,7 +68,7 @@ internal partial class BattleScreen
         ShowHealth(BattleReportScreen.HeroHealthBefore(m_BattleLog), m_OpponentChar.GetHealth());
         if (skipped)
         {
-            det();
+            ShowResult();
             return;
         }
         World.Instance.gxy("WaitForTime", new ResourceCallback(OnRoundTime, RoundSeconds));
@@ -90,7 +90,7 @@ internal partial class BattleScreen
         }
         if (m_Index >= m_BattleLog.Log.Count)
         {
-            det();
+            ShowResult();
             return;
         }
         BattleRound round = m_BattleLog.Log[m_Index++];
@@ -99,7 +99,7 @@ internal partial class BattleScreen
     }
 
     /// <summary>The quest fight is over: its result (and reward) in a window; closing it returns to the stranger.</summary>
-    private void det()
+    private void ShowResult()
     {
         if (m_BattleLog == null)
         {

@@ -87,7 +87,7 @@ internal partial class BattleScreen : ScreenBase
                 m_BattleCanvas.DesignRect_Hero.Init(m_BattleLog.Hero_info);
                 m_BattleCanvas.DesignRect_Opponent.fya = BattleSide.opponent;
                 m_BattleCanvas.DesignRect_Opponent.Init(m_BattleLog.Opponent_info);
-                deo();
+                StartRounds();
             }
         }
     }
@@ -111,19 +111,19 @@ internal partial class BattleScreen : ScreenBase
         m_BattleCanvas = new BattleScreen2();
         if (ScreenScaler.GetScreenType() == 0)
         {
-            m_BattleCanvas.Label_Hero.Font = (Font)ResourceCache.Load("font_6", new ResourceCallback(new LoadCallback(dek), null));
-            m_BattleCanvas.Label_Opponent.Font = (Font)ResourceCache.Load("font_6", new ResourceCallback(new LoadCallback(del), null));
+            m_BattleCanvas.Label_Hero.Font = (Font)ResourceCache.Load("font_6", new ResourceCallback(new LoadCallback(OnHeroLabelFontLoaded), null));
+            m_BattleCanvas.Label_Opponent.Font = (Font)ResourceCache.Load("font_6", new ResourceCallback(new LoadCallback(OnOpponentLabelFontLoaded), null));
         }
         m_BattleCanvas.Rect = World.BaseWindowRect;
         m_BattleCanvas.ButtonSkip.ClickEvent = new ElementBase.ClickEventDelegate(Skip);
-        dem();
+        InitQuestScene();
 
         if (state != null)
         {
             Dictionary<string, object> data = (Dictionary<string, object>)state;
             int fightLogId = (int)data["fight_log_id"];
             Packet packet = new PacketGetFightLog(fightLogId.ToString());
-            ServerHandler.SendPacketWithHandler(packet, new EventHandler(den));
+            ServerHandler.SendPacketWithHandler(packet, new EventHandler(OnFightLogReceived));
             if (World.sceneData == null)
             {
                 World.sceneData = new FightData(data);
@@ -176,7 +176,7 @@ internal partial class BattleScreen : ScreenBase
         }
         m_BattleCanvas.AnimationsGUIHero.Stop();
         m_BattleCanvas.AnimationsGUIOpponent.Stop();
-        det();
+        ShowResult();
     }
 
     public override IxtaFen.Canvas GetScreenCanvas()

@@ -9,17 +9,17 @@ internal partial class ShroomsDealerScreen
 {
     private const int GoldSteps = 10;
 
-    private void btw(UnityEngine.Object assign, ResourceCallback wd)
+    private void OnAddIconLoaded(UnityEngine.Object assign, ResourceCallback wd)
     {
         this.dealerCanvas.ButtonColored.Icon = (Texture2D)assign;
     }
 
-    private void btx(UnityEngine.Object assign, ResourceCallback wd)
+    private void OnBackIconLoaded(UnityEngine.Object assign, ResourceCallback wd)
     {
         this.dealerCanvas.ButtonColored_1.Icon = (Texture2D)assign;
     }
 
-    private void bty(UnityEngine.Object assign, ResourceCallback wd)
+    private void OnBaloonLoaded(UnityEngine.Object assign, ResourceCallback wd)
     {
         if (this.baloonGraphics != null)
         {
@@ -61,7 +61,7 @@ internal partial class ShroomsDealerScreen
     }
 
     /// <summary>The welcome page: four ways.</summary>
-    private void bub()
+    private void CreateWelcomeCanvas()
     {
         this.welcomeCanvas = new ShroomsDealerWelcomeCanvas();
         this.welcomeCanvas.Rect = this.dealerCanvas.DesignRect.ScreenRect;
@@ -73,7 +73,7 @@ internal partial class ShroomsDealerScreen
     }
 
     /// <summary>The shrooms packs, picked with the slider.</summary>
-    private void buc()
+    private void CreateAddCanvas()
     {
         this.addCanvas = new ShroomsDealerAddCanvas();
         this.addCanvas.Rect = this.dealerCanvas.DesignRect.ScreenRect;
@@ -88,7 +88,7 @@ internal partial class ShroomsDealerScreen
     }
 
     /// <summary>Gold for shrooms, picked with the slider.</summary>
-    private void buh()
+    private void CreateAddGoldCanvas()
     {
         this.addGoldCanvas = new ShroomsDealerAddGoldCanvas();
         this.addGoldCanvas.Rect = this.dealerCanvas.DesignRect.ScreenRect;
@@ -97,7 +97,7 @@ internal partial class ShroomsDealerScreen
     }
 
     /// <summary>How to earn shrooms: digging in the cave, or guarding the village.</summary>
-    private void bud()
+    private void CreateEarnCanvas()
     {
         this.earnCanvas = new ShroomsDealerEarnCanvas();
         this.earnCanvas.Rect = this.dealerCanvas.DesignRect.ScreenRect;
@@ -111,7 +111,7 @@ internal partial class ShroomsDealerScreen
     }
 
     /// <summary>The dealer's figure.</summary>
-    private void bua()
+    private void PlayDealerAnimation()
     {
         this.animationClip = AnimationStarter.Play(this.dealerCanvas.AnimationsGUI, "dealer");
     }
@@ -126,7 +126,7 @@ internal partial class ShroomsDealerScreen
     }
 
     /// <summary>Back to the welcome page (toShrooms: straight to the shrooms packs).</summary>
-    private void btu(bool toShrooms)
+    private void ShowStartPage(bool toShrooms)
     {
         ShowPage(toShrooms ? 2 : 1);
     }
@@ -232,7 +232,7 @@ internal partial class ShroomsDealerScreen
     }
 
     /// <summary>Back: to the welcome page, or off the dealer from there.</summary>
-    private void bux(object sender, ElementEventArgs e)
+    private void OnDealerBackClick(object sender, ElementEventArgs e)
     {
         if (this.currentPage != 1)
         {

@@ -137,8 +137,8 @@ internal partial class ShroomsDealerScreen : ScreenBase
         this.dealerCanvas = new DealerCanvas();
         this.dealerCanvas.Rect = World.BaseWindowRect;
         this.m_BackBtn.Rect = this.dealerCanvas.DesignRectTemplate.ScreenRect;
-        ResourceCallback addIconCallback = new ResourceCallback(new LoadCallback(this.btw), null);
-        ResourceCallback backIconCallback = new ResourceCallback(new LoadCallback(this.btx), null);
+        ResourceCallback addIconCallback = new ResourceCallback(new LoadCallback(this.OnAddIconLoaded), null);
+        ResourceCallback backIconCallback = new ResourceCallback(new LoadCallback(this.OnBackIconLoaded), null);
         IxtaFen.DialogButtonManager.SetButtonStyle(this.dealerCanvas.ButtonColored, DialogButton.Ok);
         IxtaFen.DialogButtonManager.SetButtonStyle(this.dealerCanvas.ButtonColored_1, DialogButton.Back);
         this.dealerCanvas.ButtonColored.Icon = (UnityEngine.Texture2D)ResourceCache.Load(this.dealerCanvas.ButtonColored.m_IconName, addIconCallback);
@@ -149,7 +149,7 @@ internal partial class ShroomsDealerScreen : ScreenBase
             this.baloonGraphics = new IxtaFen.DrawTextureGraphics();
             this.baloonGraphics.LayoutMode = IxtaFen.ElementBase.ElementLayoutMode.Absolute;
             this.baloonGraphics.Rect = this.dealerCanvas.DesignRect_Baloon.ScreenRect;
-            ResourceCallback baloonCallback = new ResourceCallback(new LoadCallback(this.bty), null);
+            ResourceCallback baloonCallback = new ResourceCallback(new LoadCallback(this.OnBaloonLoaded), null);
             this.baloonGraphics.Texture = (UnityEngine.Texture2D)ResourceCache.Load("dealer_baloon", baloonCallback);
             this.baloonGraphics.set_border(new UnityEngine.RectOffset(30, 20, 20, 20));
             this.baloonHtml = new IxtaFen.HTMLContent();
@@ -160,14 +160,14 @@ internal partial class ShroomsDealerScreen : ScreenBase
         this.dealerCanvas.ButtonColored.Text = Locale.GetText(ClientTextId.BTN_ADD);
         this.dealerCanvas.ButtonColored.ClickEvent = new IxtaFen.ElementBase.ClickEventDelegate(this.buu);
         this.dealerCanvas.ButtonColored_1.Text = Locale.GetText(ClientTextId.BTN_BACK);
-        this.dealerCanvas.ButtonColored_1.ClickEvent = new IxtaFen.ElementBase.ClickEventDelegate(this.bux);
+        this.dealerCanvas.ButtonColored_1.ClickEvent = new IxtaFen.ElementBase.ClickEventDelegate(this.OnDealerBackClick);
         World.Instance.OnGetResultPlay(string.Empty);
-        this.bub();
-        this.buc();
-        this.buh();
-        this.bud();
-        this.btu(false);
-        this.bua();
+        this.CreateWelcomeCanvas();
+        this.CreateAddCanvas();
+        this.CreateAddGoldCanvas();
+        this.CreateEarnCanvas();
+        this.ShowStartPage(false);
+        this.PlayDealerAnimation();
         this.dealerCanvas.WindowEx.TitleText = Locale.GetText(ClientTextId.WND_CAPTION_SHROOMS_DEALER);
     }
 

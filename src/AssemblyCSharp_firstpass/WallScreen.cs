@@ -54,7 +54,7 @@ internal partial class WallScreen : ScreenBase
         }
 
         this.EnableFinalizeFadeIn = false;
-        this.m_Interior = new InteriorView(new System.EventHandler(this.OnScreenGameObject), "PointWalls", new System.EventHandler(this.bvl));
+        this.m_Interior = new InteriorView(new System.EventHandler(this.OnScreenGameObject), "PointWalls", new System.EventHandler(this.OnInteriorReady));
     }
 
     internal override Scene GetScene()

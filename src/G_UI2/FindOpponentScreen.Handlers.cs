@@ -15,7 +15,7 @@ internal partial class FindOpponentScreen
 	}
 
 	/// <summary>The shroom was eaten (the fight timer is over): the attack goes on.</summary>
-	private void cpb(object sender, EventArgs e)
+	private void OnShroomEaten(object sender, EventArgs e)
 	{
 		World.Instance.GameStateHolder.bwy("EatShroom", false);
 		ElementBase.NamedLocks.Remove("EatShroom");
@@ -23,7 +23,7 @@ internal partial class FindOpponentScreen
 	}
 
 	/// <summary>The tutorial's fight log came: the fight is shown from it.</summary>
-	private void cpc(object sender, EventArgs e)
+	private void OnAttackAnswer(object sender, EventArgs e)
 	{
 		Dictionary<string, object> log = sender as Dictionary<string, object>;
 		if (log == null)
@@ -36,13 +36,13 @@ internal partial class FindOpponentScreen
 		World.ChangeScreen(ScreenId.battlefield, new ScreenState2(), state);
 	}
 
-	private void cpd(UnityEngine.Object assign, ResourceCallback wd)
+	private void OnAttackFontLoaded(UnityEngine.Object assign, ResourceCallback wd)
 	{
 		arenaCanvas.Btn_Attack.Font = (Font)assign;
 	}
 
 	/// <summary>A moment after the arena opened with a picked opponent: he may be attacked.</summary>
-	private void cpe(UnityEngine.Object assign, ResourceCallback wd)
+	private void OnOpponentWaitDone(UnityEngine.Object assign, ResourceCallback wd)
 	{
 		pendingOpponent = null;
 		EnableFinalizeFadeIn = true;
@@ -53,14 +53,14 @@ internal partial class FindOpponentScreen
 	}
 
 	/// <summary>A skill icon came in: it heads its column (wd.m_Params: the column).</summary>
-	private void cpf(UnityEngine.Object assign, ResourceCallback wd)
+	private void OnTabIconLoaded(UnityEngine.Object assign, ResourceCallback wd)
 	{
 		int column = (int)wd.m_Params;
 		arenaCanvas.Toolbar_1.Contents[column] = new ContentElement(new GUIContent((Texture2D)assign), arenaCanvas.Toolbar.Style);
 	}
 
 	/// <summary>What the search of the shown tab costs; while the fight timer runs, what the shroom that ends it costs.</summary>
-	private void cpg()
+	private void ShowSearchCost()
 	{
 		timerCostShown = World.Instance.LoaderHandler.IsTimerRunning(TimerKind.fight_timer);
 		if (timerCostShown)
@@ -98,7 +98,7 @@ internal partial class FindOpponentScreen
 	}
 
 	/// <summary>The arena's answer: the opponent found (sender: his PlayerData; lastError: the server's state), or none.</summary>
-	private void cpk(object sender, EventArgs e)
+	private void OnOpponentFound(object sender, EventArgs e)
 	{
 		PlayerData found = sender as PlayerData;
 		if (arenaCanvas == null)
@@ -164,7 +164,7 @@ internal partial class FindOpponentScreen
 	}
 
 	/// <summary>Search: by skill (a random opponent), by the name written, or a zombie.</summary>
-	private void cpm(object sender, ElementEventArgs e)
+	private void OnSearchClick(object sender, ElementEventArgs e)
 	{
 		arenaCanvas.ButtonColored.IsEnabled = false;
 		switch (currentTab)
@@ -182,7 +182,7 @@ internal partial class FindOpponentScreen
 			FindById("zombie");
 			break;
 		default:
-			ServerHandler.SendPacketWithHandler(new FindOpponentPacket(SearchType.random, Strength()), cpk);
+			ServerHandler.SendPacketWithHandler(new FindOpponentPacket(SearchType.random, Strength()), OnOpponentFound);
 			break;
 		}
 	}
@@ -198,9 +198,9 @@ internal partial class FindOpponentScreen
 	}
 
 	/// <summary>The shown tab's search: its cost, and the search button only where the tab allows it.</summary>
-	private void cor()
+	private void ShowCurrentTab()
 	{
-		cpg();
+		ShowSearchCost();
 		if (arenaCanvas.WindowEx.GetValue() != currentTab)
 		{
 			// SetValue raises the window's click (cpu), which comes back here with the tab set.
@@ -218,7 +218,7 @@ internal partial class FindOpponentScreen
 	}
 
 	/// <summary>Attack! With the fight timer running, a shroom ends it first (EatShroom); with too few the hero is told so.</summary>
-	private void cos(object sender, ElementEventArgs e)
+	private void OnAttackClick(object sender, ElementEventArgs e)
 	{
 		if (opponent == null || ElementBase.NamedLocks.Contains("EatShroom"))
 		{
@@ -252,7 +252,7 @@ internal partial class FindOpponentScreen
 	}
 
 	/// <summary>The opponent another screen picked is shown.</summary>
-	private void cox()
+	private void ShowPendingOpponent()
 	{
 		opponent = pendingOpponent;
 		ShowOpponent();
@@ -260,7 +260,7 @@ internal partial class FindOpponentScreen
 	}
 
 	/// <summary>The three search tabs: each panel in the tab area of the arena window.</summary>
-	private void cps()
+	private void CreateSkillSearchCanvas()
 	{
 		skillSearchCanvas = new SkillSearchCanvas();
 		skillSearchCanvas.Rect = arenaCanvas.DesignRect_Tab.ScreenRect;
@@ -277,20 +277,20 @@ internal partial class FindOpponentScreen
 		skillSearchCanvas.ToggleButtonStrong.Value = sender == skillSearchCanvas.ToggleButtonStrong;
 	}
 
-	private void cpp()
+	private void CreateItemTab()
 	{
 		itemTab = new ItemTab();
 		itemTab.Rect = arenaCanvas.DesignRect_Tab.ScreenRect;
-		itemTab.ButtonColored.ClickEvent = cpm;
+		itemTab.ButtonColored.ClickEvent = OnSearchClick;
 	}
 
-	private void cpq()
+	private void CreateTeamTab()
 	{
 		teamTab = new TeamTab();
 		teamTab.Rect = arenaCanvas.DesignRect_Tab.ScreenRect;
 		teamTab.DrawTexture.Texture = (Texture2D)ResourceCache.Load(tabNames[2], new ResourceCallback(OnZombieLoaded, null));
 		teamTab.HTMLContent.HtmlText = "<v><f><c><t text=[loc:910];><f></v>";
-		teamTab.ButtonColored.ClickEvent = cpm;
+		teamTab.ButtonColored.ClickEvent = OnSearchClick;
 	}
 
 	private void OnZombieLoaded(UnityEngine.Object assign, ResourceCallback wd)
@@ -299,15 +299,15 @@ internal partial class FindOpponentScreen
 	}
 
 	/// <summary>The tab shown last time.</summary>
-	private void cpr()
+	private void RestoreTab()
 	{
 		currentTab = Mathf.Clamp(cachedPage, 0, 2);
 	}
 
 	/// <summary>A tab of the arena window was pressed.</summary>
-	private void cpu(object sender, ElementEventArgs e)
+	private void OnTabClick(object sender, ElementEventArgs e)
 	{
 		currentTab = arenaCanvas.WindowEx.GetValue();
-		cor();
+		ShowCurrentTab();
 	}
 }

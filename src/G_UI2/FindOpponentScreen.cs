@@ -80,7 +80,7 @@ internal partial class FindOpponentScreen : ScreenBase
 		World.Instance.GameStateHolder.bwy("EatShroom", true);
 		ElementBase.NamedLocks.Add("EatShroom", 1);
 		Packet packet = new EatShroomPacket(userId);
-		ServerHandler.SendPacketWithHandler(packet, cpb);
+		ServerHandler.SendPacketWithHandler(packet, OnShroomEaten);
 	}
 
 	internal override void Update()
@@ -102,7 +102,7 @@ internal partial class FindOpponentScreen : ScreenBase
 		arenaCanvas.ProgressBar_Timer.Text = World.Instance.LoaderHandler.hlu(TimerKind.fight_timer);
 		if (timer > 0f != timerCostShown)
 		{
-			cpg();
+			ShowSearchCost();
 		}
 	}
 
@@ -175,7 +175,7 @@ internal partial class FindOpponentScreen : ScreenBase
 			if (value != "-1")
 			{
 				Packet packet = new PacketGetFightLog(value);
-				ServerHandler.SendPacketWithHandler(packet, cpc);
+				ServerHandler.SendPacketWithHandler(packet, OnAttackAnswer);
 				return;
 			}
 		}
@@ -201,7 +201,7 @@ internal partial class FindOpponentScreen : ScreenBase
 		arenaCanvas = new Arena();
 		if (ScreenScaler.GetScreenType() == 0)
 		{
-			ResourceCallback fontCallback = new ResourceCallback(cpd, null);
+			ResourceCallback fontCallback = new ResourceCallback(OnAttackFontLoaded, null);
 			arenaCanvas.Btn_Attack.Font = ResourceCache.Load("font_5", fontCallback) as Font;
 		}
 		string text = string.Empty;
@@ -220,9 +220,9 @@ internal partial class FindOpponentScreen : ScreenBase
 			{
 				packet2 = new FindOpponentPacket(SearchType.id, text);
 			}
-			ServerHandler.SendPacketWithHandler(packet2, cpk);
+			ServerHandler.SendPacketWithHandler(packet2, OnOpponentFound);
 		}
-		arenaCanvas.Btn_Attack.ClickEvent = cos;
+		arenaCanvas.Btn_Attack.ClickEvent = OnAttackClick;
 		arenaCanvas.Rect = World.BaseWindowRect;
 		if (ScreenScaler.GetScreenType() == 0)
 		{
@@ -241,42 +241,42 @@ internal partial class FindOpponentScreen : ScreenBase
 		arenaCanvas.WindowEx.ButtonContents[1] = new GUIContent(Locale.GetText(ClientTextId.LBL_TAB_FIND_BY_NAME));
 		arenaCanvas.WindowEx.ButtonContents[2] = new GUIContent(Locale.GetText(ClientTextId.LBL_TAB_ZOMBIE));
 		arenaCanvas.WindowEx.TitleText = Locale.GetText(ClientTextId.LBL_WND_FIND_AN_OPPONENT);
-		arenaCanvas.WindowEx.ClickEvent = cpu;
+		arenaCanvas.WindowEx.ClickEvent = OnTabClick;
 		arenaCanvas.Toolbar.Contents = new ContentElement[3];
 		arenaCanvas.Toolbar.Contents[0] = new ContentElement(new GUIContent(Locale.GetText(633)), arenaCanvas.Toolbar.Style);
 		arenaCanvas.Toolbar.Contents[1] = new ContentElement(new GUIContent(Locale.GetText(634)), arenaCanvas.Toolbar.Style);
 		arenaCanvas.Toolbar.Contents[2] = new ContentElement(new GUIContent(Locale.GetText(635)), arenaCanvas.Toolbar.Style);
 		arenaCanvas.Toolbar_1.Contents = new ContentElement[15];
 		string texture = TextureManager.GetTexture(SkillType.attack);
-		ResourceCallback iconCallback = new ResourceCallback(cpf, 0);
+		ResourceCallback iconCallback = new ResourceCallback(OnTabIconLoaded, 0);
 		Texture2D image = ResourceCache.Load(texture, iconCallback) as Texture2D;
 		if (!World.UseResources)
 		{
 			arenaCanvas.Toolbar_1.Contents[0] = new ContentElement(new GUIContent(image), arenaCanvas.Toolbar.Style);
 		}
 		texture = TextureManager.GetTexture(SkillType.defence);
-		iconCallback = new ResourceCallback(cpf, 1);
+		iconCallback = new ResourceCallback(OnTabIconLoaded, 1);
 		image = (ResourceCache.Load(texture, iconCallback) as Texture2D);
 		if (!World.UseResources)
 		{
 			arenaCanvas.Toolbar_1.Contents[1] = new ContentElement(new GUIContent(image), arenaCanvas.Toolbar.Style);
 		}
 		texture = TextureManager.GetTexture(SkillType.agility);
-		iconCallback = new ResourceCallback(cpf, 2);
+		iconCallback = new ResourceCallback(OnTabIconLoaded, 2);
 		image = (ResourceCache.Load(texture, iconCallback) as Texture2D);
 		if (!World.UseResources)
 		{
 			arenaCanvas.Toolbar_1.Contents[2] = new ContentElement(new GUIContent(image), arenaCanvas.Toolbar.Style);
 		}
 		texture = TextureManager.GetTexture(SkillType.health);
-		iconCallback = new ResourceCallback(cpf, 3);
+		iconCallback = new ResourceCallback(OnTabIconLoaded, 3);
 		image = (ResourceCache.Load(texture, iconCallback) as Texture2D);
 		if (!World.UseResources)
 		{
 			arenaCanvas.Toolbar_1.Contents[3] = new ContentElement(new GUIContent(image), arenaCanvas.Toolbar.Style);
 		}
 		texture = TextureManager.GetTexture(SkillType.luck);
-		iconCallback = new ResourceCallback(cpf, 4);
+		iconCallback = new ResourceCallback(OnTabIconLoaded, 4);
 		image = (ResourceCache.Load(texture, iconCallback) as Texture2D);
 		if (!World.UseResources)
 		{
@@ -306,12 +306,12 @@ internal partial class FindOpponentScreen : ScreenBase
 		arenaCanvas.Toolbar_1.Contents[12] = new ContentElement(new GUIContent(string.Empty), arenaCanvas.Toolbar.Style);
 		arenaCanvas.Toolbar_1.Contents[13] = new ContentElement(new GUIContent(string.Empty), arenaCanvas.Toolbar.Style);
 		arenaCanvas.Toolbar_1.Contents[14] = new ContentElement(new GUIContent(string.Empty), arenaCanvas.Toolbar.Style);
-		cps();
-		cpp();
-		cpq();
-		cpr();
+		CreateSkillSearchCanvas();
+		CreateItemTab();
+		CreateTeamTab();
+		RestoreTab();
 		arenaCanvas.ButtonColored.IsEnabled = false;
-		arenaCanvas.ButtonColored.ClickEvent = cpm;
+		arenaCanvas.ButtonColored.ClickEvent = OnSearchClick;
 		arenaCanvas.ProgressBar_Timer.Value = 100f;
 		buttonColoredY = arenaCanvas.ButtonColored.Rect.y;
 		costContentY = arenaCanvas.HTMLContent_Cost.Rect.y;
@@ -321,12 +321,12 @@ internal partial class FindOpponentScreen : ScreenBase
 		arenaCanvas.Toolbar.Value = -1;
 		arenaCanvas.Toolbar_1.Value = -1;
 		arenaCanvas.HTMLContent.HtmlText = "<h><v><f><c><t text=[loc:918]><f></v></h>";
-		cor();
-		cpg();
+		ShowCurrentTab();
+		ShowSearchCost();
 		if (pendingOpponent != null)
 		{
-			cox();
-			ResourceCallback waitCallback = new ResourceCallback(cpe, 1f);
+			ShowPendingOpponent();
+			ResourceCallback waitCallback = new ResourceCallback(OnOpponentWaitDone, 1f);
 			World.Instance.gxy("WaitForTime", waitCallback);
 		}
 	}
@@ -336,14 +336,14 @@ internal partial class FindOpponentScreen : ScreenBase
 		if (opponentName != string.Empty)
 		{
 			Packet packet = new FindOpponentPacket(SearchType.name, opponentName);
-			ServerHandler.SendPacketWithHandler(packet, cpk);
+			ServerHandler.SendPacketWithHandler(packet, OnOpponentFound);
 		}
 	}
 
 	public void FindById(string id)
 	{
 		Packet packet = new FindOpponentPacket(SearchType.id, id);
-		ServerHandler.SendPacketWithHandler(packet, cpk);
+		ServerHandler.SendPacketWithHandler(packet, OnOpponentFound);
 	}
 
 	protected override void OnDestroy()

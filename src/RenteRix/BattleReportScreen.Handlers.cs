@@ -58,7 +58,7 @@ internal partial class BattleReportScreen
 		roundIndex = 0;
 		finished = false;
 		m_battle.ButtonSkip.IsEnabled = true;
-		aec = Camera.main.GetComponent<AnimationEventController>();
+		animationController = Camera.main.GetComponent<AnimationEventController>();
 		StartHero(m_battle.AnimationsGUIHero, new_FightLogRow.Hero_info);
 		StartHero(m_battle.AnimationsGUIOpponent, new_FightLogRow.Opponent_info);
 		ShowHealth(HeroHealthBefore(new_FightLogRow), new_FightLogRow.Opponent_info.GetHealth());

@@ -13,14 +13,14 @@ internal partial class HeroEditScreen
     }
 
     /// <summary>What a new look costs (shrooms, the price table's change_skin_price), shown on the Save button.</summary>
-    private void arp(int cost)
+    private void SetSkinCost(int cost)
     {
         skinCost = cost;
         m_hero.ButtonColored_2.Text = Locale.GetText(ClientTextId.BTN_SAVE) + " " + cost;
     }
 
     /// <summary>The next look of the race.</summary>
-    private void arp(object sender, ElementEventArgs e)
+    private void OnNextBodyClick(object sender, ElementEventArgs e)
     {
         int count = 1;
         if (m_Char.raceParams != null && m_Char.raceParams.ContainsKey(m_Char.CurrRace.ToString()))

@@ -18,14 +18,14 @@ internal partial class QuestSelectScreen
     /// <summary>Asks the stranger for his quests (TavernQuestsPacket); the answer fills the list.</summary>
     private void LoadQuestsList(object sender, EventArgs e)
     {
-        m_strangerAnimation = AnimationStarter.Play(m_sq.AnimationsGUI_stranger, "tavern_stranger");
+        m_strangerAnimation = AnimationStarter.Play(m_StrangerCanvas.AnimationsGUI_stranger, "tavern_stranger");
         ServerHandler.SendPacketWithHandler(new TavernQuestsPacket(), OnQuestsLoaded);
     }
 
     private void OnQuestsLoaded(object sender, EventArgs e)
     {
         ArrayList list = sender as ArrayList;
-        if (list == null || m_sq == null)
+        if (list == null || m_StrangerCanvas == null)
         {
             return;
         }
@@ -44,19 +44,19 @@ internal partial class QuestSelectScreen
     {
         if (quests.Count == 0)
         {
-            m_sq.Label.Text = string.Empty;
-            m_sq.Label_1.Text = string.Empty;
-            m_sq.HTMLContent_Quest_Descr.HtmlText = string.Empty;
-            m_sq.HTMLContent_QuestCostInfo.HtmlText = string.Empty;
+            m_StrangerCanvas.Label.Text = string.Empty;
+            m_StrangerCanvas.Label_1.Text = string.Empty;
+            m_StrangerCanvas.HTMLContent_Quest_Descr.HtmlText = string.Empty;
+            m_StrangerCanvas.HTMLContent_QuestCostInfo.HtmlText = string.Empty;
             return;
         }
         shownQuest = Mathf.Clamp(shownQuest, 0, quests.Count - 1);
         FightData quest = quests[shownQuest];
         Dictionary<string, object> table = (Dictionary<string, object>)questTables[shownQuest];
         selectedQuest = table.ContainsKey("id") ? Convert.ToInt32(table["id"]) : shownQuest;
-        m_sq.Label.Text = quest.quest_name;
-        m_sq.Label_1.Text = quest.QuestLocation_txt;
-        m_sq.HTMLContent_Quest_Descr.HtmlText = "<v><f><l><t text=" + quest.quest_description + ";><f></v>";
+        m_StrangerCanvas.Label.Text = quest.quest_name;
+        m_StrangerCanvas.Label_1.Text = quest.QuestLocation_txt;
+        m_StrangerCanvas.HTMLContent_Quest_Descr.HtmlText = "<v><f><l><t text=" + quest.quest_description + ";><f></v>";
         string reward = string.Empty;
         if (quest.gold > 0)
         {
@@ -70,20 +70,20 @@ internal partial class QuestSelectScreen
         {
             reward += "[c:#feb7b5ff]" + quest.exp + " XP ";
         }
-        m_sq.HTMLContent_QuestCostInfo.HtmlText = "<h><f><t text=" + reward + " [c:#ffffffff]" + new TimeSpan(0, 0, quest.quest_duration) + " [c:#feb7b5ff]" + quest.energy_cost + ";><f></h>";
+        m_StrangerCanvas.HTMLContent_QuestCostInfo.HtmlText = "<h><f><t text=" + reward + " [c:#ffffffff]" + new TimeSpan(0, 0, quest.quest_duration) + " [c:#feb7b5ff]" + quest.energy_cost + ";><f></h>";
         SetQuestButtonsEnabledState(true);
     }
 
     private void SetQuestButtonsEnabledState(bool enabled)
     {
-        if (m_sq == null)
+        if (m_StrangerCanvas == null)
         {
             return;
         }
         enabled = enabled && !m_waitingForResponse;
-        m_sq.ButtonColored_Start.IsEnabled = enabled;
-        m_sq.ButtonColored_Prev.IsEnabled = enabled && shownQuest > 0;
-        m_sq.ButtonColored_Next.IsEnabled = enabled && shownQuest < quests.Count - 1;
+        m_StrangerCanvas.ButtonColored_Start.IsEnabled = enabled;
+        m_StrangerCanvas.ButtonColored_Prev.IsEnabled = enabled && shownQuest > 0;
+        m_StrangerCanvas.ButtonColored_Next.IsEnabled = enabled && shownQuest < quests.Count - 1;
     }
 
     private void OnNextClicked(object sender, ElementEventArgs e)

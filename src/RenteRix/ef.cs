@@ -91,13 +91,13 @@ partial class HeroEditScreen : ScreenBase
         AnimationCleaner.doi();
         m_hero = new HeroEditCanvas();
         ChangeSkinPrice skinPrice = (ChangeSkinPrice)PriceTable.GetPrice(PriceType.change_skin_price);
-        arp(skinPrice.cost_[1]);
+        SetSkinCost(skinPrice.cost_[1]);
         m_Char.AddHeroChangeListener(new HeroChangeListener(OnHeroChanged));
         m_hero.WindowEx.TitleText = Locale.GetText(ClientTextId.BTN_EDIT_HERO);
         m_hero.Rect = World.BaseWindowRect;
         m_BackBtn.Rect = m_hero.DesignRectTemplate.ScreenRect;
         m_hero.ButtonTexture_1.ClickEvent = new IxtaFen.ElementBase.ClickEventDelegate(OnNameButtonClicked);
-        m_hero.ButtonTexture.ClickEvent = new IxtaFen.ElementBase.ClickEventDelegate(arp);
+        m_hero.ButtonTexture.ClickEvent = new IxtaFen.ElementBase.ClickEventDelegate(OnNextBodyClick);
         m_hero.ButtonColored_1.ClickEvent = new IxtaFen.ElementBase.ClickEventDelegate(OpenEditDialog);
         m_hero.ButtonColored.ClickEvent = new IxtaFen.ElementBase.ClickEventDelegate(RefreshHeroPreview);
         m_hero.TextField.Value = m_Char.dwj();

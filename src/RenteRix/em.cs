@@ -14,7 +14,7 @@ partial class BattleReportScreen : ScreenBase
         internal static bool useLocalLog;
         private PlayerData CheatOpponent;
         private GameObject opp_obj;
-        private AnimationEventController aec;
+        private AnimationEventController animationController;
         private bool _continue = false;
 
         private ClickDelegateHolder _fightParams;
@@ -252,8 +252,8 @@ partial class BattleReportScreen : ScreenBase
         private void Skip(object sender, IxtaFen.ElementEventArgs eventData)
         {
             ((ButtonColored)sender).IsEnabled = false;
-            if (aec != null)
-                aec.StopAll();
+            if (animationController != null)
+                animationController.StopAll();
             OpenReward();
         }
 

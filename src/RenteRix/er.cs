@@ -5,7 +5,7 @@ using IxtaFen;
 
 partial class QuestSelectScreen: ScreenBase
 {
-    private TavernStrangerCanvas m_sq;
+    private TavernStrangerCanvas m_StrangerCanvas;
 
     //id выбранного квеста для отправки на сервер
     internal int selectedQuest;
@@ -21,9 +21,9 @@ partial class QuestSelectScreen: ScreenBase
     #region Draw and Update
     internal override void Draw()
     {
-        if (m_sq != null)
+        if (m_StrangerCanvas != null)
         {
-            m_sq.Draw();
+            m_StrangerCanvas.Draw();
         }
 
         base.Draw();
@@ -56,18 +56,18 @@ partial class QuestSelectScreen: ScreenBase
             return;
         }
         
-        m_sq = new TavernStrangerCanvas();
-        m_sq.Rect = World.BaseWindowRect;
+        m_StrangerCanvas = new TavernStrangerCanvas();
+        m_StrangerCanvas.Rect = World.BaseWindowRect;
 
-        m_BackBtn.Rect = m_sq.DesignRectTemplate.ScreenRect;
+        m_BackBtn.Rect = m_StrangerCanvas.DesignRectTemplate.ScreenRect;
         
-        m_sq.WindowEx.TitleText = Locale.GetText(ClientTextId.LBL_WND_SELECT_A_QUEST);
-        m_sq.ButtonColored_Start.ClickEvent = new IxtaFen.ElementBase.ClickEventDelegate(OnStartClicked);
-        m_sq.ButtonColored_Start.IsEnabled = false;
-        m_sq.ButtonColored_Next.ClickEvent = new IxtaFen.ElementBase.ClickEventDelegate(OnNextClicked);
-        m_sq.ButtonColored_Next.IsEnabled = false;
-        m_sq.ButtonColored_Prev.ClickEvent = new IxtaFen.ElementBase.ClickEventDelegate(OnPrevClicked);
-        m_sq.ButtonColored_Prev.IsEnabled = false;
+        m_StrangerCanvas.WindowEx.TitleText = Locale.GetText(ClientTextId.LBL_WND_SELECT_A_QUEST);
+        m_StrangerCanvas.ButtonColored_Start.ClickEvent = new IxtaFen.ElementBase.ClickEventDelegate(OnStartClicked);
+        m_StrangerCanvas.ButtonColored_Start.IsEnabled = false;
+        m_StrangerCanvas.ButtonColored_Next.ClickEvent = new IxtaFen.ElementBase.ClickEventDelegate(OnNextClicked);
+        m_StrangerCanvas.ButtonColored_Next.IsEnabled = false;
+        m_StrangerCanvas.ButtonColored_Prev.ClickEvent = new IxtaFen.ElementBase.ClickEventDelegate(OnPrevClicked);
+        m_StrangerCanvas.ButtonColored_Prev.IsEnabled = false;
         
         LoadQuestsList(null, null);
         ShowQuests();
@@ -131,13 +131,13 @@ partial class QuestSelectScreen: ScreenBase
     protected override void OnDestroy()
     {
         quests.Clear();
-        if (m_sq != null)
+        if (m_StrangerCanvas != null)
         {
-            if (m_sq.AnimationsGUI_stranger != null)
+            if (m_StrangerCanvas.AnimationsGUI_stranger != null)
             {
-                m_sq.AnimationsGUI_stranger.Delete();
+                m_StrangerCanvas.AnimationsGUI_stranger.Delete();
             }
-            m_sq.DrawTextureAnimBg.Delete();
+            m_StrangerCanvas.DrawTextureAnimBg.Delete();
         }
 
         AnimationCleaner.doi();
@@ -145,6 +145,6 @@ partial class QuestSelectScreen: ScreenBase
 
     public override IxtaFen.Canvas GetScreenCanvas()
     {
-        return m_sq;
+        return m_StrangerCanvas;
     }
 }

@@ -242,7 +242,7 @@ internal partial class LoginScreen
 	{
 		if (IsFormValid())
 		{
-			dbv(registerCanvas.TextField.Value, null);
+			Register(registerCanvas.TextField.Value, null);
 		}
 	}
 
@@ -251,7 +251,7 @@ internal partial class LoginScreen
 	{
 		if (IsFormValid())
 		{
-			dbv(registerCanvas.TextField.Value, null);
+			Register(registerCanvas.TextField.Value, null);
 		}
 	}
 
@@ -276,7 +276,7 @@ internal partial class LoginScreen
 	}
 
 	/// <summary>Signs in with the saved mail and the given password (also when a new password came by mail).</summary>
-	internal void dbv(string pass, EventHandler done)
+	internal void Register(string pass, EventHandler done)
 	{
 		string mail = registerCanvas != null ? registerCanvas.TextField_1.Value.Trim() : PlayerPrefs.GetString("mail", string.Empty);
 		PlayerPrefs.SetString("mail", mail);

@@ -15,7 +15,7 @@ public partial class World : MonoBehaviour
       if(newPass.Trim() != "")
       {
         ScreenBase.RemoveDialog(666);
-        ((LoginScreen)World.GetCurrentScreen()).dbv(newPass, null);
+        ((LoginScreen)World.GetCurrentScreen()).Register(newPass, null);
       }
     }
     if(World.AndroidBridge != null)

@@ -8,7 +8,7 @@ internal partial class CreateHeroScreen
 	private static readonly SkillType[] Skills = new SkillType[] { SkillType.attack, SkillType.defence, SkillType.agility, SkillType.health, SkillType.luck };
 
 	/// <summary>The skill bars show the skills the chosen race starts with.</summary>
-	private void biy()
+	private void ShowTraits()
 	{
 		List<int> traits;
 		if (traitChoices == null || !traitChoices.TryGetValue(m_Char.CurrRace, out traits))
@@ -33,7 +33,7 @@ internal partial class CreateHeroScreen
 	}
 
 	/// <summary>Whether the hero may be changed now (a request is out): the controls follow.</summary>
-	private void biw(bool enabled)
+	private void SetControlsEnabled(bool enabled)
 	{
 		panel.TextField.IsEnabled = enabled;
 		panel.ToggleButtonMale.IsEnabled = enabled;
@@ -48,13 +48,13 @@ internal partial class CreateHeroScreen
 	}
 
 	/// <summary>The hero's name changed (a random one came): the field shows it.</summary>
-	private void biw(string name)
+	private void OnHeroNameChanged(string name)
 	{
 		panel.TextField.Value = name;
 	}
 
 	/// <summary>The player writes the name.</summary>
-	private void bix(object sender, ElementEventArgs e)
+	private void OnNameFieldClick(object sender, ElementEventArgs e)
 	{
 		isNameEdited = true;
 	}
@@ -76,7 +76,7 @@ internal partial class CreateHeroScreen
 	}
 
 	/// <summary>Done: the name is checked with the server, then the hero is made (ChangeSkinPacket).</summary>
-	private void biz(object sender, ElementEventArgs e)
+	private void OnCreateClick(object sender, ElementEventArgs e)
 	{
 		string name = panel.TextField.Value.Trim();
 		if (!IsNameValid(name))
@@ -90,7 +90,7 @@ internal partial class CreateHeroScreen
 		}
 		ElementBase.NamedLocks.Add("CreateHero", 1);
 		World.Instance.GameStateHolder.bwy("CreateHero", true);
-		biw(false);
+		SetControlsEnabled(false);
 		if (name == initialName && !isNameEdited)
 		{
 			OnNameChecked(false, null);
@@ -116,7 +116,7 @@ internal partial class CreateHeroScreen
 	{
 		ElementBase.NamedLocks.Remove("CreateHero");
 		World.Instance.GameStateHolder.bwy("CreateHero", false);
-		biw(true);
+		SetControlsEnabled(true);
 	}
 
 	/// <summary>The hero is made: the game starts in the village.</summary>
@@ -128,7 +128,7 @@ internal partial class CreateHeroScreen
 	}
 
 	/// <summary>Random: the server makes up a name for the hero's gender.</summary>
-	private void bjb(object sender, ElementEventArgs e)
+	private void OnRandomNameClick(object sender, ElementEventArgs e)
 	{
 		if (ElementBase.NamedLocks.Contains("RANDOM_CLICK"))
 		{
@@ -150,7 +150,7 @@ internal partial class CreateHeroScreen
 	}
 
 	/// <summary>The races' starting skills came (m_Char.raceParams): each race's five skills, and the largest for the bars.</summary>
-	private void bjf(object sender, EventArgs e)
+	private void ApplyRaceParams(object sender, EventArgs e)
 	{
 		Dictionary<string, object> races = sender as Dictionary<string, object>;
 		if (races == null)
@@ -174,22 +174,22 @@ internal partial class CreateHeroScreen
 			}
 			SetTraitChoices(rc, values);
 		}
-		biy();
+		ShowTraits();
 	}
 
 	/// <summary>The toggles show the hero's gender and race, the bars the race's skills.</summary>
-	private void bjj()
+	private void ShowGenderAndRace()
 	{
 		panel.ToggleButtonMale.Value = m_Char.CurrGender == Gender.male;
 		panel.ToggleButtonFemale.Value = m_Char.CurrGender == Gender.female;
 		panel.ToggleButton_Human.Value = m_Char.CurrRace == CharacterRace.human;
 		panel.ToggleButton_Elf.Value = m_Char.CurrRace == CharacterRace.elf;
 		panel.ToggleButton_Orc.Value = m_Char.CurrRace == CharacterRace.orc;
-		biy();
+		ShowTraits();
 	}
 
 	/// <summary>The hero as it looks now, in the preview.</summary>
-	private void bjk()
+	private void StartHeroAnimation()
 	{
 		animationClip = AnimationClipHelper.GetClipByUser(m_Char);
 		if (animationClip == null)
@@ -204,7 +204,7 @@ internal partial class CreateHeroScreen
 	}
 
 	/// <summary>A new hero starts as a human.</summary>
-	private void bjl()
+	private void EnsureValidRace()
 	{
 		if (m_Char.CurrRace != CharacterRace.human && m_Char.CurrRace != CharacterRace.elf && m_Char.CurrRace != CharacterRace.orc)
 		{
@@ -215,16 +215,16 @@ internal partial class CreateHeroScreen
 	private void SetGender(Gender gender)
 	{
 		m_Char.CurrGender = gender;
-		bjj();
-		bjk();
+		ShowGenderAndRace();
+		StartHeroAnimation();
 	}
 
-	private void bjm(object sender, ElementEventArgs e)
+	private void OnFemaleClick(object sender, ElementEventArgs e)
 	{
 		SetGender(Gender.female);
 	}
 
-	private void bjn(object sender, ElementEventArgs e)
+	private void OnMaleClick(object sender, ElementEventArgs e)
 	{
 		SetGender(Gender.male);
 	}
@@ -233,33 +233,33 @@ internal partial class CreateHeroScreen
 	{
 		m_Char.CurrRace = race;
 		m_Char.SetBodyIndex(1);
-		bjj();
-		bjk();
+		ShowGenderAndRace();
+		StartHeroAnimation();
 	}
 
-	private void bjq(object sender, ElementEventArgs e)
+	private void OnOrcClick(object sender, ElementEventArgs e)
 	{
 		SetRace(CharacterRace.orc);
 	}
 
-	private void bjr(object sender, ElementEventArgs e)
+	private void OnElfClick(object sender, ElementEventArgs e)
 	{
 		SetRace(CharacterRace.elf);
 	}
 
-	private void bjs(object sender, ElementEventArgs e)
+	private void OnHumanClick(object sender, ElementEventArgs e)
 	{
 		SetRace(CharacterRace.human);
 	}
 
 	/// <summary>The hero's looks changed: the preview follows.</summary>
-	private void bjt(object sender, EventArgs e)
+	private void OnAppearanceChanged(object sender, EventArgs e)
 	{
-		bjk();
+		StartHeroAnimation();
 	}
 
 	/// <summary>A second after the start the screen fades in.</summary>
-	private void bju(UnityEngine.Object assign, ResourceCallback wd)
+	private void OnFadeInWaitDone(UnityEngine.Object assign, ResourceCallback wd)
 	{
 		EnableFinalizeFadeIn = true;
 	}
@@ -278,14 +278,14 @@ internal partial class CreateHeroScreen
 	}
 
 	/// <summary>The next look of the race.</summary>
-	private void bjx(object sender, ElementEventArgs e)
+	private void OnNextBodyClick(object sender, ElementEventArgs e)
 	{
 		int count = BodyCount();
 		m_Char.SetBodyIndex(m_Char.GetBodyIndex() % count + 1);
 	}
 
 	/// <summary>The previous look of the race.</summary>
-	private void bjy(object sender, ElementEventArgs e)
+	private void OnPrevBodyClick(object sender, ElementEventArgs e)
 	{
 		int count = BodyCount();
 		m_Char.SetBodyIndex((m_Char.GetBodyIndex() + count - 2) % count + 1);

@@ -122,11 +122,11 @@ internal partial class CreateHeroScreen : ScreenBase
 			{
 				if (num > 0f && isDragging)
 				{
-					bjx(null, null);
+					OnNextBodyClick(null, null);
 				}
 				else
 				{
-					bjy(null, null);
+					OnPrevBodyClick(null, null);
 				}
 			}
 			isDragging = false;
@@ -179,8 +179,8 @@ internal partial class CreateHeroScreen : ScreenBase
 		panel.Rect = World.BaseWindowRect;
 		(panel.DrawTexture_Test).Texture = (StyleSkinManager.GetStyle("Button", null).normal).background;
 		(panel.WindowEx).TitleText = Locale.GetText(ClientTextId.LBL_CREATE_A_HERO);
-		(panel.ButtonColored_1).ClickEvent = new ElementBase.ClickEventDelegate(bjb);
-		(panel.ButtonColored).ClickEvent = new ElementBase.ClickEventDelegate(biz);
+		(panel.ButtonColored_1).ClickEvent = new ElementBase.ClickEventDelegate(OnRandomNameClick);
+		(panel.ButtonColored).ClickEvent = new ElementBase.ClickEventDelegate(OnCreateClick);
 		(panel.Label_AgilityN).Text = m_Char.GetSkillTotal(SkillType.agility).ToString();
 		(panel.Label_AttackN).Text = m_Char.GetSkillTotal(SkillType.attack).ToString();
 		(panel.Label_DefenceN).Text = m_Char.GetSkillTotal(SkillType.defence).ToString();
@@ -191,22 +191,22 @@ internal partial class CreateHeroScreen : ScreenBase
 		(panel.ProgressBar_Defence).MaxValue = 100f;
 		(panel.ProgressBar_Health).MaxValue = 100f;
 		(panel.ProgressBar_Luck).MaxValue = 100f;
-		this.biy();
+		this.ShowTraits();
 		initialName = m_Char.dwj();
 		int num3 = 5;
 		shownStats = new int[num3];
 		traitChoices = new Dictionary<CharacterRace, List<int>>();
-		m_Char.AddHeroChangeListener(new HeroChangeListener(biw));
-		m_Char.AddHeroNameListener(new HeroNameListener(biw));
+		m_Char.AddHeroChangeListener(new HeroChangeListener(SetControlsEnabled));
+		m_Char.AddHeroNameListener(new HeroNameListener(OnHeroNameChanged));
 
 		panel.TextField.Value = m_Char.dwj();
-		(panel.ToggleButtonMale).ClickEvent = new ElementBase.ClickEventDelegate(bjn);
-		(panel.ToggleButtonFemale).ClickEvent = new ElementBase.ClickEventDelegate(bjm);
-		(panel.ToggleButton_Orc).ClickEvent = new ElementBase.ClickEventDelegate(bjq);
-		(panel.ToggleButton_Human).ClickEvent = new ElementBase.ClickEventDelegate(bjs);
-		(panel.ToggleButton_Elf).ClickEvent = new ElementBase.ClickEventDelegate(bjr);
-		this.bjl();
-		this.bjj();
+		(panel.ToggleButtonMale).ClickEvent = new ElementBase.ClickEventDelegate(OnMaleClick);
+		(panel.ToggleButtonFemale).ClickEvent = new ElementBase.ClickEventDelegate(OnFemaleClick);
+		(panel.ToggleButton_Orc).ClickEvent = new ElementBase.ClickEventDelegate(OnOrcClick);
+		(panel.ToggleButton_Human).ClickEvent = new ElementBase.ClickEventDelegate(OnHumanClick);
+		(panel.ToggleButton_Elf).ClickEvent = new ElementBase.ClickEventDelegate(OnElfClick);
+		this.EnsureValidRace();
+		this.ShowGenderAndRace();
 		if (m_Char.dwj() != null)
 		{
 			(panel.TextField).Value = m_Char.dwj();
@@ -216,18 +216,18 @@ internal partial class CreateHeroScreen : ScreenBase
 			(panel.TextField).Value = string.Empty;
 		}
 		TextField textField = panel.TextField;
-		textField.ClickEvent = (ElementBase.ClickEventDelegate)(object)Delegate.Combine((Delegate)textField.ClickEvent, (Delegate)new ElementBase.ClickEventDelegate(bix));
-		(panel.ButtonTexture_1).ClickEvent = new ElementBase.ClickEventDelegate(bjx);
-		(panel.ButtonTexture).ClickEvent = new ElementBase.ClickEventDelegate(bjy);
-		m_Char.AddAppearanceListener(new EventHandler(bjt));
-		bjf(m_Char.raceParams, null);
+		textField.ClickEvent = (ElementBase.ClickEventDelegate)(object)Delegate.Combine((Delegate)textField.ClickEvent, (Delegate)new ElementBase.ClickEventDelegate(OnNameFieldClick));
+		(panel.ButtonTexture_1).ClickEvent = new ElementBase.ClickEventDelegate(OnNextBodyClick);
+		(panel.ButtonTexture).ClickEvent = new ElementBase.ClickEventDelegate(OnPrevBodyClick);
+		m_Char.AddAppearanceListener(new EventHandler(OnAppearanceChanged));
+		ApplyRaceParams(m_Char.raceParams, null);
 		(panel.ToggleButtonFemale).Value = true;
 		(panel.ToggleButtonMale).Value = false;
 
 		m_Char.RandomizeAppearance();
-		this.bjj();
-		this.bjk();
-		ResourceCallback d = new ResourceCallback(new LoadCallback(bju), (object)1f);
+		this.ShowGenderAndRace();
+		this.StartHeroAnimation();
+		ResourceCallback d = new ResourceCallback(new LoadCallback(OnFadeInWaitDone), (object)1f);
 		World.Instance.gxy("WaitForTime", (object)d);
 	}
 
@@ -239,11 +239,11 @@ internal partial class CreateHeroScreen : ScreenBase
 	protected override void OnDestroy()
 	{
 		World.Instance.LoginHandler = null;
-		m_Char.RemoveHeroNameListener(new HeroNameListener(biw));
+		m_Char.RemoveHeroNameListener(new HeroNameListener(OnHeroNameChanged));
 		TextField textField = panel.TextField;
-		textField.ClickEvent = (ElementBase.ClickEventDelegate)(object)Delegate.Remove((Delegate)textField.ClickEvent, (Delegate)new ElementBase.ClickEventDelegate(bix));
-		m_Char.RemoveHeroChangeListener(new HeroChangeListener(biw));
-		m_Char.RemoveAppearanceListener(new EventHandler(bjt));
+		textField.ClickEvent = (ElementBase.ClickEventDelegate)(object)Delegate.Remove((Delegate)textField.ClickEvent, (Delegate)new ElementBase.ClickEventDelegate(OnNameFieldClick));
+		m_Char.RemoveHeroChangeListener(new HeroChangeListener(SetControlsEnabled));
+		m_Char.RemoveAppearanceListener(new EventHandler(OnAppearanceChanged));
 		(panel.AnimationsGUI).Delete();
 		(panel.DrawTextureAnimBg).Delete();
 		AnimationCleaner.doi();

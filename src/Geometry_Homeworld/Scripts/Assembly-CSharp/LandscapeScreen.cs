@@ -57,7 +57,7 @@ internal partial class LandscapeScreen : ScreenBase
 			InitMusic(m_BgMusicClipName);
 		}
 		EnableFinalizeFadeIn = false;
-		m_Interior = new InteriorView(new System.EventHandler(OnScreenGameObject), "PointRoad", new System.EventHandler(bkq));
+		m_Interior = new InteriorView(new System.EventHandler(OnScreenGameObject), "PointRoad", new System.EventHandler(OnInteriorReady));
 	}
 
 	internal override Scene GetScene()

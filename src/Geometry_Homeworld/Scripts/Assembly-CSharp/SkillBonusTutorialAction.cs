@@ -63,7 +63,7 @@ internal partial class SkillBonusTutorialAction : TBaseAction
 		if (ScreenBase is MerchantScreen)
 		{
 			merchantScreen = (MerchantScreen)ScreenBase;
-			merchantScreen.cvf();
+			merchantScreen.ShowSkillsTab();
 		}
 		InitWindow("label", new UnityEngine.GUI.WindowFunction(DrawTutorialWindow), false);
 		BringToFront(et);

@@ -51,7 +51,7 @@ internal partial class StableScreen : ScreenBase
 			InitMusic(m_BgMusicClipName);
 		}
 		EnableFinalizeFadeIn = false;
-		m_Interior = new InteriorView(new System.EventHandler(OnScreenGameObject), "PointStable", new System.EventHandler(blo));
+		m_Interior = new InteriorView(new System.EventHandler(OnScreenGameObject), "PointStable", new System.EventHandler(OnInteriorReady));
 	}
 
 	internal override void ShowHUD()

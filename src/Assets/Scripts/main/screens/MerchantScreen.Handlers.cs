@@ -62,7 +62,7 @@ partial class MerchantScreen
 	}
 
 	/// <summary>Made ready for the skill-bonus tutorial: the skills tab is shown.</summary>
-	internal void cvf()
+	internal void ShowSkillsTab()
 	{
 		layout.WindowEx_1.SetValue(2);
 		InitSkillsTab();

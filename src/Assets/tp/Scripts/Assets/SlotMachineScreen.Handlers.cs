@@ -33,7 +33,7 @@ internal partial class SlotMachineScreen
     }
 
     /// <summary>The machine: the smallest bets and the jackpot; the bets are built from the money the hero has.</summary>
-    private void cho(object sender, EventArgs e)
+    private void OnMachineInfo(object sender, EventArgs e)
     {
         Dictionary<string, object> table = sender as Dictionary<string, object>;
         if (table == null || view == null)
@@ -44,20 +44,20 @@ internal partial class SlotMachineScreen
         min_bet_money2 = GetInt(table, "min_bet_money2");
         jackpot = GetInt(table, "jackpot");
         isInitialized = true;
-        chk(null, null);
-        chl(null, null);
+        OnGoldChanged(null, null);
+        OnMushroomsChanged(null, null);
         view.Button_Spin_ex.IsEnabled = true;
     }
 
     /// <summary>The gold changed: its bet steps anew.</summary>
-    private void chk(object sender, EventArgs e)
+    private void OnGoldChanged(object sender, EventArgs e)
     {
         BuildBetSteps(ref goldBets, m_Char.dxp() >= min_bet_money1 ? m_Char.dxp() : 0);
         RefreshBet();
     }
 
     /// <summary>The shrooms changed: their bet steps anew.</summary>
-    private void chl(object sender, EventArgs e)
+    private void OnMushroomsChanged(object sender, EventArgs e)
     {
         BuildBetSteps(ref shroomBets, m_Char.dyh() >= min_bet_money2 ? m_Char.dyh() : 0);
         RefreshBet();
@@ -83,7 +83,7 @@ internal partial class SlotMachineScreen
     }
 
     /// <summary>The stop buttons take clicks (while the reels turn and the result is in).</summary>
-    private void chm(bool enable)
+    private void SetStopButtonsEnabled(bool enable)
     {
         view.Button_Stop_1.IsEnabled = enable;
         view.Button_Stop_2.IsEnabled = enable;
@@ -91,7 +91,7 @@ internal partial class SlotMachineScreen
     }
 
     /// <summary>Spin: the bet leaves the money and the reels turn until the answer says where they stop.</summary>
-    private void cin(object sender, ElementEventArgs e)
+    private void OnSpinClick(object sender, ElementEventArgs e)
     {
         if (TryCollectWin(SlotAction.spin) || isSpinning || !canSpin)
         {
@@ -138,7 +138,7 @@ internal partial class SlotMachineScreen
         winAmount = GetInt(table, "win");
         win = winAmount > 0;
         creditWinLocally = true;
-        chm(true);
+        SetStopButtonsEnabled(true);
     }
 
     private void StopReel(int reel, int image, ButtonTextureEx button)
@@ -152,17 +152,17 @@ internal partial class SlotMachineScreen
         view.SlotMashineTape.Stop(reel, image, SkipSteps, new ElementBase.ClickEventDelegate(OnReelStopped));
     }
 
-    private void cis(object sender, ElementEventArgs e)
+    private void OnStop1Click(object sender, ElementEventArgs e)
     {
         StopReel(reelOne, resultIndex1, view.Button_Stop_1);
     }
 
-    private void cit(object sender, ElementEventArgs e)
+    private void OnStop2Click(object sender, ElementEventArgs e)
     {
         StopReel(reelTwo, resultIndex2, view.Button_Stop_2);
     }
 
-    private void ciu(object sender, ElementEventArgs e)
+    private void OnStop3Click(object sender, ElementEventArgs e)
     {
         StopReel(reelThree, resultIndex3, view.Button_Stop_3);
     }
@@ -177,7 +177,7 @@ internal partial class SlotMachineScreen
         }
         isSpinning = false;
         isStopping = false;
-        chm(false);
+        SetStopButtonsEnabled(false);
         if (win)
         {
             int row = ParseCombination(combination);
@@ -189,28 +189,28 @@ internal partial class SlotMachineScreen
     }
 
     /// <summary>Double-or-nothing won: the win doubles.</summary>
-    private void cja(object sender, ElementEventArgs e)
+    private void OnDoubleWon(object sender, ElementEventArgs e)
     {
         winAmount *= 2;
         TryCollectWin(SlotAction.invalid);
     }
 
     /// <summary>Double-or-nothing lost: the win is gone.</summary>
-    private void cje(object sender, ElementEventArgs e)
+    private void OnDoubleLost(object sender, ElementEventArgs e)
     {
         winAmount = 0;
         win = false;
         creditWinLocally = false;
         if (!finishSent)
         {
-            ServerHandler.SendPacketWithHandler(new SlotMachineFinishPacket(), new EventHandler(cic));
+            ServerHandler.SendPacketWithHandler(new SlotMachineFinishPacket(), new EventHandler(OnFinishAnswer));
             finishSent = true;
         }
         view.SlotMashineWinTab.CurrentTypeLighting = LightingPreset.none;
         RefreshBet();
     }
 
-    private void cil(object sender, ElementEventArgs e)
+    private void OnPrevBetClick(object sender, ElementEventArgs e)
     {
         if (TryCollectWin(SlotAction.prevButton))
         {
@@ -220,7 +220,7 @@ internal partial class SlotMachineScreen
         RefreshBet();
     }
 
-    private void cim(object sender, ElementEventArgs e)
+    private void OnNextBetClick(object sender, ElementEventArgs e)
     {
         if (TryCollectWin(SlotAction.nextButton))
         {
@@ -230,7 +230,7 @@ internal partial class SlotMachineScreen
         RefreshBet();
     }
 
-    private void cik(object sender, ElementEventArgs e)
+    private void OnBetSliderClick(object sender, ElementEventArgs e)
     {
         if (TryCollectWin(SlotAction.sliderUp))
         {
@@ -241,7 +241,7 @@ internal partial class SlotMachineScreen
     }
 
     /// <summary>Gold or shrooms: the bet's money.</summary>
-    private void cij(object sender, ElementEventArgs e)
+    private void OnCurrencyClick(object sender, ElementEventArgs e)
     {
         bool gold = ((ElementBase)sender).ElementName == "gold";
         if (TryCollectWin(gold ? SlotAction.toggleGold : SlotAction.toggleShroo))
@@ -256,13 +256,13 @@ internal partial class SlotMachineScreen
     }
 
     /// <summary>The server has counted the win in.</summary>
-    private void cic(object sender, EventArgs e)
+    private void OnFinishAnswer(object sender, EventArgs e)
     {
         finishSent = false;
     }
 
     /// <summary>The win has been counted: what the player did meanwhile is done now.</summary>
-    private void cid(object sender, ElementEventArgs e)
+    private void OnWinSumDone(object sender, ElementEventArgs e)
     {
         winSumAnimator = null;
         winAmount = 0;
@@ -273,19 +273,19 @@ internal partial class SlotMachineScreen
         switch (action)
         {
         case SlotAction.spin:
-            cin(null, null);
+            OnSpinClick(null, null);
             break;
         case SlotAction.prevButton:
-            cil(null, null);
+            OnPrevBetClick(null, null);
             break;
         case SlotAction.nextButton:
-            cim(null, null);
+            OnNextBetClick(null, null);
             break;
         case SlotAction.toggleGold:
-            cij(view.ToggleButton_gold, null);
+            OnCurrencyClick(view.ToggleButton_gold, null);
             break;
         case SlotAction.toggleShroo:
-            cij(view.ToggleButton_shroo, null);
+            OnCurrencyClick(view.ToggleButton_shroo, null);
             break;
         default:
             RefreshBet();
@@ -294,7 +294,7 @@ internal partial class SlotMachineScreen
     }
 
     /// <summary>The counting win, on the spin button.</summary>
-    private void chw(object sender, ElementEventArgs e)
+    private void OnWinSumStep(object sender, ElementEventArgs e)
     {
         view.Button_Spin_ex.Text = sender.ToString();
     }

@@ -5,18 +5,18 @@ using UnityEngine;
 
 internal partial class SlotListPanel
 {
-    private void cea(UnityEngine.Object assign, ResourceCallback wd)
+    private void OnLeftArrowOffLoaded(UnityEngine.Object assign, ResourceCallback wd)
     {
         this.leftButton.ImgOff = (Texture2D)assign;
         this.PlaceLeftArrow((Rect)wd.m_Params);
     }
 
-    private void ceb(UnityEngine.Object assign, ResourceCallback wd)
+    private void OnLeftArrowOnLoaded(UnityEngine.Object assign, ResourceCallback wd)
     {
         this.leftButton.ImgOn = (Texture2D)assign;
     }
 
-    private void cec(UnityEngine.Object assign, ResourceCallback wd)
+    private void OnRightArrowOffLoaded(UnityEngine.Object assign, ResourceCallback wd)
     {
         this.rightButton.ImgOff = (Texture2D)assign;
         Rect rc_percent = (Rect)wd.m_Params;
@@ -27,13 +27,13 @@ internal partial class SlotListPanel
         this.parent.AddElement(this.rightButton);
     }
 
-    private void ced(UnityEngine.Object assign, ResourceCallback wd)
+    private void OnRightArrowOnLoaded(UnityEngine.Object assign, ResourceCallback wd)
     {
         this.rightButton.ImgOn = (Texture2D)assign;
     }
 
     /// <summary>The left arrow: the slots move one slot to the right.</summary>
-    private void cen(object sender, ElementEventArgs e)
+    private void OnScrollLeftClick(object sender, ElementEventArgs e)
     {
         Vector2 pos = this.scroll.ScrollPosition;
         pos.x = Mathf.Max(0f, pos.x - this.slotWidth);
@@ -41,19 +41,19 @@ internal partial class SlotListPanel
     }
 
     /// <summary>The right arrow: the slots move one slot to the left.</summary>
-    private void ceo(object sender, ElementEventArgs e)
+    private void OnScrollRightClick(object sender, ElementEventArgs e)
     {
         Vector2 pos = this.scroll.ScrollPosition;
         pos.x = Mathf.Min(Mathf.Max(0f, this.scroll.ViewRect.width - this.ScreenRect.width), pos.x + this.slotWidth);
         this.scroll.ScrollPosition = pos;
     }
 
-    private void cep(object sender, EventArgs e)
+    private void OnResetScroll(object sender, EventArgs e)
     {
         this.scroll.ScrollPosition = Vector2.zero;
     }
 
-    private void ceg(object sender, ElementEventArgs e)
+    private void OnSlotClick(object sender, ElementEventArgs e)
     {
         this.selectedSlot = this.SlotToolbar.Value;
         if (this.slotClick != null)
@@ -62,7 +62,7 @@ internal partial class SlotListPanel
         }
     }
 
-    private void ceh(object sender, ElementEventArgs e)
+    private void OnSlotDoubleClick(object sender, ElementEventArgs e)
     {
         if (this.slotDoubleClick != null)
         {
@@ -70,7 +70,7 @@ internal partial class SlotListPanel
         }
     }
 
-    private void cei(object sender, ElementEventArgs e)
+    private void OnExpandClick(object sender, ElementEventArgs e)
     {
         if (this.slotExpandClick != null)
         {
@@ -79,7 +79,7 @@ internal partial class SlotListPanel
     }
 
     /// <summary>Keeps the selected slot marked on the toolbar.</summary>
-    private void cek()
+    private void RestoreSelection()
     {
         if (this.SlotToolbar.Value != this.selectedSlot)
         {
@@ -103,7 +103,7 @@ internal partial class SlotListPanel
 
 internal partial class MerchantSlotPanel2
 {
-    private void cft(object sender, ElementEventArgs e)
+    private void OnSlotClick(object sender, ElementEventArgs e)
     {
         this.selectedSlot = this.SlotToolbar.Value;
         if (this.slotClick != null)
@@ -112,7 +112,7 @@ internal partial class MerchantSlotPanel2
         }
     }
 
-    private void cfu(object sender, ElementEventArgs e)
+    private void OnExpandClick(object sender, ElementEventArgs e)
     {
         if (this.slotExpandClick != null)
         {
@@ -120,7 +120,7 @@ internal partial class MerchantSlotPanel2
         }
     }
 
-    private void cfv(object sender, ElementEventArgs e)
+    private void OnSlotDoubleClick(object sender, ElementEventArgs e)
     {
         if (this.slotDoubleClick != null)
         {
@@ -129,7 +129,7 @@ internal partial class MerchantSlotPanel2
     }
 
     /// <summary>Keeps the selected slot marked on the toolbar.</summary>
-    private void cfx()
+    private void RestoreSelection()
     {
         if (this.SlotToolbar.Value != this.selectedSlot)
         {
@@ -137,13 +137,13 @@ internal partial class MerchantSlotPanel2
         }
     }
 
-    private void cfz(object sender, EventArgs e)
+    private void OnResetScroll(object sender, EventArgs e)
     {
         this.scroll.ScrollPosition = Vector2.zero;
     }
 
     /// <summary>The slots scrolled: the slot under the finger is no longer the pressed one.</summary>
-    private void cgb(object sender, EventArgs e)
+    private void OnScrollChanged(object sender, EventArgs e)
     {
         this.isScrolling = sender != null;
     }

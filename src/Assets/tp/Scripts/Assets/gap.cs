@@ -89,14 +89,14 @@ internal partial class SlotListPanel
         this.columnItemsCount = ColumnItemsCount;
       
 
-        this.scrollLeftClick = new ElementBase.ClickEventDelegate(this.cen);
-        this.scrollRightClick = new ElementBase.ClickEventDelegate(this.ceo);
+        this.scrollLeftClick = new ElementBase.ClickEventDelegate(this.OnScrollLeftClick);
+        this.scrollRightClick = new ElementBase.ClickEventDelegate(this.OnScrollRightClick);
 
         this.slotExpandClick = slot_expand_click;
            
         this.scroll = new ScrollGroup(this.parent)
         {
-            EventResetPos = new EventHandler(this.cep),
+            EventResetPos = new EventHandler(this.OnResetScroll),
             ElementName = "ScrollGroup"
         };
         this.scroll.Rect = rc_percent;
@@ -126,10 +126,10 @@ internal partial class SlotListPanel
         this.SlotToolbar.LayoutMode = ElementBase.ElementLayoutMode.Absolute;
         this.SlotToolbar.WaitTime = 0.01f;
 
-        this.SlotToolbar.ClickEvent = new ElementBase.ClickEventDelegate(this.ceg);
+        this.SlotToolbar.ClickEvent = new ElementBase.ClickEventDelegate(this.OnSlotClick);
 
-        this.SlotToolbar.DoubleClick = new ElementBase.ClickEventDelegate(this.ceh);
-        this.SlotToolbar.m_EventExpandClick = new ElementBase.ClickEventDelegate(this.cei);
+        this.SlotToolbar.DoubleClick = new ElementBase.ClickEventDelegate(this.OnSlotDoubleClick);
+        this.SlotToolbar.m_EventExpandClick = new ElementBase.ClickEventDelegate(this.OnExpandClick);
 
         Rect rc = default(Rect);
         rc.height = this.ScreenRect.height;
@@ -158,10 +158,10 @@ internal partial class SlotListPanel
         if (left)
         {
             this.leftButton = new RepeatButtonElement(this.parent);
-            this.leftButton.ClickUpEvent = new ElementBase.ClickEventDelegate(this.cen);
-            ResourceCallback cb = new ResourceCallback(new LoadCallback(this.cea), rc_percent);
+            this.leftButton.ClickUpEvent = new ElementBase.ClickEventDelegate(this.OnScrollLeftClick);
+            ResourceCallback cb = new ResourceCallback(new LoadCallback(this.OnLeftArrowOffLoaded), rc_percent);
             ResourceCache.Load("sc_arrow_l_on", cb);
-            ResourceCallback cb2 = new ResourceCallback(new LoadCallback(this.ceb), rc_percent);
+            ResourceCallback cb2 = new ResourceCallback(new LoadCallback(this.OnLeftArrowOnLoaded), rc_percent);
             ResourceCache.Load("sc_arrow_l_ov", cb2);
             this.leftButton.isFlipped = false;
         }
@@ -169,10 +169,10 @@ internal partial class SlotListPanel
         if (right)
         {
             this.rightButton = new RepeatButtonElement(this.parent);
-            this.rightButton.ClickUpEvent = new ElementBase.ClickEventDelegate(this.ceo);
-            ResourceCallback cb3 = new ResourceCallback(new LoadCallback(this.cec), rc_percent);
+            this.rightButton.ClickUpEvent = new ElementBase.ClickEventDelegate(this.OnScrollRightClick);
+            ResourceCallback cb3 = new ResourceCallback(new LoadCallback(this.OnRightArrowOffLoaded), rc_percent);
             ResourceCache.Load("sc_arrow_l_on", cb3);
-            ResourceCallback cb4 = new ResourceCallback(new LoadCallback(this.ced), rc_percent);
+            ResourceCallback cb4 = new ResourceCallback(new LoadCallback(this.OnRightArrowOnLoaded), rc_percent);
             ResourceCache.Load("sc_arrow_l_ov", cb4);
             this.rightButton.isFlipped = true;
         }
@@ -184,7 +184,7 @@ internal partial class SlotListPanel
 
         this.scroll.ScrollIncrement = new Vector2(0, 0);
 
-        this.cep(null, null);
+        this.OnResetScroll(null, null);
     }
 
     
@@ -219,14 +219,14 @@ internal partial class SlotListPanel
 
     internal void ButtonUp(object sender, ElementEventArgs e)
     {
-        this.cep(null, null);
+        this.OnResetScroll(null, null);
     }
 
     internal void Draw()
     {
         if (this.selectedSlot > -1)
         {
-            this.cek();
+            this.RestoreSelection();
         }
     }
 
@@ -345,8 +345,8 @@ internal partial class MerchantSlotPanel2
         this.slotCount = CountSlots;
         this.scroll = new ScrollGroup(this.parent)
         {
-            EventResetPos = new EventHandler(this.cfz),
-            EventChangeScrollPos = new EventHandler(this.cgb),
+            EventResetPos = new EventHandler(this.OnResetScroll),
+            EventChangeScrollPos = new EventHandler(this.OnScrollChanged),
             ElementName = "ScrollGroupMerchant"
         };
         rc_percent.width += 3f;
@@ -381,10 +381,10 @@ internal partial class MerchantSlotPanel2
         this.SlotToolbar.LayoutMode = ElementBase.ElementLayoutMode.Absolute;
         this.SlotToolbar.WaitTime = 0.25f;
 
-        this.SlotToolbar.ClickEvent = new ElementBase.ClickEventDelegate(this.cft);
+        this.SlotToolbar.ClickEvent = new ElementBase.ClickEventDelegate(this.OnSlotClick);
 
-        this.SlotToolbar.DoubleClick = new ElementBase.ClickEventDelegate(this.cfv);
-        this.SlotToolbar.m_EventExpandClick = new ElementBase.ClickEventDelegate(this.cfu);
+        this.SlotToolbar.DoubleClick = new ElementBase.ClickEventDelegate(this.OnSlotDoubleClick);
+        this.SlotToolbar.m_EventExpandClick = new ElementBase.ClickEventDelegate(this.OnExpandClick);
 
         Rect rc = default(Rect);
         rc.height = this.slotSize.y * (float)this.slotCount/5;
@@ -408,7 +408,7 @@ internal partial class MerchantSlotPanel2
 
         this.scroll.ScrollIncrement = new Vector2(0f, 5);
 
-        this.cgb(null, null);
+        this.OnScrollChanged(null, null);
     }
 
     /// <summary>
@@ -420,7 +420,7 @@ internal partial class MerchantSlotPanel2
     {
         if (this.selectedSlot > -1)
         {
-            this.cfx();
+            this.RestoreSelection();
         }
     }
 
@@ -609,33 +609,33 @@ internal partial class SlotMachineScreen : ScreenBase
         if (state == null)
         {
             Packet packet = new SlotMachinePacket();
-            ServerHandler.SendPacketWithHandler(packet, new EventHandler(this.cho));
+            ServerHandler.SendPacketWithHandler(packet, new EventHandler(this.OnMachineInfo));
         }
-        this.view.Button_Spin_ex.ClickEvent = new ElementBase.ClickEventDelegate(this.cin);
-        this.view.Button_Stop_1.ClickEvent = new ElementBase.ClickEventDelegate(this.cis);
-        this.view.Button_Stop_2.ClickEvent = new ElementBase.ClickEventDelegate(this.cit);
-        this.view.Button_Stop_3.ClickEvent = new ElementBase.ClickEventDelegate(this.ciu);
+        this.view.Button_Spin_ex.ClickEvent = new ElementBase.ClickEventDelegate(this.OnSpinClick);
+        this.view.Button_Stop_1.ClickEvent = new ElementBase.ClickEventDelegate(this.OnStop1Click);
+        this.view.Button_Stop_2.ClickEvent = new ElementBase.ClickEventDelegate(this.OnStop2Click);
+        this.view.Button_Stop_3.ClickEvent = new ElementBase.ClickEventDelegate(this.OnStop3Click);
         this.view.Button_Stop_1.AudioClipName = "stopreel1";
         this.view.Button_Stop_2.AudioClipName = "stopreel2";
         this.view.Button_Stop_3.AudioClipName = "stopreel3";
-        this.chm(false);
+        this.SetStopButtonsEnabled(false);
         this.doublePanel = new DoubleSoundPanel(this.view.ButtonLeft_bum,
-            this.view.ButtonRight_bum, new ElementBase.ClickEventDelegate(this.cja),
-            new ElementBase.ClickEventDelegate(this.cje));
-        this.view.ButtonTextureEx_Prev.ClickEvent = new ElementBase.ClickEventDelegate(this.cil);
-        this.view.ButtonTextureEx_Next.ClickEvent = new ElementBase.ClickEventDelegate(this.cim);
-        this.view.HorizontalSliderFixed.ClickEvent = new ElementBase.ClickEventDelegate(this.cik);
+            this.view.ButtonRight_bum, new ElementBase.ClickEventDelegate(this.OnDoubleWon),
+            new ElementBase.ClickEventDelegate(this.OnDoubleLost));
+        this.view.ButtonTextureEx_Prev.ClickEvent = new ElementBase.ClickEventDelegate(this.OnPrevBetClick);
+        this.view.ButtonTextureEx_Next.ClickEvent = new ElementBase.ClickEventDelegate(this.OnNextBetClick);
+        this.view.HorizontalSliderFixed.ClickEvent = new ElementBase.ClickEventDelegate(this.OnBetSliderClick);
         this.view.HorizontalSliderFixed.AudioClipName = string.Empty;
         this.view.ButtonTextureEx_Prev.AudioClipName = "bet";
         this.view.ButtonTextureEx_Next.AudioClipName = "bet";
         this.view.ToggleButton_gold.ElementName = "gold";
         this.view.ToggleButton_gold.AudioClipName = "bet";
         this.view.ToggleButton_gold.Value = true;
-        this.view.ToggleButton_gold.ClickEvent = new ElementBase.ClickEventDelegate(this.cij);
+        this.view.ToggleButton_gold.ClickEvent = new ElementBase.ClickEventDelegate(this.OnCurrencyClick);
         this.view.ToggleButton_shroo.AudioClipName = "bet";
         this.view.ToggleButton_shroo.ElementName = "shroom";
         this.view.ToggleButton_shroo.Value = false;
-        this.view.ToggleButton_shroo.ClickEvent = new ElementBase.ClickEventDelegate(this.cij);
+        this.view.ToggleButton_shroo.ClickEvent = new ElementBase.ClickEventDelegate(this.OnCurrencyClick);
         this.currency = BetCurrency.gold;
         this.view.SlotMashineTape.DrawPreproccess();
         this.lighting = new LightingController();
@@ -644,9 +644,9 @@ internal partial class SlotMachineScreen : ScreenBase
         this.lighting.AddBarometr(this.view.SlotMashineBarometr_2);
         this.lighting.AddBarometr(this.view.SlotMashineBarometr_3);
         this.lighting.AddBarometr(this.view.SlotMashineBarometr_4);
-        this.m_Char.AddGoldListener(new StateCallback(this.chk));
-        this.m_Char.AddMushroomsListener(new StateCallback(this.chl));
-        this.m_Char.AddTokensListener(new StateCallback(this.chk));
+        this.m_Char.AddGoldListener(new StateCallback(this.OnGoldChanged));
+        this.m_Char.AddMushroomsListener(new StateCallback(this.OnMushroomsChanged));
+        this.m_Char.AddTokensListener(new StateCallback(this.OnGoldChanged));
         this.view.SlotMashineWinTab.JackPotElement = this.view.DrawTexture_JackPotArtefakt;
         if (!World.Instance.Preferences.ebi("FIRST_PART_SLOTMACHINE") && !m_Char.inTutorial && m_Char.dxp() > 0 && m_Char.GetTokens() > 0)
         {
@@ -736,7 +736,7 @@ internal partial class SlotMachineScreen : ScreenBase
             {
                 Packet packet = new SlotMachineFinishPacket();
 
-                ServerHandler.SendPacketWithHandler(packet, new EventHandler(this.cic));
+                ServerHandler.SendPacketWithHandler(packet, new EventHandler(this.OnFinishAnswer));
                 this.finishSent = true;
             }
             if (this.creditWinLocally)
@@ -751,7 +751,7 @@ internal partial class SlotMachineScreen : ScreenBase
                         break;
                 }
             }
-            this.winSumAnimator = new WinSumAnimator(this.winAmount, -this.winAmount, new ElementBase.ClickEventDelegate(this.cid), new ElementBase.ClickEventDelegate(this.chw));
+            this.winSumAnimator = new WinSumAnimator(this.winAmount, -this.winAmount, new ElementBase.ClickEventDelegate(this.OnWinSumDone), new ElementBase.ClickEventDelegate(this.OnWinSumStep));
             return true;
         }
         return false;
