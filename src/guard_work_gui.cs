@@ -25,7 +25,7 @@ public partial class GuardWorkCanvas : IxtaFen.Canvas
         DrawTexture.Text = "DrawTexture";
         DrawTexture.Color = new Color(1f, 1f, 1f, 1f);
         DrawTexture.ParentRect = new Rect(690f, 279.5f, 270f, 320f);
-        DrawTexture.Texture = (Texture2D)ResourceCache.Load("ib_guard", new ResourceCallback(new LoadCallback(dev), null));
+        DrawTexture.Texture = (Texture2D)ResourceCache.Load("ib_guard", new ResourceCallback(new LoadCallback(OnDrawTextureLoaded), null));
         DrawTexture.Rotation = 0f;
         DrawTexture.HandleClick = false;
         AddElement(DrawTexture);
@@ -37,7 +37,7 @@ public partial class GuardWorkCanvas : IxtaFen.Canvas
         ClockIcon.Text = "DrawTexture";
         ClockIcon.Color = new Color(1f, 1f, 1f, 1f);
         ClockIcon.ParentRect = new Rect(690f, 279.5f, 270f, 320f);
-        ClockIcon.Texture = (Texture2D)ResourceCache.Load("clock", new ResourceCallback(new LoadCallback(dew), null));
+        ClockIcon.Texture = (Texture2D)ResourceCache.Load("clock", new ResourceCallback(new LoadCallback(OnClockIconLoaded), null));
         ClockIcon.Rotation = 0f;
         ClockIcon.HandleClick = false;
         AddElement(ClockIcon);

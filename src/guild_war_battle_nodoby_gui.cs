@@ -36,7 +36,7 @@ public partial class GuildWarBattleCanvas : IxtaFen.Canvas
         DrawTexture_Guild1_art.Text = "DrawTexture";
         DrawTexture_Guild1_art.Color = new Color(1f, 1f, 1f, 1f);
         DrawTexture_Guild1_art.ParentRect = new Rect(493.5f, 334.5f, 679f, 283f);
-        DrawTexture_Guild1_art.Texture = (Texture2D)ResourceCache.Load("guild_ic_a05", new ResourceCallback(new LoadCallback(ddr), null));
+        DrawTexture_Guild1_art.Texture = (Texture2D)ResourceCache.Load("guild_ic_a05", new ResourceCallback(new LoadCallback(OnGuild1ArtLoaded), null));
         DrawTexture_Guild1_art.ScaleMode = ScaleMode.ScaleToFit;
         DrawTexture_Guild1_art.Rotation = 0f;
         DrawTexture_Guild1_art.HandleClick = false;
@@ -49,7 +49,7 @@ public partial class GuildWarBattleCanvas : IxtaFen.Canvas
         DrawTexture_Guild2_art.Text = "DrawTexture";
         DrawTexture_Guild2_art.Color = new Color(1f, 1f, 1f, 1f);
         DrawTexture_Guild2_art.ParentRect = new Rect(493.5f, 334.5f, 679f, 283f);
-        DrawTexture_Guild2_art.Texture = (Texture2D)ResourceCache.Load("guild_ic_a05", new ResourceCallback(new LoadCallback(dds), null));
+        DrawTexture_Guild2_art.Texture = (Texture2D)ResourceCache.Load("guild_ic_a05", new ResourceCallback(new LoadCallback(OnGuild2ArtLoaded), null));
         DrawTexture_Guild2_art.ScaleMode = ScaleMode.ScaleToFit;
         DrawTexture_Guild2_art.Rotation = 0f;
         DrawTexture_Guild2_art.HandleClick = false;
@@ -62,7 +62,7 @@ public partial class GuildWarBattleCanvas : IxtaFen.Canvas
         DrawTexture_Guild1_name.Text = "DrawTexture";
         DrawTexture_Guild1_name.Color = new Color(1f, 1f, 1f, 1f);
         DrawTexture_Guild1_name.ParentRect = new Rect(493.5f, 334.5f, 679f, 283f);
-        DrawTexture_Guild1_name.Texture = (Texture2D)ResourceCache.Load("hero_name", new ResourceCallback(new LoadCallback(ddt), null));
+        DrawTexture_Guild1_name.Texture = (Texture2D)ResourceCache.Load("hero_name", new ResourceCallback(new LoadCallback(OnGuild1NameLoaded), null));
         DrawTexture_Guild1_name.ScaleMode = ScaleMode.ScaleToFit;
         DrawTexture_Guild1_name.Rotation = 0f;
         DrawTexture_Guild1_name.HandleClick = false;
@@ -75,7 +75,7 @@ public partial class GuildWarBattleCanvas : IxtaFen.Canvas
         DrawTexture_Guild2_name.Text = "DrawTexture";
         DrawTexture_Guild2_name.Color = new Color(1f, 1f, 1f, 1f);
         DrawTexture_Guild2_name.ParentRect = new Rect(493.5f, 334.5f, 679f, 283f);
-        DrawTexture_Guild2_name.Texture = (Texture2D)ResourceCache.Load("hero_name", new ResourceCallback(new LoadCallback(ddu), null));
+        DrawTexture_Guild2_name.Texture = (Texture2D)ResourceCache.Load("hero_name", new ResourceCallback(new LoadCallback(OnGuild2NameLoaded), null));
         DrawTexture_Guild2_name.ScaleMode = ScaleMode.ScaleToFit;
         DrawTexture_Guild2_name.Rotation = 0f;
         DrawTexture_Guild2_name.HandleClick = false;
@@ -138,9 +138,9 @@ public partial class GuildWarBattleCanvas : IxtaFen.Canvas
         HorizontalSliderFixed.Text = "HorizontalSliderFixed";
         HorizontalSliderFixed.Color = new Color(1f, 1f, 1f, 1f);
         HorizontalSliderFixed.ParentRect = new Rect(493.5f, 334.5f, 679f, 283f);
-        HorizontalSliderFixed.Texture = (Texture2D)ResourceCache.Load("scroll_guard_2", new ResourceCallback(new LoadCallback(ddv), null));
+        HorizontalSliderFixed.Texture = (Texture2D)ResourceCache.Load("scroll_guard_2", new ResourceCallback(new LoadCallback(OnSliderTextureLoaded), null));
         HorizontalSliderFixed.StylePopup = StyleSkinManager.GetStyle("NewStyle", HorizontalSliderFixed.StylePopup);
-        HorizontalSliderFixed.TextureThumb = (Texture2D)ResourceCache.Load("scroll_guard_1", new ResourceCallback(new LoadCallback(ddw), null));
+        HorizontalSliderFixed.TextureThumb = (Texture2D)ResourceCache.Load("scroll_guard_1", new ResourceCallback(new LoadCallback(OnSliderThumbLoaded), null));
         HorizontalSliderFixed.Value = 0;
         HorizontalSliderFixed.MaxValue = 2;
         HorizontalSliderFixed.ScaleMode = ScaleMode.ScaleToFit;

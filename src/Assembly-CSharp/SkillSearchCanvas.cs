@@ -31,7 +31,7 @@ public partial class SkillSearchCanvas : IxtaFen.Canvas
         this.ToggleButtonWeak.ParentRect = new UnityEngine.Rect(662.5f, 372f, 325f, 135f);
         this.ToggleButtonWeak.Value = false;
         this.ToggleButtonWeak.HandleClick = false;
-        ResourceCallback weakIconCallback = new ResourceCallback(new LoadCallback(dna), null);
+        ResourceCallback weakIconCallback = new ResourceCallback(new LoadCallback(OnWeakIconLoaded), null);
         this.ToggleButtonWeak.Icon = (UnityEngine.Texture2D)ResourceCache.Load("b_i_weak", weakIconCallback);
         this.ToggleButtonWeak.Rotation = 0f;
         this.ToggleButtonWeak.Style = StyleSkinManager.GetStyle("ToggleEllowGray", this.ToggleButtonWeak.Style);
@@ -46,7 +46,7 @@ public partial class SkillSearchCanvas : IxtaFen.Canvas
         this.ToggleButtonEven.ParentRect = new UnityEngine.Rect(662.5f, 372f, 325f, 135f);
         this.ToggleButtonEven.Value = true;
         this.ToggleButtonEven.HandleClick = false;
-        ResourceCallback evenIconCallback = new ResourceCallback(new LoadCallback(dnb), null);
+        ResourceCallback evenIconCallback = new ResourceCallback(new LoadCallback(OnEvenIconLoaded), null);
         this.ToggleButtonEven.Icon = (UnityEngine.Texture2D)ResourceCache.Load("b_i_even", evenIconCallback);
         this.ToggleButtonEven.Rotation = 0f;
         this.ToggleButtonEven.Style = StyleSkinManager.GetStyle("ToggleEllowGray", this.ToggleButtonEven.Style);
@@ -61,7 +61,7 @@ public partial class SkillSearchCanvas : IxtaFen.Canvas
         this.ToggleButtonStrong.ParentRect = new UnityEngine.Rect(662.5f, 372f, 325f, 135f);
         this.ToggleButtonStrong.Value = false;
         this.ToggleButtonStrong.HandleClick = false;
-        ResourceCallback strongIconCallback = new ResourceCallback(new LoadCallback(dnc), null);
+        ResourceCallback strongIconCallback = new ResourceCallback(new LoadCallback(OnStrongIconLoaded), null);
         this.ToggleButtonStrong.Icon = (UnityEngine.Texture2D)ResourceCache.Load("b_i_strong", strongIconCallback);
         this.ToggleButtonStrong.Rotation = 0f;
         this.ToggleButtonStrong.Style = StyleSkinManager.GetStyle("ToggleEllowGray", this.ToggleButtonStrong.Style);
@@ -74,7 +74,7 @@ public partial class SkillSearchCanvas : IxtaFen.Canvas
         this.LabelWeak.Text = string.Empty;
         this.LabelWeak.Color = new UnityEngine.Color(1f, 1f, 1f, 1f);
         this.LabelWeak.ParentRect = new UnityEngine.Rect(662.5f, 372f, 325f, 135f);
-        ResourceCallback weakFontCallback = new ResourceCallback(new LoadCallback(dnd), null);
+        ResourceCallback weakFontCallback = new ResourceCallback(new LoadCallback(OnWeakFontLoaded), null);
         this.LabelWeak.Font = (UnityEngine.Font)ResourceCache.Load("font_6", weakFontCallback);
         this.LabelWeak.TextColor = new UnityEngine.Color(1f, 1f, 1f, 1f);
         this.LabelWeak.Alignment = UnityEngine.TextAnchor.MiddleCenter;
@@ -91,7 +91,7 @@ public partial class SkillSearchCanvas : IxtaFen.Canvas
         this.LabelEven.Text = string.Empty;
         this.LabelEven.Color = new UnityEngine.Color(1f, 1f, 1f, 1f);
         this.LabelEven.ParentRect = new UnityEngine.Rect(662.5f, 372f, 325f, 135f);
-        ResourceCallback evenFontCallback = new ResourceCallback(new LoadCallback(dne), null);
+        ResourceCallback evenFontCallback = new ResourceCallback(new LoadCallback(OnEvenFontLoaded), null);
         this.LabelEven.Font = (UnityEngine.Font)ResourceCache.Load("font_6", evenFontCallback);
         this.LabelEven.TextColor = new UnityEngine.Color(1f, 1f, 1f, 1f);
         this.LabelEven.Alignment = UnityEngine.TextAnchor.MiddleCenter;
@@ -108,7 +108,7 @@ public partial class SkillSearchCanvas : IxtaFen.Canvas
         this.LabelStrong.Text = string.Empty;
         this.LabelStrong.Color = new UnityEngine.Color(1f, 1f, 1f, 1f);
         this.LabelStrong.ParentRect = new UnityEngine.Rect(662.5f, 372f, 325f, 135f);
-        ResourceCallback strongFontCallback = new ResourceCallback(new LoadCallback(dnf), null);
+        ResourceCallback strongFontCallback = new ResourceCallback(new LoadCallback(OnStrongFontLoaded), null);
         this.LabelStrong.Font = (UnityEngine.Font)ResourceCache.Load("font_6", strongFontCallback);
         this.LabelStrong.TextColor = new UnityEngine.Color(1f, 1f, 1f, 1f);
         this.LabelStrong.Alignment = UnityEngine.TextAnchor.MiddleCenter;

@@ -60,7 +60,7 @@ public partial class TestWindowCanvas : IxtaFen.Canvas
         this.DrawTexture.Text = "DrawTexture";
         this.DrawTexture.Color = new UnityEngine.Color(1f, 1f, 1f, 1f);
         this.DrawTexture.ParentRect = new UnityEngine.Rect(394f, 128.5f, 550f, 350f);
-        ResourceCallback textureCallback = new ResourceCallback(new LoadCallback(dng), null);
+        ResourceCallback textureCallback = new ResourceCallback(new LoadCallback(OnDrawTextureLoaded), null);
         this.DrawTexture.Texture = (UnityEngine.Texture2D)ResourceCache.Load("arro_cen_lef_on", textureCallback);
         this.DrawTexture.ScaleMode = UnityEngine.ScaleMode.ScaleToFit;
         this.DrawTexture.HandleClick = false;

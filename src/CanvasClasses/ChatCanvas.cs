@@ -75,13 +75,13 @@ public partial class ChatCanvas : IxtaFen.Canvas
         this.ButtonOnline.LabelColor = new UnityEngine.Color(1f, 1f, 1f, 1f);
         this.ButtonOnline.HandleClick = false;
         this.ButtonOnline.ScaleMode = UnityEngine.ScaleMode.ScaleAndCrop;
-        ResourceCallback loc1 = new ResourceCallback(new LoadCallback(this.djv), null);
+        ResourceCallback loc1 = new ResourceCallback(new LoadCallback(this.OnButtonOnlineActiveLoaded), null);
         this.ButtonOnline.TextureActive = (UnityEngine.Texture2D) ResourceCache.Load(@"online_ov", loc1);
-        ResourceCallback loc2 = new ResourceCallback(new LoadCallback(this.djw), null);
+        ResourceCallback loc2 = new ResourceCallback(new LoadCallback(this.OnButtonOnlineHoverLoaded), null);
         this.ButtonOnline.TextureHover = (UnityEngine.Texture2D) ResourceCache.Load(@"online_ov", loc2);
-        ResourceCallback loc3 = new ResourceCallback(new LoadCallback(this.djx), null);
+        ResourceCallback loc3 = new ResourceCallback(new LoadCallback(this.OnButtonOnlineNormalLoaded), null);
         this.ButtonOnline.TextureNormal = (UnityEngine.Texture2D) ResourceCache.Load(@"online_on", loc3);
-        ResourceCallback loc4 = new ResourceCallback(new LoadCallback(this.djy), null);
+        ResourceCallback loc4 = new ResourceCallback(new LoadCallback(this.OnButtonOnlineDisableLoaded), null);
         this.ButtonOnline.TextureDisable = (UnityEngine.Texture2D) ResourceCache.Load(@"online_on", loc4);
         this.ButtonOnline.Rotation = 0f;
         this.AddElement(this.ButtonOnline);

@@ -3,7 +3,7 @@ using IxtaFen;
 
 public partial class NewsItemCanvas
 {
-	private void dju(UnityEngine.Object assign, ResourceCallback wd)
+	private void OnDrawTextureLoaded(UnityEngine.Object assign, ResourceCallback wd)
 	{
 		DrawTexture.Texture = (UnityEngine.Texture2D)assign;
 	}

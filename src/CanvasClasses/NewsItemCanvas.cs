@@ -32,7 +32,7 @@ public partial class NewsItemCanvas : IxtaFen.Canvas
         this.DrawTexture.Text = @"DrawTexture";
         this.DrawTexture.Color = new UnityEngine.Color(1f, 1f, 1f, 1f);
         this.DrawTexture.ParentRect = new UnityEngine.Rect(495f, 409.5f, 660f, 60f);
-        ResourceCallback loc1 = new ResourceCallback(new LoadCallback(this.dju), null);
+        ResourceCallback loc1 = new ResourceCallback(new LoadCallback(this.OnDrawTextureLoaded), null);
         this.DrawTexture.Texture = (UnityEngine.Texture2D) ResourceCache.Load(@"inf_inf", loc1);
         this.DrawTexture.ScaleMode = UnityEngine.ScaleMode.ScaleAndCrop;
         this.DrawTexture.Rotation = 0f;

@@ -32,7 +32,7 @@ public partial class RegisterOrLoginCanvas : IxtaFen.Canvas
         this.DrawTexture.Text = @"DrawTexture";
         this.DrawTexture.Color = new UnityEngine.Color(1f, 1f, 1f, 1f);
         this.DrawTexture.ParentRect = new UnityEngine.Rect(112f, 106f, 800f, 480f);
-        ResourceCallback loc1 = new ResourceCallback(new LoadCallback(this.djq), null);
+        ResourceCallback loc1 = new ResourceCallback(new LoadCallback(this.OnDrawTextureLoaded), null);
         this.DrawTexture.Texture = (UnityEngine.Texture2D) ResourceCache.Load(@"inf_board_bg", loc1);
         this.DrawTexture.ScaleMode = UnityEngine.ScaleMode.StretchToFill;
         this.DrawTexture.Rotation = 0f;
@@ -199,7 +199,7 @@ public partial class RegisterOrLoginCanvas : IxtaFen.Canvas
         this.DrawTexture_1.Text = @"DrawTexture";
         this.DrawTexture_1.Color = new UnityEngine.Color(1f, 1f, 1f, 1f);
         this.DrawTexture_1.ParentRect = new UnityEngine.Rect(112f, 106f, 800f, 480f);
-        ResourceCallback loc2 = new ResourceCallback(new LoadCallback(this.djr), null);
+        ResourceCallback loc2 = new ResourceCallback(new LoadCallback(this.OnDrawTexture1Loaded), null);
         this.DrawTexture_1.Texture = (UnityEngine.Texture2D) ResourceCache.Load(@"icon_login_ok", loc2);
         this.DrawTexture_1.ScaleMode = UnityEngine.ScaleMode.ScaleAndCrop;
         this.DrawTexture_1.Rotation = 0f;

@@ -37,7 +37,7 @@ public partial class OnlineCanvas : Canvas
 		DrawTexture.Color = new UnityEngine.Color(1f, 1f, 1f, 1f);
 		DrawTexture.ParentRect = new UnityEngine.Rect(317f, 182f, 800f, 480f);
 		DrawTexture.set_border(new UnityEngine.RectOffset(0, 0, 0, 0));
-		ResourceCallback d = new ResourceCallback(cqz, null);
+		ResourceCallback d = new ResourceCallback(OnDrawTextureLoaded, null);
 		DrawTexture.Texture = ResourceCache.Load("inf_board_bg", d) as UnityEngine.Texture2D;
 		DrawTexture.Rotation = 0f;
 		DrawTexture.HandleClick = false;
@@ -131,10 +131,10 @@ public partial class OnlineCanvas : Canvas
 		HorizontalSliderFixed.Text = "HorizontalSliderFixed";
 		HorizontalSliderFixed.Color = new UnityEngine.Color(1f, 1f, 1f, 1f);
 		HorizontalSliderFixed.ParentRect = new UnityEngine.Rect(317f, 182f, 800f, 480f);
-		ResourceCallback b = new ResourceCallback(cra, null);
+		ResourceCallback b = new ResourceCallback(OnSliderTextureLoaded, null);
 		HorizontalSliderFixed.Texture = ResourceCache.Load("scroll_guard_2", b) as UnityEngine.Texture2D;
 		HorizontalSliderFixed.StylePopup = StyleSkinManager.GetStyle("boxinfbaloon", HorizontalSliderFixed.StylePopup);
-		ResourceCallback c = new ResourceCallback(crb, null);
+		ResourceCallback c = new ResourceCallback(OnSliderThumbLoaded, null);
 		HorizontalSliderFixed.TextureThumb = ResourceCache.Load("scroll_guard_1", c) as UnityEngine.Texture2D;
 		HorizontalSliderFixed.Value = 0;
 		HorizontalSliderFixed.MaxValue = 2;

@@ -88,7 +88,7 @@ public partial class HeroScreenCanvas : IxtaFen.Canvas
 		Label_Hero.Text = "Герой";
 		Label_Hero.Color = new Color(1f, 1f, 1f, 1f);
 		Label_Hero.ParentRect = new Rect(272.5f, 109f, 800f, 480f);
-		Label_Hero.Font = (Font)ResourceCache.Load("font_6", new ResourceCallback(new LoadCallback(dfn), null));
+		Label_Hero.Font = (Font)ResourceCache.Load("font_6", new ResourceCallback(new LoadCallback(OnHeroLabelFontLoaded), null));
 		Label_Hero.TextColor = new Color(1f, 1f, 1f, 1f);
 		Label_Hero.Alignment = TextAnchor.MiddleCenter;
 		Label_Hero.Style = StyleSkinManager.GetStyle("labelheropet", Label_Hero.Style);
@@ -104,7 +104,7 @@ public partial class HeroScreenCanvas : IxtaFen.Canvas
 		Label_Pet.Text = "Зверь";
 		Label_Pet.Color = new Color(1f, 1f, 1f, 1f);
 		Label_Pet.ParentRect = new Rect(272.5f, 109f, 800f, 480f);
-		Label_Pet.Font = (Font)ResourceCache.Load("font_6", new ResourceCallback(new LoadCallback(dfo), null));
+		Label_Pet.Font = (Font)ResourceCache.Load("font_6", new ResourceCallback(new LoadCallback(OnPetLabelFontLoaded), null));
 		Label_Pet.TextColor = new Color(1f, 1f, 1f, 1f);
 		Label_Pet.Alignment = TextAnchor.MiddleCenter;
 		Label_Pet.Style = StyleSkinManager.GetStyle("labelheropet", Label_Pet.Style);
@@ -183,7 +183,7 @@ public partial class HeroScreenCanvas : IxtaFen.Canvas
 		DrawTexture_Hero.Text = "DrawTexture";
 		DrawTexture_Hero.Color = new Color(1f, 1f, 1f, 1f);
 		DrawTexture_Hero.ParentRect = new Rect(272.5f, 109f, 800f, 480f);
-		DrawTexture_Hero.Texture = (Texture2D)ResourceCache.Load("iob_hero", new ResourceCallback(new LoadCallback(dfp), null));
+		DrawTexture_Hero.Texture = (Texture2D)ResourceCache.Load("iob_hero", new ResourceCallback(new LoadCallback(OnHeroTextureLoaded), null));
 		DrawTexture_Hero.ScaleMode = ScaleMode.ScaleToFit;
 		DrawTexture_Hero.Rotation = 0f;
 		DrawTexture_Hero.HandleClick = false;
@@ -196,7 +196,7 @@ public partial class HeroScreenCanvas : IxtaFen.Canvas
 		DrawTexture_Pet.Text = "DrawTexture";
 		DrawTexture_Pet.Color = new Color(1f, 1f, 1f, 1f);
 		DrawTexture_Pet.ParentRect = new Rect(272.5f, 109f, 800f, 480f);
-		DrawTexture_Pet.Texture = (Texture2D)ResourceCache.Load("iob_pet", new ResourceCallback(new LoadCallback(dfq), null));
+		DrawTexture_Pet.Texture = (Texture2D)ResourceCache.Load("iob_pet", new ResourceCallback(new LoadCallback(OnPetTextureLoaded), null));
 		DrawTexture_Pet.ScaleMode = ScaleMode.ScaleToFit;
 		DrawTexture_Pet.Rotation = 0f;
 		DrawTexture_Pet.HandleClick = false;
@@ -209,7 +209,7 @@ public partial class HeroScreenCanvas : IxtaFen.Canvas
 		Label_HeroName.Text = "Label";
 		Label_HeroName.Color = new Color(1f, 1f, 1f, 1f);
 		Label_HeroName.ParentRect = new Rect(272.5f, 109f, 800f, 480f);
-		Label_HeroName.Font = (Font)ResourceCache.Load("font_4", new ResourceCallback(new LoadCallback(dfr), null));
+		Label_HeroName.Font = (Font)ResourceCache.Load("font_4", new ResourceCallback(new LoadCallback(OnHeroNameFontLoaded), null));
 		Label_HeroName.TextColor = new Color(1f, 1f, 1f, 1f);
 		Label_HeroName.Alignment = TextAnchor.MiddleCenter;
 		Label_HeroName.Rotation = 0f;
@@ -223,7 +223,7 @@ public partial class HeroScreenCanvas : IxtaFen.Canvas
 		DrawTexture_1.Text = "DrawTexture";
 		DrawTexture_1.Color = new Color(1f, 1f, 1f, 1f);
 		DrawTexture_1.ParentRect = new Rect(272.5f, 109f, 800f, 480f);
-		DrawTexture_1.Texture = (Texture2D)ResourceCache.Load("gender_0", new ResourceCallback(new LoadCallback(dfs), null));
+		DrawTexture_1.Texture = (Texture2D)ResourceCache.Load("gender_0", new ResourceCallback(new LoadCallback(OnGenderTextureLoaded), null));
 		DrawTexture_1.ScaleMode = ScaleMode.ScaleToFit;
 		DrawTexture_1.IsVisible = false;
 		DrawTexture_1.Rotation = 0f;

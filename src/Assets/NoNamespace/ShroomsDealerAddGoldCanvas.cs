@@ -35,7 +35,7 @@ public partial class ShroomsDealerAddGoldCanvas : Canvas
 		DrawTexture.Text  = "DrawTexture";
 		DrawTexture.Color  = new   Color (1f, 1f, 1f, 1f);
 		DrawTexture.ParentRect  = new   Rect (532f, 244.5f, 370f, 355f);
-		ResourceCallback findTextureCallback = new ResourceCallback (new LoadCallback (dln), null);
+		ResourceCallback findTextureCallback = new ResourceCallback (new LoadCallback (OnDrawTextureLoaded), null);
 		DrawTexture.Texture  = (Texture2D)(object)ResourceCache.Load ("ib_shr_find", findTextureCallback);
 		DrawTexture.Rotation  = 0f;
 		DrawTexture.HandleClick  = false;
@@ -63,10 +63,10 @@ public partial class ShroomsDealerAddGoldCanvas : Canvas
 		HorizontalSliderFixed.Text  = "HorizontalSliderFixed";
 		HorizontalSliderFixed.Color  = new   Color (1f, 1f, 1f, 1f);
 		HorizontalSliderFixed.ParentRect  = new   Rect (532f, 244.5f, 370f, 355f);
-		ResourceCallback sliderTextureCallback = new ResourceCallback (new LoadCallback (dlo), null);
+		ResourceCallback sliderTextureCallback = new ResourceCallback (new LoadCallback (OnSliderTextureLoaded), null);
 		HorizontalSliderFixed.Texture  = (Texture2D)(object)ResourceCache.Load ("scroll_guard_2", sliderTextureCallback);
 		HorizontalSliderFixed.StylePopup  = StyleSkinManager.GetStyle("boxinfbaloon", HorizontalSliderFixed.StylePopup );
-		ResourceCallback sliderThumbCallback = new ResourceCallback (new LoadCallback (dlp), null);
+		ResourceCallback sliderThumbCallback = new ResourceCallback (new LoadCallback (OnSliderThumbLoaded), null);
 		HorizontalSliderFixed.TextureThumb  = (Texture2D)(object)ResourceCache.Load ("scroll_guard_1", sliderThumbCallback);
 		HorizontalSliderFixed.Value  = 0;
 		HorizontalSliderFixed.MaxValue  = 2;

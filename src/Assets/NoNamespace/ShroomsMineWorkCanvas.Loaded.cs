@@ -3,12 +3,12 @@ using IxtaFen;
 
 public partial class ShroomsMineWorkCanvas
 {
-	private void dkv(UnityEngine.Object assign, ResourceCallback wd)
+	private void OnBadLuckTextureLoaded(UnityEngine.Object assign, ResourceCallback wd)
 	{
 		DrawTexture.Texture = (Texture2D)assign;
 	}
 
-	private void dkw(UnityEngine.Object assign, ResourceCallback wd)
+	private void OnClockIconLoaded(UnityEngine.Object assign, ResourceCallback wd)
 	{
 		ClockIcon.Texture = (Texture2D)assign;
 	}

@@ -34,7 +34,7 @@ public partial class ShroomsMineWorkCanvas : Canvas
 		DrawTexture.Text  = "DrawTexture";
 		DrawTexture.Color  = new   Color (1f, 1f, 1f, 1f);
 		DrawTexture.ParentRect  = new   Rect (690f, 279.5f, 270f, 320f);
-		ResourceCallback badLuckCallback = new ResourceCallback (new LoadCallback (dkv), null);
+		ResourceCallback badLuckCallback = new ResourceCallback (new LoadCallback (OnBadLuckTextureLoaded), null);
 		DrawTexture.Texture  = (Texture2D)(object)ResourceCache.Load ("ib_badluck", badLuckCallback);
 		DrawTexture.Rotation  = 0f;
 		DrawTexture.HandleClick  = false;
@@ -47,7 +47,7 @@ public partial class ShroomsMineWorkCanvas : Canvas
 		ClockIcon.Text  = "DrawTexture";
 		ClockIcon.Color  = new   Color (1f, 1f, 1f, 1f);
 		ClockIcon.ParentRect  = new   Rect (690f, 279.5f, 270f, 320f);
-		ResourceCallback clockCallback = new ResourceCallback (new LoadCallback (dkw), null);
+		ResourceCallback clockCallback = new ResourceCallback (new LoadCallback (OnClockIconLoaded), null);
 		ClockIcon.Texture  = (Texture2D)(object)ResourceCache.Load ("clock", clockCallback);
 		ClockIcon.Rotation  = 0f;
 		ClockIcon.HandleClick  = false;

@@ -3,7 +3,7 @@ using IxtaFen;
 
 public partial class LoaderCanvas
 {
-	private void dlq(UnityEngine.Object assign, ResourceCallback wd)
+	private void OnDrawTextureLoaded(UnityEngine.Object assign, ResourceCallback wd)
 	{
 		DrawTexture.Texture = (Texture2D)assign;
 	}

@@ -22,7 +22,7 @@ public partial class LoaderCanvas : IxtaFen.Canvas
 		DrawTexture.Text = "DrawTexture";
 		DrawTexture.Color = new Color(1f, 1f, 1f, 1f);
 		DrawTexture.ParentRect = new Rect(366.5f, 237f, 800f, 480f);
-		ResourceCallback callback = new ResourceCallback(new LoadCallback(dlq), null);
+		ResourceCallback callback = new ResourceCallback(new LoadCallback(OnDrawTextureLoaded), null);
 		DrawTexture.Texture = (Texture2D)ResourceCache.Load("splashscr", callback);
 		DrawTexture.ScaleMode = ScaleMode.ScaleToFit;
 		DrawTexture.Rotation = 0f;

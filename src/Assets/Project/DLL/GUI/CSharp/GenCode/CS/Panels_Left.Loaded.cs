@@ -3,7 +3,7 @@ using IxtaFen;
 
 public partial class LeftStickCanvas
 {
-	private void dlv(UnityEngine.Object assign, ResourceCallback wd)
+	private void OnDrawTextureLoaded(UnityEngine.Object assign, ResourceCallback wd)
 	{
 		DrawTexture.Texture = (Texture2D)assign;
 	}

@@ -33,7 +33,7 @@ public partial class LeftStickCanvas : IxtaFen.Canvas
 		DrawTexture.Text = "DrawTexture";
 		DrawTexture.Color = new Color(1f, 1f, 1f, 1f);
 		DrawTexture.ParentRect = new Rect(765f, 268f, 120f, 343f);
-		ResourceCallback callback = new ResourceCallback(new LoadCallback(dlv), null);
+		ResourceCallback callback = new ResourceCallback(new LoadCallback(OnDrawTextureLoaded), null);
 		DrawTexture.Texture = (Texture2D)ResourceCache.Load("stick_lef", callback);
 		DrawTexture.Rotation = 0f;
 		DrawTexture.HandleClick = false;
