@@ -106,7 +106,7 @@ internal class Guarding : ScreenBase
 			window.Delete();
 			workCanvas.Delete();
 		}
-		AnimationCleaner.doi();
+		AnimationCleaner.UnloadAllClips();
 	}
 
 	public override Canvas GetScreenCanvas()

@@ -99,9 +99,9 @@ using UnityEngine;
 
         internal void SetItems(List<Item> items, HolderFilter ih)
         {
-            this.ScrollGroup.eoo(ih);
+            this.ScrollGroup.SetHolder(ih);
 
-            if (items != null) this.ScrollGroup.eol = items;
+            if (items != null) this.ScrollGroup.Items = items;
         }
 
         private Vector2 GetStylePercentSize(GUIStyle style)

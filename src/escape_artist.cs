@@ -83,9 +83,9 @@ internal partial class BattleScreen : ScreenBase
                 }
                 m_BattleCanvas.Label_Hero.Text = m_BattleLog.Hero_info.dwj();
                 m_BattleCanvas.Label_Opponent.Text = m_BattleLog.Opponent_info.dwj();
-                m_BattleCanvas.DesignRect_Hero.fya = BattleSide.self;
+                m_BattleCanvas.DesignRect_Hero.Side = BattleSide.self;
                 m_BattleCanvas.DesignRect_Hero.Init(m_BattleLog.Hero_info);
-                m_BattleCanvas.DesignRect_Opponent.fya = BattleSide.opponent;
+                m_BattleCanvas.DesignRect_Opponent.Side = BattleSide.opponent;
                 m_BattleCanvas.DesignRect_Opponent.Init(m_BattleLog.Opponent_info);
                 StartRounds();
             }
@@ -106,7 +106,7 @@ internal partial class BattleScreen : ScreenBase
             string path = World.gxy(building, true);
             ResourceCache.Load(path, null);
         }
-        ElementBase.NamedLocks.fmi = false;
+        ElementBase.NamedLocks.Enabled = false;
         m_Char.InitItems();
         m_BattleCanvas = new BattleScreen2();
         if (ScreenScaler.GetScreenType() == 0)
@@ -139,7 +139,7 @@ internal partial class BattleScreen : ScreenBase
 
     public void DeleteAnimations()
     {
-        AnimationCleaner.doi();
+        AnimationCleaner.UnloadAllClips();
         if (m_BattleCanvas != null)
         {
             m_BattleCanvas.AnimationsGUIHero.Delete();
@@ -164,7 +164,7 @@ internal partial class BattleScreen : ScreenBase
         {
             m_OpponentChar.ReleaseItemTextures();
         }
-        ElementBase.NamedLocks.fmi = true;
+        ElementBase.NamedLocks.Enabled = true;
     }
 
     private void Skip(object sender, ElementEventArgs eventData)

@@ -89,7 +89,7 @@ internal class ScreenHandler : MonoBehaviour
 		this.container = null;
 		this.m_ScreenResourcesProgressBox = null;
 		this.m_ScreenResourcesDialog = null;
-		ResourceCache.ecd(new EventHandler(this.LoadScreenResources_Event));
+		ResourceCache.RemoveResourceLoadedListener(new EventHandler(this.LoadScreenResources_Event));
 		ScreenHandler.CurrentScreenId = ScreenId.invalid;
 		ServerHandler.SendPacket(new BlankPacket());
 		ScreenHandler.ActiveScreen.Reload();
@@ -107,7 +107,7 @@ internal class ScreenHandler : MonoBehaviour
 			top = 5f,
 			left = 4f,
 			WindowX = 25f,
-			wndy = 81.1f,
+			WindowY = 81.1f,
 			width = 46.21814f,
 			heigth = 13.5f,
 			style = WindowStyle.SingleFrame,
@@ -118,7 +118,7 @@ internal class ScreenHandler : MonoBehaviour
 	// Token: 0x060000DE RID: 222 RVA: 0x00004944 File Offset: 0x00002B44
 	internal void DestroyScreen()
 	{
-		ResourceCache.ecm();
+		ResourceCache.ReleaseScreenResources();
 		if (ScreenHandler.ActiveScreen != null)
 		{
 			ScreenHandler.ActiveScreen.Destroy();
@@ -166,7 +166,7 @@ internal class ScreenHandler : MonoBehaviour
 		screenData.HtmlElements.Add(0, progressElement);
 		DialogController screenLoader = new DialogController(screenData);
 		this.m_ScreenResourcesDialog = screenLoader.GetDialog();
-		ResourceCache.ecc(new EventHandler(this.LoadScreenResources_Event));
+		ResourceCache.AddResourceLoadedListener(new EventHandler(this.LoadScreenResources_Event));
 		base.StartCoroutine("LoadScreenResourcesEx");
 		yield return 0;
 	}

@@ -191,7 +191,7 @@ internal partial class ShroomsDealerScreen : ScreenBase
         }
 
         this.dealerCanvas.DrawTextureAnimBg.Delete();
-        AnimationCleaner.doi();
+        AnimationCleaner.UnloadAllClips();
     }
 
     public override IxtaFen.Canvas GetScreenCanvas()

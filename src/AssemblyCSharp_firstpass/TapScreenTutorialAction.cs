@@ -101,8 +101,8 @@ internal partial class TapScreenTutorialAction : TBaseAction
             this.arrow.TargetRect = arrowRect;
         }
 
-        this.InitWindow("label", new UnityEngine.GUI.WindowFunction(this.bvi), false);
-        this.BringToFront(et, new System.EventHandler(this.bvg));
+        this.InitWindow("label", new UnityEngine.GUI.WindowFunction(this.DrawTapWindow), false);
+        this.BringToFront(et, new System.EventHandler(this.OnTargetClicked));
     }
 
     protected override void Stop()

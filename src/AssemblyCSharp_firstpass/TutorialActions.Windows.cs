@@ -50,7 +50,7 @@ internal static class TutorialShade
 
 internal partial class TutorialClickHighlight
 {
-	private void bsv(int id)
+	private void DrawHighlightWindow(int id)
 	{
 		if (!readyFlag)
 		{
@@ -75,14 +75,14 @@ internal partial class TutorialClickHighlight
 	}
 
 	/// <summary>The screen the step waits for came: the step begins.</summary>
-	private void bsv(object sender, EventArgs e)
+	private void OnScreenChanged(object sender, EventArgs e)
 	{
-		World.gya(new EventHandler(bsv));
-		bsw();
+		World.gya(new EventHandler(OnScreenChanged));
+		SetReady();
 		StartDone();
 	}
 
-	private void bsw()
+	private void SetReady()
 	{
 		readyFlag = true;
 		BringToFront(m_et);
@@ -91,7 +91,7 @@ internal partial class TutorialClickHighlight
 
 internal partial class TapScreenTutorialAction
 {
-	private void bvi(int id)
+	private void DrawTapWindow(int id)
 	{
 		TutorialShade.Draw(shadowTexture, arrow != null ? arrow.TargetRect : new Rect());
 		if (arrow != null)
@@ -107,7 +107,7 @@ internal partial class TapScreenTutorialAction
 	}
 
 	/// <summary>The elder's pane was closed: the step is over.</summary>
-	private void bvg(object sender, EventArgs e)
+	private void OnTargetClicked(object sender, EventArgs e)
 	{
 		if (!tapFlag)
 		{
@@ -119,7 +119,7 @@ internal partial class TapScreenTutorialAction
 
 internal partial class LabelTutorialAction
 {
-	private void bkm(int id)
+	private void DrawLabelWindow(int id)
 	{
 		TutorialShade.Draw(null, new Rect());
 		if (isWaitDone && !isClosed && TutorialShade.Tapped(World.BaseWindowRect))

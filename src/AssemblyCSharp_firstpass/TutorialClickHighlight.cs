@@ -142,21 +142,21 @@ internal partial class TutorialClickHighlight : TBaseAction
             this.secondArrow.TargetRect = secondArrowRect;
         }
 
-        this.InitWindow("label", new UnityEngine.GUI.WindowFunction(this.bsv), false);
+        this.InitWindow("label", new UnityEngine.GUI.WindowFunction(this.DrawHighlightWindow), false);
         if (et.WaitScreen)
         {
-            World.gxz(new System.EventHandler(this.bsv));
+            World.gxz(new System.EventHandler(this.OnScreenChanged));
             return;
         }
 
-        this.bsw();
+        this.SetReady();
         this.StartDone();
     }
 
     protected override void Stop()
     {
         this.Notify((System.Collections.Generic.Dictionary<string, object>)null, null);
-        World.gya(new System.EventHandler(this.bsv));
+        World.gya(new System.EventHandler(this.OnScreenChanged));
     }
 
     internal override void ResetLocks()

@@ -77,7 +77,7 @@ internal partial class WallScreen : ScreenBase
     {
         if (this.m_Interior != null)
         {
-            this.m_Interior.bnq();
+            this.m_Interior.RefreshBuildingLevels();
         }
     }
 

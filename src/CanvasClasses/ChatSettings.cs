@@ -7,7 +7,7 @@ using UnityEngine;
 internal class ChatSettings : ScreenBase
 {
 	/// <summary>The chat page shown (0: the newest).</summary>
-	internal static int ajr;
+	internal static int Page;
 
 	private const float RefreshSeconds = 30f;
 
@@ -72,7 +72,7 @@ internal class ChatSettings : ScreenBase
 		lastRefresh = Time.time;
 		int idTo = recipient == null ? 0 : int.Parse(recipient.Tag);
 		string nameTo = recipient == null ? string.Empty : recipient.Name;
-		Packet packet = new PostChatMessageRequest(idTo, nameTo, message, ajr, false, recipient != null && message != string.Empty);
+		Packet packet = new PostChatMessageRequest(idTo, nameTo, message, Page, false, recipient != null && message != string.Empty);
 		ServerHandler.SendPacketWithHandler(packet, OnMessages);
 	}
 
@@ -130,7 +130,7 @@ internal class ChatSettings : ScreenBase
 		{
 			return;
 		}
-		new MessageDialog(id, e.elementText, ajr, OnMessages, true);
+		new MessageDialog(id, e.elementText, Page, OnMessages, true);
 	}
 
 	/// <summary>The message written, made safe for the chat's markup and cut to the chat's length; an empty one is not sent.</summary>
@@ -142,7 +142,7 @@ internal class ChatSettings : ScreenBase
 			return;
 		}
 		canvas.TextField.Value = string.Empty;
-		ajr = 0;
+		Page = 0;
 		Post(text);
 	}
 

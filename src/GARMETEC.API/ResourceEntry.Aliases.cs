@@ -2,7 +2,7 @@
 internal partial class ResourceEntry
 {
 	// The entry stands for a whole object (LoadGameObjectAsync) rather than a picture or a sound.
-	internal bool ctx;
+	internal bool IsGameObject;
 
 	internal bool bLoaded
 	{

@@ -137,7 +137,7 @@ internal partial class FindOpponentScreen
 		{
 			arenaCanvas.Toolbar_1.Contents[i] = new ContentElement(new GUIContent(string.Empty), arenaCanvas.Toolbar.Style);
 		}
-		AnimationCleaner.doi();
+		AnimationCleaner.UnloadAllClips();
 	}
 
 	/// <summary>The opponent: name, skills in the last row, his figure; he may be attacked.</summary>

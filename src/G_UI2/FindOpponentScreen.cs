@@ -63,7 +63,7 @@ internal partial class FindOpponentScreen : ScreenBase
 		{
 			UnityEngine.Event.current.Use();
 		}
-		if (m_Char.inTutorial && TutorialHandler.gta == 23)
+		if (m_Char.inTutorial && TutorialHandler.NextStep == 23)
 		{
 			return;
 		}
@@ -197,7 +197,7 @@ internal partial class FindOpponentScreen : ScreenBase
 		{
 			flag = false;
 		}
-		AnimationCleaner.doi();
+		AnimationCleaner.UnloadAllClips();
 		arenaCanvas = new Arena();
 		if (ScreenScaler.GetScreenType() == 0)
 		{
@@ -356,7 +356,7 @@ internal partial class FindOpponentScreen : ScreenBase
 		{
 			arenaCanvas.DrawTextureAnimBg.Delete();
 		}
-		AnimationCleaner.doi();
+		AnimationCleaner.UnloadAllClips();
 		if (notOpponentCanvas != null)
 		{
 			notOpponentCanvas.Delete();

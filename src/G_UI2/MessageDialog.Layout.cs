@@ -6,7 +6,7 @@ using IxtaFen;
 // what was written to the chat.
 internal partial class MessageDialog
 {
-	private void cqk()
+	private void ShowWindow()
 	{
 		messageField = new TextField();
 		messageField.MaxLength = maxLetters;

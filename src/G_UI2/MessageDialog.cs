@@ -33,7 +33,7 @@ internal partial class MessageDialog
 		isDirect = true;
 		userId = id;
 		userName = name;
-		cqk();
+		ShowWindow();
 	}
 
 	internal MessageDialog(int id, string name)
@@ -41,7 +41,7 @@ internal partial class MessageDialog
 		isDirect = true;
 		userId = id;
 		userName = name;
-		cqk();
+		ShowWindow();
 	}
 
 	internal MessageDialog(int id, string name, bool isPrivateMessage)
@@ -50,7 +50,7 @@ internal partial class MessageDialog
 		this.isPrivateMessage = isPrivateMessage;
 		userId = id;
 		userName = name;
-		cqk();
+		ShowWindow();
 	}
 
 	internal MessageDialog(int id, string name, int page, System.EventHandler eh, bool isPrivateMessage)
@@ -60,7 +60,7 @@ internal partial class MessageDialog
 		userName = name;
 		this.page = page;
 		callback = eh;
-		cqk();
+		ShowWindow();
 	}
 
 	internal static string SanitizeMessage(string inputStr, int _lettersInMessage1)

@@ -162,6 +162,6 @@ internal partial class BattleReportScreen
 			m_battle.AnimationsGUIEffects.Delete();
 			m_battle.DrawTextureAnimBg.Delete();
 		}
-		AnimationCleaner.doi();
+		AnimationCleaner.UnloadAllClips();
 	}
 }

@@ -1,5 +1,5 @@
 /// <summary>What the guild screen keeps when left: the tab it showed.</summary>
 internal class GuildScreenState
 {
-	internal GuildTab anp;
+	internal GuildTab Tab;
 }

@@ -88,7 +88,7 @@ partial class HeroEditScreen : ScreenBase
             m_Char.m_BackUpChar = backUp;
         }
         TimerManager.dqq(new EventRequest(FightTimerView.OnFightTimerChanged));
-        AnimationCleaner.doi();
+        AnimationCleaner.UnloadAllClips();
         m_hero = new HeroEditCanvas();
         ChangeSkinPrice skinPrice = (ChangeSkinPrice)PriceTable.GetPrice(PriceType.change_skin_price);
         SetSkinCost(skinPrice.cost_[1]);
@@ -180,7 +180,7 @@ partial class HeroEditScreen : ScreenBase
         data.top = 10f;
         data.style = WindowStyle.DecorFrame;
         data.WindowX = 0f;
-        data.wndy = 0f;
+        data.WindowY = 0f;
         data.content = "<v>\r\n                            <h>\r\n                            <v>\r\n                            <f>\r\n                            <p >\r\n                            <h>\r\n                            <f>\r\n                            <e eid=2; width=90%; height=50%;>\r\n                            <f>\r\n                            </h>\r\n                            <f>\r\n                            </v>\r\n                            </h>\r\n                            <f>\r\n                            <h>\r\n                            <f>\r\n                            <v>\r\n                            <f>\r\n                            <t text=[loc:1169];>\r\n                            <f>\r\n                            </v>\r\n                            <v>\r\n                            <f>\r\n                            <e eid=1; width=60%; height=20%;>\r\n                            <f>\r\n                            </v>\r\n                            <f>\r\n                            </h>\r\n                            </v>";
         return data;
     }
@@ -199,7 +199,7 @@ partial class HeroEditScreen : ScreenBase
         TimerManager.dqr(new EventRequest(FightTimerView.OnFightTimerChanged));
         m_hero.AnimationsGUI.Delete();
         m_hero.DrawTextureAnimBg.Delete();
-        AnimationCleaner.doi();
+        AnimationCleaner.UnloadAllClips();
     }
 
     public override IxtaFen.Canvas GetScreenCanvas()

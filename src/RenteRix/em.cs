@@ -114,9 +114,9 @@ partial class BattleReportScreen : ScreenBase
                 }
                 m_battle.Label_Hero.Text = new_FightLogRow.Hero_info.dwj();
 				m_battle.Label_Opponent.Text = new_FightLogRow.Opponent_info.dwj();
-                m_battle.DesignRect_Hero.fya = BattleSide.self;
+                m_battle.DesignRect_Hero.Side = BattleSide.self;
                 m_battle.DesignRect_Hero.Init(new_FightLogRow.Hero_info);
-                m_battle.DesignRect_Opponent.fya = BattleSide.opponent;
+                m_battle.DesignRect_Opponent.Side = BattleSide.opponent;
                 m_battle.DesignRect_Opponent.Init(new_FightLogRow.Opponent_info);
 
                 if(ScreenHandler.CurrentState == LoadState.done)
@@ -144,7 +144,7 @@ partial class BattleReportScreen : ScreenBase
                 ResourceCache.Load(bg1, null);
             }
             
-            IxtaFen.ElementBase.NamedLocks.fmi = false;
+            IxtaFen.ElementBase.NamedLocks.Enabled = false;
             
             if (m_Char != null)
             {
@@ -246,7 +246,7 @@ partial class BattleReportScreen : ScreenBase
                     }
                 }
             }
-            IxtaFen.ElementBase.NamedLocks.fmi = true;
+            IxtaFen.ElementBase.NamedLocks.Enabled = true;
         }
 
         private void Skip(object sender, IxtaFen.ElementEventArgs eventData)

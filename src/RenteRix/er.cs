@@ -140,7 +140,7 @@ partial class QuestSelectScreen: ScreenBase
             m_StrangerCanvas.DrawTextureAnimBg.Delete();
         }
 
-        AnimationCleaner.doi();
+        AnimationCleaner.UnloadAllClips();
     }
 
     public override IxtaFen.Canvas GetScreenCanvas()

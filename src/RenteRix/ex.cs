@@ -89,7 +89,7 @@ partial class GuildScreen : ScreenBase
 
     internal override object GetState()
     {
-        return new GuildScreenState { anp = m_tab };
+        return new GuildScreenState { Tab = m_tab };
     }
 
     #region Draw and Update
@@ -156,7 +156,7 @@ partial class GuildScreen : ScreenBase
         }
         else
         {
-            Tab = currTap.anp;
+            Tab = currTap.Tab;
         }
 
         if (m_Char.GetGuildId() <= 0)
@@ -166,7 +166,7 @@ partial class GuildScreen : ScreenBase
             m_guildName.Style = StyleSkinManager.GetStyle("TextFieldHero");
             DialogTraits2 setting = new DialogTraits2();
 			setting.WindowId = 157;
-            setting.cso( new DialogCallback( OnCloseMSGGuildPriceBox ) );
+            setting.SetHost( new DialogCallback( OnCloseMSGGuildPriceBox ) );
 
             setting.HtmlElements = new System.Collections.Generic.Dictionary<int, IxtaFen.ElementClickInfo>();
             IxtaFen.ElementClickInfo container = new IxtaFen.ElementClickInfo();

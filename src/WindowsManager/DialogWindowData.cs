@@ -11,7 +11,7 @@ public class DialogWindowData
 	public float heigth;
 	public float width;
 	public float WindowX;
-	public float wndy;
+	public float WindowY;
 	public float left;
 	public float top;
 	public WindowStyle style;

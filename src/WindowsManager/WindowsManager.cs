@@ -50,7 +50,7 @@ public static class WindowsManager
 						info.top =    (float)bw.ReadSingle();
 						info.width =  (float)bw.ReadSingle();
 						info.WindowX =   (float)bw.ReadSingle();
-						info.wndy =   (float)bw.ReadSingle();
+						info.WindowY =   (float)bw.ReadSingle();
 						info.fxsound =   (string)bw.ReadString();
 						
 						bw.Close();

@@ -5,7 +5,7 @@ using IxtaFen;
 // The spinner: a strip of frameCount square frames, shown one at a time in the middle of the screen on its dark pane.
 internal partial class LoadingSpinner
 {
-	private void dgd(UnityEngine.Object assign, ResourceCallback wd)
+	private void OnSpinnerLoaded(UnityEngine.Object assign, ResourceCallback wd)
 	{
 		spinnerTexture = assign as Texture2D;
 		if (spinnerTexture == null)
@@ -15,10 +15,10 @@ internal partial class LoadingSpinner
 		float size = spinnerTexture.height * scale;
 		Rect b = World.BaseWindowRect;
 		spinnerRect = new Rect(b.x + (b.width - size) / 2f, b.y + (b.height - size) / 2f, size, size);
-		dgf();
+		UpdateTexCoords();
 	}
 
-	private void dge(UnityEngine.Object assign, ResourceCallback wd)
+	private void OnBackgroundLoaded(UnityEngine.Object assign, ResourceCallback wd)
 	{
 		backgroundTexture = assign as Texture2D;
 		float size = (spinnerTexture != null ? spinnerTexture.height : 64f) * scale * 1.5f;
@@ -27,7 +27,7 @@ internal partial class LoadingSpinner
 	}
 
 	/// <summary>The part of the strip that shows the current frame.</summary>
-	private void dgf()
+	private void UpdateTexCoords()
 	{
 		texCoords = new Rect(currentFrame / frameCount, 0f, 1f / frameCount, 1f);
 	}

@@ -29,7 +29,7 @@ internal partial class LoadingSpinner
 
 	private void Reload()
 	{
-		ResourceCallback spinnerCallback = new ResourceCallback(new LoadCallback(dgd), null);
+		ResourceCallback spinnerCallback = new ResourceCallback(new LoadCallback(OnSpinnerLoaded), null);
 		if (World.UseResources)
 		{
 			ResourceCache.Load("spinner_load", spinnerCallback);
@@ -37,10 +37,10 @@ internal partial class LoadingSpinner
 		else
 		{
 			UnityEngine.Object loaded = ResourceCache.Load("spinner_load", spinnerCallback);
-			dgd(loaded, spinnerCallback);
+			OnSpinnerLoaded(loaded, spinnerCallback);
 		}
 
-		ResourceCallback backgroundCallback = new ResourceCallback(new LoadCallback(dge), null);
+		ResourceCallback backgroundCallback = new ResourceCallback(new LoadCallback(OnBackgroundLoaded), null);
 		if (World.UseResources)
 		{
 			ResourceCache.Load("win_trans", backgroundCallback);
@@ -48,7 +48,7 @@ internal partial class LoadingSpinner
 		else
 		{
 			UnityEngine.Object loaded = ResourceCache.Load("win_trans", backgroundCallback);
-			dge(loaded, backgroundCallback);
+			OnBackgroundLoaded(loaded, backgroundCallback);
 		}
 	}
 
@@ -68,7 +68,7 @@ internal partial class LoadingSpinner
 				}
 
 				elapsed = cycles;
-				dgf();
+				UpdateTexCoords();
 			}
 		}
 

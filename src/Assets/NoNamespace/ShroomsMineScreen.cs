@@ -105,7 +105,7 @@ internal class ShroomsMineScreen : MineController
 			window.Delete();
 			workCanvas.Delete();
 		}
-		AnimationCleaner.doi();
+		AnimationCleaner.UnloadAllClips();
 	}
 
 	public override Canvas GetScreenCanvas()

@@ -115,7 +115,7 @@ internal class BartenderScreen : ScreenBase
 			canvas.DrawTextureAnimBg.Delete();
 			canvas.Delete();
 		}
-		AnimationCleaner.doi();
+		AnimationCleaner.UnloadAllClips();
 	}
 
 	public override Canvas GetScreenCanvas()

@@ -103,11 +103,11 @@ internal class BuildingManager
 
 	private void OnBought(object sender, EventArgs e)
 	{
-		bms(World.Instance.Player.dwh(building), building);
+		OnBuildingLevelChanged(World.Instance.Player.dwh(building), building);
 	}
 
 	// A building reached a new level: the open window and the scene show it.
-	internal static void bms(int level, BuildingType bld)
+	internal static void OnBuildingLevelChanged(int level, BuildingType bld)
 	{
 		if (current != null && current.building == bld)
 		{

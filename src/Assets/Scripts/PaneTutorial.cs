@@ -80,7 +80,7 @@ internal class PaneTutorial : IxtaFen.ElementBase
 		string str = contentTemplate.Replace("text=", "text= " + Locale.GetText(et.m_LocaleID));
 		if (_action is ScrollMerchantTutorialAction merchantAction)
 		{
-			string[] array = merchantAction.tutorialHelper.egp().Split(new char[1] { ' ' });
+			string[] array = merchantAction.tutorialHelper.GetName().Split(new char[1] { ' ' });
 			string text = string.Empty;
 			for (int i = 0; i < array.Length; i++)
 			{

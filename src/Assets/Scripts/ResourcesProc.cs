@@ -27,7 +27,7 @@ public class ResourcesProc : MonoBehaviour
 		while (!streamReader.EndOfStream)
 		{
 			string[] array = streamReader.ReadLine().Split(new char[1] { ';' });
-			ResourceCache.eco(array[0], array[1]);
+			ResourceCache.AddBundleEntry(array[0], array[1]);
 		}
 	}
 
@@ -54,7 +54,7 @@ public class ResourcesProc : MonoBehaviour
 		Bundle wd = (Bundle)obj;
 		wd.bgw.Value = 0f;
 		wd.bgw.WriteValue = false;
-		onLoaded = wd.bgs;
+		onLoaded = wd.LoadedHandler;
 		if (!World.UsePathList)
 		{
 			string[] assetNames = ResourceCache.GetAvailableKeys();
@@ -66,7 +66,7 @@ public class ResourcesProc : MonoBehaviour
 				yield return request;
 				if (request.error != null)
 				{
-					UnityEngine.Debug.LogError("ERROR: file - " + ResourceCache.ecr(assetNames[i]));
+					UnityEngine.Debug.LogError("ERROR: file - " + ResourceCache.GetBundlePath(assetNames[i]));
 				}
 				wd.bgw.Value = (float)i * 100f / (float)assetNames.Length;
 				wd.bgw.Text = Locale.GetText(1176) + "  " + ((int)wd.bgw.Value).ToString() + "%";

@@ -12,7 +12,7 @@ internal class ScrollMerchantTutorialAction : TBaseAction
 		internal Item item;
 
 		/// <summary>The item's name (empty when there is none).</summary>
-		internal string egp()
+		internal string GetName()
 		{
 			return item == null ? string.Empty : item.GetName();
 		}

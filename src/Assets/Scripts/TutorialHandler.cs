@@ -6,20 +6,20 @@ using UnityEngine;
 // World asks for (gta). Those who want it ready register with gti and are called from its next frame.
 internal class TutorialHandler : MonoBehaviour
 {
-	internal static int gta = -1;
-	internal static EventHandler gtg = new EventHandler(OnObjectMissing);
+	internal static int NextStep = -1;
+	internal static EventHandler ObjectMissingHandler = new EventHandler(OnObjectMissing);
 	private static EventHandler ready;
 
 	public ElementTutorial[] m_Steps = new ElementTutorial[0];
 	private TBaseAction action;
 	private int step = -1;
 
-	internal static void gti(EventHandler handler)
+	internal static void AddReadyListener(EventHandler handler)
 	{
 		ready = (EventHandler)Delegate.Combine(ready, handler);
 	}
 
-	internal static void gtj(EventHandler handler)
+	internal static void RemoveReadyListener(EventHandler handler)
 	{
 		ready = (EventHandler)Delegate.Remove(ready, handler);
 	}
@@ -54,9 +54,9 @@ internal class TutorialHandler : MonoBehaviour
 	}
 
 	// Starts the given step (stopping the one running).
-	internal void gtq(int index)
+	internal void StartStep(int index)
 	{
-		gtt();
+		StopStep();
 		step = index;
 		if (step < 0 || step >= m_Steps.Length)
 		{
@@ -69,7 +69,7 @@ internal class TutorialHandler : MonoBehaviour
 	}
 
 	// Stops the running step.
-	internal void gtt()
+	internal void StopStep()
 	{
 		if (action != null)
 		{
@@ -94,14 +94,14 @@ internal class TutorialHandler : MonoBehaviour
 			ServerHandler.SendPacketWithHandler(new EndTutorialRequest(), null);
 			return;
 		}
-		gta = step + 1;
+		NextStep = step + 1;
 		if (done.m_DlgID > 0)
 		{
 			ScreenBase.OpenDialogWindow(done.m_DlgID);
 		}
 		if (!done.WaitScreen)
 		{
-			gtq(gta);
+			StartStep(NextStep);
 		}
 	}
 }

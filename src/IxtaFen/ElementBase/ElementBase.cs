@@ -45,7 +45,7 @@ namespace IxtaFen
 			private static Dictionary<string, int> locks = new Dictionary<string, int>();
 
 			/// <summary>Locks are in force; switched off while a screen builds itself.</summary>
-			public static bool fmi = true;
+			public static bool Enabled = true;
 
 			public static void Add(string name, int level)
 			{
@@ -71,7 +71,7 @@ namespace IxtaFen
 			{
 				get
 				{
-					if (!fmi)
+					if (!Enabled)
 						return false;
 					foreach (int level in locks.Values)
 					{
@@ -83,7 +83,7 @@ namespace IxtaFen
 			}
 
 			/// <summary>Writes the held locks to the log.</summary>
-			public static void fmj()
+			public static void LogLocks()
 			{
 				foreach (KeyValuePair<string, int> kvp in locks)
 					Debug.Log("NamedLock " + kvp.Key + " = " + kvp.Value);

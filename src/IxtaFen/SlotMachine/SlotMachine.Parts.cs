@@ -124,7 +124,7 @@ namespace IxtaFen
 	public partial class PanelBoost
 	{
 		/// <summary>Whose boosts the panel shows.</summary>
-		internal PlayerSide fya
+		internal PlayerSide Side
 		{
 			get { return side; }
 			set { side = value; }
@@ -134,13 +134,13 @@ namespace IxtaFen
 	public partial class Window
 	{
 		/// <summary>The closing effect of the window, when it has one.</summary>
-		internal ScreenEffectCurves gjs
+		internal ScreenEffectCurves EffectsOut
 		{
 			get { return effectsOut; }
 		}
 
 		/// <summary>When the closing effect started.</summary>
-		internal float gju
+		internal float EffectsOutStartTime
 		{
 			get { return effectsOutStartTime; }
 			set { effectsOutStartTime = value; }

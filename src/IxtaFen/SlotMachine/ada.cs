@@ -88,15 +88,15 @@ namespace IxtaFen
         {
             if (this.isActive)
             {
-                if (this.tmm == 0f)
+                if (this.blinkStartTime == 0f)
                 {
-                    this.tmm = Time.time;
+                    this.blinkStartTime = Time.time;
                 }
                 this.leftB.IsLighting = this.animation_state;
                 this.rightB.IsLighting = !this.animation_state;
-                if (Time.time - this.tmm >= this.animation_speed)
+                if (Time.time - this.blinkStartTime >= this.animation_speed)
                 {
-                    this.tmm = 0f;
+                    this.blinkStartTime = 0f;
                     this.animation_state = !this.animation_state;
                 }
                 if (this.onFinished != null && World.Instance.LoaderHandler.GetItem(TimerKind.slot_timer) == 0f)
@@ -125,7 +125,7 @@ namespace IxtaFen
 
         private bool isActive;
 
-        private float tmm;
+        private float blinkStartTime;
 
         private bool animation_state;
 

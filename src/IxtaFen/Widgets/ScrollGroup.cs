@@ -25,7 +25,7 @@ namespace IxtaFen
 		public EventHandler EventChangeScrollPos;
 		public ElementBase.ClickEventDelegate MouseClickEvent;
 		/// <summary>Items shown in the slots.</summary>
-		public List<Item> eol;
+		public List<Item> Items;
 		private HolderFilter holder;
 
 		public ScrollGroup()
@@ -48,8 +48,8 @@ namespace IxtaFen
 		/// <summary>Slots are kept square.</summary>
 		public bool ent
 		{
-			get { return eqb; }
-			set { eqb = value; }
+			get { return SquareSlots; }
+			set { SquareSlots = value; }
 		}
 
 		public Vector2 ScrollPosition
@@ -59,7 +59,7 @@ namespace IxtaFen
 		}
 
 		/// <summary>Shows the items of a holder (the bag, the merchant's goods...).</summary>
-		public void eoo(HolderFilter filter)
+		public void SetHolder(HolderFilter filter)
 		{
 			holder = filter;
 		}
@@ -67,7 +67,7 @@ namespace IxtaFen
 		/// <summary>Screen rect of slot idx.</summary>
 		public bool eot(int idx, out Rect rc)
 		{
-			return erg(idx, out rc);
+			return TryGetCellRect(idx, out rc);
 		}
 
 		/// <summary>Adds an element to the view at its own rect (view coordinates).</summary>
@@ -198,11 +198,11 @@ namespace IxtaFen
 
 		private Item ItemAt(int idx)
 		{
-			if (eol == null)
+			if (Items == null)
 				return null;
 			if (holder == HolderFilter.merchant)
-				return idx < eol.Count ? eol[idx] : null;
-			foreach (Item item in eol)
+				return idx < Items.Count ? Items[idx] : null;
+			foreach (Item item in Items)
 			{
 				if (item.Holder == holder && item.slot == idx)
 					return item;
@@ -255,7 +255,7 @@ namespace IxtaFen
 			foreach (ElementBase el in elements)
 				el.Delete();
 			elements.Clear();
-			eol = null;
+			Items = null;
 			EventResetPos = null;
 			EventChangeScrollPos = null;
 			MouseClickEvent = null;

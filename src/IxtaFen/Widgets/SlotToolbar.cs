@@ -20,12 +20,12 @@ namespace IxtaFen
 		public ElementBase.ClickEventDelegate DoubleClick;
 		public ElementBase.ClickEventDelegate m_EventExpandClick;
 		/// <summary>Slots are kept square.</summary>
-		public bool eqb;
+		public bool SquareSlots;
 		/// <summary>The last slot expands the bag.</summary>
-		public bool eqw;
-		public ScrollMode eqj;
+		public bool UseExpand;
+		public ScrollMode ScrollMode;
 		/// <summary>Picture over the selected slot.</summary>
-		public Texture2D epw;
+		public Texture2D SelectedTexture;
 		internal List<CellData> cells = new List<CellData>();
 		private float lastClickTime = -1f;
 		private int lastClickSlot = -1;
@@ -80,20 +80,20 @@ namespace IxtaFen
 			int columns = Mathf.CeilToInt((float)countButton / dimension);
 			float width = area.width / columns;
 			float height = area.height / dimension;
-			if (eqb)
+			if (SquareSlots)
 				width = height = Mathf.Min(width, height);
 			for (int i = 0; i < countButton; i++)
 			{
 				CellData cell = new CellData();
 				cell.rect = new Rect(area.x + (i % columns) * width, area.y + (i / columns) * height, width, height);
 				cell.rect_item = cell.rect;
-				cell.expand = eqw && i == countButton - 1;
+				cell.expand = UseExpand && i == countButton - 1;
 				cells.Add(cell);
 			}
 		}
 
 		/// <summary>Screen rect of slot idx; false when there is no such slot.</summary>
-		public bool erg(int idx, out Rect rc)
+		public bool TryGetCellRect(int idx, out Rect rc)
 		{
 			Rect screen = ScreenRect;
 			if (idx < 0 || idx >= cells.Count)
@@ -137,8 +137,8 @@ namespace IxtaFen
 			}
 			if (cell.txt != null)
 				GUI.DrawTexture(cell.rect_item, cell.txt, ScaleMode.ScaleToFit);
-			if (idx == Value && epw != null)
-				GUI.DrawTexture(cell.rect, epw, ScaleMode.StretchToFill);
+			if (idx == Value && SelectedTexture != null)
+				GUI.DrawTexture(cell.rect, SelectedTexture, ScaleMode.StretchToFill);
 		}
 
 		/// <summary>A slot was clicked: expand, double click or selection.</summary>
@@ -215,7 +215,7 @@ namespace IxtaFen
 		{
 			cells.Clear();
 			Contents = null;
-			epw = null;
+			SelectedTexture = null;
 			DoubleClick = null;
 			m_EventExpandClick = null;
 			base.Delete();

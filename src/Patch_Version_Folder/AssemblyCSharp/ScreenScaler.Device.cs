@@ -4,13 +4,13 @@ using UnityEngine;
 internal partial class ScreenScaler
 {
 	// How much the game window is stretched against the base layout, per axis.
-	internal Vector2 dst
+	internal Vector2 WindowScale
 	{
 		get { return windowScale; }
 	}
 
 	// Base layout width.
-	internal static int dtc()
+	internal static int GetScreenTypeWidth()
 	{
 		switch (GetScreenType())
 		{
@@ -24,7 +24,7 @@ internal partial class ScreenScaler
 	}
 
 	// Base layout height.
-	internal static int dtb()
+	internal static int GetScreenTypeHeight()
 	{
 		switch (GetScreenType())
 		{

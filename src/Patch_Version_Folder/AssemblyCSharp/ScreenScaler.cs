@@ -22,7 +22,7 @@ internal partial class ScreenScaler
 
     internal static Vector2 GetBaseScale()
     {
-        return new Vector2(800f / ((float) dtc()), 480f / ((float) dtb()));
+        return new Vector2(800f / ((float) GetScreenTypeWidth()), 480f / ((float) GetScreenTypeHeight()));
     }
 
     public float GetScaleScreen(bool isWidth)
@@ -42,9 +42,9 @@ internal partial class ScreenScaler
     {
         float num = ((float) Screen.width) / ((float) Screen.height);
         float num2 = 1.6666666f;
-        float num3 = dtc();
-        float num4 = dtb();
-        if ((Screen.width == dtc()) && (Screen.height == dtb()))
+        float num3 = GetScreenTypeWidth();
+        float num4 = GetScreenTypeHeight();
+        if ((Screen.width == GetScreenTypeWidth()) && (Screen.height == GetScreenTypeHeight()))
         {
             this.scaleMode = ScaleMode2.none;
         }

@@ -6,14 +6,14 @@ using System;
 /// </summary>
 internal class TimedCallback
 {
-	internal float bvt;
+	internal float remaining;
 	internal float length;
 	internal EventHandler callback;
 	internal Packet packet;
 
 	internal TimedCallback(float val, float len, EventHandler handler, Packet pc)
 	{
-		bvt = val;
+		remaining = val;
 		length = len;
 		callback = handler;
 		packet = pc;
@@ -22,16 +22,16 @@ internal class TimedCallback
 	/// <summary>Counts the elapsed seconds off; true when the timer has just run out.</summary>
 	internal bool Tick(float elapsed)
 	{
-		if (bvt <= 0f)
+		if (remaining <= 0f)
 		{
 			return false;
 		}
-		bvt -= elapsed;
-		if (bvt > 0f)
+		remaining -= elapsed;
+		if (remaining > 0f)
 		{
 			return false;
 		}
-		bvt = 0f;
+		remaining = 0f;
 		if (packet != null)
 		{
 			World.PendingPackets.Enqueue(this);

@@ -81,12 +81,12 @@ internal partial class TimerManager
 			List<TimerKind> done = new List<TimerKind>();
 			foreach (KeyValuePair<TimerKind, TimedCallback> pair in timers)
 			{
-				if (pair.Value.Tick(elapsed) || pair.Value.bvt <= 0f)
+				if (pair.Value.Tick(elapsed) || pair.Value.remaining <= 0f)
 				{
 					done.Add(pair.Key);
 				}
 				running.Add(pair.Key);
-				timerValue = Math.Max(timerValue, pair.Value.bvt);
+				timerValue = Math.Max(timerValue, pair.Value.remaining);
 			}
 			foreach (TimerKind tm in done)
 			{

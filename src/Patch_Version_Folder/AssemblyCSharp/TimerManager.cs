@@ -123,7 +123,7 @@ internal partial class TimerManager
     {
         if (this.timers.ContainsKey(tm))
         {
-            return this.timers[tm].bvt;
+            return this.timers[tm].remaining;
         }
         return 0f;
     }
@@ -132,7 +132,7 @@ internal partial class TimerManager
     {
         if (this.timers.ContainsKey(tm))
         {
-            return new TimeSpan(0, 0, Mathf.CeilToInt(this.timers[tm].bvt)).ToString();
+            return new TimeSpan(0, 0, Mathf.CeilToInt(this.timers[tm].remaining)).ToString();
         }
         return "00:00";
     }

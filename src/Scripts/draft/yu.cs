@@ -398,7 +398,7 @@ public partial class PlayerData
         List<TextListEntry> entries = BuildSidebarEntries();
         string xml = "<s><v><p >";
         for (int i = 0; i < entries.Count; i++) {
-            xml += entries[i].azv();
+            xml += entries[i].ToHtml();
         }
         xml += "<f></v></s>";
         return xml;

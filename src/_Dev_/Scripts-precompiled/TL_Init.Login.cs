@@ -111,13 +111,13 @@ internal partial class LoginScreen
 		gameStarted = true;
 		bundle = new Bundle();
 		bundle.bgw = progressBar;
-		bundle.bgs = OnPacksLoaded;
+		bundle.LoadedHandler = OnPacksLoaded;
 		if (launchArgs == null || launchArgs.m_links == null || launchArgs.m_links.Count == 0)
 		{
 			OnPacksLoaded(bundle, null);
 			return;
 		}
-		bundle.bgq = launchArgs.m_BaseUrl;
+		bundle.BaseUrl = launchArgs.m_BaseUrl;
 		bundle.TotalBytes = launchArgs.m_Size * 1048576;
 		foreach (object link in launchArgs.m_links)
 		{
@@ -132,7 +132,7 @@ internal partial class LoginScreen
 	{
 		World.listenersByName.Clear();
 		StyleSkinManager.ResetDefaultSkin();
-		bundle.bgs = OnBundlesLoaded;
+		bundle.LoadedHandler = OnBundlesLoaded;
 		resourcesProc = new GameObject("ResourcesProc").AddComponent<ResourcesProc>();
 		resourcesProc.InitBundles(bundle);
 	}

@@ -135,12 +135,12 @@ internal partial class LoginScreen : ScreenBase
 		window.top = 2.7f;
 		window.left = 4.87f;
 		window.WindowX = 12.5f;
-		window.wndy = 75.2f;
+		window.WindowY = 75.2f;
 		window.width = 76.74f;
 		window.heigth = 20f;
 		if (ScreenScaler.GetScreenType() == EScreenTypes.screen400x240)
 		{
-			window.wndy = 72.2f;
+			window.WindowY = 72.2f;
 			window.top = 2.7f;
 			window.left = 3.87f;
 			window.WindowX = 2.5f;

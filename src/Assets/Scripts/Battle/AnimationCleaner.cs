@@ -21,7 +21,7 @@ internal static class AnimationCleaner
 	}
 
 	// Lets go of every loaded clip.
-	internal static void doi()
+	internal static void UnloadAllClips()
 	{
 		clips.Clear();
 		Resources.UnloadUnusedAssets();
@@ -29,12 +29,12 @@ internal static class AnimationCleaner
 
 	internal static void Clear()
 	{
-		doi();
+		UnloadAllClips();
 	}
 
 	internal static void Cleanup()
 	{
-		doi();
+		UnloadAllClips();
 	}
 
 	internal static void WriteValue(object value, BinaryWriter bw)

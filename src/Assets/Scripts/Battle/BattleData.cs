@@ -146,9 +146,9 @@ public class FightData
 // What a sound being loaded is for: loop, resume where it stopped, volume (-1: the player's fx volume).
 internal class AudioParams
 {
-	internal bool anm;
-	internal bool ann;
-	internal float ano = -1f;
+	internal bool Loop;
+	internal bool FromPosition;
+	internal float Volume = -1f;
 }
 
 // A wait of some milliseconds inside a coroutine.

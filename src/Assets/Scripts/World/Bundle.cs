@@ -7,13 +7,13 @@ using System.Collections.Generic;
 public class Bundle
 {
 	internal ArrayList ArchiveNames = new ArrayList();
-	internal string bgq = string.Empty;
+	internal string BaseUrl = string.Empty;
 	internal int TotalBytes;
 	internal int TotalMb;
 	internal float DownloadedMb;
 	internal bool IsReloading;
 	internal IxtaFen.ProgressBarColored ProgressBar;
-	internal EventHandler bgs;
+	internal EventHandler LoadedHandler;
 	private List<string> loaded = new List<string>();
 
 	internal IxtaFen.ProgressBarColored bgw
@@ -41,7 +41,7 @@ public class Bundle
 	}
 
 	// A pack is in.
-	internal void bgx(string name)
+	internal void MarkLoaded(string name)
 	{
 		if (!loaded.Contains(name))
 		{
@@ -50,7 +50,7 @@ public class Bundle
 	}
 
 	// Whether every pack is in.
-	internal bool bgy()
+	internal bool AllLoaded()
 	{
 		foreach (object name in ArchiveNames)
 		{

@@ -470,7 +470,7 @@ public partial class World : MonoBehaviour
     bool _isBundle = lpack.nameLink.Contains("list_bundles");
     bool unPack = _ex == ".pak" ? !_isBundle : false;
     
-    var www = new WWW(lpack.Bundle.bgq + lpack.nameLink);
+    var www = new WWW(lpack.Bundle.BaseUrl + lpack.nameLink);
     yield return www;
     if(www.error == null)
     {

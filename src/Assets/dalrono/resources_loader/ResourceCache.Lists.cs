@@ -7,20 +7,20 @@ using Object = UnityEngine.Object;
 public partial class ResourceCache
 {
 	// Adds a line of list_bundles.txt: the asset's name and its type.
-	internal static void eco(string name, string type)
+	internal static void AddBundleEntry(string name, string type)
 	{
 		m_path_list[name.ToLower()] = type;
 	}
 
 	// Where the downloaded bundle of an asset is kept.
-	internal static string ecr(string name)
+	internal static string GetBundlePath(string name)
 	{
 		return ResourcesProc.GetCachedDirectory() + "/" + name + ".u3d";
 	}
 
 	internal static bool BuiltSceneExists(string name)
 	{
-		return File.Exists(ecr(name));
+		return File.Exists(GetBundlePath(name));
 	}
 
 	// The asset's type without its namespace ("Texture2D"), from the bundle list, else from the path list.
@@ -44,12 +44,12 @@ public partial class ResourceCache
 		return dot < 0 ? type : type.Substring(dot + 1);
 	}
 
-	internal static void ecc(EventHandler handler)
+	internal static void AddResourceLoadedListener(EventHandler handler)
 	{
 		OnResourceLoaded += handler;
 	}
 
-	internal static void ecd(EventHandler handler)
+	internal static void RemoveResourceLoadedListener(EventHandler handler)
 	{
 		OnResourceLoaded -= handler;
 	}
@@ -60,7 +60,7 @@ public partial class ResourceCache
 		screenCache.Clear();
 	}
 
-	internal static void ecm()
+	internal static void ReleaseScreenResources()
 	{
 		ReleaseResource();
 		current_screen = ScreenId.invalid;

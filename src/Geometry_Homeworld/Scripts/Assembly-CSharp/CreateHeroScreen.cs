@@ -246,7 +246,7 @@ internal partial class CreateHeroScreen : ScreenBase
 		m_Char.RemoveAppearanceListener(new EventHandler(OnAppearanceChanged));
 		(panel.AnimationsGUI).Delete();
 		(panel.DrawTextureAnimBg).Delete();
-		AnimationCleaner.doi();
+		AnimationCleaner.UnloadAllClips();
 	}
 
 	public override Canvas GetScreenCanvas()

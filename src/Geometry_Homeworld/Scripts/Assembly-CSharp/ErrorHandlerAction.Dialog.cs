@@ -3,7 +3,7 @@ using System.Collections.Generic;
 internal partial class ErrorHandlerAction
 {
 	/// <summary>Opens the dialog window that explains the error, with the values its text shows.</summary>
-	private void ble(Dictionary<string, object> table)
+	private void ShowErrorDialog(Dictionary<string, object> table)
 	{
 		Dictionary<string, object> dic = new Dictionary<string, object>();
 		int windowId = GetErrorTextId(errorId, ref dic, table);

@@ -30,7 +30,7 @@ internal partial class ErrorHandlerAction : Action
 		ElementBase.NamedLocks.Remove("ServerHandler");
 		if (World.UseDebugLog)
 		{
-			ElementBase.NamedLocks.fmj();
+			ElementBase.NamedLocks.LogLocks();
 		}
 		World.Instance.GameStateHolder.bwy("ApplyTranzaction", false);
 		ElementBase.NamedLocks.Remove("ApplyTranzaction");
@@ -40,7 +40,7 @@ internal partial class ErrorHandlerAction : Action
 			userId = (int)table["user_id"];
 		}
 		callback = e;
-		ble(table);
+		ShowErrorDialog(table);
 	}
 
 	private bool OnClose(object sender, DialogButton e)

@@ -26,7 +26,7 @@ internal partial class LabelTutorialAction : TBaseAction
 
 	protected override void Start(ElementTutorial et)
 	{
-		InitWindow("label", new UnityEngine.GUI.WindowFunction(bkm), false);
+		InitWindow("label", new UnityEngine.GUI.WindowFunction(DrawLabelWindow), false);
 		BringToFront(et);
 		isWaitDone = false;
 		ResourceCallback a = new ResourceCallback(new LoadCallback(OnWaitDone), (object)1f);

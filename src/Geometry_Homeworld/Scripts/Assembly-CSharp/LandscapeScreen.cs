@@ -80,7 +80,7 @@ internal partial class LandscapeScreen : ScreenBase
 	{
 		if (m_Interior != null)
 
-			m_Interior.bnq();
+			m_Interior.RefreshBuildingLevels();
 	}
 
 	public override string GetContent(Dictionary<string, string> dic)

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 internal partial class ProfileTableAction
 {
 	/// <summary>Builds another player's hero from the profile table and hands it to the sender.</summary>
-	private void bkd()
+	private void BuildPlayer()
 	{
 		PlayerData player = new PlayerData(BattleSide.existing);
 		PlayerData.Initialize(player);

@@ -12,6 +12,6 @@ internal partial class ProfileTableAction : Action
 	{
 		callback = evnt;
 		table = tbl;
-		bkd();
+		BuildPlayer();
 	}
 }

@@ -85,7 +85,7 @@ internal class Road : ScreenBase
 	internal override void UpdateMansion()
 	{
 		if (m_Interior != null)
-			m_Interior.bnq();
+			m_Interior.RefreshBuildingLevels();
 	}
 
 	public override string GetContent(Dictionary<string, string> dic)

@@ -1,7 +1,7 @@
 internal partial class ServerDataInitAction
 {
 	/// <summary>Tells the sender where the game starts: hero creation for a player without a hero, else the village.</summary>
-	private void bkh()
+	private void ReportStartScreen()
 	{
 		if (callback != null)
 		{

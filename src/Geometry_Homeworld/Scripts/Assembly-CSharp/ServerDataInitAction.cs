@@ -61,6 +61,6 @@ internal partial class ServerDataInitAction : Action
 		}
 
 		startScreen = World.Instance.Player.heroCraft;
-		bkh();
+		ReportStartScreen();
 	}
 }

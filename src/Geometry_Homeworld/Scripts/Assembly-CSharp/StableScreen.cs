@@ -78,7 +78,7 @@ internal partial class StableScreen : ScreenBase
 	{
 		if (m_Interior != null)
 
-			m_Interior.bnq();
+			m_Interior.RefreshBuildingLevels();
 	}
 
 	public override string GetContent(Dictionary<string, string> dic)

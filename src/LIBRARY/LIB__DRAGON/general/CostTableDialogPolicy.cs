@@ -49,7 +49,7 @@ partial class CostTableDialogPolicy:DialogPolicy {
 		return m_dialog.Window.get_WindowID();
 	}
 	internal override int GetWndID(){
-		return traits.bez;
+		return traits.WindowId;
 	}
 	internal void OpenDialog(DialogTraits _traits){
 		traits=_traits;
@@ -59,11 +59,11 @@ partial class CostTableDialogPolicy:DialogPolicy {
 		} else {
 			this.LayoutDialog(90,77);
 		}
-		ApplyTitle(traits.bew);
+		ApplyTitle(traits.Title);
 		InitButtons();
-		BuildingCostTable.CostData costData=BuildingCostTable.GetCostData(traits.bex);
-		table.Level=traits.bey;
-		table.set_TitlesWidthList(BuildingCostTable.GetBuildingShares(traits.bex));
+		BuildingCostTable.CostData costData=BuildingCostTable.GetCostData(traits.Building);
+		table.Level=traits.Level;
+		table.set_TitlesWidthList(BuildingCostTable.GetBuildingShares(traits.Building));
 		table.set_Titles(costData.Titles);
 		table.set_Table(costData.HTMLTable);
 	}

@@ -33,7 +33,7 @@ partial class HeroCompareScreen:ScreenBase{
 			if(tutorialObject!=null){
 				TutorialHandler handler=tutorialObject.GetComponent<TutorialHandler>();
 				if(this!=null){
-					handler.gtt();
+					handler.StopStep();
 				}
 			}
 		}

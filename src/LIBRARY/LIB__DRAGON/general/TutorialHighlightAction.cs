@@ -28,7 +28,7 @@ partial class TutorialHighlightAction:TBaseAction{
 		this.scene=screenObject.GetComponent<Scene>();
 		Scene.CameraPosInLocationChanged+=new CameraPosDelegate(OnCameraPosChanged);
 		SceneEventData eventData=new SceneEventData();
-		eventData.ana=scene.curr_point;
+		eventData.Location=scene.curr_point;
 		eventData.amz=new System.EventHandler(OnCameraPosChanged);
 		eventData.name = World.GetCurrentScreen().ScreenID.ToString();
 		World.Instance.gxy("OnSceneStarted", eventData);

@@ -281,7 +281,7 @@ internal class ServerHandler : MonoBehaviour
                       "                      </v>\r\n" +
                       "                      </h>",
             heigth = 45, width = 70,
-            WindowX = 0.0f, wndy = 0.0f,
+            WindowX = 0.0f, WindowY = 0.0f,
             isModal = true, left = 4, top = 5,
             style = WindowStyle.DecorFrame
         };

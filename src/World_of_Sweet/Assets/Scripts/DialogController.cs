@@ -169,11 +169,11 @@ internal partial class DialogController : DialogPolicy
 		{
 			m_dialog.Modal = false;
 			Traits.Host = null;
-			if (m_dialog.Window.gjs != null)
+			if (m_dialog.Window.EffectsOut != null)
 			{
 				m_dialog.Window._drawEffectsOut = true;
 				m_dialog.Window._drawEffectsIn = false;
-				m_dialog.Window.gju = Time.time;
+				m_dialog.Window.EffectsOutStartTime = Time.time;
 				m_dialog.Window.OnEndWindowEffects = this.OnEndWindowEffects;
 			}
 			else
@@ -229,10 +229,10 @@ internal partial class DialogController : DialogPolicy
 		rect.height = y;
 		rect.x = 50f - x / 2f;
 		rect.y = 50f - y / 2f;
-		if (prop.WindowX != 0f && prop.wndy != 0f)
+		if (prop.WindowX != 0f && prop.WindowY != 0f)
 		{
 			rect.x = prop.WindowX;
-			rect.y = prop.wndy;
+			rect.y = prop.WindowY;
 		}
 		m_dialog.WindowEx.Rect = rect;
 		Rect rect2 = m_dialog.WindowEx.ScreenRect;
@@ -390,13 +390,13 @@ internal partial class DialogController : DialogPolicy
 
 	private void MoveWindow (DialogWindowData prop)
 	{
-		if (prop.WindowX == 0f && prop.wndy == 0f)
+		if (prop.WindowX == 0f && prop.WindowY == 0f)
 		{
 			return;
 		}
 		Rect rect = m_dialog.WindowEx.Rect;
 		float num = prop.WindowX - rect.x;
-		float num2 = prop.wndy - rect.y;
+		float num2 = prop.WindowY - rect.y;
 		rect.x += num;
 		rect.y += num2;
 		m_dialog.WindowEx.Rect = rect;

@@ -125,12 +125,12 @@ internal static class WindowEffectAccessors
 {
 	extension(Window window)
 	{
-		internal ScreenEffectCurves gjs
+		internal ScreenEffectCurves EffectsOut
 		{
 			get { return window.effectsOut; }
 		}
 
-		internal float gju
+		internal float EffectsOutStartTime
 		{
 			get { return window.effectsOutStartTime; }
 			set { window.effectsOutStartTime = value; }

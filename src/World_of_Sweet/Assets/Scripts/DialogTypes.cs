@@ -10,10 +10,10 @@ internal class DialogBase
 // What the cost-table dialog is opened with: window id, title, building and the level to mark.
 internal class DialogTraits : DialogBase
 {
-	internal int bez;
-	internal string bew = string.Empty;
-	internal BuildingType bex;
-	internal int bey;
+	internal int WindowId;
+	internal string Title = string.Empty;
+	internal BuildingType Building;
+	internal int Level;
 }
 
 // A dialog waiting in ScreenBase's queue to be shown.
@@ -90,7 +90,7 @@ internal class Dialog
 internal static class DialogTraits2Extensions
 {
 	// The host callback under its obfuscated setter name.
-	internal static void cso(this DialogTraits2 traits, DialogCallback host)
+	internal static void SetHost(this DialogTraits2 traits, DialogCallback host)
 	{
 		traits.Host = host;
 	}

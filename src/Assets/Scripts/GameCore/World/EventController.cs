@@ -158,7 +158,7 @@ internal class EventController
 	}
 
 	// The level changed (World.SetCurrentLevel).
-	internal void ehu(int lvl)
+	internal void ShowLevel(int lvl)
 	{
 		level.Text = lvl.ToString();
 	}

@@ -218,7 +218,7 @@ public partial class World : MonoBehaviour
 		if (World.currentLevel != value)
 		{
 			World.currentLevel = value;
-			World.Instance.EventController.ehu(World.currentLevel);
+			World.Instance.EventController.ShowLevel(World.currentLevel);
 		}
 	}
 
@@ -370,7 +370,7 @@ public partial class World : MonoBehaviour
 		data.top = 5f;
 		data.left = 4f;
 		data.WindowX = 0f;
-		data.wndy = 0f;
+		data.WindowY = 0f;
 		data.width = 70f;
 		data.heigth = 50f;
 		data.style = WindowStyle.DecorFrame;
@@ -849,7 +849,7 @@ public partial class World : MonoBehaviour
 		{
 			if (World.Instance != null && World.Instance.ScreenScaler != null)
 			{
-				return World.Instance.ScreenScaler.dst;
+				return World.Instance.ScreenScaler.WindowScale;
 			}
 			return Vector2.one;
 		}

@@ -230,9 +230,9 @@ public partial class World
 			}
 			yield return null;
 		}
-		if (bundle.bgs != null)
+		if (bundle.LoadedHandler != null)
 		{
-			bundle.bgs(bundle, null);
+			bundle.LoadedHandler(bundle, null);
 		}
 	}
 }

@@ -98,7 +98,7 @@ public partial class World
 				{
 					return false;
 				}
-				BuildingManager.bms(Self.Player.dwh(building), building);
+				BuildingManager.OnBuildingLevelChanged(Self.Player.dwh(building), building);
 				return true;
 			}, null);
 		}

@@ -157,7 +157,7 @@ internal partial class MerchantSlotPanel2
     internal Rect GetSlotRect(int idx)
     {
         Rect result;
-        this.SlotToolbar.erg(idx, out result);
+        this.SlotToolbar.TryGetCellRect(idx, out result);
         return result;
     }
 

@@ -119,9 +119,9 @@ internal partial class SlotListPanel
 
         this.SlotToolbar = new SlotToolbar
         {
-            eqj = tp_scroll,
-            eqw = use_expand,
-            epw = selected
+            ScrollMode = tp_scroll,
+            UseExpand = use_expand,
+            SelectedTexture = selected
         };
         this.SlotToolbar.LayoutMode = ElementBase.ElementLayoutMode.Absolute;
         this.SlotToolbar.WaitTime = 0.01f;
@@ -213,7 +213,7 @@ internal partial class SlotListPanel
     internal Rect GetSlotRect(int idx)
     {
         Rect result;
-        this.SlotToolbar.erg(idx, out result);
+        this.SlotToolbar.TryGetCellRect(idx, out result);
         return result;
     }
 
@@ -369,11 +369,11 @@ internal partial class MerchantSlotPanel2
 
         this.SlotToolbar = new SlotToolbar
         {
-            eqj = tp_scroll
+            ScrollMode = tp_scroll
         };
         this.SlotToolbar.ElementName = "ItemToolbar";
-        this.SlotToolbar.eqb = slot_constrain;
-        this.SlotToolbar.eqw = use_expand;
+        this.SlotToolbar.SquareSlots = slot_constrain;
+        this.SlotToolbar.UseExpand = use_expand;
             
         this.itemStyle = StyleSkinManager.GetStyle("ButtonInventoryItem", null);
 

@@ -23,7 +23,7 @@ public partial class World : MonoBehaviour
 	private void OnLoginClicked(System.Object sender, ElementEventArgs eventData) {
 		if (eventData.elementText == "completed") {
 			// Достаем имя-авторизованного юзера
-			m_Facebook.Request(me, "me", null, "GET");
+			m_Facebook.Request(OnFacebookUserAnswer, "me", null, "GET");
 		}
 	}
 
@@ -36,7 +36,7 @@ public partial class World : MonoBehaviour
 	/// <param name='eventData'>
 	/// Event data.
 	/// </param>
-	private void me(System.Object sender, ElementEventArgs eventData) {
+	private void OnFacebookUserAnswer(System.Object sender, ElementEventArgs eventData) {
 		object fb = JsonParser.JsonDecode(eventData.elementText);
 
 		if (UseDebugLog) {
@@ -513,7 +513,7 @@ public partial class World : MonoBehaviour
 		winEvents.Template = def_custom;
 
 		if ( DialogDelegate != null )
-			winEvents.cso( DialogDelegate );
+			winEvents.SetHost( DialogDelegate );
 
 		if ( returnParametr != null)
 			winEvents.Tag = returnParametr;
@@ -555,7 +555,7 @@ public partial class World : MonoBehaviour
 		}
 
 		custom.WindowX = 0;
-		custom.wndy = 0;
+		custom.WindowY = 0;
 
 		custom.left = 4;
 		custom.top = 5;
@@ -755,8 +755,8 @@ public partial class World : MonoBehaviour
 	private void LoadPreserve( object sender, EventArgs e ) {
 		if ( sender != null && sender is PackLink ) {
 			PackLink lp = sender as PackLink;
-			lp.Bundle.bgx( lp.nameLink );
-			if ( lp.Bundle.bgy() ) {
+			lp.Bundle.MarkLoaded( lp.nameLink );
+			if ( lp.Bundle.AllLoaded() ) {
 				StartCoroutine( "UnPack", lp.Bundle );				
 			}
 		} else if ( sender != null && sender is Bundle ) {
@@ -801,7 +801,7 @@ public partial class World : MonoBehaviour
 			}
 			
 			e.bgo = size_total;
-			e.bgx( name_lnk );
+			e.MarkLoaded( name_lnk );
 			return true;
 		}
 		return false;
@@ -998,7 +998,7 @@ public partial class World : MonoBehaviour
 
 		if ( step > -1 ) {
 
-			TutorialHandler.gti( new EventHandler( OnTutorialHandlerReady ) );
+			TutorialHandler.AddReadyListener( new EventHandler( OnTutorialHandlerReady ) );
 			Instance.Player.inTutorial = true;
 
 			ResourceCallback callback = new ResourceCallback( new LoadCallback( OnTutorialObjectLoaded ), step );
@@ -1023,14 +1023,14 @@ public partial class World : MonoBehaviour
 	/// </param>
 	private static void OnTutorialObjectLoaded( UnityEngine.Object assigned, ResourceCallback wd ) {
 
-		TutorialHandler.gta = ( int ) wd.m_Params;
+		TutorialHandler.NextStep = ( int ) wd.m_Params;
 
 		GameObject tutorialObject = ( GameObject ) assigned;
 
 		if ( tutorialObject != null ) {
-			TutorialHandler.gtg = null;
-		} else if ( TutorialHandler.gtg != null ) {
-			TutorialHandler.gtg( null, null );
+			TutorialHandler.ObjectMissingHandler = null;
+		} else if ( TutorialHandler.ObjectMissingHandler != null ) {
+			TutorialHandler.ObjectMissingHandler( null, null );
 		}
 	}
 
@@ -1045,11 +1045,11 @@ public partial class World : MonoBehaviour
 	/// </param>
 	internal static void OnTutorialHandlerReady( object sender, EventArgs e ) {
 
-		TutorialHandler.gtj( new EventHandler( OnTutorialHandlerReady ) );
+		TutorialHandler.RemoveReadyListener( new EventHandler( OnTutorialHandlerReady ) );
 
 		TutorialHandler handler = ( TutorialHandler ) sender;
 		IsModalOpen = true;
-		handler.gtq( TutorialHandler.gta );
+		handler.StartStep( TutorialHandler.NextStep );
 	}
 
 	internal static String GetText( int val ) {

@@ -17,7 +17,7 @@ public partial class World : MonoBehaviour
 		int level = Player.dwh(m_Building);
 		if (sender != this)
 		{
-			BuildingManager.bms(level, m_Building);
+			BuildingManager.OnBuildingLevelChanged(level, m_Building);
 		}
 	}
 
@@ -62,12 +62,12 @@ public partial class World : MonoBehaviour
 		if (text == BuildingType.gold_treasury.ToString())
 		{
 			eh3.WindowId = 148;
-			eh3.cso(new DialogCallback(OnGoldTreasuryDialog));
+			eh3.SetHost(new DialogCallback(OnGoldTreasuryDialog));
 		}
 		if (text == BuildingType.shrooms_treasury.ToString())
 		{
 			eh3.WindowId = 149;
-			eh3.cso(new DialogCallback(OnShroomsTreasuryDialog));
+			eh3.SetHost(new DialogCallback(OnShroomsTreasuryDialog));
 		}
 		eh3.HtmlParams.Add("userbuilding", GetLocalizedPlaceName(text));
 		ScreenBase.OpenDialog(new DialogController(eh3));
@@ -155,7 +155,7 @@ public partial class World : MonoBehaviour
 				eh2.HtmlParams = new Dictionary<string, object>();
 				eh2.HtmlParams.Add("questname", (object)text);
 				eh2.UseHtmlParams = true;
-				eh2.cso(new DialogCallback(OnQuestDialogButton));
+				eh2.SetHost(new DialogCallback(OnQuestDialogButton));
 				if (Player.inTutorial)
 				{
 					eh2.ButtonList = new ArrayList();
@@ -234,7 +234,7 @@ public partial class World : MonoBehaviour
 				{
 					case "-3":
 						pendingLocation = ScreenId.chat;
-						ChatSettings.ajr = 0;
+						ChatSettings.Page = 0;
 						break;
 					case "-1":
 						pendingLocation = ScreenId.arena;
@@ -512,7 +512,7 @@ public partial class World : MonoBehaviour
 		if (clip_name != null && clip_name != string.Empty)
 		{
 			AudioParams loadingParams = new AudioParams();
-			loadingParams.ano = volume;
+			loadingParams.Volume = volume;
 
 			ResourceCallback myWithRequest = new ResourceCallback(new LoadCallback(World.OnLoopFxLoaded), loadingParams);
 			UnityEngine.Object asyncObject = ResourceCache.Load(clip_name, myWithRequest);
@@ -521,7 +521,7 @@ public partial class World : MonoBehaviour
 
 	private static void OnLoopFxLoaded(UnityEngine.Object assigned, ResourceCallback wd)
 	{
-		World.PlayShortFxCicle((AudioClip) assigned, ((AudioParams)wd.m_Params).ano);
+		World.PlayShortFxCicle((AudioClip) assigned, ((AudioParams)wd.m_Params).Volume);
 	}
 
 	public static void PlayShortFx(AudioClip clip, float volume)
@@ -561,7 +561,7 @@ public partial class World : MonoBehaviour
 		if (clip_name != null && clip_name != string.Empty)
 		{
 			AudioParams loadingParams = new AudioParams();
-			loadingParams.ano = volume;
+			loadingParams.Volume = volume;
 			ResourceCallback myWithRequest = new ResourceCallback(new LoadCallback(World.OnFxLoaded), loadingParams);
 			UnityEngine.Object asyncObject = ResourceCache.Load(clip_name, myWithRequest);
 		}
@@ -569,7 +569,7 @@ public partial class World : MonoBehaviour
 
 	private static void OnFxLoaded(UnityEngine.Object assigned, ResourceCallback wd)
 	{
-		World.PlayShortFx((AudioClip) assigned, ((AudioParams)wd.m_Params).ano);
+		World.PlayShortFx((AudioClip) assigned, ((AudioParams)wd.m_Params).Volume);
 	}
 
 	public static void PlayFx2(string clip_name)
@@ -624,9 +624,9 @@ public partial class World : MonoBehaviour
 			World.CurrentMusicName = clip_name;
 			ResourceCallback myWithRequest = new ResourceCallback(new LoadCallback(World.OnMusicLoaded), new AudioParams
 			{
-				ann = fromPosition,
-				anm = loop,
-				ano = volumepercent
+				FromPosition = fromPosition,
+				Loop = loop,
+				Volume = volumepercent
 			});
 			UnityEngine.Object asyncObject = ResourceCache.Load(clip_name, myWithRequest);
 			if (!World.UseResources)
@@ -665,7 +665,7 @@ public partial class World : MonoBehaviour
 		audioSource.clip = audioClip;
 		audioSource.volume = World.GetFxVolume() / 100f;
 		audioSource.Play();
-		if (resourceLoadingParams.ann && audioSource.clip != null && World.floatValues.ContainsKey(audioSource.clip.name))
+		if (resourceLoadingParams.FromPosition && audioSource.clip != null && World.floatValues.ContainsKey(audioSource.clip.name))
 		{
 			audioSource.time = World.floatValues[audioClip.name];
 		}
@@ -673,11 +673,11 @@ public partial class World : MonoBehaviour
 		{
 			audioSource.time = 0f;
 		}
-		audioSource.loop = resourceLoadingParams.anm;
+		audioSource.loop = resourceLoadingParams.Loop;
 		World.lastUpdateTime = World.musicVolume / 100f;
 		audioSource.volume = 0f;
 		audioSource.Play();
-		audioOnGameObject.SetCustomVolume(resourceLoadingParams.ano);
+		audioOnGameObject.SetCustomVolume(resourceLoadingParams.Volume);
 		if (!World.UsePathList)
 		{
 			World.Instance.StartCoroutine("FadeInMusic", gameObject2);
@@ -775,7 +775,7 @@ public partial class World : MonoBehaviour
 		                     	Asset = null,
 		                     	url = url,
 		                     	Category = wclb,
-		                     	ctx = true
+		                     	IsGameObject = true
 		                     });	
 		return null;
 	}

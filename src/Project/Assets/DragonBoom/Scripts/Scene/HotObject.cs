@@ -97,7 +97,7 @@ internal class InteriorView
 		}
 	}
 
-	internal void bnq()
+	internal void RefreshBuildingLevels()
 	{
 		if (point == null)
 		{

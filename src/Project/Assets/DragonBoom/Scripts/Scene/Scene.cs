@@ -195,7 +195,7 @@ internal class Scene : MonoBehaviour
 internal class SceneEventData
 {
 	internal string name = string.Empty;
-	internal int ana;
+	internal int Location;
 	internal EventHandler Callback;
 
 	internal EventHandler amz
