@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using IxtaFen;
 using UnityEngine;
 
-/// <summary>The village chat: the messages of the page ajr, a field to write one (to all, or to the player picked in the online list) and the way to the online list.</summary>
+/// <summary>The village chat: the messages of the page Page, a field to write one (to all, or to the player picked in the online list) and the way to the online list.</summary>
 internal class ChatSettings : ScreenBase
 {
 	/// <summary>The chat page shown (0: the newest).</summary>

@@ -203,7 +203,7 @@ internal partial class FindOpponentScreen
 		ShowSearchCost();
 		if (arenaCanvas.WindowEx.GetValue() != currentTab)
 		{
-			// SetValue raises the window's click (cpu), which comes back here with the tab set.
+			// SetValue raises the window's click (OnTabClick), which comes back here with the tab set.
 			arenaCanvas.WindowEx.SetValue(currentTab);
 		}
 		arenaCanvas.ButtonColored.IsEnabled = true;

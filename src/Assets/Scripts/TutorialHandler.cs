@@ -3,7 +3,7 @@ using IxtaFen;
 using UnityEngine;
 
 // The tutorial object (PlaceholderType.edi()): holds the steps and runs them one after another from the step
-// World asks for (gta). Those who want it ready register with gti and are called from its next frame.
+// World asks for (NextStep). Those who want it ready register with AddReadyListener and are called from its next frame.
 internal class TutorialHandler : MonoBehaviour
 {
 	internal static int NextStep = -1;

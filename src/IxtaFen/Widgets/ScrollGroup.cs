@@ -7,7 +7,7 @@ namespace IxtaFen
 	/// <summary>
 	/// A scroll view over ViewRect: its child elements are laid out in view coordinates (stacked from the top
 	/// as they are added); dragging or the wheel moves ScrollPosition. It can also show a grid of item slots
-	/// (CountButton/Dimension, items eol of holder eoo) like a SlotToolbar.
+	/// (CountButton/Dimension, Items of the holder given to SetHolder) like a SlotToolbar.
 	/// </summary>
 	[ElementAttribute]
 	public class ScrollGroup : SlotToolbar

@@ -5,8 +5,8 @@ namespace IxtaFen
 {
 	/// <summary>
 	/// A grid of CountButton slots in Dimension rows laid over its rect. A click selects a slot (Value, ClickEvent);
-	/// a second click on the selected slot within WaitTime is a DoubleClick; with eqw the last slot is an
-	/// "expand" slot that raises m_EventExpandClick. Slots show Contents; epw is drawn over the selected slot.
+	/// a second click on the selected slot within WaitTime is a DoubleClick; with UseExpand the last slot is an
+	/// "expand" slot that raises m_EventExpandClick. Slots show Contents; SelectedTexture is drawn over the selected slot.
 	/// </summary>
 	[ElementAttribute]
 	public class SlotToolbar : ElementBase

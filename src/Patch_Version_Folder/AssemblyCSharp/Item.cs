@@ -6,7 +6,7 @@ using IxtaFen;
 using UnityEngine;
 
 // A thing a hero owns or the merchant offers. The server describes it as a table (see the model protocol notes);
-// egi() gives it back in that form.
+// ToJson() gives it back in that form.
 public class Item
 {
 	private static int localSerial;

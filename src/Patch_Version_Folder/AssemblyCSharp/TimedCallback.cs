@@ -1,7 +1,7 @@
 using System;
 
 /// <summary>
-/// A running timer: seconds left (bvt) of a given length; when it runs out the packet is sent with the handler
+/// A running timer: seconds left (remaining) of a given length; when it runs out the packet is sent with the handler
 /// (queued on World.PendingPackets for the main loop), or the handler is called when there is no packet.
 /// </summary>
 internal class TimedCallback

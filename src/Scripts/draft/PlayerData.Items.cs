@@ -120,7 +120,7 @@ public partial class PlayerData
 	}
 
 	// Takes back out of the bags the consumables bought on a visit called off (sort -> count);
-	// what is not found there is left in the table for dwi.
+	// what is not found there is left in the table for TakeBackEffectConsumables.
 	internal void TakeBackBagConsumables(Dictionary<string, int> bought)
 	{
 		TakeConsumables(bought, false);

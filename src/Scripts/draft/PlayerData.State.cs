@@ -251,7 +251,7 @@ public partial class PlayerData
 		dyi(value);
 	}
 
-	// Who hears of gold (dwl), shroom (dwn) and token (dwp) changes.
+	// Who hears of gold (AddGoldListener), shroom (AddMushroomsListener) and token (AddTokensListener) changes.
 	internal void AddGoldListener(StateCallback e)
 	{
 		stateHandler += e;

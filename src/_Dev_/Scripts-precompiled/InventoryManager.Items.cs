@@ -10,7 +10,7 @@ internal partial class InventoryManager
 	private static HashSet<string> boostSorts = new HashSet<string>();
 	private System.EventHandler itemsChanged;
 
-	// Takes a sort of thing the server described, to answer cyz and IsUsable for it later.
+	// Takes a sort of thing the server described, to answer IsFlatBoost and IsUsable for it later.
 	internal static void NoteSort(Item it)
 	{
 		if (it.itemKind != ItemKind.boost)

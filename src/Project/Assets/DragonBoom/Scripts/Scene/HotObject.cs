@@ -70,7 +70,7 @@ internal class HotObject : MonoBehaviour
 }
 
 // A mansion interior (stable, walls, road): finds the point object the scene holds for it, hands it to the screen
-// and brings the camera there; bnq refreshes the building pictures after an upgrade.
+// and brings the camera there; RefreshBuildingLevels refreshes the building pictures after an upgrade.
 internal class InteriorView
 {
 	private GameObject point;
