@@ -1,157 +1,99 @@
-using UnityEngine;
 using IxtaFen;
+using UnityEngine;
 
-public class MarketCanvas : IxtaFen.Canvas
+/// <summary>The story shown to a new player before the hero is made: the intro picture until it is skipped.</summary>
+internal class Intro : ScreenBase
 {
-	public DesignRect DesignRectTemplate;
-	public Button Button;
-	public Button Button_1;
-	public ProgressBarColored ProgressBarColored;
-	public ProgressBarColored ProgressBarColored_1;
-	public ButtonColored ButtonColored;
-	public Button OpenScroll;
-	public Button Button_2;
-	public Button Button_table;
+	private DrawTextureGraphics picture;
 
-	public MarketCanvas() { Init(); }
+	private ButtonColored skipButton;
 
-	public void Init()
+	internal override ScreenId ScreenID
 	{
-		Rect = new Rect(0.0f, 0.0f, 800.0f, 480.0f);
+		get
+		{
+			return ScreenId.intro;
+		}
+	}
 
+	protected override bool IsContainsBackBtn()
+	{
+		return false;
+	}
 
-		CanvasName = "Market";
+	protected override bool IsContainsHelpBtn()
+	{
+		return false;
+	}
 
-		DesignRectTemplate = new DesignRect(this);
-		DesignRectTemplate.ElementName = "DesignRectTemplate";
-		DesignRectTemplate.Rect = new Rect(0.0f, 0.0f, 9.090909f, 8.571428f);
-		DesignRectTemplate.LayoutMode = ElementBase.ElementLayoutMode.Relative;
-		DesignRectTemplate.HandleClick = false;
-		AddElement(DesignRectTemplate);
-		Button = new Button(this);
-		Button.ElementName = "Button";
-		Button.Rect = new Rect(80.07047f, 52.77381f, 18.25455f, 8.42857f);
-		Button.LayoutMode = ElementBase.ElementLayoutMode.Relative;
-		Button.Text = "Battle";
-		Button.Color = new Color(1.0f, 1.0f, 1.0f, 1.0f);
-		Button.ParentRect = new Rect(425f, 199.5f, 800f, 480f);
-		Button.HandleClick = false;
-		Button.AudioClipName = "ui_click";
-		Button.Rotation = 0f;
-		Button.Style = StyleSkinManager.GetStyle("button", Button.Style);
-		AddElement(Button);
-		Button_1 = new Button(this);
-		Button_1.ElementName = "Button_1";
-		Button_1.Rect = new Rect(77.09091f, 64.23809f, 22.09996f, 10f);
-		Button_1.LayoutMode = ElementBase.ElementLayoutMode.Relative;
-		Button_1.Text = "Test FaceBook";
-		Button_1.Color = new Color(1.0f, 1.0f, 1.0f, 1.0f);
-		Button_1.ParentRect = new Rect(425f, 199.5f, 800f, 480f);
-		Button_1.HandleClick = false;
-		Button_1.AudioClipName = "ui_click";
-		Button_1.Rotation = 0f;
-		Button_1.Style = StyleSkinManager.GetStyle("button", Button_1.Style);
-		AddElement(Button_1);
-		ProgressBarColored = new ProgressBarColored(this);
-		ProgressBarColored.ElementName = "ProgressBarColored";
-		ProgressBarColored.Rect = new Rect(1.136364f, 84.72025f, 17.90004f, 6.5f);
-		ProgressBarColored.LayoutMode = ElementBase.ElementLayoutMode.Relative;
-		ProgressBarColored.Text = string.Empty;
-		ProgressBarColored.Color = new Color(1.0f, 1.0f, 1.0f, 1.0f);
-		ProgressBarColored.ParentRect = new Rect(425f, 199.5f, 800f, 480f);
-		ProgressBarColored.Value = 100f;
-		ProgressBarColored.MaxValue = 100f;
-		ProgressBarColored.WriteValueInPercent = false;
-		ProgressBarColored.Padding = 0f;
-		ProgressBarColored.BorderLeft = 6;
-		ProgressBarColored.BorderRight = 6;
-		ProgressBarColored.BorderTop = 6;
-		ProgressBarColored.BorderBottom = 6;
-		ProgressBarColored.LabelStyle = StyleSkinManager.GetStyle("label", ProgressBarColored.LabelStyle);
-		ProgressBarColored.PaddingStyle = ElementBase.EPaddingStyle.Both;
-		ProgressBarColored.WriteValue = false;
-		ProgressBarColored.EColor = PlayerAttribute.exp;
-		ProgressBarColored.Rotation = 0f;
-		ProgressBarColored.Style = StyleSkinManager.GetStyle("ProgressBarColored", ProgressBarColored.Style);
-		ProgressBarColored.HandleClick = false;
-		AddElement(ProgressBarColored);
-		ProgressBarColored_1 = new ProgressBarColored(this);
-		ProgressBarColored_1.ElementName = "ProgressBarColored_1";
-		ProgressBarColored_1.Rect = new Rect(0.5227356f, 93.23215f, 18.50004f, 5.5f);
-		ProgressBarColored_1.LayoutMode = ElementBase.ElementLayoutMode.Relative;
-		ProgressBarColored_1.Text = "ProgressBarColored";
-		ProgressBarColored_1.Color = new Color(1.0f, 1.0f, 1.0f, 1.0f);
-		ProgressBarColored_1.ParentRect = new Rect(425f, 199.5f, 800f, 480f);
-		ProgressBarColored_1.Value = 69.075f;
-		ProgressBarColored_1.MaxValue = 100f;
-		ProgressBarColored_1.WriteValueInPercent = false;
-		ProgressBarColored_1.Padding = 0f;
-		ProgressBarColored_1.BorderLeft = 6;
-		ProgressBarColored_1.BorderRight = 6;
-		ProgressBarColored_1.BorderTop = 6;
-		ProgressBarColored_1.BorderBottom = 6;
-		ProgressBarColored_1.LabelStyle = StyleSkinManager.GetStyle("label", ProgressBarColored_1.LabelStyle);
-		ProgressBarColored_1.PaddingStyle = ElementBase.EPaddingStyle.Both;
-		ProgressBarColored_1.WriteValue = false;
-		ProgressBarColored_1.EColor = PlayerAttribute.gold;
-		ProgressBarColored_1.Rotation = 0f;
-		ProgressBarColored_1.Style = StyleSkinManager.GetStyle("ProgressBarColored", ProgressBarColored_1.Style);
-		ProgressBarColored_1.HandleClick = false;
-		AddElement(ProgressBarColored_1);
-		ButtonColored = new ButtonColored(this);
-		ButtonColored.ElementName = "ButtonColored";
-		ButtonColored.Rect = new Rect(0.8181763f, 19.83929f, 17.00002f, 11.5f);
-		ButtonColored.LayoutMode = ElementBase.ElementLayoutMode.Relative;
-		ButtonColored.Text = "INTRO";
-		ButtonColored.Color = new Color(1.0f, 0f, 0f, 1.0f);
-		ButtonColored.ParentRect = new Rect(425f, 199.5f, 800f, 480f);
-		ButtonColored.HandleClick = false;
-		ButtonColored.LabelStyle = StyleSkinManager.GetStyle("label", ButtonColored.LabelStyle);
-		ButtonColored.AudioClipName = "ui_click";
-		ButtonColored.EColor = PlayerAttribute.red;
-		ButtonColored.BorderLeft = 20;
-		ButtonColored.BorderRight = 20;
-		ButtonColored.BorderTop = 20;
-		ButtonColored.BorderBottom = 20;
-		ButtonColored.TextColor = new Color(1.0f, 1.0f, 1.0f, 1.0f);
-		ButtonColored.Alignment = TextAnchor.MiddleCenter;
-		ButtonColored.Rotation = 0f;
-		AddElement(ButtonColored);
-		OpenScroll = new Button(this);
-		OpenScroll.ElementName = "OpenScroll";
-		OpenScroll.Rect = new Rect(84.5f, 88.74998f, 14.875f, 9.791667f);
-		OpenScroll.LayoutMode = ElementBase.ElementLayoutMode.Relative;
-		OpenScroll.Text = "Open scroll";
-		OpenScroll.Color = new Color(1.0f, 1.0f, 1.0f, 1.0f);
-		OpenScroll.ParentRect = new Rect(425f, 199.5f, 800f, 480f);
-		OpenScroll.HandleClick = false;
-		OpenScroll.AudioClipName = "ui_click";
-		OpenScroll.Rotation = 0f;
-		OpenScroll.Style = StyleSkinManager.GetStyle("button", OpenScroll.Style);
-		AddElement(OpenScroll);
-		Button_2 = new Button(this);
-		Button_2.ElementName = "Button_2";
-		Button_2.Rect = new Rect(88.25f, 77.70834f, 11.3f, 9f);
-		Button_2.LayoutMode = ElementBase.ElementLayoutMode.Relative;
-		Button_2.Text = "Info Board";
-		Button_2.Color = new Color(1.0f, 1.0f, 1.0f, 1.0f);
-		Button_2.ParentRect = new Rect(425f, 199.5f, 800f, 480f);
-		Button_2.HandleClick = false;
-		Button_2.AudioClipName = "ui_click";
-		Button_2.Rotation = 0f;
-		Button_2.Style = StyleSkinManager.GetStyle("button", Button_2.Style);
-		AddElement(Button_2);
-		Button_table = new Button(this);
-		Button_table.ElementName = "Button_table";
-		Button_table.Rect = new Rect(2f, 54.58333f, 11f, 11.5f);
-		Button_table.LayoutMode = ElementBase.ElementLayoutMode.Relative;
-		Button_table.Text = "Button";
-		Button_table.Color = new Color(1.0f, 1.0f, 1.0f, 1.0f);
-		Button_table.ParentRect = new Rect(425f, 199.5f, 800f, 480f);
-		Button_table.HandleClick = false;
-		Button_table.AudioClipName = "ui_click";
-		Button_table.Rotation = 0f;
-		Button_table.Style = StyleSkinManager.GetStyle("button", Button_table.Style);
-		AddElement(Button_table);
+	internal override void Show(bool bShow)
+	{
+	}
+
+	internal override void ShowHUD()
+	{
+		World.Instance.EventController.ejj(false);
+	}
+
+	internal override int GetStartStepTutorial(int step)
+	{
+		return -1;
+	}
+
+	internal override void Init(object state)
+	{
+		Rect b = World.BaseWindowRect;
+		picture = new DrawTextureGraphics();
+		picture.LayoutMode = ElementBase.ElementLayoutMode.Absolute;
+		picture.Rect = b;
+		picture.Texture = (Texture2D)ResourceCache.Load("intro_mat", new ResourceCallback(OnPictureLoaded, null));
+		skipButton = new ButtonColored();
+		skipButton.LayoutMode = ElementBase.ElementLayoutMode.Absolute;
+		skipButton.Rect = new Rect(b.width * 0.8f, b.height * 0.88f, b.width * 0.18f, b.height * 0.1f);
+		skipButton.LocaleID = ClientTextId.BTN_SKIP_INTRO;
+		skipButton.ClickEvent = OnSkip;
+		DialogButtonManager.SetButtonStyle(skipButton, DialogButton.Skip);
+	}
+
+	private void OnPictureLoaded(Object assign, ResourceCallback wd)
+	{
+		if (picture != null)
+		{
+			picture.Texture = (Texture2D)assign;
+		}
+	}
+
+	private void OnSkip(object sender, ElementEventArgs e)
+	{
+		World.ChangeScreen(ScreenId.craft_hero, (ScreenState2)null);
+	}
+
+	protected override void Back(object sender, ElementEventArgs e)
+	{
+		OnSkip(sender, e);
+	}
+
+	internal override void Draw()
+	{
+		if (picture != null)
+		{
+			picture.Draw();
+			skipButton.Draw();
+		}
+		base.Draw();
+	}
+
+	protected override void OnDestroy()
+	{
+		if (picture != null)
+		{
+			picture.Delete();
+			skipButton.Delete();
+		}
+	}
+
+	public override Canvas GetScreenCanvas()
+	{
+		return null;
 	}
 }
