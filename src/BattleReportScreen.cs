@@ -7,7 +7,7 @@ using IxtaFen;
 
 partial class BattleReportScreen : ScreenBase
     {
-        private BattleScreen2 m_battle;
+        private BattleFieldCanvas m_battle;
         private int limit_sums;
         private BattleLog new_FightLogRow;
         internal static Dictionary<string, object> battleLogTable;
@@ -155,7 +155,7 @@ partial class BattleReportScreen : ScreenBase
             {
                 CheatOpponent.InitItems();
             }
-            m_battle = new BattleScreen2();
+            m_battle = new BattleFieldCanvas();
 
             if ((int) ScreenScaler.GetScreenType() == 0)
             {

@@ -118,7 +118,7 @@ internal partial class BattleScreen
             ShowHealth(last.HeroHealth, last.OpponentHealth);
         }
         // The result's windows: 102 the quest won (with its loot), 103 lost; this screen draws only those two.
-        DialogTraits2 traits = new DialogTraits2();
+        DialogOptions traits = new DialogOptions();
         traits.WindowId = m_BattleLog.HeroWon ? 102 : 103;
         traits.UseHtmlParams = true;
         traits.HtmlParams = new Dictionary<string, object>();

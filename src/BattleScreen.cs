@@ -5,7 +5,7 @@ using UnityEngine;
 
 internal partial class BattleScreen : ScreenBase
 {
-    private BattleScreen2 m_BattleCanvas;
+    private BattleFieldCanvas m_BattleCanvas;
 
     private int m_Index;
     private BattleLog m_BattleLog;
@@ -108,7 +108,7 @@ internal partial class BattleScreen : ScreenBase
         }
         ElementBase.NamedLocks.Enabled = false;
         m_Char.InitItems();
-        m_BattleCanvas = new BattleScreen2();
+        m_BattleCanvas = new BattleFieldCanvas();
         if (ScreenScaler.GetScreenType() == 0)
         {
             m_BattleCanvas.Label_Hero.Font = (Font)ResourceCache.Load("font_6", new ResourceCallback(new LoadCallback(OnHeroLabelFontLoaded), null));

@@ -6,13 +6,13 @@ using IxtaFen;
 
 internal partial class DialogController : DialogPolicy
 {
-	internal DialogTraits2 Traits;
+	internal DialogOptions Traits;
 	private float buttonOffset;
 	
 	
 	private ButtonColored dialogButton;
 	
-	internal DialogController (DialogTraits2 traits)
+	internal DialogController (DialogOptions traits)
 	{
 		OpenDialog (traits);
 	}
@@ -275,7 +275,7 @@ internal partial class DialogController : DialogPolicy
 		return m_dialog;
 	}
 
-	internal void OpenDialog (DialogTraits2 _traits)
+	internal void OpenDialog (DialogOptions _traits)
 	{
 		Traits = _traits;
 		DialogWindowData data = null;

@@ -87,10 +87,10 @@ internal class Dialog
 	}
 }
 
-internal static class DialogTraits2Extensions
+internal static class DialogOptionsExtensions
 {
 	// The host callback under its obfuscated setter name.
-	internal static void SetHost(this DialogTraits2 traits, DialogCallback host)
+	internal static void SetHost(this DialogOptions traits, DialogCallback host)
 	{
 		traits.Host = host;
 	}

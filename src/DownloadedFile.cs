@@ -37,7 +37,7 @@ class DownloadedFile
 		catch(System.Exception exc)
 		{
 			ErrorReportException.SentFormattedMSG("ERROR: save file: "+exc.Message,exc.StackTrace );
-			DialogTraits2 infoWindow=new DialogTraits2();
+			DialogOptions infoWindow=new DialogOptions();
 			infoWindow.WindowId=147;
 			infoWindow.UseHtmlParams=true;
 			infoWindow.Caption=World.GetErrorTitle();

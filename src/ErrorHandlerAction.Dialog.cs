@@ -11,7 +11,7 @@ internal partial class ErrorHandlerAction
 		{
 			return;
 		}
-		DialogTraits2 traits = new DialogTraits2();
+		DialogOptions traits = new DialogOptions();
 		traits.WindowId = windowId;
 		if (dic.Count > 0)
 		{

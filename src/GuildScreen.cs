@@ -164,7 +164,7 @@ partial class GuildScreen : ScreenBase
             m_guildName = new IxtaFen.TextField();
             m_guildName.MaxLength = 15;
             m_guildName.Style = StyleSkinManager.GetStyle("TextFieldHero");
-            DialogTraits2 setting = new DialogTraits2();
+            DialogOptions setting = new DialogOptions();
 			setting.WindowId = 157;
             setting.SetHost( new DialogCallback( OnCloseMSGGuildPriceBox ) );
 

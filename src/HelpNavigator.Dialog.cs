@@ -7,7 +7,7 @@ partial class HelpNavigator
 {
 	void InitHtmlObjects()
 	{
-		DialogTraits2 traits = new DialogTraits2();
+		DialogOptions traits = new DialogOptions();
 		traits.WindowId = 99;
 		traits.HtmlOverride = StateByStep(currentStep);
 		traits.ButtonList = new ArrayList() { DialogButton.Back };

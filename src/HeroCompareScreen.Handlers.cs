@@ -52,7 +52,7 @@ partial class HeroCompareScreen
 		data.left = 10f;
 		data.top = 15f;
 		data.style = WindowStyle.DecorFrame;
-		DialogTraits2 traits = new DialogTraits2();
+		DialogOptions traits = new DialogOptions();
 		traits.WindowId = data.id;
 		traits.Template = data;
 		traits.UseHtmlParams = true;

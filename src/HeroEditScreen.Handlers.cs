@@ -63,7 +63,7 @@ internal partial class HeroEditScreen
         m_Name.Value = m_Char.dwj();
         m_HTMLContent = new HTMLContent();
         m_HTMLContent.HtmlText = "<v><f><c><t text=" + Locale.GetText(ClientTextId.LBL_ERROR_INPUT_NAME_DESC) + ";><f></v>";
-        DialogTraits2 traits = new DialogTraits2();
+        DialogOptions traits = new DialogOptions();
         traits.Template = CreateEditDialogData();
         traits.WindowId = 1500;
         traits.Template.id = traits.WindowId;

@@ -626,7 +626,7 @@ internal partial class InventoryManager
 	
 	internal static void ShowRequirementDialog(ItemCheckResult state,Item it)
 	{
-		DialogTraits2 traits = new DialogTraits2();
+		DialogOptions traits = new DialogOptions();
 		traits.WindowId = 16;
 		traits.UseHtmlParams = true;
 		traits.HtmlParams = new System.Collections.Generic.Dictionary<string,object>();

@@ -21,7 +21,7 @@ partial class LanguageSelectDialog
     {
         DialogWindowData form_user = World.CreateDefaultDialog();
         SystemLanguage systemLanguage = this.ToSupportedLanguage(Application.systemLanguage);
-        DialogTraits2 traits = new DialogTraits2();
+        DialogOptions traits = new DialogOptions();
         traits.WindowId = 160;
         traits.HtmlElements = new Dictionary<int, ElementClickInfo>();
         ElementClickInfo clickInfo = new ElementClickInfo();

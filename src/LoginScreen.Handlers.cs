@@ -42,7 +42,7 @@ internal partial class LoginScreen
 		progressBar.MaxValue = 100f;
 		progressBar.Value = 0f;
 		progressBar.Text = Locale.GetText(1176);
-		DialogTraits2 traits = new DialogTraits2();
+		DialogOptions traits = new DialogOptions();
 		traits.WindowId = LoadingWindowId;
 		traits.Template = CreateLoadingWindow(true);
 		traits.Template.id = LoadingWindowId;
@@ -71,7 +71,7 @@ internal partial class LoginScreen
 			ResourcesProc.LoadBundleList();
 		}
 		progressBar.Value = 10f;
-		ServerHandler.SendPacketWithHandler(new InitLinkPacket2(PlayerPrefs.GetString("hs", string.Empty)), OnInitLink);
+		ServerHandler.SendPacketWithHandler(new InitLinkPacket(PlayerPrefs.GetString("hs", string.Empty)), OnInitLink);
 	}
 
 	/// <summary>Called with the screen to start at ("init") and with the resource links ("link").</summary>

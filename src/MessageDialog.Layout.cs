@@ -12,7 +12,7 @@ internal partial class MessageDialog
 		messageField.MaxLength = maxLetters;
 		messageField.Style = StyleSkinManager.GetStyle("TextFieldHero", messageField.Style);
 		messageField.Value = messageText;
-		DialogTraits2 traits = new DialogTraits2();
+		DialogOptions traits = new DialogOptions();
 		traits.WindowId = 131;
 		traits.HtmlParams = new Dictionary<string, object>();
 		traits.HtmlParams.Add("name", userName);

@@ -6,7 +6,7 @@ using Common = Utility.Common;
 
 public class PackLink
 {
-	internal LoadState2 loadState = LoadState2.invalid;
+	internal ArchiveLoadState loadState = ArchiveLoadState.invalid;
 	
 	internal Bundle Bundle;
 	internal string nameLink;

@@ -156,7 +156,7 @@ internal class ScreenHandler : MonoBehaviour
 		this.m_ScreenResourcesProgressBox.Padding = 2f;
 		this.m_ScreenResourcesProgressBox.MaxValue = ScreenHandler.TotalLoadSteps;
 		this.m_ScreenResourcesProgressBox.Value = 0f;
-		DialogTraits2 screenData = new DialogTraits2();
+		DialogOptions screenData = new DialogOptions();
 		screenData.Template = this.initLoadScreenResourcesWnd();
 		screenData.ShowButton = false;
 		screenData.HtmlElements = new Dictionary<int, ElementClickInfo>();

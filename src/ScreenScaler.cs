@@ -7,7 +7,7 @@ internal partial class ScreenScaler
     internal const float AspectRatio = 1.6666666f;
     internal Vector2 windowScale = Vector2.one;
     internal float scaleCoefficient = 1f;
-    internal ScaleMode2 scaleMode;
+    internal ScaleAxis scaleMode;
     internal Rect leftBorder;
     internal Rect rightBorder;
 
@@ -27,11 +27,11 @@ internal partial class ScreenScaler
 
     public float GetScaleScreen(bool isWidth)
     {
-        if (isWidth && (this.scaleMode == ScaleMode2.width))
+        if (isWidth && (this.scaleMode == ScaleAxis.width))
         {
             return this.scaleCoefficient;
         }
-        if (!isWidth && (this.scaleMode == ScaleMode2.height))
+        if (!isWidth && (this.scaleMode == ScaleAxis.height))
         {
             return this.scaleCoefficient;
         }
@@ -46,7 +46,7 @@ internal partial class ScreenScaler
         float num4 = GetScreenTypeHeight();
         if ((Screen.width == GetScreenTypeWidth()) && (Screen.height == GetScreenTypeHeight()))
         {
-            this.scaleMode = ScaleMode2.none;
+            this.scaleMode = ScaleAxis.none;
         }
         else if (num > 1.6666666f)
         {
@@ -55,7 +55,7 @@ internal partial class ScreenScaler
             this.windowScale.x = World.BaseWindowRect.width / num3;
             this.windowScale.y = World.BaseWindowRect.height / num4;
             this.scaleCoefficient = num2 / (((float) Screen.width) / ((float) Screen.height));
-            this.scaleMode = ScaleMode2.width;
+            this.scaleMode = ScaleAxis.width;
             this.leftBorder = new Rect(0f, 0f, World.BaseWindowRect.x, (float) Screen.height);
             this.rightBorder = new Rect(World.BaseWindowRect.xMax, 0f, World.BaseWindowRect.x, (float) Screen.height);
         }
@@ -66,7 +66,7 @@ internal partial class ScreenScaler
             this.windowScale.x = World.BaseWindowRect.width / num3;
             this.windowScale.y = World.BaseWindowRect.height / num4;
             this.scaleCoefficient = (((float) Screen.width) / ((float) Screen.height)) / num2;
-            this.scaleMode = ScaleMode2.height;
+            this.scaleMode = ScaleAxis.height;
             this.leftBorder = new Rect(0f, 0f, (float) Screen.width, World.BaseWindowRect.y);
             this.rightBorder = new Rect(0f, World.BaseWindowRect.yMax, (float) Screen.width, World.BaseWindowRect.y);
         }

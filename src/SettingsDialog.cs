@@ -46,7 +46,7 @@ internal class SettingsDialog
 		data.width = 70f;
 		data.heigth = 70f;
 		data.style = WindowStyle.DecorFrame;
-		DialogTraits2 traits = new DialogTraits2();
+		DialogOptions traits = new DialogOptions();
 		traits.WindowId = WindowId;
 		traits.Template = data;
 		traits.UseHtmlParams = true;

@@ -277,7 +277,7 @@ internal class StartSlotMachinePacket : Packet
         return "slot_machine_result";
     }
 }
-internal partial class MerchantSlotPanel2
+internal partial class BagSlotPanel
 {
     internal const float PercentScale = 5f;
 
@@ -327,7 +327,7 @@ internal partial class MerchantSlotPanel2
 
     private int selectedSlot;
 
-    internal MerchantSlotPanel2(Canvas Parent, Rect rc_percent, Rect screen, int CountSlots,
+    internal BagSlotPanel(Canvas Parent, Rect rc_percent, Rect screen, int CountSlots,
         bool left, bool right, Texture2D selected, Vector2 slot_size, EventHandler slotclick, EventHandler slotdblclick, EventHandler slot_expand_click,
         int rows, bool use_expand, bool slot_constrain, ScrollMode tp_scroll)
     {

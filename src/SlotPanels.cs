@@ -101,7 +101,7 @@ internal partial class SlotListPanel
     }
 }
 
-internal partial class MerchantSlotPanel2
+internal partial class BagSlotPanel
 {
     private void OnSlotClick(object sender, ElementEventArgs e)
     {

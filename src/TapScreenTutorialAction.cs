@@ -55,12 +55,12 @@ internal partial class TapScreenTutorialAction : TBaseAction
 
                     this.targetElement = World.GetCurrentScreen().GetScreenCanvas().FindElement(et.m_GUIArrowTarget);
                     arrowRect = this.targetElement.ScreenRect;
-                    if (World.gxx() == ScaleMode2.width)
+                    if (World.gxx() == ScaleAxis.width)
                     {
                         arrowRect.x *= World.GetLayoutScale();
                     }
 
-                    if (World.gxx() == ScaleMode2.height)
+                    if (World.gxx() == ScaleAxis.height)
                     {
                         arrowRect.y *= World.GetLayoutScale();
                     }
@@ -85,7 +85,7 @@ internal partial class TapScreenTutorialAction : TBaseAction
                     if (this.targetElement != null)
                     {
                         arrowRect = this.targetElement.ScreenRect;
-                        bool isScaled = !(World.gxx() == ScaleMode2.none);
+                        bool isScaled = !(World.gxx() == ScaleAxis.none);
                         if (isScaled && et.UseCorrection)
                         {
                             arrowRect.x -= World.BaseWindowRect.x;

@@ -49,12 +49,12 @@ internal partial class TutorialClickHighlight : TBaseAction
                 case PlacementTarget.canva:
                     this.targetElement = World.GetCurrentScreen().GetScreenCanvas().FindElement(this.m_et.m_GUIArrowTarget);
                     arrowRect = this.targetElement.ScreenRect;
-                    if (World.gxx() == ScaleMode2.width)
+                    if (World.gxx() == ScaleAxis.width)
                     {
                         arrowRect.x -= World.BaseWindowRect.x;
                     }
 
-                    if (World.gxx() == ScaleMode2.height)
+                    if (World.gxx() == ScaleAxis.height)
                     {
                         arrowRect.y -= World.BaseWindowRect.y;
                     }
@@ -63,12 +63,12 @@ internal partial class TutorialClickHighlight : TBaseAction
                 case PlacementTarget.hud:
                     this.targetElement = World.GetCurrentScreen().GetHud().FindElement(this.m_et.m_GUIArrowTarget);
                     arrowRect = this.targetElement.ScreenRect;
-                    if (World.gxx() == ScaleMode2.width)
+                    if (World.gxx() == ScaleAxis.width)
                     {
                         arrowRect.x -= World.BaseWindowRect.x;
                     }
 
-                    if (World.gxx() == ScaleMode2.height)
+                    if (World.gxx() == ScaleAxis.height)
                     {
                         arrowRect.y -= World.BaseWindowRect.y;
                     }
@@ -99,12 +99,12 @@ internal partial class TutorialClickHighlight : TBaseAction
                 case PlacementTarget.canva:
                     this.targetElement = World.GetCurrentScreen().GetScreenCanvas().FindElement(this.m_et.m_GUIArrowTarget_1);
                     secondArrowRect = this.targetElement.ScreenRect;
-                    if (World.gxx() == ScaleMode2.width)
+                    if (World.gxx() == ScaleAxis.width)
                     {
                         secondArrowRect.x -= World.BaseWindowRect.x;
                     }
 
-                    if (World.gxx() == ScaleMode2.height)
+                    if (World.gxx() == ScaleAxis.height)
                     {
                         secondArrowRect.y -= World.BaseWindowRect.y;
                     }
@@ -113,12 +113,12 @@ internal partial class TutorialClickHighlight : TBaseAction
                 case PlacementTarget.hud:
                     this.targetElement = World.GetCurrentScreen().GetHud().FindElement(this.m_et.m_GUIArrowTarget_1);
                     secondArrowRect = this.targetElement.ScreenRect;
-                    if (World.gxx() == ScaleMode2.width)
+                    if (World.gxx() == ScaleAxis.width)
                     {
                         secondArrowRect.x -= World.BaseWindowRect.x;
                     }
 
-                    if (World.gxx() == ScaleMode2.height)
+                    if (World.gxx() == ScaleAxis.height)
                     {
                         secondArrowRect.y -= World.BaseWindowRect.y;
                     }

@@ -358,7 +358,7 @@ public partial class World : MonoBehaviour
 			loadArchive.TotalMb = iConstSizeData;
 			
 			PackLink loadArch = new PackLink(loadArchive, stArchFileName, szArchSaveFolder, OnPackLoaded);
-			loadArch.loadState = LoadState2.begin;
+			loadArch.loadState = ArchiveLoadState.begin;
 
 			if(TryLoadLocalPack(szArchSaveFolder, stArchFileName, ref fTotalDownloaded, iConstSizeData,i, loadArchive))
 			{
@@ -377,37 +377,37 @@ public partial class World : MonoBehaviour
 				int iTries=3;
 				bool bBadEnded=false;
 
-				while(loadArch.loadState!=LoadState2.loaded && !bBadEnded)
+				while(loadArch.loadState!=ArchiveLoadState.loaded && !bBadEnded)
 				{
 					StartCoroutine("LoadByLink", loadArch);
 
-					while(loadArch.loadState==LoadState2.begin)
+					while(loadArch.loadState==ArchiveLoadState.begin)
 					{
 						yield return new WaitForSeconds (0.05f);
 					}
 
 					switch(loadArch.loadState)
 					{
-					case LoadState2.loaded:
+					case ArchiveLoadState.loaded:
 						{
 							loadArchive.IsReloading=false;
 							bBadEnded=false;
 						}
 					break;
 
-					case LoadState2.save_error:
+					case ArchiveLoadState.save_error:
 						iTries=-1;
 						bBadEnded=true;
 						ShowExitDialog();
 						break;
 
-					case LoadState2.check_error:break;
-					case LoadState2.load_error:
+					case ArchiveLoadState.check_error:break;
+					case ArchiveLoadState.load_error:
 						iTries--;	
 					break;
 					}
 
-					if(loadArch.loadState == LoadState2.load_error && iTries<0)
+					if(loadArch.loadState == ArchiveLoadState.load_error && iTries<0)
 					{
 						bBadEnded = true;
 						ShowConnectionError(loadArch);

@@ -34,7 +34,7 @@ public partial class World : MonoBehaviour
 		}
 	}
 
-	private void ShowEventNotice(RequestData2 eh)
+	private void ShowEventNotice(NotificationData eh)
 	{
 		ShowDialog(new DialogRequest
 		{
@@ -44,12 +44,12 @@ public partial class World : MonoBehaviour
 		});
 	}
 
-	private void ShowTreasuryDialog(RequestData2 eh)
+	private void ShowTreasuryDialog(NotificationData eh)
 	{
 		Packet p = new RequestStatePacket();
 		ServerHandler.SendPacket(p);
 
-		DialogTraits2 eh3 = new DialogTraits2();
+		DialogOptions eh3 = new DialogOptions();
 		eh3.UseHtmlParams = true;
 
 		eh3.HtmlParams = new Dictionary<string, object>();
@@ -73,13 +73,13 @@ public partial class World : MonoBehaviour
 		ScreenBase.OpenDialog(new DialogController(eh3));
 	}
 
-	private void HandleNewsArenaWindows(RequestData2 eh)
+	private void HandleNewsArenaWindows(NotificationData eh)
 	{
 		if (UseDebugLog)
 		{
 			UnityEngine.Debug.LogWarning((object) " ########   ShowNewsArenaWindow");
 		}
-		DialogTraits2 eh2 = new DialogTraits2();
+		DialogOptions eh2 = new DialogOptions();
 		eh2.WindowId = 123;
 		eh2.UseHtmlParams = true;
 
@@ -110,7 +110,7 @@ public partial class World : MonoBehaviour
 		ScreenBase.OpenDialog(new DialogController(eh2));
 	}
 
-	private void HandleQuestEvent(RequestData2 eh)
+	private void HandleQuestEvent(NotificationData eh)
 	{
 		if (UseDebugLog)
 		{
@@ -142,7 +142,7 @@ public partial class World : MonoBehaviour
 			else
 			{
 				questArgs = eh.Fields;
-				DialogTraits2 eh2 = new DialogTraits2();
+				DialogOptions eh2 = new DialogOptions();
 				string text = string.Empty;
 
 				if (questArgs.ContainsKey("quest_name"))

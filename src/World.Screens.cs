@@ -484,7 +484,7 @@ public partial class World : MonoBehaviour
 										SoundKind sound, object returnParametr, int wnd_custom_id, DialogWindowData _custom ){
 		
 		DialogWindowData def_custom = _custom != null ? _custom : CreateDefaultDialog();
-		DialogTraits2 winEvents = new DialogTraits2();
+		DialogOptions winEvents = new DialogOptions();
 
 		winEvents.WindowId = 147;
 
@@ -651,7 +651,7 @@ public partial class World : MonoBehaviour
 				stream.Close();
 			}
 		} catch ( Exception e ) {
-			wl.loadState = LoadState2.save_error;
+			wl.loadState = ArchiveLoadState.save_error;
 
 			if ( File.Exists( wl.packPath + "/" + wl.nameLink ) )
 				File.Delete( wl.packPath + "/" + wl.nameLink );
@@ -666,7 +666,7 @@ public partial class World : MonoBehaviour
 	private void ShowErrorInternet() {
 			
 		DialogWindowData customParam = CreateDefaultDialog();
-		DialogTraits2 winEvents = new DialogTraits2();
+		DialogOptions winEvents = new DialogOptions();
 		winEvents.WindowId = 147;
 		winEvents.UseHtmlParams = true;
 		winEvents.Caption = GetErrorTitle();
@@ -810,7 +810,7 @@ public partial class World : MonoBehaviour
 	internal void ShowDiskSpaceError( int size ) {
 
 		DialogWindowData customParam = CreateDefaultDialog();
-		DialogTraits2 winEvents = new DialogTraits2();
+		DialogOptions winEvents = new DialogOptions();
 		winEvents.WindowId = 147;
 		winEvents.UseHtmlParams = true;
 		winEvents.Caption = GetErrorTitle();

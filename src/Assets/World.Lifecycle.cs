@@ -600,7 +600,7 @@ public partial class World : MonoBehaviour {
 		return state;
 	}
 
-	internal void HandleEvent(RequestData2 eh)
+	internal void HandleEvent(NotificationData eh)
 	{
 		if (eh == null)
 		{
@@ -610,7 +610,7 @@ public partial class World : MonoBehaviour {
 			return;
 		}
 
-		DialogTraits2 htt = new DialogTraits2();
+		DialogOptions htt = new DialogOptions();
 		htt.HtmlParams = eh.Fields;
 		htt.UseHtmlParams = true;
 		if (UseDebugLog)
@@ -691,7 +691,7 @@ public partial class World : MonoBehaviour {
 				}
 				Instance.StopCoroutine("CheckBalance");
 
-				DialogTraits2 htt1 = new DialogTraits2();
+				DialogOptions htt1 = new DialogOptions();
 				htt1.WindowId = 52;
 				htt1.UseHtmlParams = true;
 				htt1.HtmlParams = new Dictionary<string, object>();
@@ -709,7 +709,7 @@ public partial class World : MonoBehaviour {
 				ScreenBase.OpenDialog(new DialogController(htt1));
 				break;
 			case NotificationCode.LEVEL_UP:
-				DialogTraits2 htt2 = new DialogTraits2();
+				DialogOptions htt2 = new DialogOptions();
 				htt2.WindowId = 56;
 				htt2.UseHtmlParams = true;
 				htt2.HtmlParams = new Dictionary<string, object>();

@@ -154,7 +154,7 @@ internal class BuildingManager
 	{
 		BuildingState state;
 		CheckPrice(out state, -1, bld);
-		DialogTraits2 traits = new DialogTraits2();
+		DialogOptions traits = new DialogOptions();
 		traits.WindowId = 93;
 		traits.UseHtmlParams = true;
 		traits.HtmlParams = ScreenBase.GetUpgradeErrorParamsTable(currency, bld, state);

@@ -14,7 +14,7 @@ internal class EventSummaryAction : Action {
             return;
          }
       }
-      RequestData2 summary = new RequestData2();
+      NotificationData summary = new NotificationData();
       summary.Request = NotificationCode.SUMMARY_EVENT;
       for (int index = 0; index < ht_table.Count; index++) {
          Dictionary<string, object> eventData = (Dictionary<string, object>)((Dictionary<string, object>)ht_table[index])["event"];
@@ -27,7 +27,7 @@ internal class EventSummaryAction : Action {
                   DateTime time = DateTime.Now + span;
                   date = time.ToShortDateString().Replace("/", ".");
                }
-               RequestData2 mailRequest = new RequestData2();
+               NotificationData mailRequest = new NotificationData();
                mailRequest.Fields.Add("time_left", date);
                mailRequest.Request = NotificationCode.MAIL_REQUIRED_CONFIRM;
                World.Instance.StartCoroutine("EventsEx", mailRequest);

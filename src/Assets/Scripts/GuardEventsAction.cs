@@ -7,7 +7,7 @@ internal class GuardEventsAction : Action {
 
    internal GuardEventsAction(ArrayList ht_table, EventHandler e) {
       for (int index = 0; index < ht_table.Count; index++) {
-         RequestData2 request = new RequestData2();
+         NotificationData request = new NotificationData();
          Dictionary<string, object> eventData = (Dictionary<string, object>)((Dictionary<string, object>)ht_table[index])["event"];
          if (eventData.ContainsKey("kind")) {
             request.Request = (NotificationCode)((int)eventData["kind"]);

@@ -109,7 +109,7 @@ internal partial class HeroScreen
          inventoryCanvas.HeroTabInventory.ButtonContents = filters;
          inventoryCanvas.HeroTabInventory.ClickEvent = OnInventoryFilterClick;
          inventoryCanvas.Button.ClickEvent = OnEquipButtonClick;
-         slotPanel = new MerchantSlotPanel2(inventoryCanvas, inventoryCanvas.DesignRect.Rect, inventoryCanvas.DesignRect.ScreenRect, 15, false, false, highlightTexture,
+         slotPanel = new BagSlotPanel(inventoryCanvas, inventoryCanvas.DesignRect.Rect, inventoryCanvas.DesignRect.ScreenRect, 15, false, false, highlightTexture,
             new Vector2(inventoryCanvas.DesignRect.ScreenRect.width / 5f, inventoryCanvas.DesignRect.ScreenRect.height / 3f),
             OnBagSlotClick, OnBagSlotDoubleClick, null, 3, false, true, ScrollMode.vertical);
       }
@@ -430,7 +430,7 @@ internal partial class HeroScreen
    }
 
    private void AskSkillChangeConfirm() {
-      DialogTraits2 traits = new DialogTraits2();
+      DialogOptions traits = new DialogOptions();
       traits.WindowId = 84;
       string skills = string.Empty;
       foreach (KeyValuePair<SkillType, int> change in skillChanges) {

@@ -11,7 +11,7 @@ internal partial class HeroScreen : ScreenBase {
    private List<BattleAction> battleActions;
    private FightTimerView fightTimer;
    private SpriteAnimationClip heroAnimation;
-   private MerchantSlotPanel2 slotPanel;
+   private BagSlotPanel slotPanel;
    private EquipPanel equipPanel;
    private EquipSlotsCanvas equipSlotsCanvas;
    private List<Item> items = new List<Item>();
@@ -346,7 +346,7 @@ internal partial class HeroScreen : ScreenBase {
       }
       if (!CanAffordSkill(id)) {
          SetSkillButtonDisabled(id, true);
-         DialogTraits2 traits = new DialogTraits2();
+         DialogOptions traits = new DialogOptions();
          traits.WindowId = 17;
          traits.HtmlParams = new Dictionary<string, object>();
          traits.HtmlParams.Add("skillname", "  [t:" + TextureManager.GetTexture(id, IconSize.midle) + "]");

@@ -130,10 +130,10 @@ internal partial class NewsBoardScreen
         {
             return;
         }
-        m_news = new List<RequestData2>();
+        m_news = new List<NotificationData>();
         foreach (object o in list)
         {
-            RequestData2 news = ReadEvent(o);
+            NotificationData news = ReadEvent(o);
             if (news != null)
             {
                 m_news.Add(news);
@@ -143,7 +143,7 @@ internal partial class NewsBoardScreen
     }
 
     /// <summary>One event of the list (the fields themselves or under "event"); null for one with no kind.</summary>
-    private static RequestData2 ReadEvent(object o)
+    private static NotificationData ReadEvent(object o)
     {
         Dictionary<string, object> entry = (Dictionary<string, object>)o;
         Dictionary<string, object> fields = entry.ContainsKey("event") ? (Dictionary<string, object>)entry["event"] : entry;
@@ -151,7 +151,7 @@ internal partial class NewsBoardScreen
         {
             return null;
         }
-        RequestData2 news = new RequestData2();
+        NotificationData news = new NotificationData();
         news.Request = (NotificationCode)Convert.ToInt32(fields["kind"]);
         news.Fields = fields;
         return news;
@@ -329,7 +329,7 @@ internal partial class NewsBoardScreen
         DialogWindowData template = World.CreateDefaultDialog();
         template.caption = Locale.GetText(1342);
         template.content = "<v>\r\n<f>\r\n<e eid=0; width=80%; height=30%;>\r\n<f>\r\n</v>";
-        DialogTraits2 traits = new DialogTraits2();
+        DialogOptions traits = new DialogOptions();
         traits.WindowId = 147;
         traits.Template = template;
         traits.HtmlElements = new Dictionary<int, ElementClickInfo>();
@@ -373,7 +373,7 @@ internal partial class NewsBoardScreen
         int row = 0;
         foreach (object o in list)
         {
-            RequestData2 news = ReadEvent(o);
+            NotificationData news = ReadEvent(o);
             if (news == null)
             {
                 continue;

@@ -17,7 +17,7 @@ internal partial class NewsBoardScreen : ScreenBase
     private NewsFriendsBoardCanvas m_warnningWin;
     private NewsFriendsBoardCanvas m_popWarnning;
     private Label myFriendLabel;
-    private List<RequestData2> m_news;
+    private List<NotificationData> m_news;
     public static Dictionary<int, string> questRewardDic;
     public static Dictionary<int, string> friendDict;
     private string myRatingCurrent;
@@ -144,7 +144,7 @@ internal partial class NewsBoardScreen : ScreenBase
         return -1;
     }
 
-    private void FillNewsList(List<RequestData2> news)
+    private void FillNewsList(List<NotificationData> news)
     {
         questRewardDic = new Dictionary<int, string>();
         var num = 0f;
@@ -226,7 +226,7 @@ internal partial class NewsBoardScreen : ScreenBase
             m_arenaWin.ScrollGroup.ViewRect.height / 2f);
     }
 
-    private HTMLContent CreateNewsContent(RequestData2 e)
+    private HTMLContent CreateNewsContent(NotificationData e)
     {
         var hTMLContent = new HTMLContent();
         const string contentUserNoImageNewsHtmlFrameStr = "<v width=100%>\r\n                              <f>\r\n                              <l><t text=&text;>\r\n                              <f>\r\n                              </v>";
@@ -476,7 +476,7 @@ internal partial class NewsBoardScreen : ScreenBase
         return text;
     }
 
-    private Button CreateWatchButton(RequestData2 e)
+    private Button CreateWatchButton(NotificationData e)
     {
         var empty = string.Empty;
         var num = 0;

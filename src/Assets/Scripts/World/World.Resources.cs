@@ -138,7 +138,7 @@ public partial class World : MonoBehaviour
 
   public IEnumerator WaitShowNews(object obj)
   {
-    RequestData2 nws = (RequestData2)obj;
+    NotificationData nws = (NotificationData)obj;
 
     while(!isLoadingScreen)
     {
@@ -162,7 +162,7 @@ public partial class World : MonoBehaviour
     {
       Dictionary<string,object> htmlContent = nws.Fields;
 
-      DialogTraits2 Param = new DialogTraits2();
+      DialogOptions Param = new DialogOptions();
       Param.WindowId = 124;
       Param.UseHtmlParams = true;
       Param.HtmlParams = new Dictionary<string, object>();
@@ -463,7 +463,7 @@ public partial class World : MonoBehaviour
 
   public IEnumerator LoadPack(PackLink lpack)
   {
-    lpack.loadState = LoadState2.begin;
+    lpack.loadState = ArchiveLoadState.begin;
     
     string _ex = Path.GetExtension(lpack.nameLink);
     bool autoUnpack = _ex == ".txt";
@@ -474,7 +474,7 @@ public partial class World : MonoBehaviour
     yield return www;
     if(www.error == null)
     {
-      lpack.loadState = LoadState2.loaded;
+      lpack.loadState = ArchiveLoadState.loaded;
       if(unPack)
       {
         MemoryStream ms = null;
@@ -483,7 +483,7 @@ public partial class World : MonoBehaviour
           ms = new MemoryStream(www.bytes);
           if(!PackFile.CheckPack(ms))
           {
-            lpack.loadState = LoadState2.load_error;
+            lpack.loadState = ArchiveLoadState.load_error;
             if(www != null)
             {
               www.Dispose();
@@ -493,7 +493,7 @@ public partial class World : MonoBehaviour
         }
         catch(Exception e)
         {        
-          lpack.loadState = LoadState2.load_error;
+          lpack.loadState = ArchiveLoadState.load_error;
           ErrorReportException.SentFormattedMSG("Error CheckPack  ? " + e.Message, "");
         }
         finally
@@ -504,7 +504,7 @@ public partial class World : MonoBehaviour
         }
       }
 
-      if(lpack.loadState == LoadState2.loaded)
+      if(lpack.loadState == ArchiveLoadState.loaded)
       {
         SavePackFile(lpack,www.bytes);
         www.Dispose();
@@ -529,7 +529,7 @@ public partial class World : MonoBehaviour
     }
     else
     {
-      lpack.loadState = LoadState2.load_error;
+      lpack.loadState = ArchiveLoadState.load_error;
       if(www != null)
       {
         www.Dispose();

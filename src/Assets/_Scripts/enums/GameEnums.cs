@@ -139,8 +139,8 @@ public enum DialogButton
 public enum WindowStyle { SingleFrame, DecorFrame, TutorialFrame }
 
 public enum LoadState { init, done }
-public enum LoadState2 { invalid, begin, loaded, load_error, save_error, check_error }
-public enum ScaleMode2 { none, width, height }
+public enum ArchiveLoadState { invalid, begin, loaded, load_error, save_error, check_error }
+public enum ScaleAxis { none, width, height }
 public enum ScrollMode { none, ninefive, vertical }
 public enum DimensionKind { none, width, height }
 

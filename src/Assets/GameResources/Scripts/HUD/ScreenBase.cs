@@ -175,7 +175,7 @@ internal abstract partial class ScreenBase
 
     internal static void OpenProfile(PlayerData player, ArrayList buttons, DialogCallback dlg, bool use_btn)
     {
-        DialogTraits2 dialogParams1 = new DialogTraits2() { WindowId = 105, HtmlElements = new Dictionary<int, IxtaFen.ElementClickInfo>() };
+        DialogOptions dialogParams1 = new DialogOptions() { WindowId = 105, HtmlElements = new Dictionary<int, IxtaFen.ElementClickInfo>() };
         IxtaFen.ElementClickInfo skillsInfo = new IxtaFen.ElementClickInfo();
         IxtaFen.SkillsGroupHtml skillsGroupHtml = new IxtaFen.SkillsGroupHtml();
         skillsGroupHtml.ValueAlligment = TextAlignment.center;
@@ -890,15 +890,15 @@ internal abstract partial class ScreenBase
 
     internal static void OpenDialogWindow(int id)
     {
-        ScreenBase.OpenDialog(new DialogController(new DialogTraits2() { WindowId = id }));
+        ScreenBase.OpenDialog(new DialogController(new DialogOptions() { WindowId = id }));
     }
 
     internal static void OpenDialogWindow(int id, DialogCallback dialod_event)
     {
-        DialogTraits2 dialogParams = new DialogTraits2();
+        DialogOptions dialogParams = new DialogOptions();
         dialogParams.WindowId = id;
         dialogParams.Host = dialod_event;
-        DialogTraits2 parameters = dialogParams;
+        DialogOptions parameters = dialogParams;
         ScreenBase.OpenDialog(new DialogController(parameters));
     }
 
@@ -927,7 +927,7 @@ internal abstract partial class ScreenBase
     private void HelpEx(string icon, string loc)
     {
         string text = Locale.GetText(this.GetLinkedHelp());
-        DialogTraits2 htmlParams = new DialogTraits2();
+        DialogOptions htmlParams = new DialogOptions();
         htmlParams.Host = new DialogCallback(this.OnHelpWndBtn);
         htmlParams.WindowId = 100;
         htmlParams.IsReplace = true;
@@ -943,7 +943,7 @@ internal abstract partial class ScreenBase
     private void MoreHelp()
     {
         string str = Locale.GetText(this.GetLinkedHelp());
-        DialogTraits2 htmlParams = new DialogTraits2();
+        DialogOptions htmlParams = new DialogOptions();
         htmlParams.Host = new DialogCallback(this.OnHelpWndBtn);
         htmlParams.WindowId = 99;
         htmlParams.ClickHandler = new IxtaFen.ElementBase.ClickEventDelegate(this.OnMoreHelpBtnClick);

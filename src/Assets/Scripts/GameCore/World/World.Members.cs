@@ -78,7 +78,7 @@ public partial class World
 		return GetItemTextureName(name, icon);
 	}
 
-	internal static ScaleMode2 gxx()
+	internal static ScaleAxis gxx()
 	{
 		return GetScaleMode();
 	}
@@ -138,21 +138,21 @@ public partial class World
 	{
 		switch (GetScaleMode())
 		{
-		case ScaleMode2.width:
+		case ScaleAxis.width:
 			return DimensionKind.width;
-		case ScaleMode2.height:
+		case ScaleAxis.height:
 			return DimensionKind.height;
 		default:
 			return DimensionKind.none;
 		}
 	}
 
-	private void HandleItemExpired(RequestData2 eh)
+	private void HandleItemExpired(NotificationData eh)
 	{
 		ShowEventNotice(eh);
 	}
 
-	private void HandleFightResult(RequestData2 eh)
+	private void HandleFightResult(NotificationData eh)
 	{
 		HandleNewsArenaWindows(eh);
 	}

@@ -222,15 +222,15 @@ public partial class World : MonoBehaviour
 		}
 	}
 
-	internal static ScaleMode2 GetScaleMode()
+	internal static ScaleAxis GetScaleMode()
 	{
 		if (World.Instance == null)
 		{
-			return ScaleMode2.none;
+			return ScaleAxis.none;
 		}
 		if (World.Instance.ScreenScaler == null)
 		{
-			return ScaleMode2.none;
+			return ScaleAxis.none;
 		}
 		return World.Instance.ScreenScaler.scaleMode;
 	}
@@ -381,7 +381,7 @@ public partial class World : MonoBehaviour
 	internal static void OpenUpdateDialog(string url)
 	{
 		World.Instance.isInputEnabled = false;
-		DialogTraits2 traits = new DialogTraits2();
+		DialogOptions traits = new DialogOptions();
 		traits.Template = World.BuildUpdateDialogData();
 		traits.Caption = traits.Template.caption;
 		traits.ButtonList = new ArrayList();

@@ -662,7 +662,7 @@ partial class MerchantScreen : ScreenBase
     {
         this.exitOnClose = exit;
         this.closeCallback = m_Event;
-        DialogTraits2 traits = new DialogTraits2();
+        DialogOptions traits = new DialogOptions();
         traits.WindowId = 83;
         DialogWindowData windowHTMLContentFromBinary = WindowsManager.GetWindowHTMLContentFromBinary(traits.WindowId);
         if (ScreenScaler.GetScreenType() == EScreenTypes.screen800x480)

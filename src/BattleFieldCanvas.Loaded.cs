@@ -1,7 +1,7 @@
 using UnityEngine;
 using IxtaFen;
 
-public partial class BattleScreen2
+public partial class BattleFieldCanvas
 {
 	private void OnButtonSkipFontLoaded(UnityEngine.Object assign, ResourceCallback wd)
 	{

@@ -1,8 +1,8 @@
 using System.Collections.Generic;
 
-class RequestData2
+class NotificationData
 {
-    public RequestData2()
+    public NotificationData()
     {Fields = new Dictionary<string, object>();    }
 
     internal NotificationCode Request;

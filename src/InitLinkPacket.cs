@@ -1,9 +1,9 @@
 //=============================================================================
 
-class InitLinkPacket2 : Packet
+class InitLinkPacket : Packet
 {
 	//---------------------
-	internal InitLinkPacket2(string lud)
+	internal InitLinkPacket(string lud)
 	{
 		Packet.InitForm(m_form, lud);
 	}

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using IxtaFen;
 using UnityEngine;
 
-internal class DialogTraits2 : DialogBase
+internal class DialogOptions : DialogBase
 {
 	internal ArrayList ButtonList = null;
 	internal string Caption = string.Empty;

@@ -2,7 +2,7 @@ using UnityEngine;
 using IxtaFen;
 
 [SourceMarker]
-public partial class BattleScreen2: IxtaFen.Canvas
+public partial class BattleFieldCanvas: IxtaFen.Canvas
 {
 	public DrawTextureAnimBgPlaneElement DrawTextureAnimBg;
 	public AnimationsGUI AnimationsGUIHero;
@@ -17,7 +17,7 @@ public partial class BattleScreen2: IxtaFen.Canvas
 	public Label Label_Opponent;
 	public PanelBoost DesignRect_Hero;
 	public PanelBoost DesignRect_Opponent;
-	public BattleScreen2()
+	public BattleFieldCanvas()
 	{
 		Init();
 	}
