@@ -4,7 +4,7 @@ internal class ArrayListNotifyAction : Action
     {
         if (evnt != null)
         {
-            evnt.Invoke((object)ht_table, (System.EventArgs)null);
+            evnt.Invoke(ht_table, null);
         }
     }
 }

@@ -157,7 +157,7 @@ partial class BattleReportScreen : ScreenBase
             }
             m_battle = new BattleFieldCanvas();
 
-            if ((int) ScreenScaler.GetScreenType() == 0)
+            if (ScreenScaler.GetScreenType() == 0)
             {
                 ResourceCallback CompletionHandler = new ResourceCallback(new LoadCallback(OnFontLoadedFirst), null);
                 ResourceCache.Load("font_6", CompletionHandler);

@@ -4,7 +4,7 @@ internal class BoolResultEventAction : Action
     {
         if (e != null)
         {
-            e.Invoke((object)result, (System.EventArgs)null);
+            e.Invoke(result, null);
         }
     }
 }

@@ -36,7 +36,7 @@ partial class ChatPanel
 	{
 		m_state = ChatScreen.messages;
 		
-		float offset = (float)Margin;
+		float offset = Margin;
 		
 		//chat
 		chatView = new GuildChatCanvas();

@@ -30,7 +30,7 @@ partial class CostTableDialogPolicy:DialogPolicy {
 		screenRect.height = y*unitY;
 		m_dialog.WindowEx.set_ScreenRect(screenRect);
 		Rect tableRect=table.get_Rect();
-		if((int)ScreenScaler.GetScreenType()!=0){
+		if(ScreenScaler.GetScreenType()!=0){
 			tableRect.x = windowRect.x+5;
 			tableRect.y = windowRect.y+10;
 			tableRect.width = windowRect.width-10;
@@ -54,7 +54,7 @@ partial class CostTableDialogPolicy:DialogPolicy {
 	internal void OpenDialog(DialogTraits _traits){
 		traits=_traits;
 		CreateDialog();
-		if((int)ScreenScaler.GetScreenType()==0) {
+		if(ScreenScaler.GetScreenType()==0) {
 			this.LayoutDialog(100,85);
 		} else {
 			this.LayoutDialog(90,77);

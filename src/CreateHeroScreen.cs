@@ -150,7 +150,7 @@ internal partial class CreateHeroScreen : ScreenBase
 
 	internal override void Init(object state)
 	{
-		if ((int)(ScreenScaler.GetScreenType()) == 0)
+		if (ScreenScaler.GetScreenType() == 0)
 		{
 			float num = 0f;
 			if ((Screen.height) <= 240)
@@ -216,7 +216,7 @@ internal partial class CreateHeroScreen : ScreenBase
 			(panel.TextField).Value = string.Empty;
 		}
 		TextField textField = panel.TextField;
-		textField.ClickEvent = (ElementBase.ClickEventDelegate)(object)Delegate.Combine((Delegate)textField.ClickEvent, (Delegate)new ElementBase.ClickEventDelegate(OnNameFieldClick));
+		textField.ClickEvent = (ElementBase.ClickEventDelegate)(object)Delegate.Combine(textField.ClickEvent, new ElementBase.ClickEventDelegate(OnNameFieldClick));
 		(panel.ButtonTexture_1).ClickEvent = new ElementBase.ClickEventDelegate(OnNextBodyClick);
 		(panel.ButtonTexture).ClickEvent = new ElementBase.ClickEventDelegate(OnPrevBodyClick);
 		m_Char.AddAppearanceListener(new EventHandler(OnAppearanceChanged));
@@ -227,8 +227,8 @@ internal partial class CreateHeroScreen : ScreenBase
 		m_Char.RandomizeAppearance();
 		this.ShowGenderAndRace();
 		this.StartHeroAnimation();
-		ResourceCallback d = new ResourceCallback(new LoadCallback(OnFadeInWaitDone), (object)1f);
-		World.Instance.gxy("WaitForTime", (object)d);
+		ResourceCallback d = new ResourceCallback(new LoadCallback(OnFadeInWaitDone), 1f);
+		World.Instance.gxy("WaitForTime", d);
 	}
 
 	internal override void ShowHUD()
@@ -241,7 +241,7 @@ internal partial class CreateHeroScreen : ScreenBase
 		World.Instance.LoginHandler = null;
 		m_Char.RemoveHeroNameListener(new HeroNameListener(OnHeroNameChanged));
 		TextField textField = panel.TextField;
-		textField.ClickEvent = (ElementBase.ClickEventDelegate)(object)Delegate.Remove((Delegate)textField.ClickEvent, (Delegate)new ElementBase.ClickEventDelegate(OnNameFieldClick));
+		textField.ClickEvent = (ElementBase.ClickEventDelegate)(object)Delegate.Remove(textField.ClickEvent, new ElementBase.ClickEventDelegate(OnNameFieldClick));
 		m_Char.RemoveHeroChangeListener(new HeroChangeListener(SetControlsEnabled));
 		m_Char.RemoveAppearanceListener(new EventHandler(OnAppearanceChanged));
 		(panel.AnimationsGUI).Delete();

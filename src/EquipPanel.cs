@@ -182,7 +182,7 @@ internal partial class EquipPanel
 			return this.lastSlot.rc_pos;
 		}
 		Vector2 vector = new Vector2(this.equipSlots[SelEquip].button.ScreenRect.x + this.equipSlots[SelEquip].button.ScreenRect.width / 2f, this.equipSlots[SelEquip].button.ScreenRect.y + this.equipSlots[SelEquip].button.ScreenRect.height / 2f);
-		Rect rect = new Rect(vector.x - (float)m_SelectedSlot.width * World.ScaleCoeff.x / 2f, vector.y - (float)m_SelectedSlot.height * World.ScaleCoeff.y / 2f, (float)m_SelectedSlot.width * World.ScaleCoeff.x, (float)m_SelectedSlot.height * World.ScaleCoeff.y);
+		Rect rect = new Rect(vector.x - m_SelectedSlot.width * World.ScaleCoeff.x / 2f, vector.y - m_SelectedSlot.height * World.ScaleCoeff.y / 2f, m_SelectedSlot.width * World.ScaleCoeff.x, m_SelectedSlot.height * World.ScaleCoeff.y);
 		this.lastSlot.rc_pos = rect;
 		this.lastSlot.slot = SelEquip;
 		return rect;

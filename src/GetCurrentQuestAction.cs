@@ -4,17 +4,17 @@ internal class GetCurrentQuestAction : Action
     {
         if (World.UseDebugLog)
         {
-            UnityEngine.Debug.LogWarning((object)"ActionGetCurrentQuest.....");
+            UnityEngine.Debug.LogWarning("ActionGetCurrentQuest.....");
         }
 
         if (e != null)
         {
             if (World.UseDebugLog)
             {
-                UnityEngine.Debug.LogWarning((object)"ActionGetCurrentQuest..... EVENT");
+                UnityEngine.Debug.LogWarning("ActionGetCurrentQuest..... EVENT");
             }
 
-            e.Invoke((object)dic, (System.EventArgs)null);
+            e.Invoke(dic, null);
         }
     }
 }

@@ -63,7 +63,7 @@ internal class GoldTreasuryScreen : ScreenBase
         int level = this.m_Char.dwh(BuildingType.gold_treasury);
         if (World.UseDebugLog)
         {
-            UnityEngine.Debug.LogError((object)("LVL GOLD----------------------------- " + level));
+            UnityEngine.Debug.LogError("LVL GOLD----------------------------- " + level);
         }
 
         if (level == BuildingLevelTable.atl(BuildingType.gold_treasury))

@@ -170,7 +170,7 @@ partial class HeroEditScreen : ScreenBase
         data.btn_list.Add(DialogButton.Back);
         data.caption = Locale.GetText(ClientTextId.LBL_WND_EDIT_HERO);
         data.heigth = 60f;
-        if ((int) ScreenScaler.GetScreenType() == 0)
+        if (ScreenScaler.GetScreenType() == 0)
         {
             data.heigth = 75f;
         }

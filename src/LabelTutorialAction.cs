@@ -29,9 +29,9 @@ internal partial class LabelTutorialAction : TBaseAction
 		InitWindow("label", new UnityEngine.GUI.WindowFunction(DrawLabelWindow), false);
 		BringToFront(et);
 		isWaitDone = false;
-		ResourceCallback a = new ResourceCallback(new LoadCallback(OnWaitDone), (object)1f);
+		ResourceCallback a = new ResourceCallback(new LoadCallback(OnWaitDone), 1f);
 		StartDone();
-		World.Instance.gxy("WaitForTime", (object)a);
+		World.Instance.gxy("WaitForTime", a);
 	}
 
 	private void OnWaitDone(UnityEngine.Object sender, ResourceCallback e)

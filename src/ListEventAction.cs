@@ -4,7 +4,7 @@ internal class ListEventAction : Action
     {
         if (e != null)
         {
-            e.Invoke((object)list, (System.EventArgs)null);
+            e.Invoke(list, null);
         }
     }
 }

@@ -107,7 +107,7 @@ using UnityEngine;
         private Vector2 GetStylePercentSize(GUIStyle style)
         {
             Texture2D tex = style.normal.background;
-            return new Vector2((((float)tex.width) * 100f) / ((float)this.parentCanvas.Rect.width), (((float)tex.height) * 100f) / ((float)this.parentCanvas.Rect.height));
+            return new Vector2((tex.width * 100f) / ((float)this.parentCanvas.Rect.width), (tex.height * 100f) / ((float)this.parentCanvas.Rect.height));
         }
 
 

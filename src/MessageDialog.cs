@@ -82,7 +82,7 @@ internal partial class MessageDialog
 			string text2 = array[i];
 			if (text2.Length > 15)
 			{
-				int num = UnityEngine.Mathf.CeilToInt((float)text2.Length / 15f);
+				int num = UnityEngine.Mathf.CeilToInt(text2.Length / 15f);
 				for (int j = 1; j <= num; j++)
 				{
 					if (j * 15 < text2.Length)

@@ -4,7 +4,7 @@ internal class NamesEventAction : Action
     {
         if (e != null)
         {
-            e.Invoke((object)names, (System.EventArgs)null);
+            e.Invoke(names, null);
         }
     }
 }

@@ -92,11 +92,11 @@ public class PackFile
 			{
 				string value = binaryReader.ReadString();
 				int num2 = binaryReader.ReadInt32();
-				if ((long)num2 > binaryReader.BaseStream.Length - binaryReader.BaseStream.Position)
+				if (num2 > binaryReader.BaseStream.Length - binaryReader.BaseStream.Position)
 				{
 					return false;
 				}
-				binaryReader.BaseStream.Position += (long)num2;
+				binaryReader.BaseStream.Position += num2;
 			}
 			binaryReader.Close();
 		}

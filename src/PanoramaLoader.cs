@@ -9,7 +9,7 @@ internal static class PanoramaLoader
 	internal static GameObject Create(UnityEngine.Object loaded, string name)
 	{
 		GameObject prefab = loaded as GameObject;
-		GameObject scene = prefab != null ? (GameObject)UnityEngine.Object.Instantiate(prefab) : new GameObject(name);
+		GameObject scene = prefab != null ? UnityEngine.Object.Instantiate(prefab) : new GameObject(name);
 		if (scene.GetComponent<Scene>() == null)
 		{
 			scene.AddComponent<Scene>();

@@ -352,7 +352,7 @@ public partial class PlayerData
                     if (num3 == 0) {
                         num4 = (int)((hero_skill * pair2.Value) / ((float)100));
                     } else {
-                        num4 = num3 + ((int)(((float)((num3 + hero_skill) * pair2.Value)) / ((float)100)));
+                        num4 = num3 + ((int)((num3 + hero_skill) * pair2.Value / ((float)100)));
                     }
                     if (skills_data.ContainsKey(pair2.Key)) {
                         skills_data[pair2.Key] = num4;

@@ -21,10 +21,10 @@ class RegisterPacket : Packet
 		m_form.AddField("operatingSystem",SystemInfo.operatingSystem);
 		m_form.AddField("processorCount",SystemInfo.processorCount);
 		m_form.AddField("processorType",SystemInfo.processorType);
-		m_form.AddField("supportsImageEffects", (int)(SystemInfo.supportsImageEffects ? 1 : 0));
-		m_form.AddField("supportsRenderTextures", (int)(SystemInfo.supportsRenderTextures ? 1 : 0));
-		m_form.AddField("supportsShadows", (int)(SystemInfo.supportsShadows ? 1 : 0));
-		m_form.AddField("supportsVertexPrograms", (int)(SystemInfo.supportsVertexPrograms ? 1 : 0));
+		m_form.AddField("supportsImageEffects", SystemInfo.supportsImageEffects ? 1 : 0);
+		m_form.AddField("supportsRenderTextures", SystemInfo.supportsRenderTextures ? 1 : 0);
+		m_form.AddField("supportsShadows", SystemInfo.supportsShadows ? 1 : 0);
+		m_form.AddField("supportsVertexPrograms", SystemInfo.supportsVertexPrograms ? 1 : 0);
 		m_form.AddField("systemMemorySize",SystemInfo.systemMemorySize.ToString());
 		
 	}

@@ -55,7 +55,7 @@ public partial class ResourceCache
         if (unloaded)
         {
             ScreenBase oui = World.GetCurrentScreen();
-            ScreenId sid = oui != null ? (ScreenId)oui.ScreenID : ScreenId.invalid;
+            ScreenId sid = oui != null ? oui.ScreenID : ScreenId.invalid;
             if (ResourceCache.current_screen != sid)
             {
                 if (World.UseDebugLog)
@@ -70,7 +70,7 @@ public partial class ResourceCache
         else
         {
             ScreenBase oui = World.GetCurrentScreen();
-            ScreenId sid = oui != null ? (ScreenId)oui.ScreenID : ScreenId.invalid;
+            ScreenId sid = oui != null ? oui.ScreenID : ScreenId.invalid;
             if (ResourceCache.current_screen != sid)
             {
                 if (World.UseDebugLog)
@@ -292,7 +292,7 @@ public partial class ResourceCache
         if (!World.UsePathList)
         {
             ScreenBase oui = World.GetCurrentScreen();
-            ScreenId sid = oui != null ? (ScreenId)oui.ScreenID : ScreenId.invalid;
+            ScreenId sid = oui != null ? oui.ScreenID : ScreenId.invalid;
             if (ResourceCache.current_screen != sid)
             {
                 ReleaseResource();
@@ -454,7 +454,7 @@ public partial class ResourceCache
         else
         {
             ScreenBase oui = World.GetCurrentScreen();
-            ScreenId sid = oui != null ? (ScreenId)oui.ScreenID : ScreenId.invalid;
+            ScreenId sid = oui != null ? oui.ScreenID : ScreenId.invalid;
             if (ResourceCache.current_screen != sid)
             {
                 ReleaseResource();
@@ -594,7 +594,7 @@ public partial class ResourceCache
         }
 
         ScreenBase oui = World.GetCurrentScreen();
-        ScreenId sid = oui != null ? (ScreenId)oui.ScreenID : ScreenId.invalid;
+        ScreenId sid = oui != null ? oui.ScreenID : ScreenId.invalid;
         if (ResourceCache.current_screen != sid)
         {
             ReleaseResource();
@@ -762,7 +762,7 @@ public partial class ResourceCache
             Object _rez = Resources.LoadAssetAtPath(_on_path + debug_pathes[name] + name + debug_ext[name], debug_types[name]);
             if (_rez != null && _rez.GetType() == typeof(GameObject))
             {
-                _rez = (GameObject)Object.Instantiate((GameObject)_rez);
+                _rez = Object.Instantiate((GameObject)_rez);
                 _rez.name = name;
 
 

@@ -38,7 +38,7 @@ internal abstract class SCWnd
 				num3 *= -1;
 			}
 			num2 += num3;
-			GUI.Label(new Rect((float)num, (float)num2, 100f, 100f), GUI.tooltip);
+			GUI.Label(new Rect(num, num2, 100f, 100f), GUI.tooltip);
 		}
 	}
 

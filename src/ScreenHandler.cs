@@ -151,7 +151,7 @@ internal class ScreenHandler : MonoBehaviour
 			World.Instance.gxy("CreateSkin", skin);
 		}
 		this.container = new LoaderCanvas();
-		this.container.Rect = new Rect(0f, 0f, (float)Screen.width, (float)Screen.height);
+		this.container.Rect = new Rect(0f, 0f, Screen.width, Screen.height);
 		this.m_ScreenResourcesProgressBox = new ProgressBarColored();
 		this.m_ScreenResourcesProgressBox.Padding = 2f;
 		this.m_ScreenResourcesProgressBox.MaxValue = ScreenHandler.TotalLoadSteps;

@@ -44,7 +44,7 @@ internal partial class ScreenScaler
 		{
 			return false;
 		}
-		float inches = Mathf.Sqrt((float)(Screen.width * Screen.width + Screen.height * Screen.height)) / Screen.dpi;
+		float inches = Mathf.Sqrt(Screen.width * Screen.width + Screen.height * Screen.height) / Screen.dpi;
 		return inches >= 7f;
 	}
 }

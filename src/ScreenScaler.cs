@@ -22,7 +22,7 @@ internal partial class ScreenScaler
 
     internal static Vector2 GetBaseScale()
     {
-        return new Vector2(800f / ((float) GetScreenTypeWidth()), 480f / ((float) GetScreenTypeHeight()));
+        return new Vector2(800f / GetScreenTypeWidth(), 480f / GetScreenTypeHeight());
     }
 
     public float GetScaleScreen(bool isWidth)
@@ -40,7 +40,7 @@ internal partial class ScreenScaler
 
     internal void Init()
     {
-        float num = ((float) Screen.width) / ((float) Screen.height);
+        float num = Screen.width / ((float) Screen.height);
         float num2 = 1.6666666f;
         float num3 = GetScreenTypeWidth();
         float num4 = GetScreenTypeHeight();
@@ -50,25 +50,25 @@ internal partial class ScreenScaler
         }
         else if (num > 1.6666666f)
         {
-            float num5 = ((float) Screen.height) * 1.6666666f;
-            World.BaseWindowRect = new Rect((((float) Screen.width) - num5) * 0.5f, 0f, num5, (float) Screen.height);
+            float num5 = Screen.height * 1.6666666f;
+            World.BaseWindowRect = new Rect((Screen.width - num5) * 0.5f, 0f, num5, Screen.height);
             this.windowScale.x = World.BaseWindowRect.width / num3;
             this.windowScale.y = World.BaseWindowRect.height / num4;
-            this.scaleCoefficient = num2 / (((float) Screen.width) / ((float) Screen.height));
+            this.scaleCoefficient = num2 / (Screen.width / ((float) Screen.height));
             this.scaleMode = ScaleAxis.width;
-            this.leftBorder = new Rect(0f, 0f, World.BaseWindowRect.x, (float) Screen.height);
-            this.rightBorder = new Rect(World.BaseWindowRect.xMax, 0f, World.BaseWindowRect.x, (float) Screen.height);
+            this.leftBorder = new Rect(0f, 0f, World.BaseWindowRect.x, Screen.height);
+            this.rightBorder = new Rect(World.BaseWindowRect.xMax, 0f, World.BaseWindowRect.x, Screen.height);
         }
         else
         {
-            float num6 = ((float) Screen.width) / 1.6666666f;
-            World.BaseWindowRect = new Rect(0f, (((float) Screen.height) - num6) * 0.5f, (float) Screen.width, num6);
+            float num6 = Screen.width / 1.6666666f;
+            World.BaseWindowRect = new Rect(0f, (Screen.height - num6) * 0.5f, Screen.width, num6);
             this.windowScale.x = World.BaseWindowRect.width / num3;
             this.windowScale.y = World.BaseWindowRect.height / num4;
-            this.scaleCoefficient = (((float) Screen.width) / ((float) Screen.height)) / num2;
+            this.scaleCoefficient = (Screen.width / ((float) Screen.height)) / num2;
             this.scaleMode = ScaleAxis.height;
-            this.leftBorder = new Rect(0f, 0f, (float) Screen.width, World.BaseWindowRect.y);
-            this.rightBorder = new Rect(0f, World.BaseWindowRect.yMax, (float) Screen.width, World.BaseWindowRect.y);
+            this.leftBorder = new Rect(0f, 0f, Screen.width, World.BaseWindowRect.y);
+            this.rightBorder = new Rect(0f, World.BaseWindowRect.yMax, Screen.width, World.BaseWindowRect.y);
         }
     }
 }

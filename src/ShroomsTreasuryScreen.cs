@@ -73,7 +73,7 @@ internal class ShroomsTreasuryScreen : ScreenBase
             case 2:
                 conditionText = Locale.GetText(749);
                 dic.Add("prcnt", levelData["saves_money2_percent"] + "%");
-                long saved = (long)this.m_Char.GetUndugMushrooms() * long.Parse(levelData["saves_money2_percent"]) / 100L;
+                long saved = this.m_Char.GetUndugMushrooms() * long.Parse(levelData["saves_money2_percent"]) / 100L;
                 dic.Add("param_count_shrooms", "[f:font_6]" + saved.ToString());
                 dic.Add("param_date", this.m_Char.nickName);
                 break;

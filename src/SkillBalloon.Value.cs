@@ -10,7 +10,7 @@ partial class SkillBalloon
 	/// <summary>The skill the balloon speaks of, if any.</summary>
 	internal SkillType? Skill
 	{
-		get { return Tag is SkillType ? (SkillType?)(SkillType)Tag : null; }
+		get { return Tag is SkillType ? (SkillType)Tag : null; }
 	}
 
 	/// <summary>The value shown; setting it redraws the balloon with it.</summary>

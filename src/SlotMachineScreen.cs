@@ -133,7 +133,7 @@ internal partial class SlotListPanel
 
         Rect rc = default(Rect);
         rc.height = this.ScreenRect.height;
-        rc.width = rc.height * (float)this.columnItemsCount;
+        rc.width = rc.height * this.columnItemsCount;
 
         float num = 5f * rc.height / 100f;
         rc.x += num;
@@ -196,8 +196,8 @@ internal partial class SlotListPanel
 
     private void PlaceLeftArrow(Rect rc_percent)
     {
-        float num = (float)this.leftButton.ImgOff.width * 100f / World.BaseWindowRect.width;
-        float num2 = (float)this.leftButton.ImgOff.height * 100f / World.BaseWindowRect.height;
+        float num = this.leftButton.ImgOff.width * 100f / World.BaseWindowRect.width;
+        float num2 = this.leftButton.ImgOff.height * 100f / World.BaseWindowRect.height;
         float num3 = rc_percent.x - num - this.leftMargin;
         float num4 = (rc_percent.height - num2) / 2f;
         float num5 = rc_percent.y + num4;
@@ -387,7 +387,7 @@ internal partial class BagSlotPanel
         this.SlotToolbar.m_EventExpandClick = new ElementBase.ClickEventDelegate(this.OnExpandClick);
 
         Rect rc = default(Rect);
-        rc.height = this.slotSize.y * (float)this.slotCount/5;
+        rc.height = this.slotSize.y * this.slotCount/5;
         rc.width = this.slotSize.x*5;
 
         float num = 5f * rc.height / 100f;

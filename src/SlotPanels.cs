@@ -20,8 +20,8 @@ internal partial class SlotListPanel
     {
         this.rightButton.ImgOff = (Texture2D)assign;
         Rect rc_percent = (Rect)wd.m_Params;
-        float num = (float)this.rightButton.ImgOff.width * 100f / World.BaseWindowRect.width;
-        float num2 = (float)this.rightButton.ImgOff.height * 100f / World.BaseWindowRect.height;
+        float num = this.rightButton.ImgOff.width * 100f / World.BaseWindowRect.width;
+        float num2 = this.rightButton.ImgOff.height * 100f / World.BaseWindowRect.height;
         this.rightButton.Rect = new Rect(rc_percent.x + rc_percent.width + this.rightMargin, rc_percent.y + (rc_percent.height - num2) / 2f, num, num2);
         this.rightButton.LayoutMode = ElementBase.ElementLayoutMode.Relative;
         this.parent.AddElement(this.rightButton);

@@ -45,7 +45,7 @@ public partial class StatCalculator
         }
         else
         {
-            float temp = Mathf.Pow((float)(lvl - START_LEVEL_FOR_ENEMIES), GetBasePow(id));
+            float temp = Mathf.Pow(lvl - START_LEVEL_FOR_ENEMIES, GetBasePow(id));
             int tempi = Mathf.FloorToInt(temp);
             return tempi;
         }

@@ -4,7 +4,7 @@ internal class TableEventAction : Action
     {
         if (e != null)
         {
-            e.Invoke((object)ht_table, (System.EventArgs)null);
+            e.Invoke(ht_table, null);
         }
     }
 }

@@ -5,7 +5,7 @@ internal class TableInitAction : Action
         PriceTable.Init(tbl);
         if (e != null)
         {
-            e.Invoke((object)tbl, (System.EventArgs)null);
+            e.Invoke(tbl, null);
         }
     }
 }

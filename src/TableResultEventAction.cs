@@ -4,7 +4,7 @@ internal class TableResultEventAction : Action
     {
         if (ev != null)
         {
-            ev.Invoke((object)tbl, (System.EventArgs)null);
+            ev.Invoke(tbl, null);
         }
     }
 }

@@ -41,7 +41,7 @@ internal partial class TapScreenTutorialAction : TBaseAction
         {
             if (World.UseDebugLog)
             {
-                UnityEngine.Debug.LogError((object)(" TARGET ----- " + et.m_GUIArrowTarget));
+                UnityEngine.Debug.LogError(" TARGET ----- " + et.m_GUIArrowTarget);
             }
 
             switch (et.m_PlacementGUITarget)
@@ -49,7 +49,7 @@ internal partial class TapScreenTutorialAction : TBaseAction
                 case PlacementTarget.canva:
                     if (World.GetCurrentScreen().GetScreenCanvas() == null)
                     {
-                        ServerHandler.SendPacketWithHandler((Packet)new EndTutorialRequest(), (System.EventHandler)null);
+                        ServerHandler.SendPacketWithHandler(new EndTutorialRequest(), null);
                         return;
                     }
 
@@ -74,12 +74,12 @@ internal partial class TapScreenTutorialAction : TBaseAction
                     this.targetElement = World.GetCurrentScreen().GetScreenSpecific(et.m_GUIArrowTarget);
                     if (this.targetElement == null && World.UseDebugLog)
                     {
-                        UnityEngine.Debug.LogError((object)(">>>>>>>>>>>>>>>>>>>>>>>>>   eb==null" + et.m_GUIArrowTarget));
+                        UnityEngine.Debug.LogError(">>>>>>>>>>>>>>>>>>>>>>>>>   eb==null" + et.m_GUIArrowTarget);
                     }
 
                     if (World.UseDebugLog)
                     {
-                        UnityEngine.Debug.LogError((object)(" 1 TARGET ----- " + et.m_GUIArrowTarget + " " + (this.targetElement == null).ToString()));
+                        UnityEngine.Debug.LogError(" 1 TARGET ----- " + et.m_GUIArrowTarget + " " + (this.targetElement == null).ToString());
                     }
 
                     if (this.targetElement != null)
@@ -112,7 +112,7 @@ internal partial class TapScreenTutorialAction : TBaseAction
             World.GetCurrentScreen().CallFunc(this.m_et.CallFuncClose);
         }
 
-        this.Notify((System.Collections.Generic.Dictionary<string, object>)null, null);
+        this.Notify(null, null);
         if (this.m_Window != null)
         {
             this.m_Window.Delete();

@@ -32,7 +32,7 @@ public partial class Tile : MonoBehaviour
 
 	internal Vector3 TargetPosition()
 	{
-		return new Vector3(MatchBoard2.BoardOrigin.x + (MatchBoard2.TileWidth + MatchBoard2.SpacingX) * (float)GridX, MatchBoard2.BoardOrigin.y + (MatchBoard2.TileHeight + MatchBoard2.SpacingY) * (float)GridY, MatchBoard2.BoardOrigin.z);
+		return new Vector3(MatchBoard2.BoardOrigin.x + (MatchBoard2.TileWidth + MatchBoard2.SpacingX) * GridX, MatchBoard2.BoardOrigin.y + (MatchBoard2.TileHeight + MatchBoard2.SpacingY) * GridY, MatchBoard2.BoardOrigin.z);
 	}
 
 	 

@@ -22,13 +22,13 @@ internal class TimedLinksAction : Action
             System.Collections.ArrayList links = new System.Collections.ArrayList();
             foreach (System.Collections.Generic.KeyValuePair<LinkFolder, System.Collections.Generic.List<string>> pair in groups)
             {
-                links.AddRange((System.Collections.ICollection)pair.Value.ToArray());
+                links.AddRange(pair.Value.ToArray());
             }
 
             args.m_links = links;
             args.m_Size = size;
             args.m_BaseUrl = base_url;
-            evnt.Invoke((object)timestr, (System.EventArgs)args);
+            evnt.Invoke(timestr, args);
         }
     }
 }

@@ -155,7 +155,7 @@ internal partial class TutorialClickHighlight : TBaseAction
 
     protected override void Stop()
     {
-        this.Notify((System.Collections.Generic.Dictionary<string, object>)null, null);
+        this.Notify(null, null);
         World.gya(new System.EventHandler(this.OnScreenChanged));
     }
 

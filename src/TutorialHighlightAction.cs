@@ -43,7 +43,7 @@ partial class TutorialHighlightAction:TBaseAction{
 		if(hotButton!=null)hotButton.m_HideTutor=false;
 		this.scene.SetAnimObjectVisible(m_et.m_building, true);
 		this.scene.ShowAnimSceneObject(m_et.m_building, true);
-		if((int)m_et.m_building!=0&&goToScreen){
+		if(m_et.m_building!=0&&goToScreen){
 			World.ChangeScreen(World.GetScreenForBuildingType(m_et.m_building), new ScreenState2());
 		}
 		hotNameObject.transform.position=hotNamePosition;

@@ -4,7 +4,7 @@ internal class UserExistsEventAction : Action
     {
         if (e != null)
         {
-            e.Invoke((object)user_exists, (System.EventArgs)null);
+            e.Invoke(user_exists, null);
         }
     }
 }

@@ -77,7 +77,7 @@ public partial class World : MonoBehaviour
 	{
 		if (UseDebugLog)
 		{
-			UnityEngine.Debug.LogWarning((object) " ########   ShowNewsArenaWindow");
+			UnityEngine.Debug.LogWarning(" ########   ShowNewsArenaWindow");
 		}
 		DialogOptions eh2 = new DialogOptions();
 		eh2.WindowId = 123;
@@ -114,14 +114,14 @@ public partial class World : MonoBehaviour
 	{
 		if (UseDebugLog)
 		{
-			UnityEngine.Debug.Log((object) " + QuestHandle + ");
+			UnityEngine.Debug.Log(" + QuestHandle + ");
 		}
 
 		if (GetCurrentScreenId() == ScreenId.quest)
 		{
 			if (UseDebugLog)
 			{
-				UnityEngine.Debug.Log((object) " + QuestHandle + 2");
+				UnityEngine.Debug.Log(" + QuestHandle + 2");
 			}
 			ChangeScreen(ScreenId.battlefield_quest, null, eh.Fields);
 		}
@@ -129,13 +129,13 @@ public partial class World : MonoBehaviour
 		{
 			if (UseDebugLog)
 			{
-				UnityEngine.Debug.Log((object) " + QuestHandle + 3");
+				UnityEngine.Debug.Log(" + QuestHandle + 3");
 			}
 			if (GetCurrentScreenId() == ScreenId.battlefield_quest)
 			{
 				if (UseDebugLog)
 				{
-					UnityEngine.Debug.Log((object) " + QuestHandle + 4");
+					UnityEngine.Debug.Log(" + QuestHandle + 4");
 				}
 				ChangeScreen(ScreenId.battlefield_quest, null, eh.Fields, true, true);
 			}
@@ -153,7 +153,7 @@ public partial class World : MonoBehaviour
 
 				eh2.WindowId = (115);
 				eh2.HtmlParams = new Dictionary<string, object>();
-				eh2.HtmlParams.Add("questname", (object)text);
+				eh2.HtmlParams.Add("questname", text);
 				eh2.UseHtmlParams = true;
 				eh2.SetHost(new DialogCallback(OnQuestDialogButton));
 				if (Player.inTutorial)
@@ -292,7 +292,7 @@ public partial class World : MonoBehaviour
 			{
 				if (UseDebugLog)
 				{
-					UnityEngine.Debug.LogError((object)("!m_TreeScreens.ContainsKey(tmp) tmp = " + screen));
+					UnityEngine.Debug.LogError("!m_TreeScreens.ContainsKey(tmp) tmp = " + screen);
 				}
 			}
 			else
@@ -371,7 +371,7 @@ public partial class World : MonoBehaviour
 		{
 			if (UseDebugLog)
 			{
-				UnityEngine.Debug.LogError((object)("World.ThisWorld.m_LoginHandler.m_state = " + Instance.LoginHandler.dialogData));
+				UnityEngine.Debug.LogError("World.ThisWorld.m_LoginHandler.m_state = " + Instance.LoginHandler.dialogData);
 			}
 			Instance.LoginHandler.dialogData = LoginState.invalid;
 		}
@@ -690,7 +690,7 @@ public partial class World : MonoBehaviour
 		{
 			if (go && go.audio != null && go.audio.clip)
 			{
-				go.audio.volume = (float)i * World.lastUpdateTime / World.millisecondsFadeStep;
+				go.audio.volume = i * World.lastUpdateTime / World.millisecondsFadeStep;
 			}
 			yield return new WaitForMilliseconds(World.millisecondsFadeTime / World.millisecondsFadeStep);
 		}
@@ -815,7 +815,7 @@ public partial class World : MonoBehaviour
 		}
 		if (UseDebugLog)
 		{
-			UnityEngine.Debug.Log((object)"=====================================   OnApplicationPause =========================================");
+			UnityEngine.Debug.Log("=====================================   OnApplicationPause =========================================");
 		}
 
 		EnsureScreenHandler();
@@ -877,7 +877,7 @@ public partial class World : MonoBehaviour
 		{
 			if (UseDebugLog)
 			{
-				UnityEngine.Debug.Log((object)"********");
+				UnityEngine.Debug.Log("********");
 			}
 			screenHandler = base.gameObject.AddComponent<ScreenHandler>();
 		}

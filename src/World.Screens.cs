@@ -170,8 +170,8 @@ public partial class World : MonoBehaviour
 										SoundKind sound, object returnParametr )
 	{
 		ShowDialog( image_name, caption, text,
-					arrayListButtons, ( Dictionary<String,object> ) null, 
-					( DialogCallback ) null, sound, returnParametr, 0, null );
+					arrayListButtons, null,
+					null, sound, returnParametr, 0, null );
 	}
 
 	/// <summary>
@@ -194,8 +194,8 @@ public partial class World : MonoBehaviour
 	/// </param>
 	internal static void ShowDialog(String image_name, String caption, String text, ArrayList arrayListButtons, SoundKind sound) {
 		ShowDialog( image_name, caption, text,
-					arrayListButtons, ( Dictionary<String,object> ) null, 
-					( DialogCallback ) null, sound, null, 0, null );
+					arrayListButtons, null,
+					null, sound, null, 0, null );
 	}
 
 	/// <summary>
@@ -223,8 +223,8 @@ public partial class World : MonoBehaviour
 										object returnParametr )
 	{
 		ShowDialog( image_name, caption, text,
-					( ArrayList ) null, ( Dictionary<String,object> ) null, 
-					( DialogCallback ) null, sound, returnParametr, 0, null );
+					null, null,
+					null, sound, returnParametr, 0, null );
 	}
 
 	/// <summary>
@@ -248,8 +248,8 @@ public partial class World : MonoBehaviour
 										SoundKind sound ){
 		
 		ShowDialog( image_name, caption, text,
-					( ArrayList ) null, ( Dictionary<String,object> ) null, 
-					( DialogCallback ) null, sound, null, 0, null );
+					null, null,
+					null, sound, null, 0, null );
 	}
 
 	/// <summary>
@@ -281,7 +281,7 @@ public partial class World : MonoBehaviour
 										object returnParametr )
 	{
 		ShowDialog( image_name, caption, text,
-					( ArrayList ) null, ( Dictionary<String,object> ) null, 
+					null, null, 
 					DialogDelegate, sound, returnParametr, 0, null );
 	}
 
@@ -310,7 +310,7 @@ public partial class World : MonoBehaviour
 										SoundKind sound ){
 		
 		ShowDialog( image_name, caption, text,
-					( ArrayList ) null, ( Dictionary<String,object> ) null, 
+					null, null, 
 					DialogDelegate, sound, null, 0, null );
 	}
 
@@ -341,7 +341,7 @@ public partial class World : MonoBehaviour
 	internal static void ShowDialog( 	String image_name, String caption, String text, ArrayList arrayListButtons,
 										DialogCallback DialogDelegate, SoundKind sound, object returnParametr ){
 		
-		ShowDialog( image_name, caption, text, arrayListButtons, ( Dictionary<String,object> ) null, 
+		ShowDialog( image_name, caption, text, arrayListButtons, null, 
 					DialogDelegate, sound, returnParametr, 0, null );
 	}
 
@@ -375,7 +375,7 @@ public partial class World : MonoBehaviour
 	internal static void ShowDialog( int wnd_custom_id, string image_name, string caption, string text, ArrayList arrayListButtons,
 										DialogCallback DialogDelegate, SoundKind sound, object returnParametr ){
 		
-		ShowDialog( image_name, caption, text, arrayListButtons, ( Dictionary<String,object> ) null, 
+		ShowDialog( image_name, caption, text, arrayListButtons, null, 
 					DialogDelegate, sound, returnParametr, wnd_custom_id, null );
 	}
 
@@ -408,7 +408,7 @@ public partial class World : MonoBehaviour
 										SoundKind sound ){
 		
 		ShowDialog( image_name, caption, text,
-					arrayListButtons, ( Dictionary<String,object> ) null, 
+					arrayListButtons, null, 
 					DialogDelegate, sound, null, 0, null );
 	}
 
@@ -445,7 +445,7 @@ public partial class World : MonoBehaviour
 										DialogWindowData _custom ){
 		
 		ShowDialog( image_name, caption, text,
-					arrayListButtons, ( Dictionary<String,object> ) null, 
+					arrayListButtons, null, 
 					DialogDelegate, sound, null, 0, _custom );
 	}
 
@@ -549,7 +549,7 @@ public partial class World : MonoBehaviour
 		custom.heigth = 50;
 		custom.width = 70;
 
-		if ( ( int ) ScreenScaler.GetScreenType() == 0 ) {
+		if (ScreenScaler.GetScreenType() == 0 ) {
 			custom.width = 85;
 			custom.heigth = 60;
 		}
@@ -1113,7 +1113,7 @@ public partial class World : MonoBehaviour
 
 		ScreenId curScr = TargetScreenId;
 
-		if ( ( int ) curScr == 0 ) {
+		if (curScr == 0 ) {
 			curScr = GetCurrentScreenId();
 		}
 
@@ -1186,7 +1186,7 @@ public partial class World : MonoBehaviour
 	/// </param>
 	internal static void ChangeScreen( ScreenId id, EventHandler evnt ) {
 
-		ChangeScreen( id, ( ScreenState2 ) null, null );
+		ChangeScreen( id, null, null );
 	}
 
 	/// <summary>
@@ -1268,7 +1268,7 @@ public partial class World : MonoBehaviour
 	/// </param>
 	internal static void ChangeScreen( ScreenId id, ScreenState2 dt, object tag, bool useDialoglst, bool destroyPrev ) {
 
-		if ( ( int ) id == 0 ) {
+		if (id == 0 ) {
 			return;
 		}
 
@@ -1291,7 +1291,7 @@ public partial class World : MonoBehaviour
 		gwt	= GetCurrentScreenId();
 		PreviousScreenId			= gwt;
 
-		if ( ( int ) gwt != 0 ) {
+		if (gwt != 0 ) {
 		  World.Instance.GameStateHolder.bwy( gwt.ToString(), false );
 		}
 
@@ -1315,7 +1315,7 @@ public partial class World : MonoBehaviour
 
 		ScreenHandler.ActiveScreen = ScreenBase.GetScreenByID( id );
 
-		if ( id != ScreenId.init && ( int ) id != 0 && id != ScreenId.craft_hero &&
+		if ( id != ScreenId.init && id != 0 && id != ScreenId.craft_hero &&
 			id != ScreenId.battle_debriefing && ScreenHandler.ActiveScreen != null && ScreenHandler.ActiveScreen.IsSendBlank() ) {
 			
 			Packet wp = new BlankPacket();
@@ -1367,7 +1367,7 @@ public partial class World : MonoBehaviour
 	/// </param>
 	internal static void ChangeScreen( ScreenId curr, bool useDialoglst ) {
 		
-		ChangeScreen( curr, ( ScreenState2 ) null, null, useDialoglst );
+		ChangeScreen( curr, null, null, useDialoglst );
 	}
 
 	/// <summary>
@@ -1378,7 +1378,7 @@ public partial class World : MonoBehaviour
 	/// </param>
 	internal static void RestoreScreen( ScreenId curr ) {
 
-		ChangeScreen( curr, (ScreenState2) null, null, true );
+		ChangeScreen( curr, null, null, true );
 	}
 
 	/// <summary>
@@ -1445,7 +1445,7 @@ public partial class World : MonoBehaviour
 
 		ScreenState2 screen_back	= World.Instance.gwp.Pop();
 
-		if ( ( int ) screen_back.Screen == 0 || screen_back.Screen == ScreenId.init ) {
+		if (screen_back.Screen == 0 || screen_back.Screen == ScreenId.init ) {
 
 			ElementBase.NamedLocks.Remove( "AssignScreen" );
 
@@ -1456,7 +1456,7 @@ public partial class World : MonoBehaviour
 
 		if ( ScreenHandler.ActiveScreen != null ) {
 
-			if ( ( int ) ScreenHandler.ActiveScreen.get_ScreenID() != 0 ) {
+			if (ScreenHandler.ActiveScreen.get_ScreenID() != 0 ) {
 				World.Instance.GameStateHolder.bwy( ScreenHandler.ActiveScreen.get_ScreenID().ToString(), false );
 			}
 			ScreenHandler.ActiveScreen.Destroy();
@@ -1580,7 +1580,7 @@ public partial class World : MonoBehaviour
 			}
 		}
 
-		if ( ( int ) gxx() != 0 ) {
+		if (gxx() != 0 ) {
 			if ( StyleSkinManager.bUseStartGameSkin == false ) {
 				if ( gwx == null ) {
 					LoadBackground();

@@ -19,7 +19,7 @@ public partial class ChatCanvas : IxtaFen.Canvas
         this.Box.ElementName = @"Box";
         this.Box.Rect = new UnityEngine.Rect(0f, 0f, 100.3f, 100.4365f);
         this.Box.LayoutMode = IxtaFen.ElementBase.ElementLayoutMode.Relative;
-        this.Box.Text = ((string) (string.Empty));
+        this.Box.Text = string.Empty;
         this.Box.Color = new UnityEngine.Color(1f, 1f, 1f, 1f);
         this.Box.ParentRect = new UnityEngine.Rect(357f, 284.5f, 720f, 275f);
         this.Box.Rotation = 0f;
@@ -45,7 +45,7 @@ public partial class ChatCanvas : IxtaFen.Canvas
         this.TextField.Text = @"TextField";
         this.TextField.Color = new UnityEngine.Color(1f, 1f, 1f, 1f);
         this.TextField.ParentRect = new UnityEngine.Rect(357f, 284.5f, 720f, 275f);
-        this.TextField.Value = ((string) (string.Empty));
+        this.TextField.Value = string.Empty;
         this.TextField.MaxLength = 1000000;
         this.TextField.IsPasswordField = false;
         this.TextField.HandleClick = false;
@@ -56,7 +56,7 @@ public partial class ChatCanvas : IxtaFen.Canvas
         this.ButtonSend.ElementName = @"ButtonSend";
         this.ButtonSend.Rect = new UnityEngine.Rect(70.92212f, 104.6364f, 20f, 20f);
         this.ButtonSend.LayoutMode = IxtaFen.ElementBase.ElementLayoutMode.Relative;
-        this.ButtonSend.Text = ((string) (string.Empty));
+        this.ButtonSend.Text = string.Empty;
         this.ButtonSend.Color = new UnityEngine.Color(1f, 1f, 1f, 1f);
         this.ButtonSend.ParentRect = new UnityEngine.Rect(357f, 284.5f, 720f, 275f);
         this.ButtonSend.HandleClick = false;
@@ -68,7 +68,7 @@ public partial class ChatCanvas : IxtaFen.Canvas
         this.ButtonOnline.ElementName = @"ButtonOnline";
         this.ButtonOnline.Rect = new UnityEngine.Rect(92.15001f, 104.7f, 8.333333f, 20f);
         this.ButtonOnline.LayoutMode = IxtaFen.ElementBase.ElementLayoutMode.Relative;
-        this.ButtonOnline.Text = ((string) (string.Empty));
+        this.ButtonOnline.Text = string.Empty;
         this.ButtonOnline.Color = new UnityEngine.Color(1f, 1f, 1f, 1f);
         this.ButtonOnline.ParentRect = new UnityEngine.Rect(357f, 284.5f, 720f, 275f);
         this.ButtonOnline.AudioClipName = @"ui_click";

@@ -18,7 +18,7 @@ public partial class NewsItemCanvas : IxtaFen.Canvas
         this.Box.ElementName = @"Box";
         this.Box.Rect = new UnityEngine.Rect(0f, 0f, 100f, 100f);
         this.Box.LayoutMode = IxtaFen.ElementBase.ElementLayoutMode.Relative;
-        this.Box.Text = ((string) (string.Empty));
+        this.Box.Text = string.Empty;
         this.Box.Color = new UnityEngine.Color(1f, 1f, 1f, 1f);
         this.Box.ParentRect = new UnityEngine.Rect(495f, 409.5f, 660f, 60f);
         this.Box.Rotation = 0f;
@@ -45,7 +45,7 @@ public partial class NewsItemCanvas : IxtaFen.Canvas
         this.HTMLContent.Text = @"HTMLContent";
         this.HTMLContent.Color = new UnityEngine.Color(1f, 1f, 1f, 1f);
         this.HTMLContent.ParentRect = new UnityEngine.Rect(495f, 409.5f, 660f, 60f);
-        this.HTMLContent.HtmlText = ((string) (string.Empty));
+        this.HTMLContent.HtmlText = string.Empty;
         this.HTMLContent.Rotation = 0f;
         this.HTMLContent.HandleClick = true;
         this.AddElement(this.HTMLContent);

@@ -49,7 +49,7 @@ public partial class RegisterOrLoginCanvas : IxtaFen.Canvas
         this.WindowEx.StyleFrame = StyleSkinManager.GetStyle(@"WindowDialog", this.WindowEx.StyleFrame);
         this.WindowEx.StyleTitle = StyleSkinManager.GetStyle(@"windowtitle", this.WindowEx.StyleTitle);
         this.WindowEx.StyleButtons = StyleSkinManager.GetStyle(@"ToggleButtonTabSmall", this.WindowEx.StyleButtons);
-        this.WindowEx.TitleText = ((string) (string.Empty));
+        this.WindowEx.TitleText = string.Empty;
         this.WindowEx.ShowTitle = true;
         this.WindowEx.TitleWidth = 54.95f;
         this.WindowEx.TitleMarignY = -3.47f;
@@ -64,7 +64,7 @@ public partial class RegisterOrLoginCanvas : IxtaFen.Canvas
         this.Box.ElementName = @"Box";
         this.Box.Rect = new UnityEngine.Rect(12.9f, 28.7f, 75f, 55f);
         this.Box.LayoutMode = IxtaFen.ElementBase.ElementLayoutMode.Relative;
-        this.Box.Text = ((string) (string.Empty));
+        this.Box.Text = string.Empty;
         this.Box.Color = new UnityEngine.Color(1f, 1f, 1f, 1f);
         this.Box.ParentRect = new UnityEngine.Rect(112f, 106f, 800f, 480f);
         this.Box.Rotation = 0f;
@@ -78,7 +78,7 @@ public partial class RegisterOrLoginCanvas : IxtaFen.Canvas
         this.HTMLContent.Text = @"HTMLContent";
         this.HTMLContent.Color = new UnityEngine.Color(1f, 1f, 1f, 1f);
         this.HTMLContent.ParentRect = new UnityEngine.Rect(112f, 106f, 800f, 480f);
-        this.HTMLContent.HtmlText = ((string) (string.Empty));
+        this.HTMLContent.HtmlText = string.Empty;
         this.HTMLContent.Rotation = 0f;
         this.HTMLContent.HandleClick = true;
         this.AddElement(this.HTMLContent);
@@ -149,7 +149,7 @@ public partial class RegisterOrLoginCanvas : IxtaFen.Canvas
         this.TextField.Text = @"TextField";
         this.TextField.Color = new UnityEngine.Color(1f, 1f, 1f, 1f);
         this.TextField.ParentRect = new UnityEngine.Rect(112f, 106f, 800f, 480f);
-        this.TextField.Value = ((string) (string.Empty));
+        this.TextField.Value = string.Empty;
         this.TextField.MaxLength = 1000000;
         this.TextField.IsPasswordField = false;
         this.TextField.HandleClick = false;
@@ -163,7 +163,7 @@ public partial class RegisterOrLoginCanvas : IxtaFen.Canvas
         this.TextField_1.Text = @"TextField";
         this.TextField_1.Color = new UnityEngine.Color(1f, 1f, 1f, 1f);
         this.TextField_1.ParentRect = new UnityEngine.Rect(112f, 106f, 800f, 480f);
-        this.TextField_1.Value = ((string) (string.Empty));
+        this.TextField_1.Value = string.Empty;
         this.TextField_1.MaxLength = 1000000;
         this.TextField_1.IsPasswordField = false;
         this.TextField_1.HandleClick = false;
@@ -177,7 +177,7 @@ public partial class RegisterOrLoginCanvas : IxtaFen.Canvas
         this.HTMLContent_1.Text = @"HTMLContent";
         this.HTMLContent_1.Color = new UnityEngine.Color(1f, 1f, 1f, 1f);
         this.HTMLContent_1.ParentRect = new UnityEngine.Rect(112f, 106f, 800f, 480f);
-        this.HTMLContent_1.HtmlText = ((string) (string.Empty));
+        this.HTMLContent_1.HtmlText = string.Empty;
         this.HTMLContent_1.Rotation = 0f;
         this.HTMLContent_1.HandleClick = true;
         this.AddElement(this.HTMLContent_1);
@@ -188,7 +188,7 @@ public partial class RegisterOrLoginCanvas : IxtaFen.Canvas
         this.HTMLContent_2.Text = @"HTMLContent";
         this.HTMLContent_2.Color = new UnityEngine.Color(1f, 1f, 1f, 1f);
         this.HTMLContent_2.ParentRect = new UnityEngine.Rect(112f, 106f, 800f, 480f);
-        this.HTMLContent_2.HtmlText = ((string) (string.Empty));
+        this.HTMLContent_2.HtmlText = string.Empty;
         this.HTMLContent_2.Rotation = 0f;
         this.HTMLContent_2.HandleClick = true;
         this.AddElement(this.HTMLContent_2);
@@ -240,7 +240,7 @@ public partial class RegisterOrLoginCanvas : IxtaFen.Canvas
         this.HTMLContent_3.Text = @"HTMLContent";
         this.HTMLContent_3.Color = new UnityEngine.Color(1f, 1f, 1f, 1f);
         this.HTMLContent_3.ParentRect = new UnityEngine.Rect(112f, 106f, 800f, 480f);
-        this.HTMLContent_3.HtmlText = ((string) (string.Empty));
+        this.HTMLContent_3.HtmlText = string.Empty;
         this.HTMLContent_3.Rotation = 0f;
         this.HTMLContent_3.HandleClick = true;
         this.AddElement(this.HTMLContent_3);

@@ -19,7 +19,7 @@ public class ToggleCanvas : IxtaFen.Canvas
         this.Box.ElementName = @"Box";
         this.Box.Rect = new UnityEngine.Rect(0f, 0f, 30f, 25f);
         this.Box.LayoutMode = IxtaFen.ElementBase.ElementLayoutMode.Relative;
-        this.Box.Text = ((string) (string.Empty));
+        this.Box.Text = string.Empty;
         this.Box.Color = new UnityEngine.Color(1f, 1f, 1f, 1f);
         this.Box.ParentRect = new UnityEngine.Rect(394f, 128.5f, 550f, 350f);
         this.Box.Style = StyleSkinManager.GetStyle(@"LabelWinBackGround", this.Box.Style);
@@ -29,7 +29,7 @@ public class ToggleCanvas : IxtaFen.Canvas
         this.Box_1.ElementName = @"Box_1";
         this.Box_1.Rect = new UnityEngine.Rect(35f, 0f, 30f, 25f);
         this.Box_1.LayoutMode = IxtaFen.ElementBase.ElementLayoutMode.Relative;
-        this.Box_1.Text = ((string) (string.Empty));
+        this.Box_1.Text = string.Empty;
         this.Box_1.Color = new UnityEngine.Color(1f, 1f, 1f, 1f);
         this.Box_1.ParentRect = new UnityEngine.Rect(394f, 128.5f, 550f, 350f);
         this.Box_1.Style = StyleSkinManager.GetStyle(@"LabelWinBackGround", this.Box_1.Style);
@@ -39,7 +39,7 @@ public class ToggleCanvas : IxtaFen.Canvas
         this.Box_2.ElementName = @"Box_2";
         this.Box_2.Rect = new UnityEngine.Rect(70f, 0f, 30f, 25f);
         this.Box_2.LayoutMode = IxtaFen.ElementBase.ElementLayoutMode.Relative;
-        this.Box_2.Text = ((string) (string.Empty));
+        this.Box_2.Text = string.Empty;
         this.Box_2.Color = new UnityEngine.Color(1f, 1f, 1f, 1f);
         this.Box_2.ParentRect = new UnityEngine.Rect(394f, 128.5f, 550f, 350f);
         this.Box_2.Style = StyleSkinManager.GetStyle(@"LabelWinBackGround", this.Box_2.Style);
@@ -49,7 +49,7 @@ public class ToggleCanvas : IxtaFen.Canvas
         this.ButtonColored.ElementName = @"ButtonColored";
         this.ButtonColored.Rect = new UnityEngine.Rect(70.51818f, 5.414287f, 29.59999f, 14.4f);
         this.ButtonColored.LayoutMode = IxtaFen.ElementBase.ElementLayoutMode.Relative;
-        this.ButtonColored.Text = ((string) (string.Empty));
+        this.ButtonColored.Text = string.Empty;
         this.ButtonColored.Color = new UnityEngine.Color(1f, 0f, 0f, 1f);
         this.ButtonColored.ParentRect = new UnityEngine.Rect(394f, 128.5f, 550f, 350f);
         this.ButtonColored.HandleClick = false;

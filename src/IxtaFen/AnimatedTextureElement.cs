@@ -121,15 +121,15 @@ namespace IxtaFen
 					{
 						return;
 					}
-					int num = (int)(Time.time * (float)this.m_iFps);
+					int num = (int)(Time.time * this.m_iFps);
 					Vector2 a = Vector2.zero;
 					num %= this.m_TileX * this.m_TileY;
-					a = new Vector2((float)this.m_Texture.width / (float)this.m_TileX, (float)this.m_Texture.height / (float)this.m_TileY);
-					float num2 = (float)(num % this.m_TileX);
-					float num3 = (float)(num / this.m_TileX);
+					a = new Vector2(this.m_Texture.width / (float)this.m_TileX, this.m_Texture.height / (float)this.m_TileY);
+					float num2 = num % this.m_TileX;
+					float num3 = num / this.m_TileX;
 					Vector2 vector = new Vector2(a.x * num2, a.y * num3);
 					GUI.BeginGroup(this.ScreenRect);
-					GUI.Box(new Rect(-vector.x, -vector.y, (float)this.m_Texture.width, (float)this.m_Texture.height), new GUIContent(string.Empty), this.boxStyle);
+					GUI.Box(new Rect(-vector.x, -vector.y, this.m_Texture.width, this.m_Texture.height), new GUIContent(string.Empty), this.boxStyle);
 					GUI.EndGroup();
 					base.DrawFinalize();
 				}

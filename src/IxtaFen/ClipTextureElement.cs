@@ -96,7 +96,7 @@ namespace IxtaFen
 				GUI.BeginGroup(this.ScreenRect);
 				if (this.m_Texture != null)
 				{
-					GUI.Box(new Rect(this.m_Offset.x, this.m_Offset.y, (float)this.m_Texture.width, (float)this.m_Texture.height), new GUIContent(string.Empty), this.boxStyle);
+					GUI.Box(new Rect(this.m_Offset.x, this.m_Offset.y, this.m_Texture.width, this.m_Texture.height), new GUIContent(string.Empty), this.boxStyle);
 				}
 				GUI.EndGroup();
 				base.DrawFinalize();

@@ -91,7 +91,7 @@ namespace IxtaFen{
             }
             if (fTexture != null)
             {
-                GUI.DrawTexture(ScreenRect, ((Texture2D)fTexture), ScaleMode, AlphaBlend, ImageAspect);
+                GUI.DrawTexture(ScreenRect, fTexture, ScaleMode, AlphaBlend, ImageAspect);
             }
         }
         public override ElementBase GetNewInstance() {

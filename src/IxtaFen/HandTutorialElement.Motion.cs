@@ -29,7 +29,7 @@ namespace IxtaFen
         {
             if (this._textrue != null && this._textrue.height > 0)
             {
-                this._imageAspect = (float)this._textrue.width / (float)this._textrue.height;
+                this._imageAspect = this._textrue.width / (float)this._textrue.height;
             }
         }
 

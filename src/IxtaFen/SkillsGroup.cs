@@ -230,7 +230,7 @@ namespace IxtaFen
 			{
 				if (this.m_bRotateTable)
 				{
-					float num = this.ScreenRect.width / (float)this.SkillList.Count;
+					float num = this.ScreenRect.width / this.SkillList.Count;
 					float num2 = num;
 					if (num2 > this.ScreenRect.height)
 					{
@@ -251,19 +251,19 @@ namespace IxtaFen
 					{
 						Dictionary<int, Rect> dictionary = new Dictionary<int, Rect>();
 						Rect rect = default(Rect);
-						rect.x = this.ScreenRect.x + num * (float)i;
+						rect.x = this.ScreenRect.x + num * i;
 						rect.y = this.ScreenRect.y;
 						rect.width = num;
 						rect.height = num2;
 						dictionary[0] = rect;
 						rect = default(Rect);
-						rect.x = this.ScreenRect.x + num * (float)i + this.m_fPadding;
+						rect.x = this.ScreenRect.x + num * i + this.m_fPadding;
 						rect.y = this.ScreenRect.y + this.m_fPadding;
 						rect.width = num - this.m_fPadding * 2f;
 						rect.height = num2 - this.m_fPadding * 2f;
 						dictionary[1] = rect;
 						rect = default(Rect);
-						rect.x = this.ScreenRect.x + num * (float)i;
+						rect.x = this.ScreenRect.x + num * i;
 						rect.y = this.ScreenRect.y + num2;
 						rect.width = num;
 						rect.height = num3;
@@ -271,7 +271,7 @@ namespace IxtaFen
 						if (this.m_bShowTitle)
 						{
 							rect = default(Rect);
-							rect.x = this.ScreenRect.x + num * (float)i;
+							rect.x = this.ScreenRect.x + num * i;
 							rect.y = this.ScreenRect.y + num2 + num3;
 							rect.width = num;
 							rect.height = num3;
@@ -283,7 +283,7 @@ namespace IxtaFen
 				}
 				else
 				{
-					float num4 = this.ScreenRect.height / (float)this.SkillList.Count;
+					float num4 = this.ScreenRect.height / this.SkillList.Count;
 					float num5 = num4;
 					if (num5 > this.ScreenRect.width)
 					{
@@ -299,19 +299,19 @@ namespace IxtaFen
 						Dictionary<int, Rect> dictionary2 = new Dictionary<int, Rect>();
 						Rect rect = default(Rect);
 						rect.x = this.ScreenRect.x;
-						rect.y = this.ScreenRect.y + num4 * (float)j;
+						rect.y = this.ScreenRect.y + num4 * j;
 						rect.width = num5;
 						rect.height = num4;
 						dictionary2[0] = rect;
 						rect = default(Rect);
 						rect.x = this.ScreenRect.x + this.m_fPadding;
-						rect.y = this.ScreenRect.y + num4 * (float)j + this.m_fPadding;
+						rect.y = this.ScreenRect.y + num4 * j + this.m_fPadding;
 						rect.width = num5 - this.m_fPadding * 2f;
 						rect.height = num4 - this.m_fPadding * 2f;
 						dictionary2[1] = rect;
 						rect = default(Rect);
 						rect.x = this.ScreenRect.x + num5;
-						rect.y = this.ScreenRect.y + num4 * (float)j + this.m_fPadding;
+						rect.y = this.ScreenRect.y + num4 * j + this.m_fPadding;
 						rect.width = num6;
 						rect.height = num4 - this.m_fPadding * 2f;
 						dictionary2[2] = rect;
@@ -319,7 +319,7 @@ namespace IxtaFen
 						{
 							rect = default(Rect);
 							rect.x = this.ScreenRect.x + num5 + (this.ScreenRect.width - num5) / 2f + this.m_fPadding;
-							rect.y = this.ScreenRect.y + num4 * (float)j + this.m_fPadding;
+							rect.y = this.ScreenRect.y + num4 * j + this.m_fPadding;
 							rect.width = num6;
 							rect.height = num4 - this.m_fPadding * 2f;
 							dictionary2[3] = rect;
@@ -343,12 +343,12 @@ namespace IxtaFen
 			{
 				float height = this.ScreenRect.height;
 				float num7 = height;
-				if ((float)this.SkillList.Count * height > this.ScreenRect.width)
+				if (this.SkillList.Count * height > this.ScreenRect.width)
 				{
-					num7 = this.ScreenRect.width / (float)(this.SkillList.Count * 2);
+					num7 = this.ScreenRect.width / (this.SkillList.Count * 2);
 				}
-				float num8 = this.ScreenRect.width - num7 * (float)this.SkillList.Count;
-				num8 /= (float)this.SkillList.Count;
+				float num8 = this.ScreenRect.width - num7 * this.SkillList.Count;
+				num8 /= this.SkillList.Count;
 				if (this.m_bShowTitle)
 				{
 					num8 /= 2f;

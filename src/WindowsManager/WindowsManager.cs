@@ -40,18 +40,18 @@ public static class WindowsManager
 								info.btn_list.Add((DialogButton)num);
 							}
 						}
-						info.caption = (string)bw.ReadString();
-						info.content =   (string)bw.ReadString();
-						info.heigth =   (float)bw.ReadSingle();
-						info.isModal =  (bool)bw.ReadBoolean();
-						info.left =   (float)bw.ReadSingle();
-						info.name =	(string)bw.ReadString();
+						info.caption = bw.ReadString();
+						info.content = bw.ReadString();
+						info.heigth = bw.ReadSingle();
+						info.isModal = bw.ReadBoolean();
+						info.left = bw.ReadSingle();
+						info.name =	bw.ReadString();
 						info.style =    (WindowStyle)bw.ReadInt32();
-						info.top =    (float)bw.ReadSingle();
-						info.width =  (float)bw.ReadSingle();
-						info.WindowX =   (float)bw.ReadSingle();
-						info.WindowY =   (float)bw.ReadSingle();
-						info.fxsound =   (string)bw.ReadString();
+						info.top = bw.ReadSingle();
+						info.width = bw.ReadSingle();
+						info.WindowX = bw.ReadSingle();
+						info.WindowY = bw.ReadSingle();
+						info.fxsound = bw.ReadString();
 						
 						bw.Close();
 						ms.Close();

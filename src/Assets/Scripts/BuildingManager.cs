@@ -131,7 +131,7 @@ internal class BuildingManager
 		}
 		if (data.ContainsKey("money1"))
 		{
-			state.Cost[0] = Math.Max(0, (int)(long.Parse(data["money1"]) - (long)World.Instance.Player.dxp()));
+			state.Cost[0] = Math.Max(0, (int)(long.Parse(data["money1"]) - World.Instance.Player.dxp()));
 		}
 		if (data.ContainsKey("money2"))
 		{

@@ -55,7 +55,7 @@ class FlyMessage : MonoBehaviour
     {
         int heightInc = 15;
         int cnt = m_MessageList.Count;
-        Rect messageRect = new Rect(2, Screen.height - 2 - cnt * heightInc + (float)m_fCurrentTime / m_iFlyHeight * heightInc, 600, 20);
+        Rect messageRect = new Rect(2, Screen.height - 2 - cnt * heightInc + m_fCurrentTime / m_iFlyHeight * heightInc, 600, 20);
         for (int index = 0; index < cnt; index++)
         {
             string sText = m_MessageList[index].Message;

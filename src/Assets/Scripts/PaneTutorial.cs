@@ -124,14 +124,14 @@ internal class PaneTutorial : IxtaFen.ElementBase
 					imageRect.y = ScreenRect.y + (ScreenRect.height * World.ScaleCoeff.y - texture.height * World.ScaleCoeff.y);
 					break;
 				}
-				imageRect.width = (float)(-texture.width) * World.ScaleCoeff.x;
-				imageRect.height = (float)texture.height * World.ScaleCoeff.y;
+				imageRect.width = -texture.width * World.ScaleCoeff.x;
+				imageRect.height = texture.height * World.ScaleCoeff.y;
 			}
 			else
 			{
-				imageRect.x = htmlContent.ScreenRect.x + rc.x - (float)texture.width * World.ScaleCoeff.x;
-				imageRect.width = (float)texture.width * World.ScaleCoeff.x;
-				imageRect.height = (float)texture.height * World.ScaleCoeff.y;
+				imageRect.x = htmlContent.ScreenRect.x + rc.x - texture.width * World.ScaleCoeff.x;
+				imageRect.width = texture.width * World.ScaleCoeff.x;
+				imageRect.height = texture.height * World.ScaleCoeff.y;
 				switch (tutorial.m_align)
 				{
 				case Alignment.top:
@@ -178,8 +178,8 @@ internal class PaneTutorial : IxtaFen.ElementBase
 			if (tegList[i].Style != null && tegList[i].Style.name == "BoxTutorialBaloon")
 			{
 				UnityEngine.Rect screenRect = htmlContent.ScreenRect;
-				closeButtonRect.width = (float)closeButtonStyle.normal.background.width * World.ScaleCoeff.x;
-				closeButtonRect.height = (float)closeButtonStyle.normal.background.height * World.ScaleCoeff.y;
+				closeButtonRect.width = closeButtonStyle.normal.background.width * World.ScaleCoeff.x;
+				closeButtonRect.height = closeButtonStyle.normal.background.height * World.ScaleCoeff.y;
 				closeButtonRect.x = screenRect.x + tegList[i]._rect.x + tegList[i]._rect.width - closeButtonRect.width;
 				closeButtonRect.y = screenRect.y + tegList[i]._rect.y - closeButtonRect.height / 2f;
 				UpdateImageRect(tegList[i]._rect);

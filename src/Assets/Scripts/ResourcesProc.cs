@@ -68,7 +68,7 @@ public class ResourcesProc : MonoBehaviour
 				{
 					UnityEngine.Debug.LogError("ERROR: file - " + ResourceCache.GetBundlePath(assetNames[i]));
 				}
-				wd.bgw.Value = (float)i * 100f / (float)assetNames.Length;
+				wd.bgw.Value = i * 100f / assetNames.Length;
 				wd.bgw.Text = Locale.GetText(1176) + "  " + ((int)wd.bgw.Value).ToString() + "%";
 				if (request.assetBundle == null || request.assetBundle.mainAsset == null)
 				{

@@ -14,7 +14,7 @@ namespace IxtaFen
             this._endDelegate = _endDelegate;
             this.start_sum = winsum;
             this.end_sum = winsum + addWinSum;
-            this.step_sum = (int)Mathf.Ceil((float)(this.end_sum - this.start_sum) / (float)this.countx);
+            this.step_sum = (int)Mathf.Ceil((this.end_sum - this.start_sum) / (float)this.countx);
             if (this.step_sum < 0)
             {
                 this.step_sum = Mathf.Clamp(this.step_sum, this.end_sum - this.start_sum, -1);
@@ -23,7 +23,7 @@ namespace IxtaFen
             {
                 this.step_sum = Mathf.Clamp(this.step_sum, 1, this.end_sum - this.start_sum);
             }
-            this.stepx = this.denstyx / ((float)this.countx);
+            this.stepx = this.denstyx / this.countx;
             if (World.UseDebugLog)
             {
                 Debug.LogError("start_sum = " + winsum + " end_sum=" + this.end_sum + " step_sum=" + this.step_sum);
@@ -53,7 +53,7 @@ namespace IxtaFen
                         this._endDelegate(null, null);
                         this.isRunning = false;
                     }
-                    if (Time.time - this.start_time >= this.stepx * ((float)this.step))
+                    if (Time.time - this.start_time >= this.stepx * this.step)
                     {
                         this.UpdateStep();
                         this.step++;

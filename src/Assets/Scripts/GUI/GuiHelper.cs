@@ -35,9 +35,9 @@ public static class GuiHelper
 		{
 			thickness = 1;
 		}
-		int halfThickness = (int)Mathf.Ceil((float)(thickness / 2));
+		int halfThickness = (int)Mathf.Ceil(thickness / 2);
 		GUIUtility.RotateAroundPivot(angle, lineStart);
-		GUI.DrawTexture(new Rect(lineStart.x, lineStart.y - (float)halfThickness, direction.magnitude, (float)thickness), texture);
+		GUI.DrawTexture(new Rect(lineStart.x, lineStart.y - halfThickness, direction.magnitude, thickness), texture);
 		GUIUtility.RotateAroundPivot(-angle, lineStart);
 	}
 
@@ -58,8 +58,8 @@ public static class GuiHelper
 		{
 			thickness = 1;
 		}
-		int halfThickness = (int)Mathf.Ceil((float)(thickness / 2));
-		Rect position = new Rect(lineStart.x, lineStart.y - (float)halfThickness, Vector2.Distance(lineStart, lineEnd), (float)thickness);
+		int halfThickness = (int)Mathf.Ceil(thickness / 2);
+		Rect position = new Rect(lineStart.x, lineStart.y - halfThickness, Vector2.Distance(lineStart, lineEnd), thickness);
 		GUIUtility.RotateAroundPivot(angle, lineStart);
 		GUI.BeginGroup(position);
 		int width = Mathf.RoundToInt(position.width);
@@ -68,7 +68,7 @@ public static class GuiHelper
 		{
 			for (int j = 0; j < width; j += texture.width)
 			{
-				GUI.DrawTexture(new Rect((float)j, (float)i, (float)texture.width, (float)texture.height), texture);
+				GUI.DrawTexture(new Rect(j, i, texture.width, texture.height), texture);
 			}
 		}
 		GUI.EndGroup();

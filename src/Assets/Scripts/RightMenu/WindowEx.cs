@@ -334,7 +334,7 @@ namespace IxtaFen
                 {
                     case TabSide.Left:
                         offset = this.ScreenRect.height / 100f * this._buttonPadding;
-                        buttonHeight = (this.ScreenRect.height - offset * 2f) / (float)this._contents.Length;
+                        buttonHeight = (this.ScreenRect.height - offset * 2f) / this._contents.Length;
                         buttonWidth = this.ScreenRect.width / 100f * this._buttonSize;
                         this._rframebackground.x = this._rframebackground.x + buttonWidth;
                         this._rectbackground.x = this._rectbackground.x + buttonWidth;
@@ -344,7 +344,7 @@ namespace IxtaFen
                         {
                             Rect value = new Rect();
                             value.x = this.ScreenRect.x; 
-                            value.y = offset + this.ScreenRect.y + buttonHeight * (float)k;
+                            value.y = offset + this.ScreenRect.y + buttonHeight * k;
                             value.width = buttonWidth;
                             value.height = buttonHeight;
                             value.width = value.width + this._winOverButtonsPxl + this.StyleButtons.overflow.left;
@@ -353,7 +353,7 @@ namespace IxtaFen
                         break;
                     case TabSide.Rigth:
                         offset = this.ScreenRect.height / 100f * this._buttonPadding;
-                        buttonHeight = (this.ScreenRect.height - offset * 2f) / (float)this._contents.Length;
+                        buttonHeight = (this.ScreenRect.height - offset * 2f) / this._contents.Length;
                         buttonWidth = this.ScreenRect.width / 100f * this._buttonSize;
                         this._rframebackground.width = this._rframebackground.width - buttonWidth;
                         this._rectbackground.width = this._rectbackground.width - buttonWidth;
@@ -362,7 +362,7 @@ namespace IxtaFen
                         {
                             Rect value = new Rect();
                             value.x = this.ScreenRect.x + this.ScreenRect.width - buttonWidth;
-                            value.y = this.ScreenRect.y + offset + buttonHeight * (float)l;
+                            value.y = this.ScreenRect.y + offset + buttonHeight * l;
                             value.width = buttonWidth;
                             value.height = buttonHeight;
                             value.x = value.x - overlap;
@@ -387,7 +387,7 @@ namespace IxtaFen
                             }
                             offset = this.ScreenRect.width / 100f * (this._buttonPadding + this.StyleButtons.padding.top);
                             buttonHeight = this.ScreenRect.height / 100f * this._buttonSize;
-                            buttonWidth = (this.ScreenRect.width - offset * 2f) / (float)this._contents.Length;
+                            buttonWidth = (this.ScreenRect.width - offset * 2f) / this._contents.Length;
                             this._rframebackground.y = this._rframebackground.y + buttonHeight;
                             this._rectbackground.y = this._rectbackground.y + buttonHeight;
                             this._rframebackground.height = this._rframebackground.height - buttonHeight +
@@ -397,7 +397,7 @@ namespace IxtaFen
                             for (int m = 0; m < this._contents.Length; m++)
                             {
                                 Rect value = new Rect();
-                                value.x = this.ScreenRect.x + offset + buttonWidth * (float)m;
+                                value.x = this.ScreenRect.x + offset + buttonWidth * m;
                                 value.y = this.ScreenRect.y; 
                                 value.width = buttonWidth;
                                 value.height = buttonHeight;
@@ -420,13 +420,13 @@ namespace IxtaFen
                             }
                             offset = this.ScreenRect.width / 100f * this._buttonPadding;
                             buttonHeight = this.ScreenRect.height / 100f * this._buttonSize;
-                            buttonWidth = (this.ScreenRect.width - offset * 2f) / (float)this._contents.Length;
+                            buttonWidth = (this.ScreenRect.width - offset * 2f) / this._contents.Length;
                             this._rframebackground.height = this._rframebackground.height - buttonHeight;
                             this._rectbackground.height = this._rectbackground.height - buttonHeight;
                             for (int i = 0; i < this._contents.Length; i++)
                             {
                                 Rect value = new Rect();
-                                value.x = this.ScreenRect.x + offset + buttonWidth * (float)i;
+                                value.x = this.ScreenRect.x + offset + buttonWidth * i;
                                 value.y = this.ScreenRect.y + this.ScreenRect.height - buttonHeight;
                                 value.width = buttonWidth;
                                 value.height = buttonHeight;

@@ -147,7 +147,7 @@ internal abstract partial class ScreenBase
     {
         get
         {
-            if ((UnityEngine.Object)this.m_FadeInTexture == (UnityEngine.Object)null)
+            if (this.m_FadeInTexture == null)
                 this.CreateFDTxt();
             return this.m_FadeInTexture;
         }
@@ -655,11 +655,11 @@ internal abstract partial class ScreenBase
 
     internal virtual void Draw()
     {
-        if ((UnityEngine.Object)World.Instance == (UnityEngine.Object)null)
+        if (World.Instance == null)
             return;
         if (this.m_UseFadeIn)
         {
-            if ((double)this.m_ColorFadeIn.a <= 0.0 && this.EnableFinalizeFadeIn)
+            if (this.m_ColorFadeIn.a <= 0.0 && this.EnableFinalizeFadeIn)
             {
                 this.m_UseFadeIn = false;
                 World.Instance.GameStateHolder.SetLoading(this.ScreenID.ToString(), false);
@@ -755,11 +755,11 @@ internal abstract partial class ScreenBase
             listener.DeActivate();
         }
         this.OnDestroy();
-        if ((UnityEngine.Object)this.m_ScreenGameObject != (UnityEngine.Object)null)
+        if (this.m_ScreenGameObject != null)
         {
             if (World.HasEnoughMemory)
             {
-                if ((UnityEngine.Object)World.rootObject != (UnityEngine.Object)null)
+                if (World.rootObject != null)
                 {
                     World.rootObject.active = false;
                     World.rootObject.SetActiveRecursively(false);

@@ -33,7 +33,7 @@ internal abstract partial class ScreenBase
 	// Closes the top modal dialog (CloseDlg): the same path as a dialog's own close.
 	internal void OnClose(int id, CloseEventArgs e)
 	{
-		OnClose((object)id, (EventArgs)e);
+		OnClose(id, (EventArgs)e);
 	}
 
 	// The help button: the screen's help text with its icon.

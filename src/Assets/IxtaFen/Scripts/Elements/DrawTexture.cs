@@ -37,7 +37,7 @@ namespace IxtaFen
 			}else
 			{
 				this.Texture = new Texture2D(1, 1); //make dummy Buttontexture
-				((Texture2D)this.Texture).name = "DrawTextureEmpty";
+				this.Texture.name = "DrawTextureEmpty";
 			}
 			ScaleMode=original.ScaleMode;
 			AlphaBlend=original.AlphaBlend ;

@@ -85,7 +85,7 @@ internal class EventController
 		money.IsVisible = shrooms.IsVisible = panelVisible;
 		level.IsVisible = life.IsVisible = exp.IsVisible = energy.IsVisible = settings.IsVisible = menuVisible;
 		settings.Text = Locale.GetText(ClientTextId.LBL_WND_SETTINGS);
-		money.Text = World.GetText((int)player.dxp());
+		money.Text = World.GetText(player.dxp());
 		shrooms.Text = World.GetText(player.dyh());
 		level.Text = player.GetLevel().ToString();
 		SetBar(life, player.dwu(), player.dxh());
