@@ -14,7 +14,7 @@ partial class ExitConfirmDialog
         this.m_content.LayoutMode = IxtaFen.ElementBase.ElementLayoutMode.Relative;
         this.m_content.ParentRect = World.BaseWindowRect;
         this.m_content.Rect = new Rect(20f, 35f, 60f, 20f);
-        this.m_content.HtmlText = "<v><f><t text=" + Locale.GetText(1162) + ";><f></v>";
+        this.m_content.HtmlText = "<v><f><t text=" + Locale.GetText(ClientTextId.LBL_EXIT_DBL_BACK) + ";><f></v>";
         this.m_textField.LayoutMode = IxtaFen.ElementBase.ElementLayoutMode.Relative;
         this.m_textField.ParentRect = World.BaseWindowRect;
         this.m_textField.Rect = new Rect(20f, 57f, 60f, 8f);

@@ -243,9 +243,9 @@ internal partial class FindOpponentScreen : ScreenBase
 		arenaCanvas.WindowEx.TitleText = Locale.GetText(ClientTextId.LBL_WND_FIND_AN_OPPONENT);
 		arenaCanvas.WindowEx.ClickEvent = OnTabClick;
 		arenaCanvas.Toolbar.Contents = new ContentElement[3];
-		arenaCanvas.Toolbar.Contents[0] = new ContentElement(new GUIContent(Locale.GetText(633)), arenaCanvas.Toolbar.Style);
-		arenaCanvas.Toolbar.Contents[1] = new ContentElement(new GUIContent(Locale.GetText(634)), arenaCanvas.Toolbar.Style);
-		arenaCanvas.Toolbar.Contents[2] = new ContentElement(new GUIContent(Locale.GetText(635)), arenaCanvas.Toolbar.Style);
+		arenaCanvas.Toolbar.Contents[0] = new ContentElement(new GUIContent(Locale.GetText(ClientTextId.LBL_SKILLS)), arenaCanvas.Toolbar.Style);
+		arenaCanvas.Toolbar.Contents[1] = new ContentElement(new GUIContent(Locale.GetText(ClientTextId.LBL_YOURS)), arenaCanvas.Toolbar.Style);
+		arenaCanvas.Toolbar.Contents[2] = new ContentElement(new GUIContent(Locale.GetText(ClientTextId.LBL_HIS)), arenaCanvas.Toolbar.Style);
 		arenaCanvas.Toolbar_1.Contents = new ContentElement[15];
 		string texture = TextureManager.GetTexture(SkillType.attack);
 		ResourceCallback iconCallback = new ResourceCallback(OnTabIconLoaded, 0);

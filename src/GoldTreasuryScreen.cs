@@ -68,7 +68,7 @@ internal class GoldTreasuryScreen : ScreenBase
 
         if (level == BuildingLevelTable.atl(BuildingType.gold_treasury))
         {
-            dic.Add("condition_txt", Locale.GetText(821) + Locale.GetText(819));
+            dic.Add("condition_txt", Locale.GetText(ClientTextId.LBL_GOLD_TREASURY_DESC_2_2_1) + Locale.GetText(ClientTextId.LBL_BUILDING_HAVE_MAX_LEVEL));
             dic.Add("m_lvl", level.ToString());
             dic.Add("m_date", this.m_Char.nickName);
             System.Collections.Generic.Dictionary<string, string> maxLevelData = BuildingLevelTable.GetLevelData(BuildingType.gold_treasury, level);
@@ -82,14 +82,14 @@ internal class GoldTreasuryScreen : ScreenBase
             return this.contentTemplate;
         }
 
-        string conditionText = Locale.GetText(751);
+        string conditionText = Locale.GetText(ClientTextId.LBL_GOLD_TREASURY_DESC_2_1);
         System.Collections.Generic.Dictionary<string, string> levelData = BuildingLevelTable.GetLevelData(BuildingType.gold_treasury, level);
         switch (level)
         {
             case 0:
                 break;
             case 1:
-                conditionText = Locale.GetText(914);
+                conditionText = Locale.GetText(ClientTextId.LBL_GOLD_TREASURY_DESC_2_1_1);
                 dic.Add("m_date", this.m_Char.nickName.ToString());
                 int savesMoney = int.Parse(levelData["saves_money1"]);
                 dic.Add("prcnt", "[f:font_6][c:#e9b93dff]" + savesMoney.ToString());
@@ -98,7 +98,7 @@ internal class GoldTreasuryScreen : ScreenBase
                 GuardRewardPrice rewardPrice = (GuardRewardPrice)PriceTable.GetPrice(PriceType.guard_reward_per_unit);
                 int rewardIncome = rewardPrice.cost * 8;
                 string saved = PlayerData.CalcSavedMoney(rewardPrice.cost, long.Parse(levelData["saves_money1_percent"]));
-                conditionText = Locale.GetText(821);
+                conditionText = Locale.GetText(ClientTextId.LBL_GOLD_TREASURY_DESC_2_2_1);
                 string savedText = "[f:font_6][c:#e9b93dff]" + saved;
                 dic.Add("prcnt", savedText);
                 dic.Add("m_date", this.m_Char.nickName.ToString());

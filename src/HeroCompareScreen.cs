@@ -49,7 +49,7 @@ partial class HeroCompareScreen:ScreenBase{
 		string s=" "+Locale.GetText(1).Trim();
 		s=s.Replace(" ", " [f:font_6][c:#feb7b5ff]").Trim();
 		this.dialog.HTMLContent.ParamTable.Add("game_name",s);
-		this.dialog.HTMLContent.HtmlText = "<v><s><v><f><c><t font=font_4;text="+Locale.GetText(876)+";><f></v></s></v>";
+		this.dialog.HTMLContent.HtmlText = "<v><s><v><f><c><t font=font_4;text="+Locale.GetText(ClientTextId.LBL_HERO_REPLACED)+";><f></v></s></v>";
 
 		this.dialog.ButtonColored_Back.IsVisible = false;
 		this.dialog.ButtonColored_Back.ClickEvent = new ElementBase.ClickEventDelegate(BackBtn_ClickEvent);

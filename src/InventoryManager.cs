@@ -42,7 +42,7 @@ internal partial class InventoryManager
 		buttons.Add(DialogButton.Ok);
 		buttons.Add(DialogButton.Back);
 		request.Links = buttons;
-		request.Message = Locale.GetText(688);
+		request.Message = Locale.GetText(ClientTextId.LBL_Confirm);
 		request.Layout = dlg;
 		request.Tag = st;
 		World.ShowDialog(request);

@@ -41,7 +41,7 @@ internal partial class LoginScreen
 		progressBar.LayoutMode = ElementBase.ElementLayoutMode.Absolute;
 		progressBar.MaxValue = 100f;
 		progressBar.Value = 0f;
-		progressBar.Text = Locale.GetText(1176);
+		progressBar.Text = Locale.GetText(ClientTextId.LBL_BUNDLES_INIT);
 		DialogOptions traits = new DialogOptions();
 		traits.WindowId = LoadingWindowId;
 		traits.Template = CreateLoadingWindow(true);

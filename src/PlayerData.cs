@@ -204,8 +204,8 @@ public partial class PlayerData
             if (buildingSwitchMap.TryGetValue(key, out num3)) {
                 switch (num3) {
                 case 0:
-                    values.Add("[c:#feb7b5ff]" + towerPrimary[num] + " " + Locale.GetText(894));
-                    values.Add("[c:#feb7b5ff]" + towerSecondary[num] + " " + Locale.GetText(895));
+                    values.Add("[c:#feb7b5ff]" + towerPrimary[num] + " " + Locale.GetText(ClientTextId.TBL_TOWER_1));
+                    values.Add("[c:#feb7b5ff]" + towerSecondary[num] + " " + Locale.GetText(ClientTextId.TBL_TOWER_2));
                     return values;
 
                 case 1:
@@ -255,7 +255,7 @@ public partial class PlayerData
                 case 5:
                     dictionary5 = BuildingLevelTable.GetLevelData(BuildingType.shrooms_treasury, num);
                     if (kv.Value == 1) {
-                        str6 = Locale.GetText(1139);
+                        str6 = Locale.GetText(ClientTextId.LBL_EFFECT_SHROO_TRE);
                         value = int.Parse(dictionary5["saves_money2"]);
                         num4 = GetUndugMushrooms() - value;
                         if (num4 <= 0) {
@@ -273,7 +273,7 @@ public partial class PlayerData
                         return values;
                     }
                     if (kv.Value == 2) {
-                        str8 = Locale.GetText(1140);
+                        str8 = Locale.GetText(ClientTextId.LBL_EFFECT_SHROO_LARG_TRE);
                         dictionary6 = BuildingLevelTable.GetLevelData(BuildingType.shrooms_treasury, 1);
                         num6 = int.Parse(dictionary6["saves_money2"]);
                         num7 = GetUndugMushrooms() - num6;
@@ -307,7 +307,7 @@ public partial class PlayerData
 
                 case 6:
                     dictionary7 = BuildingLevelTable.GetLevelData(BuildingType.stable, num);
-                    values.Add(Locale.GetText(896) + " [c:#feb7b5ff]" + dictionary7["quest_acceleration_percent"] + "% ");
+                    values.Add(Locale.GetText(ClientTextId.TBL_STABLE_1) + " [c:#feb7b5ff]" + dictionary7["quest_acceleration_percent"] + "% ");
                     return values;
 
                 case 7:
@@ -317,7 +317,7 @@ public partial class PlayerData
                     if (str11 != "0") {
                         str10 = str10 + " + " + str11 + "%";
                     }
-                    values.Add("[c:#feb7b5ff]" + str10 + " " + Locale.GetText(891));
+                    values.Add("[c:#feb7b5ff]" + str10 + " " + Locale.GetText(ClientTextId.TBL_WALLS_1));
                     return values;
                 }
             }

@@ -62,16 +62,16 @@ internal class ShroomsTreasuryScreen : ScreenBase
     {
         int level = this.m_Char.dwh(BuildingType.shrooms_treasury);
         System.Collections.Generic.Dictionary<string, string> levelData = BuildingLevelTable.GetLevelData(BuildingType.shrooms_treasury, level);
-        string conditionText = Locale.GetText(737);
+        string conditionText = Locale.GetText(ClientTextId.LBL_SHROOMS_DESC_2_1);
         switch (level)
         {
             case 1:
-                conditionText = Locale.GetText(748);
+                conditionText = Locale.GetText(ClientTextId.LBL_SHROOMS_DESC_2_2);
                 dic.Add("count_s", "[f:font_6][c:#dc66c2ff]" + levelData["saves_money2"]);
                 dic.Add("param_date", this.m_Char.nickName);
                 break;
             case 2:
-                conditionText = Locale.GetText(749);
+                conditionText = Locale.GetText(ClientTextId.LBL_SHROOMS_DESC_2_3);
                 dic.Add("prcnt", levelData["saves_money2_percent"] + "%");
                 long saved = this.m_Char.GetUndugMushrooms() * long.Parse(levelData["saves_money2_percent"]) / 100L;
                 dic.Add("param_count_shrooms", "[f:font_6]" + saved.ToString());

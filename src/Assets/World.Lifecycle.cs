@@ -737,7 +737,7 @@ public partial class World : MonoBehaviour {
 					msgFormat4 = msgFormat4.Replace("&name", "[c:#FEA388FF] " + eh.Fields["name"]);
 				if (eh.Fields.ContainsKey("money2"))
 					msgFormat4 = msgFormat4.Replace("&value", ((int)eh.Fields["money2"]).ToString());
-				ShowDialog("ib_notice", Locale.GetText(1086), msgFormat4, SoundKind.ui_positive);
+				ShowDialog("ib_notice", Locale.GetText(ClientTextId.LBL_REWARD), msgFormat4, SoundKind.ui_positive);
 				break;
 			case NotificationCode.GLOBAL_WON_MONEY1_JACKPOT:
 				if (eh.Fields.ContainsKey("winner_id") && eh.Fields["winner_id"].ToString().Trim() == Instance.Player.m_UserID.Trim())

@@ -69,7 +69,7 @@ public class ResourcesProc : MonoBehaviour
 					UnityEngine.Debug.LogError("ERROR: file - " + ResourceCache.GetBundlePath(assetNames[i]));
 				}
 				wd.bgw.Value = i * 100f / assetNames.Length;
-				wd.bgw.Text = Locale.GetText(1176) + "  " + ((int)wd.bgw.Value).ToString() + "%";
+				wd.bgw.Text = Locale.GetText(ClientTextId.LBL_BUNDLES_INIT) + "  " + ((int)wd.bgw.Value).ToString() + "%";
 				if (request.assetBundle == null || request.assetBundle.mainAsset == null)
 				{
 					if (request.assetBundle != null)
@@ -102,7 +102,7 @@ public class ResourcesProc : MonoBehaviour
 			}
 		}
 		wd.bgw.Value = wd.bgw.MaxValue;
-		wd.bgw.Text = Locale.GetText(1176) + " 100%";
+		wd.bgw.Text = Locale.GetText(ClientTextId.LBL_BUNDLES_INIT) + " 100%";
 		yield return new UnityEngine.WaitForSeconds(0.1f);
 		StyleSkinManager.bUseStartGameSkin = false;
 		ServerHandler.CacheProgressBarAssets();

@@ -564,67 +564,67 @@ internal partial class NewsBoardScreen : ScreenBase
         switch (m_kind)
         {
             case NotificationCode.FIGHT_USER_WON:
-                text = Locale.GetText(1013);
+                text = Locale.GetText(ClientTextId.LBL_INFB_FIGHT_USER_WON);
                 break;
             case NotificationCode.FIGHT_USER_LOOSE:
-                text = Locale.GetText(1014);
+                text = Locale.GetText(ClientTextId.LBL_INFB_FIGHT_USER_LOOSE);
                 break;
             case NotificationCode.FIGHT_OPPONENT_WON:
-                text = Locale.GetText(1015);
+                text = Locale.GetText(ClientTextId.LBL_INFB_FIGHT_OPPONENT_WON);
                 break;
             case NotificationCode.FIGHT_OPPONENT_LOOSE:
-                text = Locale.GetText(1016);
+                text = Locale.GetText(ClientTextId.LBL_INFB_FIGHT_OPPONENT_LOOSE);
                 break;
             case NotificationCode.FIGHT_USER_DRAW:
-                text = Locale.GetText(1090);
+                text = Locale.GetText(ClientTextId.LBL_INFB_FIGHT_USER_DRAW);
                 break;
             case NotificationCode.FIGHT_ZOMBIE_USER_WON:
-                text = Locale.GetText(1013);
+                text = Locale.GetText(ClientTextId.LBL_INFB_FIGHT_USER_WON);
                 break;
             case NotificationCode.FIGHT_ZOMBIE_USER_LOOSE:
-                text = Locale.GetText(1014);
+                text = Locale.GetText(ClientTextId.LBL_INFB_FIGHT_USER_LOOSE);
                 break;
             case NotificationCode.FIGHT_ZOMBIE_DRAW:
-                text = Locale.GetText(1090);
+                text = Locale.GetText(ClientTextId.LBL_INFB_FIGHT_USER_DRAW);
                 break;
             case NotificationCode.FIGHT_OPPONENT_DRAW:
-                text = Locale.GetText(1091);
+                text = Locale.GetText(ClientTextId.LBL_INFB_FIGHT_OPPONENT_DRAW);
                 break;
             case NotificationCode.SHROOMS_CAVE_SUCCESS:
-                text = Locale.GetText(1017);
+                text = Locale.GetText(ClientTextId.LBL_INFB_SHROOMS_CAVE_SUCCESS);
                 break;
             case NotificationCode.SHROOMS_CAVE_FAIL:
-                text = Locale.GetText(1018);
+                text = Locale.GetText(ClientTextId.LBL_INFB_SHROOMS_CAVE_FAIL);
                 break;
             case NotificationCode.QUEST_SUCCESS:
-                text = Locale.GetText(1019);
+                text = Locale.GetText(ClientTextId.LBL_INFB_QUEST_SUCCESS);
                 break;
             case NotificationCode.QUEST_FAIL:
-                text = Locale.GetText(1020);
+                text = Locale.GetText(ClientTextId.LBL_INFB_QUEST_FAIL);
                 break;
             case NotificationCode.GUARD_FINISHED:
-                text = Locale.GetText(1021);
+                text = Locale.GetText(ClientTextId.LBL_INFB_GUARD_FINISHED);
                 break;
             case NotificationCode.GIFT:
-                text = Locale.GetText(1022);
+                text = Locale.GetText(ClientTextId.LBL_INFB_GIFT);
                 break;
             case NotificationCode.LEVEL_UP:
-                text = Locale.GetText(1094);
+                text = Locale.GetText(ClientTextId.LBL_INFB_LEVEL_UP);
                 break;
             case NotificationCode.FIGHT_USER_AVOID_BATTLE:
-                text = Locale.GetText(1095);
+                text = Locale.GetText(ClientTextId.LBL_INFB_FIGHT_USER_AVOID);
                 break;
             case NotificationCode.FIGHT_OPPONENT_AVOID_BATTLE:
-                text = Locale.GetText(1096);
+                text = Locale.GetText(ClientTextId.LBL_INFB_FIGHT_OPPONENT_AVOID);
                 break;
             case NotificationCode.MANSION_UPDATE_BLD:
-                text = Locale.GetText(1097);
+                text = Locale.GetText(ClientTextId.LBL_INFB_UPDATE_BUILDING);
                 break;
             case NotificationCode.GAME_WELLCOME:
-                text = Locale.GetText(1144);
+                text = Locale.GetText(ClientTextId.LBL_INFB_WELLCOME_TO_GAME);
                 break;
             case NotificationCode.SHROOMS_BOUGHT:
-                text = Locale.GetText(725);
+                text = Locale.GetText(ClientTextId.DLG_SUCCESSFUL_SHROOMS_PURCHASE);
                 break;
             case NotificationCode.GLOBAL_WON_MONEY1_JACKPOT:
                 text = Locale.GetText(1315);
@@ -796,7 +796,7 @@ internal partial class NewsBoardScreen : ScreenBase
         World.AddDataChangedHandler(OnDataChanged);
         LoadBoardData();
         m_friendWin.WindowEx.SetDisable(1, true);
-        m_boardWin.WindowEx.TitleText = Locale.GetText(1023);
+        m_boardWin.WindowEx.TitleText = Locale.GetText(ClientTextId.LBL_WND_INFO_BOARD);
         if (state != null && state.GetType() == typeof(Dictionary<string, int>))
         {
             var dictionary = (Dictionary<string, int>)state;

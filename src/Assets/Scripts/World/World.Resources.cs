@@ -193,11 +193,11 @@ public partial class World : MonoBehaviour
               string fightContentF = "";
               if(htmlPart.Value.GetType() == typeof(int))
               {
-                fightContentF = Locale.GetText(1161).Replace("&count","[c:#feb7b5ff]" + ((int)htmlPart.Value).ToString());
+                fightContentF = Locale.GetText(ClientTextId.LBL_NEWS_OFFLINE_ARENA_MORE_THEN_ONCE).Replace("&count","[c:#feb7b5ff]" + ((int)htmlPart.Value).ToString());
               }
               else
               {
-                fightContentF = Locale.GetText(1160);
+                fightContentF = Locale.GetText(ClientTextId.LBL_NEWS_OFFLINE_ARENA_ONCE);
                 if(aValue != null && aValue.ContainsKey("name"))
                 {
                   fightContentF = fightContentF.Replace("&name","[c:#feb7b5ff]" + aValue["name"].ToString());

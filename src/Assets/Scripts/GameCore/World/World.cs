@@ -351,12 +351,12 @@ public partial class World : MonoBehaviour
 
 	private static DialogWindowData BuildUpdateDialogData()
 	{
-		string text = Locale.GetText(677);
+		string text = Locale.GetText(ClientTextId.DLG_NEW_VERSION_AVAILABLE);
 		if (text == string.Empty || text == null)
 		{
 			text = "There is a new version of the game available. Please download and install the new version. It's free.";
 		}
-		string text2 = Locale.GetText(678);
+		string text2 = Locale.GetText(ClientTextId.LBL_NEW_VERSION_AVAILABLE);
 		if (text2 == string.Empty || text2 == null)
 		{
 			text2 = "New version available";
