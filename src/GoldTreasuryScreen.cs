@@ -66,7 +66,7 @@ internal class GoldTreasuryScreen : ScreenBase
             UnityEngine.Debug.LogError("LVL GOLD----------------------------- " + level);
         }
 
-        if (level == BuildingLevelTable.atl(BuildingType.gold_treasury))
+        if (level == BuildingLevelTable.GetMaxLevel(BuildingType.gold_treasury))
         {
             dic.Add("condition_txt", Locale.GetText(ClientTextId.LBL_GOLD_TREASURY_DESC_2_2_1) + Locale.GetText(ClientTextId.LBL_BUILDING_HAVE_MAX_LEVEL));
             dic.Add("m_lvl", level.ToString());

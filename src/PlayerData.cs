@@ -426,7 +426,7 @@ public partial class PlayerData
     }
 
     internal bool CanBuild(BuildingType bld) {
-        return dwh(bld) < BuildingLevelTable.atl(bld);
+        return dwh(bld) < BuildingLevelTable.GetMaxLevel(bld);
     }
 
     internal void UseItems(EventHandler OnUseItems, List<Item> m_TempArrUsed) {

@@ -80,7 +80,7 @@ internal class ShroomsTreasuryScreen : ScreenBase
         }
 
         dic.Add("condition_txt", conditionText);
-        if (level == BuildingLevelTable.atl(BuildingType.shrooms_treasury))
+        if (level == BuildingLevelTable.GetMaxLevel(BuildingType.shrooms_treasury))
         {
             dic.Add("m_lvl", level.ToString());
             return this.contentTemplate;
