@@ -56,7 +56,7 @@ internal class CageScreen : ScreenBase
 			InitMusic(m_BgMusicClipName);
 		}
 		m_UpdateWnd = new BuildingManager(this, Locale.GetText(ClientTextId.BTN_CAGE));
-		m_BackBtn.Rect = m_UpdateWnd.bmr();
+		m_BackBtn.Rect = m_UpdateWnd.GetBackRect();
 	}
 
 	public override string GetContent(Dictionary<string, string> dic)
@@ -89,7 +89,7 @@ internal class CageScreen : ScreenBase
 	{
 		if (m_UpdateWnd != null)
 		{
-			return m_UpdateWnd.bms();
+			return m_UpdateWnd.GetCanvas();
 		}
 		return null;
 	}

@@ -46,7 +46,7 @@ internal class ForgeScreen : ScreenBase
     {
         if (this.m_UpdateWnd != null)
         {
-            return this.m_UpdateWnd.bms();
+            return this.m_UpdateWnd.GetCanvas();
         }
 
         return null;

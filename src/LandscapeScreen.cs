@@ -113,7 +113,7 @@ internal partial class LandscapeScreen : ScreenBase
 	{
 		if (m_UpdateWnd != null)
 		{
-			return m_UpdateWnd.bms();
+			return m_UpdateWnd.GetCanvas();
 		}
 		return null;
 	}

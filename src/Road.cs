@@ -61,7 +61,7 @@ internal class Road : ScreenBase
 	private void OnInteriorReady(object sender, System.EventArgs e)
 	{
 		m_UpdateWnd = new BuildingManager(this, Locale.GetText(ClientTextId.BTN_HIGHROAD));
-		m_BackBtn.Rect = m_UpdateWnd.bmr();
+		m_BackBtn.Rect = m_UpdateWnd.GetBackRect();
 		EnableFinalizeFadeIn = true;
 	}
 
@@ -112,7 +112,7 @@ internal class Road : ScreenBase
 	{
 		if (m_UpdateWnd != null)
 		{
-			return m_UpdateWnd.bms();
+			return m_UpdateWnd.GetCanvas();
 		}
 		return null;
 	}

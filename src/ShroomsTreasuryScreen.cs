@@ -51,7 +51,7 @@ internal class ShroomsTreasuryScreen : ScreenBase
         }
 
         this.m_UpdateWnd = new BuildingManager(this, Locale.GetText(ClientTextId.BTN_TREASURY_SHROOMS));
-        this.m_BackBtn.Rect = this.m_UpdateWnd.bmr();
+        this.m_BackBtn.Rect = this.m_UpdateWnd.GetBackRect();
     }
 
     internal override void ShowHUD()
@@ -95,7 +95,7 @@ internal class ShroomsTreasuryScreen : ScreenBase
     {
         if (this.m_UpdateWnd != null)
         {
-            return this.m_UpdateWnd.bms();
+            return this.m_UpdateWnd.GetCanvas();
         }
 
         return null;

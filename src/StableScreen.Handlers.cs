@@ -4,7 +4,7 @@ internal partial class StableScreen
 	private void OnInteriorReady(object sender, System.EventArgs e)
 	{
 		m_UpdateWnd = new BuildingManager(this, Locale.GetText(ClientTextId.BTN_STABLE));
-		m_BackBtn.Rect = m_UpdateWnd.bmr();
+		m_BackBtn.Rect = m_UpdateWnd.GetBackRect();
 		EnableFinalizeFadeIn = true;
 	}
 }

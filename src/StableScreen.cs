@@ -116,7 +116,7 @@ internal partial class StableScreen : ScreenBase
 	{
 		if (m_UpdateWnd != null)
 		{
-			return m_UpdateWnd.bms();
+			return m_UpdateWnd.GetCanvas();
 		}
 		return null;
 	}

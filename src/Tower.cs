@@ -56,7 +56,7 @@ internal class Tower : ScreenBase
 			InitMusic(m_BgMusicClipName);
 		}
 		m_UpdateWnd = new BuildingManager(this, Locale.GetText(ClientTextId.BTN_TOWER));
-		m_BackBtn.Rect = m_UpdateWnd.bmr();
+		m_BackBtn.Rect = m_UpdateWnd.GetBackRect();
 	}
 
 	internal override void CloseDlg(bool escape)
@@ -92,7 +92,7 @@ internal class Tower : ScreenBase
 	{
 		if (m_UpdateWnd != null)
 		{
-			return m_UpdateWnd.bms();
+			return m_UpdateWnd.GetCanvas();
 		}
 		return null;
 	}

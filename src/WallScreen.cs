@@ -100,7 +100,7 @@ internal partial class WallScreen : ScreenBase
     {
         if (this.m_UpdateWnd != null)
         {
-            return this.m_UpdateWnd.bms();
+            return this.m_UpdateWnd.GetCanvas();
         }
 
         return null;

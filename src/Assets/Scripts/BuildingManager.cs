@@ -49,24 +49,14 @@ internal class BuildingManager
 		canvas.Draw();
 	}
 
-	internal Canvas bms()
-	{
-		return canvas;
-	}
-
 	internal Canvas GetCanvas()
 	{
 		return canvas;
 	}
 
-	internal Rect bmr()
-	{
-		return canvas.ButtonColored_1.ScreenRect;
-	}
-
 	internal Rect GetBackRect()
 	{
-		return bmr();
+		return canvas.ButtonColored_1.ScreenRect;
 	}
 
 	internal void CloseDlg()
