@@ -110,7 +110,7 @@ internal partial class LoginScreen
 	{
 		gameStarted = true;
 		bundle = new Bundle();
-		bundle.bgw = progressBar;
+		bundle.ProgressBar = progressBar;
 		bundle.LoadedHandler = OnPacksLoaded;
 		if (launchArgs == null || launchArgs.m_links == null || launchArgs.m_links.Count == 0)
 		{

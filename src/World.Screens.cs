@@ -744,7 +744,7 @@ public partial class World : MonoBehaviour
 		}
 		
 		if ( e == DialogButton.Ok ) {
-			hm.Bundle.bgv = true;
+			hm.Bundle.IsReloading = true;
 
 			StartCoroutine( "ResourceLoadCoroutineEx", hm.Bundle );
 		}
@@ -794,13 +794,13 @@ public partial class World : MonoBehaviour
 			
 			System.IO.FileInfo fi = new System.IO.FileInfo( path_pack + "/" + name_lnk);
 			
-			if ( !e.bgv ) {
+			if ( !e.IsReloading ) {
 				
 				UpdateSizeLoad( ref size_loaded, size_total, 
-				               i, ( int ) fi.Length, e.bgw );
+				               i, ( int ) fi.Length, e.ProgressBar );
 			}
 			
-			e.bgo = size_total;
+			e.TotalMb = size_total;
 			e.MarkLoaded( name_lnk );
 			return true;
 		}

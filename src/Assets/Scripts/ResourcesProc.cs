@@ -52,8 +52,8 @@ public class ResourcesProc : MonoBehaviour
 	private IEnumerator LoadBundles(object obj)
 	{
 		Bundle wd = (Bundle)obj;
-		wd.bgw.Value = 0f;
-		wd.bgw.WriteValue = false;
+		wd.ProgressBar.Value = 0f;
+		wd.ProgressBar.WriteValue = false;
 		onLoaded = wd.LoadedHandler;
 		if (!World.UsePathList)
 		{
@@ -68,8 +68,8 @@ public class ResourcesProc : MonoBehaviour
 				{
 					UnityEngine.Debug.LogError("ERROR: file - " + ResourceCache.GetBundlePath(assetNames[i]));
 				}
-				wd.bgw.Value = i * 100f / assetNames.Length;
-				wd.bgw.Text = Locale.GetText(ClientTextId.LBL_BUNDLES_INIT) + "  " + ((int)wd.bgw.Value).ToString() + "%";
+				wd.ProgressBar.Value = i * 100f / assetNames.Length;
+				wd.ProgressBar.Text = Locale.GetText(ClientTextId.LBL_BUNDLES_INIT) + "  " + ((int)wd.ProgressBar.Value).ToString() + "%";
 				if (request.assetBundle == null || request.assetBundle.mainAsset == null)
 				{
 					if (request.assetBundle != null)
@@ -94,15 +94,15 @@ public class ResourcesProc : MonoBehaviour
 		}
 		else
 		{
-			wd.bgw.MaxValue = 100f;
+			wd.ProgressBar.MaxValue = 100f;
 			for (int i = 0; i < 100; i++)
 			{
-				wd.bgw.Value = i;
+				wd.ProgressBar.Value = i;
 				yield return new UnityEngine.WaitForSeconds(0.01f);
 			}
 		}
-		wd.bgw.Value = wd.bgw.MaxValue;
-		wd.bgw.Text = Locale.GetText(ClientTextId.LBL_BUNDLES_INIT) + " 100%";
+		wd.ProgressBar.Value = wd.ProgressBar.MaxValue;
+		wd.ProgressBar.Text = Locale.GetText(ClientTextId.LBL_BUNDLES_INIT) + " 100%";
 		yield return new UnityEngine.WaitForSeconds(0.1f);
 		StyleSkinManager.bUseStartGameSkin = false;
 		ServerHandler.CacheProgressBarAssets();

@@ -16,30 +16,6 @@ public class Bundle
 	internal EventHandler LoadedHandler;
 	private List<string> loaded = new List<string>();
 
-	internal IxtaFen.ProgressBarColored bgw
-	{
-		get { return ProgressBar; }
-		set { ProgressBar = value; }
-	}
-
-	internal float bgn
-	{
-		get { return DownloadedMb; }
-		set { DownloadedMb = value; }
-	}
-
-	internal int bgo
-	{
-		get { return TotalMb; }
-		set { TotalMb = value; }
-	}
-
-	internal bool bgv
-	{
-		get { return IsReloading; }
-		set { IsReloading = value; }
-	}
-
 	// A pack is in.
 	internal void MarkLoaded(string name)
 	{

@@ -514,10 +514,10 @@ public partial class World : MonoBehaviour
         {
           lpack.callback(lpack,null);
         }
-        lpack.Bundle.bgw.Value = lpack.Bundle.bgw.Value + 1;
+        lpack.Bundle.ProgressBar.Value = lpack.Bundle.ProgressBar.Value + 1;
         FileInfo fi = new FileInfo(lpack.packPath+"/"+lpack.nameLink);
-        lpack.Bundle.bgn += (float)fi.Length/1048576;
-        lpack.Bundle.bgw.Text = ((int)lpack.Bundle.bgn).ToString()+"/"+lpack.Bundle.bgo.ToString()+" Mb";
+        lpack.Bundle.DownloadedMb += (float)fi.Length/1048576;
+        lpack.Bundle.ProgressBar.Text = ((int)lpack.Bundle.DownloadedMb).ToString()+"/"+lpack.Bundle.TotalMb.ToString()+" Mb";
       }
 
       yield return new WaitForSeconds(0.05f);

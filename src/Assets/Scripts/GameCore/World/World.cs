@@ -857,7 +857,7 @@ public partial class World : MonoBehaviour
 
 	internal void StartResourceLoad(Bundle data)
 	{
-		data.bgv = false;
+		data.IsReloading = false;
 		base.StartCoroutine("ResourceLoadCoroutineEx", data);
 	}
 
