@@ -101,7 +101,7 @@ partial class BattleReportScreen : ScreenBase
 
                 if (_continue)
                 {
-                    World.Instance.Preferences.ebi("FightLogID", new_FightLogRow.FightLogID.ToString());
+                    World.Instance.Preferences.SetValue("FightLogID", new_FightLogRow.FightLogID.ToString());
                 }
                 if (World.UseDebugLog)
                 {

@@ -648,7 +648,7 @@ internal partial class SlotMachineScreen : ScreenBase
         this.m_Char.AddMushroomsListener(new StateCallback(this.OnMushroomsChanged));
         this.m_Char.AddTokensListener(new StateCallback(this.OnGoldChanged));
         this.view.SlotMashineWinTab.JackPotElement = this.view.DrawTexture_JackPotArtefakt;
-        if (!World.Instance.Preferences.ebi("FIRST_PART_SLOTMACHINE") && !m_Char.inTutorial && m_Char.dxp() > 0 && m_Char.GetTokens() > 0)
+        if (!World.Instance.Preferences.HasKey("FIRST_PART_SLOTMACHINE") && !m_Char.inTutorial && m_Char.dxp() > 0 && m_Char.GetTokens() > 0)
         {
             World.StartTutorialStep(TutorialStep);
         }

@@ -871,14 +871,14 @@ public partial class World : MonoBehaviour
 	/// </param>
 	internal static Boolean OnTutorialPromptResult( object sender, DialogButton result ) {
 
-		Instance.Preferences.ebi( "TUTOTORIAL_DIALOG", "1" );
+		Instance.Preferences.SetValue( "TUTOTORIAL_DIALOG", "1" );
 
 		switch ( result ) {
 			case DialogButton.Yes:
 				StartTutorialStep( 0 );
 				break;
 			case DialogButton.No:
-				Instance.Preferences.ebi( "TUTOTORIAL_CANCEL", "1" );
+				Instance.Preferences.SetValue( "TUTOTORIAL_CANCEL", "1" );
 				Packet wp = new EndTutorialRequest();
 				ServerHandler.SendPacketWithHandler( wp, new EventHandler( OnTutorialCancelled ) );
 				break;
@@ -911,7 +911,7 @@ public partial class World : MonoBehaviour
 	/// </returns>
 	internal static Boolean IsTutorialCancelled() {
 
-		bool cancelled = Instance.Preferences.ebi( "TUTOTORIAL_CANCEL" );
+		bool cancelled = Instance.Preferences.HasKey( "TUTOTORIAL_CANCEL" );
 		return cancelled;
 	}
 

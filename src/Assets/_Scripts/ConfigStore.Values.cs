@@ -16,16 +16,6 @@ internal partial class ConfigStore
 		Save();
 	}
 
-	internal void ebi(string key, string value)
-	{
-		SetValue(key, value);
-	}
-
-	internal bool ebi(string key)
-	{
-		return HasKey(key);
-	}
-
 	internal bool IsTutorialDone(string name)
 	{
 		return HasKey(name);
