@@ -35,8 +35,8 @@ internal class BattleDebriefingScreen : ScreenBase
 
 	internal override void ShowHUD()
 	{
-		World.Instance.EventController.ejj(false);
-		World.Instance.EventController.eji(false);
+		World.Instance.EventController.SetTopPanelVisible(false);
+		World.Instance.EventController.SetSidePanelVisible(false);
 	}
 
 	internal override int GetStartStepTutorial(int step)

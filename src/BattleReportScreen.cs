@@ -130,8 +130,8 @@ partial class BattleReportScreen : ScreenBase
 
         internal override void ShowHUD()
         {
-            World.Instance.EventController.ejj(false);
-            World.Instance.EventController.eji(false);
+            World.Instance.EventController.SetTopPanelVisible(false);
+            World.Instance.EventController.SetSidePanelVisible(false);
         }
 
         internal override void Init(object state)

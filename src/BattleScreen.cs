@@ -94,8 +94,8 @@ internal partial class BattleScreen : ScreenBase
 
     internal override void ShowHUD()
     {
-        World.Instance.EventController.ejj(false);
-        World.Instance.EventController.eji(false);
+        World.Instance.EventController.SetTopPanelVisible(false);
+        World.Instance.EventController.SetSidePanelVisible(false);
     }
 
     internal override void Init(object state)

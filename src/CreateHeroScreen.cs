@@ -233,7 +233,7 @@ internal partial class CreateHeroScreen : ScreenBase
 
 	internal override void ShowHUD()
 	{
-		World.Instance.EventController.ejj(false);
+		World.Instance.EventController.SetTopPanelVisible(false);
 	}
 
 	protected override void OnDestroy()

@@ -26,8 +26,8 @@ internal class ForgeScreen : ScreenBase
 
     internal override void ShowHUD()
     {
-        World.Instance.EventController.ejj(false);
-        World.Instance.EventController.eji(false);
+        World.Instance.EventController.SetTopPanelVisible(false);
+        World.Instance.EventController.SetSidePanelVisible(false);
     }
 
     internal override int GetStartStepTutorial(int step)

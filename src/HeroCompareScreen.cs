@@ -58,7 +58,7 @@ partial class HeroCompareScreen:ScreenBase{
 		this.dialog.ButtonColored_RDetails.ClickEvent = new ElementBase.ClickEventDelegate(ShowRightDetails);
 		this.dialog.ButtonColored_LKeep.ClickEvent = new ElementBase.ClickEventDelegate(KeepLeftHero);
 		this.dialog.ButtonColored_RKeep.ClickEvent = new ElementBase.ClickEventDelegate(KeepRightHero);
-		World.Instance.EventController.ejj(false);
+		World.Instance.EventController.SetTopPanelVisible(false);
 		this.InitHeroes();
 
 		this.dialog.Label_HeroNameL.Text = this.heroInfo.name;
@@ -67,7 +67,7 @@ partial class HeroCompareScreen:ScreenBase{
 		this.dialog.Label_HeroInfR.Text = Locale.GetText(ClientTextId.LBL_PLAYER_LEVEL)+" "+RightCharacter.dxr()+" "+World.gxx(RightCharacter.CurrRace);
 	}
 	internal override void ShowHUD(){
-		World.Instance.EventController.ejj(false);
+		World.Instance.EventController.SetTopPanelVisible(false);
 	}
 	internal override void Draw(){
 		dialog.Draw();

@@ -360,8 +360,8 @@ public partial class World : MonoBehaviour
 		isLoadingScreen = true;
 		if (hasPendingUiSetup)
 		{
-			Instance.EventController.ejj(true);
-			Instance.EventController.eji(true);
+			Instance.EventController.SetTopPanelVisible(true);
+			Instance.EventController.SetSidePanelVisible(true);
 		}
 		if (loginCompleted != null)
 		{

@@ -133,16 +133,6 @@ internal class EventController
 		SetMenuVisible(visible);
 	}
 
-	internal void ejj(bool visible)
-	{
-		SetPanelVisible(visible);
-	}
-
-	internal void eji(bool visible)
-	{
-		SetMenuVisible(visible);
-	}
-
 	// Taps on the HUD do nothing while it is blocked.
 	internal void SetBlocked(bool blocked)
 	{

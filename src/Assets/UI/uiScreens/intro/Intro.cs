@@ -32,7 +32,7 @@ internal class Intro : ScreenBase
 
 	internal override void ShowHUD()
 	{
-		World.Instance.EventController.ejj(false);
+		World.Instance.EventController.SetTopPanelVisible(false);
 	}
 
 	internal override int GetStartStepTutorial(int step)
