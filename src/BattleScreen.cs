@@ -127,7 +127,7 @@ internal partial class BattleScreen : ScreenBase
             if (World.sceneData == null)
             {
                 World.sceneData = new FightData(data);
-                InitMusic(World.sceneData.dil);
+                InitMusic(World.sceneData.bgmusic);
             }
         }
     }

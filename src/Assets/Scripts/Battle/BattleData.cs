@@ -135,12 +135,6 @@ public class FightData
 		}
 		bgmusic = QuestManager.GetBgMusic(location);
 	}
-
-	// The scene's music.
-	internal string dil
-	{
-		get { return bgmusic; }
-	}
 }
 
 // What a sound being loaded is for: loop, resume where it stopped, volume (-1: the player's fx volume).
