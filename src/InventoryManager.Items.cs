@@ -138,21 +138,6 @@ internal partial class InventoryManager
 		itemsChanged += e;
 	}
 
-	internal Item[] czc(HolderFilter fltr)
-	{
-		return GetSlots(fltr);
-	}
-
-	internal Item czc(int idx, ItemLocation from, HolderFilter fltr)
-	{
-		return GetItem(idx, from, fltr);
-	}
-
-	internal void czc(System.EventHandler e, ContainerEvent tp)
-	{
-		Subscribe(e, tp);
-	}
-
 	internal void Unsubscribe(System.EventHandler e, ContainerEvent tp)
 	{
 		switch (tp)
@@ -164,16 +149,6 @@ internal partial class InventoryManager
 			bagChanged -= e;
 			break;
 		}
-	}
-
-	internal Dictionary<string, Item> czc(ItemLocation from, HolderFilter fltr)
-	{
-		return GetItemsByKey(from, fltr);
-	}
-
-	internal void czc(Item it, ItemLocation to, int idx)
-	{
-		PlaceItem(it, to, idx);
 	}
 
 	// The active effects.

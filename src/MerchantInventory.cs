@@ -211,7 +211,7 @@ internal partial class MerchantInventory
         }
         this.soldItems.Clear();
         List<Item> dwl = this.player.GetSavedEquipment();
-        Dictionary<string, Item> dictionary = this.player.GetInventory().czc(ItemLocation.bag, HolderFilter.bag_holders);
+        Dictionary<string, Item> dictionary = this.player.GetInventory().GetItemsByKey(ItemLocation.bag, HolderFilter.bag_holders);
         foreach (Item m_item3 in dwl)
         {
             if (dictionary.ContainsKey(m_item3.egh()))
@@ -222,7 +222,7 @@ internal partial class MerchantInventory
         }
         foreach (Item m_item4 in dwl)
         {
-            this.player.GetInventory().czc(m_item4, ItemLocation.equip, ((int) m_item4.itemKind) - 1);
+            this.player.GetInventory().PlaceItem(m_item4, ItemLocation.equip, ((int) m_item4.itemKind) - 1);
         }
     }
 

@@ -532,7 +532,7 @@ public partial class PlayerData
     internal ContentElement[] GetSlotButtons(HolderFilter fltr) {
         UnityEngine.GUIStyle style = StyleSkinManager.GetStyle("ButtonItemInventoryEmty", null);
         ContentElement[] buttons = new ContentElement[15];
-        Item[] items = inventory.czc(fltr);
+        Item[] items = inventory.GetSlots(fltr);
         for (int i = 0; i < 15; i++) {
             if (items != null && i < items.Length && items[i] != null) {
                 buttons[i] = new ContentElement(new UnityEngine.GUIContent(string.Empty), style, items[i].GetIcon());
@@ -548,7 +548,7 @@ public partial class PlayerData
         int capacity = GetHolderCapacity(filtr);
         for (int i = 0; i < slot_count; i++) {
             if (i < capacity) {
-                Item item = inventory.czc(i, from, filtr);
+                Item item = inventory.GetItem(i, from, filtr);
                 slots.Add(item);
             }
         }
@@ -592,7 +592,7 @@ public partial class PlayerData
         }
         switch (battleSide) {
         case BattleSide.self:
-            inventory.czc(new EventHandler(OnEquipChanged), ContainerEvent.ContainsEquipChanged);
+            inventory.Subscribe(new EventHandler(OnEquipChanged), ContainerEvent.ContainsEquipChanged);
             break;
         }
     }
@@ -843,7 +843,7 @@ public partial class PlayerData
                 num = 2;
                 break;
         }
-        Item aan2 = inventory.czc(num, ItemLocation.equip, HolderFilter.equip_holders);
+        Item aan2 = inventory.GetItem(num, ItemLocation.equip, HolderFilter.equip_holders);
         if (aan2 == null) {
             return string.Empty;
         }
