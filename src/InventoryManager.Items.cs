@@ -49,7 +49,7 @@ internal partial class InventoryManager
 		{
 			Item it = new Item((Dictionary<string, object>)o);
 			itemList.Add(it);
-			itemsById[it.egh()] = it;
+			itemsById[it.GetKey()] = it;
 			Put(it);
 		}
 		if (bagChanged != null)
@@ -184,7 +184,7 @@ internal partial class InventoryManager
 		{
 			itemList.Add(it);
 		}
-		itemsById[it.egh()] = it;
+		itemsById[it.GetKey()] = it;
 		if (it.holderFilter != HolderFilter.magic_holders)
 		{
 			it.holderFilter = HolderFilter.bag_holders;
@@ -203,7 +203,7 @@ internal partial class InventoryManager
 		{
 			itemList.Add(it);
 		}
-		itemsById[it.egh()] = it;
+		itemsById[it.GetKey()] = it;
 		if (itemsChanged != null)
 		{
 			itemsChanged(null, null);
@@ -214,7 +214,7 @@ internal partial class InventoryManager
 	internal void Remove(Item it)
 	{
 		itemList.Remove(it);
-		itemsById.Remove(it.egh());
+		itemsById.Remove(it.GetKey());
 		if (!RemoveItem(equipSlots, it, true) && !RemoveItem(bagSlots, it, false) && !RemoveItem(magicSlots, it, false) && extraSlots != null)
 		{
 			RemoveItem(extraSlots, it, false);

@@ -151,7 +151,7 @@ public class Item
 	}
 
 	// The key that tells this one item from every other, the merchant's unnumbered offers included.
-	internal string egh()
+	internal string GetKey()
 	{
 		if (serverId != 0)
 		{
@@ -162,11 +162,6 @@ public class Item
 			localKey = "m" + (++localSerial);
 		}
 		return localKey;
-	}
-
-	internal string GetKey()
-	{
-		return egh();
 	}
 
 	internal string GetName()
@@ -187,11 +182,6 @@ public class Item
 	{
 		fitsHero = race == 0 || (World.Instance != null && World.Instance.Player != null && (int)World.Instance.Player.CurrRace == race);
 		GetIcon();
-	}
-
-	internal void egm()
-	{
-		Initialize();
 	}
 
 	internal void Refresh()

@@ -122,7 +122,7 @@ internal partial class MerchantInventory
 
 	internal bool IsSoldItem(Item it)
 	{
-		return soldItems.ContainsKey(it.egh());
+		return soldItems.ContainsKey(it.GetKey());
 	}
 
 	// The player takes a thing off the shelf: bought, or a sale of this visit taken back.
@@ -142,7 +142,7 @@ internal partial class MerchantInventory
 		}
 		else
 		{
-			boughtItems[it.egh()] = it;
+			boughtItems[it.GetKey()] = it;
 		}
 		if (changeHandler != null)
 		{
@@ -162,8 +162,8 @@ internal partial class MerchantInventory
 		}
 		else
 		{
-			boughtItems.Remove(it.egh());
-			boughtEquippedItems.Remove(it.egh());
+			boughtItems.Remove(it.GetKey());
+			boughtEquippedItems.Remove(it.GetKey());
 		}
 		ledger.ApplyPurchase(it, false);
 	}
@@ -171,7 +171,7 @@ internal partial class MerchantInventory
 	// A sale of this visit is called off: the thing leaves the shelf again.
 	internal void RemoveSoldItem(Item it)
 	{
-		soldItems.Remove(it.egh());
+		soldItems.Remove(it.GetKey());
 		ledger.ApplyPurchase(it, true);
 		TakeFromShelf(it);
 	}

@@ -42,7 +42,7 @@ internal partial class MerchantInventory
             {
                 if (pair.Value[i] != null)
                 {
-                    pair.Value[i].egm();
+                    pair.Value[i].Initialize();
                 }
             }
         }
@@ -52,7 +52,7 @@ internal partial class MerchantInventory
     {
         if (World.UseDebugLog)
         {
-            Debug.LogError(">>>>>>>>>>>.....  Sold Sold Sold" + it.egh());
+            Debug.LogError(">>>>>>>>>>>.....  Sold Sold Sold" + it.GetKey());
         }
         if (it != null)
         {
@@ -70,7 +70,7 @@ internal partial class MerchantInventory
                 }
                 else
                 {
-                    string inm = it.egh();
+                    string inm = it.GetKey();
                     if (World.UseDebugLog)
                     {
                         Debug.LogError(" 111  2." + inm);
@@ -89,7 +89,7 @@ internal partial class MerchantInventory
             }
             else
             {
-                string str2 = it.egh();
+                string str2 = it.GetKey();
                 if (this.boughtItems.ContainsKey(str2))
                 {
                     if (World.UseDebugLog)
@@ -143,7 +143,7 @@ internal partial class MerchantInventory
             this.player.RemoveFromInventory(pair.Value);
             if (World.UseDebugLog)
             {
-                Debug.LogError("1 remove -- " + pair.Value.egh());
+                Debug.LogError("1 remove -- " + pair.Value.GetKey());
             }
             if (rollbak)
             {
@@ -159,7 +159,7 @@ internal partial class MerchantInventory
         {
             if (World.UseDebugLog)
             {
-                Debug.LogError("2 remove -- " + pair2.Value.egh());
+                Debug.LogError("2 remove -- " + pair2.Value.GetKey());
             }
             this.player.RemoveFromInventory(pair2.Value);
             if (rollbak)
@@ -214,7 +214,7 @@ internal partial class MerchantInventory
         Dictionary<string, Item> dictionary = this.player.GetInventory().GetItemsByKey(ItemLocation.bag, HolderFilter.bag_holders);
         foreach (Item m_item3 in dwl)
         {
-            if (dictionary.ContainsKey(m_item3.egh()))
+            if (dictionary.ContainsKey(m_item3.GetKey()))
             {
                 m_item3.holderFilter = HolderFilter.bag_holders;
                 this.player.GetInventory().RemoveFromBags(m_item3);

@@ -170,7 +170,7 @@ public partial class PlayerData
 		}
 		foreach (Item it in inventory.GetItems(ItemFilter.all))
 		{
-			savedPlaces[it.egh()] = it.holderFilter + ":" + it.slot;
+			savedPlaces[it.GetKey()] = it.holderFilter + ":" + it.slot;
 		}
 	}
 
@@ -230,7 +230,7 @@ public partial class PlayerData
 		foreach (Item it in inventory.GetItems(ItemFilter.all))
 		{
 			string place;
-			if (it.serverId == 0 || !savedPlaces.TryGetValue(it.egh(), out place) || place != it.holderFilter + ":" + it.slot)
+			if (it.serverId == 0 || !savedPlaces.TryGetValue(it.GetKey(), out place) || place != it.holderFilter + ":" + it.slot)
 			{
 				moved.Add(it);
 			}

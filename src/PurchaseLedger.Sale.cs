@@ -17,7 +17,7 @@ partial class PurchaseLedger
 		}
 		else
 		{
-			this.purchasedItems[it.egh()] = 1;
+			this.purchasedItems[it.GetKey()] = 1;
 		}
 		if (it.FromMerchant)
 		{

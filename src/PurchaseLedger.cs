@@ -31,7 +31,7 @@ partial class PurchaseLedger
             return this.purchasedPotions.ContainsKey(it.itemId);
         }
 
-        return this.purchasedItems.ContainsKey(it.egh());
+        return this.purchasedItems.ContainsKey(it.GetKey());
     }
 
     internal void ApplyPurchase(Item it, bool buy)
@@ -54,7 +54,7 @@ partial class PurchaseLedger
             return;
         }
 
-        string key = it.egh();
+        string key = it.GetKey();
         if (this.purchasedItems.ContainsKey(key))
         {
             this.purchasedItems.Remove(key);
