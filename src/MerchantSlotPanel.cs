@@ -51,7 +51,7 @@ using UnityEngine;
 
             ScrollGroup = new ScrollGroup(parentCanvas);
             ScrollGroup.ElementName = "ScrollGroupMerchant";
-            ScrollGroup.ent = slot_constrain;
+            ScrollGroup.SquareSlots = slot_constrain;
 
             slotStyle = StyleSkinManager.GetStyle("ButtonInventoryItem", null);
             ScrollGroup.Style = slotStyle;
@@ -94,7 +94,7 @@ using UnityEngine;
 
         internal bool TryGetSlotRect(int idx, out Rect rc)
         {
-            return this.ScrollGroup.eot(idx, out rc);
+            return this.ScrollGroup.TryGetCellRect(idx, out rc);
         }
 
         internal void SetItems(List<Item> items, HolderFilter ih)

@@ -45,13 +45,6 @@ namespace IxtaFen
 			get { return "ScrollGroup"; }
 		}
 
-		/// <summary>Slots are kept square.</summary>
-		public bool ent
-		{
-			get { return SquareSlots; }
-			set { SquareSlots = value; }
-		}
-
 		public Vector2 ScrollPosition
 		{
 			get { return scrollPosition; }
@@ -62,12 +55,6 @@ namespace IxtaFen
 		public void SetHolder(HolderFilter filter)
 		{
 			holder = filter;
-		}
-
-		/// <summary>Screen rect of slot idx.</summary>
-		public bool eot(int idx, out Rect rc)
-		{
-			return TryGetCellRect(idx, out rc);
 		}
 
 		/// <summary>Adds an element to the view at its own rect (view coordinates).</summary>
