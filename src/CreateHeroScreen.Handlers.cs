@@ -89,7 +89,7 @@ internal partial class CreateHeroScreen
 			return;
 		}
 		ElementBase.NamedLocks.Add("CreateHero", 1);
-		World.Instance.GameStateHolder.bwy("CreateHero", true);
+		World.Instance.GameStateHolder.SetLoading("CreateHero", true);
 		SetControlsEnabled(false);
 		if (name == initialName && !isNameEdited)
 		{
@@ -115,7 +115,7 @@ internal partial class CreateHeroScreen
 	private void UnlockCreate()
 	{
 		ElementBase.NamedLocks.Remove("CreateHero");
-		World.Instance.GameStateHolder.bwy("CreateHero", false);
+		World.Instance.GameStateHolder.SetLoading("CreateHero", false);
 		SetControlsEnabled(true);
 	}
 

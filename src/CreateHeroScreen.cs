@@ -59,7 +59,7 @@ internal partial class CreateHeroScreen : ScreenBase
 	internal override void CloseDlg(bool escape)
 	{
 		base.CloseDlg(escape);
-		World.Instance.GameStateHolder.bwy("CreateHero", false);
+		World.Instance.GameStateHolder.SetLoading("CreateHero", false);
 		ElementBase.NamedLocks.Remove("CreateHero");
 	}
 

@@ -18,21 +18,21 @@ internal partial class ErrorHandlerAction : Action
 	internal ErrorHandlerAction(Dictionary<string, object> table, System.EventHandler e)
 	{
 		ElementBase.NamedLocks.Remove("PacketShroomsMiningStart");
-		World.Instance.GameStateHolder.bwy("PacketShroomsMiningStart", false);
-		World.Instance.GameStateHolder.bwy("CreateHero", false);
-		World.Instance.GameStateHolder.bwy("EatShroom", false);
+		World.Instance.GameStateHolder.SetLoading("PacketShroomsMiningStart", false);
+		World.Instance.GameStateHolder.SetLoading("CreateHero", false);
+		World.Instance.GameStateHolder.SetLoading("EatShroom", false);
 		ElementBase.NamedLocks.Remove("EatShroom");
 		ElementBase.NamedLocks.Remove("CreateHero");
 		ElementBase.NamedLocks.Remove("RANDOM_CLICK");
-        World.Instance.GameStateHolder.bwy("TUTORIAL_SLOTMACHINE", false);
-        World.Instance.GameStateHolder.bwy("BUY_AND_USE_BOOST", false);
+        World.Instance.GameStateHolder.SetLoading("TUTORIAL_SLOTMACHINE", false);
+        World.Instance.GameStateHolder.SetLoading("BUY_AND_USE_BOOST", false);
 
 		ElementBase.NamedLocks.Remove("ServerHandler");
 		if (World.UseDebugLog)
 		{
 			ElementBase.NamedLocks.LogLocks();
 		}
-		World.Instance.GameStateHolder.bwy("ApplyTranzaction", false);
+		World.Instance.GameStateHolder.SetLoading("ApplyTranzaction", false);
 		ElementBase.NamedLocks.Remove("ApplyTranzaction");
 		errorId = (int)table["errorID"];
 		if (table.ContainsKey("user_id"))

@@ -17,7 +17,7 @@ internal partial class FindOpponentScreen
 	/// <summary>The shroom was eaten (the fight timer is over): the attack goes on.</summary>
 	private void OnShroomEaten(object sender, EventArgs e)
 	{
-		World.Instance.GameStateHolder.bwy("EatShroom", false);
+		World.Instance.GameStateHolder.SetLoading("EatShroom", false);
 		ElementBase.NamedLocks.Remove("EatShroom");
 		Attack();
 	}

@@ -77,7 +77,7 @@ internal partial class FindOpponentScreen : ScreenBase
 		{
 			userId = opponent.m_UserID;
 		}
-		World.Instance.GameStateHolder.bwy("EatShroom", true);
+		World.Instance.GameStateHolder.SetLoading("EatShroom", true);
 		ElementBase.NamedLocks.Add("EatShroom", 1);
 		Packet packet = new EatShroomPacket(userId);
 		ServerHandler.SendPacketWithHandler(packet, OnShroomEaten);

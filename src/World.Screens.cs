@@ -1292,7 +1292,7 @@ public partial class World : MonoBehaviour
 		PreviousScreenId			= gwt;
 
 		if (gwt != 0 ) {
-		  World.Instance.GameStateHolder.bwy( gwt.ToString(), false );
+		  World.Instance.GameStateHolder.SetLoading( gwt.ToString(), false );
 		}
 
 		if ( dt != null && gwt != ScreenId.battle_debriefing ) {
@@ -1457,7 +1457,7 @@ public partial class World : MonoBehaviour
 		if ( ScreenHandler.ActiveScreen != null ) {
 
 			if (ScreenHandler.ActiveScreen.get_ScreenID() != 0 ) {
-				World.Instance.GameStateHolder.bwy( ScreenHandler.ActiveScreen.get_ScreenID().ToString(), false );
+				World.Instance.GameStateHolder.SetLoading( ScreenHandler.ActiveScreen.get_ScreenID().ToString(), false );
 			}
 			ScreenHandler.ActiveScreen.Destroy();
 			ScreenHandler.ActiveScreen = null;

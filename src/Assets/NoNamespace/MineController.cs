@@ -59,14 +59,14 @@ internal class MineController : ScreenBase
 			return;
 		}
 		ElementBase.NamedLocks.Add("PacketShroomsMiningStart", 1);
-		World.Instance.GameStateHolder.bwy("PacketShroomsMiningStart", true);
+		World.Instance.GameStateHolder.SetLoading("PacketShroomsMiningStart", true);
 		ServerHandler.SendPacketWithHandler(new ShroomsCaveTimerPacket(), OnMiningStarted);
 	}
 
 	private void OnMiningStarted(object sender, System.EventArgs e)
 	{
 		ElementBase.NamedLocks.Remove("PacketShroomsMiningStart");
-		World.Instance.GameStateHolder.bwy("PacketShroomsMiningStart", false);
+		World.Instance.GameStateHolder.SetLoading("PacketShroomsMiningStart", false);
 		if (World.Instance.LoaderHandler.IsTimerRunning(TimerKind.shrooms_cave_timer))
 		{
 			World.ChangeScreen(ScreenId.shroomsmine, (ScreenState2)null);

@@ -32,7 +32,7 @@ internal class PaneTutorial : IxtaFen.ElementBase
 		{
 			UnityEngine.Debug.LogError("PaneTutorial PaneTutorial PaneTutorial PaneTutorial");
 		}
-		World.Instance.GameStateHolder.bwy("ContentTutor", false);
+		World.Instance.GameStateHolder.SetLoading("ContentTutor", false);
 		closeButtonStyle = StyleSkinManager.GetStyle("ButtonCloseTutorial", closeButtonStyle);
 		htmlContent = new IxtaFen.HTMLContent();
 		htmlContent.HandleClick = false;
@@ -44,7 +44,7 @@ internal class PaneTutorial : IxtaFen.ElementBase
 
 	public PaneTutorial(PaneTutorial pn)
 	{
-		World.Instance.GameStateHolder.bwy("ContentTutor", false);
+		World.Instance.GameStateHolder.SetLoading("ContentTutor", false);
 		htmlContent = pn.htmlContent;
 		closeButtonStyle = pn.closeButtonStyle;
 		htmlContent.OnRecalcContent = pn.HandleRecalcContent;
@@ -68,7 +68,7 @@ internal class PaneTutorial : IxtaFen.ElementBase
 	{
 		if (World.Instance != null && World.Instance.GameStateHolder != null)
 		{
-			World.Instance.GameStateHolder.bwy("ContentTutor", false);
+			World.Instance.GameStateHolder.SetLoading("ContentTutor", false);
 		}
 	}
 
@@ -196,7 +196,7 @@ internal class PaneTutorial : IxtaFen.ElementBase
 		{
 			str = string.Empty;
 		}
-		World.Instance.GameStateHolder.bwy("ContentTutor", true);
+		World.Instance.GameStateHolder.SetLoading("ContentTutor", true);
 		showDecorations = false;
 		layoutFrameCount = 0;
 		contentMeasured = false;
@@ -206,7 +206,7 @@ internal class PaneTutorial : IxtaFen.ElementBase
 	private void HandleRecalcContent(object sender, IxtaFen.ElementEventArgs e)
 	{
 		RecalcContent();
-		World.Instance.GameStateHolder.bwy("ContentTutor", false);
+		World.Instance.GameStateHolder.SetLoading("ContentTutor", false);
 	}
 
 	public override void Draw()

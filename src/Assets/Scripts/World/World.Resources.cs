@@ -101,7 +101,7 @@ public partial class World : MonoBehaviour
 
   public IEnumerator CreateSkin_Cor(object obj)
   {
-    Instance.GameStateHolder.bwy("CreateSkin",true);
+    Instance.GameStateHolder.SetLoading("CreateSkin",true);
     StyleSkinManager.Recreate();
     ResourceCallback Param = (ResourceCallback)obj;
 
@@ -110,7 +110,7 @@ public partial class World : MonoBehaviour
       yield return new WaitForSeconds(0.05f);
     }
 
-    Instance.GameStateHolder.bwy("CreateSkin",false);
+    Instance.GameStateHolder.SetLoading("CreateSkin",false);
 
     if(Param != null && Param.Callback != null)
     {
@@ -121,13 +121,13 @@ public partial class World : MonoBehaviour
 
   public IEnumerator InitItemsInrar(object obj)
   {
-    Instance.GameStateHolder.bwy("InitItems",true);
+    Instance.GameStateHolder.SetLoading("InitItems",true);
     ResourceCallback Param = (ResourceCallback)obj;
     ((PlayerData)Param.m_Params).InitItems();
       
     yield return new WaitForSeconds(1f);
 
-    Instance.GameStateHolder.bwy("InitItems",false);
+    Instance.GameStateHolder.SetLoading("InitItems",false);
 
     if(Param != null && Param.Callback != null)
     {

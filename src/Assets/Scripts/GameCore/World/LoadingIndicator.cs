@@ -18,11 +18,6 @@ internal class LoadingIndicator
 		}
 	}
 
-	internal void bwy(string name, bool on)
-	{
-		SetLoading(name, on);
-	}
-
 	internal void SetFlag(string name, bool on)
 	{
 		SetLoading(name, on);

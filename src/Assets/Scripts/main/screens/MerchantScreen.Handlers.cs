@@ -341,7 +341,7 @@ partial class MerchantScreen
 		{
 			EventHandler use = delegate
 			{
-				World.Instance.GameStateHolder.bwy("BUY_AND_USE_BOOST", true);
+				World.Instance.GameStateHolder.SetLoading("BUY_AND_USE_BOOST", true);
 				ServerHandler.SendPacketWithHandler(new UseItemsPacket(new List<Item>() { request.Item }), new EventHandler(OnBoostBought));
 			};
 			if (merchantInventory.HasChanges())
@@ -359,7 +359,7 @@ partial class MerchantScreen
 
 	private void OnBoostBought(object sender, EventArgs e)
 	{
-		World.Instance.GameStateHolder.bwy("BUY_AND_USE_BOOST", false);
+		World.Instance.GameStateHolder.SetLoading("BUY_AND_USE_BOOST", false);
 		Refresh();
 	}
 
@@ -368,7 +368,7 @@ partial class MerchantScreen
 	{
 		if (bt == DialogButton.Yes || bt == DialogButton.Ok)
 		{
-			World.Instance.GameStateHolder.bwy("ApplyTranzaction", true);
+			World.Instance.GameStateHolder.SetLoading("ApplyTranzaction", true);
 			m_Char.CommitItems();
 			merchantInventory.ApplyTransaction(m_Char, new EventHandler(OnTransactionApplied));
 			return true;
@@ -380,7 +380,7 @@ partial class MerchantScreen
 
 	private void OnTransactionApplied(object sender, EventArgs e)
 	{
-		World.Instance.GameStateHolder.bwy("ApplyTranzaction", false);
+		World.Instance.GameStateHolder.SetLoading("ApplyTranzaction", false);
 		merchantInventory.Prepare();
 		if (isClosingByBack || exitOnClose)
 		{
