@@ -29,7 +29,7 @@ partial class HeroCompareScreen:ScreenBase{
 	}
 	internal override void Init(object state){
 		if (m_Char.inTutorial) {
-			GameObject tutorialObject=GameObject.Find(PlaceholderType.edi());
+			GameObject tutorialObject=GameObject.Find(PlaceholderType.GetName());
 			if(tutorialObject!=null){
 				TutorialHandler handler=tutorialObject.GetComponent<TutorialHandler>();
 				if(this!=null){

@@ -71,11 +71,6 @@ internal static class PlaceholderType
 		return "tutorial";
 	}
 
-	internal static string edi()
-	{
-		return GetName();
-	}
-
 	internal static string GetVillageBundle()
 	{
 		return "village";

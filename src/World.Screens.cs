@@ -1005,7 +1005,7 @@ public partial class World : MonoBehaviour
 
 			if ( !Instance.TutorialObjectLoading ) {
 				Instance.TutorialObjectLoading = true;
-				ResourceCache.Load( PlaceholderType.edi(), callback );
+				ResourceCache.Load( PlaceholderType.GetName(), callback );
 			} else {
 				Instance.gxy( "OnWaitTutorialObjectLoaded", callback );
 			}

@@ -2,7 +2,7 @@ using System;
 using IxtaFen;
 using UnityEngine;
 
-// The tutorial object (PlaceholderType.edi()): holds the steps and runs them one after another from the step
+// The tutorial object (PlaceholderType.GetName()): holds the steps and runs them one after another from the step
 // World asks for (NextStep). Those who want it ready register with AddReadyListener and are called from its next frame.
 internal class TutorialHandler : MonoBehaviour
 {
