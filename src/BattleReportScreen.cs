@@ -112,8 +112,8 @@ partial class BattleReportScreen : ScreenBase
                     if (new_FightLogRow.Opponent_info == null)
                         Debug.LogError("log.Opponent_info log.Opponent_info log.Opponent_info log.Opponent_info log.Opponent_info log.Opponent_info");
                 }
-                m_battle.Label_Hero.Text = new_FightLogRow.Hero_info.dwj();
-				m_battle.Label_Opponent.Text = new_FightLogRow.Opponent_info.dwj();
+                m_battle.Label_Hero.Text = new_FightLogRow.Hero_info.GetName();
+				m_battle.Label_Opponent.Text = new_FightLogRow.Opponent_info.GetName();
                 m_battle.DesignRect_Hero.Side = BattleSide.self;
                 m_battle.DesignRect_Hero.Init(new_FightLogRow.Hero_info);
                 m_battle.DesignRect_Opponent.Side = BattleSide.opponent;

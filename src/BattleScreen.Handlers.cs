@@ -122,7 +122,7 @@ internal partial class BattleScreen
         traits.WindowId = m_BattleLog.HeroWon ? 102 : 103;
         traits.UseHtmlParams = true;
         traits.HtmlParams = new Dictionary<string, object>();
-        traits.HtmlParams.Add("boss_name", m_OpponentChar.dwj());
+        traits.HtmlParams.Add("boss_name", m_OpponentChar.GetName());
         traits.HtmlParams.Add("reward", _revardStr != string.Empty ? _revardStr : Loot());
         traits.Host = new DialogCallback(OnResultClosed);
         ScreenBase.OpenDialog(new DialogController(traits));

@@ -81,8 +81,8 @@ internal partial class BattleScreen : ScreenBase
                     World.GoBack();
                     return;
                 }
-                m_BattleCanvas.Label_Hero.Text = m_BattleLog.Hero_info.dwj();
-                m_BattleCanvas.Label_Opponent.Text = m_BattleLog.Opponent_info.dwj();
+                m_BattleCanvas.Label_Hero.Text = m_BattleLog.Hero_info.GetName();
+                m_BattleCanvas.Label_Opponent.Text = m_BattleLog.Opponent_info.GetName();
                 m_BattleCanvas.DesignRect_Hero.Side = BattleSide.self;
                 m_BattleCanvas.DesignRect_Hero.Init(m_BattleLog.Hero_info);
                 m_BattleCanvas.DesignRect_Opponent.Side = BattleSide.opponent;

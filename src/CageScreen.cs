@@ -61,7 +61,7 @@ internal class CageScreen : ScreenBase
 
 	public override string GetContent(Dictionary<string, string> dic)
 	{
-		int num = m_Char.dwh(BuildingType.cage);
+		int num = m_Char.GetBuildingLevel(BuildingType.cage);
 		Dictionary<int, string> tableValues = BuildingCostTable.GetTableValues(BuildingType.cage, num);
 		string result = string.Empty;
 		if (tableValues == null)

@@ -9,7 +9,7 @@ internal partial class CostTableScreen
 		{
 			return;
 		}
-		this.canvas.Table._curLevel = m_Char.dwh(World.GetBuildingForScreen(CurrentScreenID));
+		this.canvas.Table._curLevel = m_Char.GetBuildingLevel(World.GetBuildingForScreen(CurrentScreenID));
 		this.canvas.Table.RecalcArrayContent();
 	}
 }

@@ -26,13 +26,13 @@ internal partial class CostTableScreen:ScreenBase{
 		this.canvas.Rect = World.BaseWindowRect;
 		string s=ResourcesProc.GetCachedDirectory();
 		s+="/"+CurrentScreenID+"_costs.txt";
-		this.canvas.Table._curLevel=m_Char.dwh(World.GetBuildingForScreen(CurrentScreenID));
+		this.canvas.Table._curLevel=m_Char.GetBuildingLevel(World.GetBuildingForScreen(CurrentScreenID));
 		if(!File.Exists(s)){
 			Destroy();
 			World.RestoreScreen(CurrentScreenID);
 			return;
 		}		
-		this.canvas.Table._curLevel=m_Char.dwh(World.GetBuildingForScreen(CurrentScreenID));
+		this.canvas.Table._curLevel=m_Char.GetBuildingLevel(World.GetBuildingForScreen(CurrentScreenID));
 		this.canvas.Table.ContentTable = Table.OpenFromFile(s);
 		this.canvas.Table.ShowTitle = true;
 		this.canvas.Table.ParentRect = this.canvas.Rect;

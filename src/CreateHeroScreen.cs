@@ -192,14 +192,14 @@ internal partial class CreateHeroScreen : ScreenBase
 		(panel.ProgressBar_Health).MaxValue = 100f;
 		(panel.ProgressBar_Luck).MaxValue = 100f;
 		this.ShowTraits();
-		initialName = m_Char.dwj();
+		initialName = m_Char.GetName();
 		int num3 = 5;
 		shownStats = new int[num3];
 		traitChoices = new Dictionary<CharacterRace, List<int>>();
 		m_Char.AddHeroChangeListener(new HeroChangeListener(SetControlsEnabled));
 		m_Char.AddHeroNameListener(new HeroNameListener(OnHeroNameChanged));
 
-		panel.TextField.Value = m_Char.dwj();
+		panel.TextField.Value = m_Char.GetName();
 		(panel.ToggleButtonMale).ClickEvent = new ElementBase.ClickEventDelegate(OnMaleClick);
 		(panel.ToggleButtonFemale).ClickEvent = new ElementBase.ClickEventDelegate(OnFemaleClick);
 		(panel.ToggleButton_Orc).ClickEvent = new ElementBase.ClickEventDelegate(OnOrcClick);
@@ -207,9 +207,9 @@ internal partial class CreateHeroScreen : ScreenBase
 		(panel.ToggleButton_Elf).ClickEvent = new ElementBase.ClickEventDelegate(OnElfClick);
 		this.EnsureValidRace();
 		this.ShowGenderAndRace();
-		if (m_Char.dwj() != null)
+		if (m_Char.GetName() != null)
 		{
-			(panel.TextField).Value = m_Char.dwj();
+			(panel.TextField).Value = m_Char.GetName();
 		}
 		else
 		{

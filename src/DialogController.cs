@@ -88,7 +88,7 @@ internal partial class DialogController : DialogPolicy
 		}
 			break;
 		case DialogButton.Cave:
-			if (World.Instance.Player.dxr () < 7)
+			if (World.Instance.Player.GetLevel () < 7)
 			{
 				ScreenBase.OpenDialogWindow (132);
 				return;
@@ -121,7 +121,7 @@ internal partial class DialogController : DialogPolicy
 		case DialogButton.ReNew:
 		{
 			GuardResumePrice price = PriceTable.GetPrice (PriceType.guard_resume_price) as GuardResumePrice;
-			if (World.GetCurrentScreen ().GetCharacter ().dyh () > price.cost_[1])
+			if (World.GetCurrentScreen ().GetCharacter ().GetMushrooms () > price.cost_[1])
 			{
 				int num = 8;
 				if (World.GetCurrentScreenId () == ScreenId.guard)

@@ -132,7 +132,7 @@ internal partial class ErrorHandlerAction : Action
 				pac___.Code = 13005;
 				callback(pac___, null);
 			}
-			dic.Add("level", "<" + (World.Instance.Player.dxr() - 5).ToString());
+			dic.Add("level", "<" + (World.Instance.Player.GetLevel() - 5).ToString());
 			return 119;
 		case ServerErrorCode.FIGHT_OPPONENT_IS_TOO_STRONG:
 			if (callback != null)
@@ -141,7 +141,7 @@ internal partial class ErrorHandlerAction : Action
 				pac___2.Code = 13006;
 				callback(pac___2, null);
 			}
-			dic.Add("level", ">" + (World.Instance.Player.dxr() - 5).ToString());
+			dic.Add("level", ">" + (World.Instance.Player.GetLevel() - 5).ToString());
 			return 120;
 		case ServerErrorCode.FIGHT_OPPONENT_WAIT_1_HOUR:
 			if (callback != null)

@@ -144,7 +144,7 @@ internal partial class FindOpponentScreen
 	private void ShowOpponent()
 	{
 		notOpponentCanvas.Visible = false;
-		arenaCanvas.OpponentName_Label.Text = opponent.dwj();
+		arenaCanvas.OpponentName_Label.Text = opponent.GetName();
 		int column = 10;
 		for (int i = 1; i < 6; i++)
 		{
@@ -226,7 +226,7 @@ internal partial class FindOpponentScreen
 		}
 		if (World.Instance.LoaderHandler.IsTimerRunning(TimerKind.fight_timer))
 		{
-			if (m_Char.dyh() < TimerPrice())
+			if (m_Char.GetMushrooms() < TimerPrice())
 			{
 				World.ShowDialog("ib_notice", Locale.GetText(ClientTextId.LBL_NOT_ENOUGH_SHROOMS), Locale.GetText(ClientTextId.DLG_ARENA_NOT_SHROOM_TO_EAT), SoundKind.ui_negative);
 				return;

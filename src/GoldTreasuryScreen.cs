@@ -60,7 +60,7 @@ internal class GoldTreasuryScreen : ScreenBase
 
     public override string GetContent(System.Collections.Generic.Dictionary<string, string> dic)
     {
-        int level = this.m_Char.dwh(BuildingType.gold_treasury);
+        int level = this.m_Char.GetBuildingLevel(BuildingType.gold_treasury);
         if (World.UseDebugLog)
         {
             UnityEngine.Debug.LogError("LVL GOLD----------------------------- " + level);

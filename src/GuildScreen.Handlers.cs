@@ -205,7 +205,7 @@ internal partial class GuildScreen
         {
             return false;
         }
-        if (m_Char.dyh() < GuildPrice)
+        if (m_Char.GetMushrooms() < GuildPrice)
         {
             string title = Locale.GetText(ClientTextId.LBL_NOT_ENOUGH_SHROOMS);
             World.ShowDialog("ib_notice", title, title, new ArrayList { DialogButton.Dealer, DialogButton.Back }, SoundKind.ui_negative);

@@ -34,7 +34,7 @@ partial class HeroCompareScreen
 
 	void ShowRightDetails(object sender, ElementEventArgs e)
 	{
-		ShowDetails(RightCharacter, RightCharacter.dwj());
+		ShowDetails(RightCharacter, RightCharacter.GetName());
 	}
 
 	/// <summary>A hero's level, race, skills and buildings (FillParams) in a window.</summary>

@@ -62,9 +62,9 @@ partial class HeroCompareScreen:ScreenBase{
 		this.InitHeroes();
 
 		this.dialog.Label_HeroNameL.Text = this.heroInfo.name;
-		this.dialog.Label_HeroNameR.Text = RightCharacter.dwj();
-		this.dialog.Label_HeroInfL.Text = Locale.GetText(ClientTextId.LBL_PLAYER_LEVEL)+" "+m_Char.dxr()+" "+World.gxx(m_Char.CurrRace);
-		this.dialog.Label_HeroInfR.Text = Locale.GetText(ClientTextId.LBL_PLAYER_LEVEL)+" "+RightCharacter.dxr()+" "+World.gxx(RightCharacter.CurrRace);
+		this.dialog.Label_HeroNameR.Text = RightCharacter.GetName();
+		this.dialog.Label_HeroInfL.Text = Locale.GetText(ClientTextId.LBL_PLAYER_LEVEL)+" "+m_Char.GetLevel()+" "+World.gxx(m_Char.CurrRace);
+		this.dialog.Label_HeroInfR.Text = Locale.GetText(ClientTextId.LBL_PLAYER_LEVEL)+" "+RightCharacter.GetLevel()+" "+World.gxx(RightCharacter.CurrRace);
 	}
 	internal override void ShowHUD(){
 		World.Instance.EventController.SetTopPanelVisible(false);
@@ -75,7 +75,7 @@ partial class HeroCompareScreen:ScreenBase{
 		base.Draw();
 	}
 	void FillParams(PlayerData character,Dictionary<string,object> table){
-		table.Add("lvl","[c:#feb7b5ff]"+character.dxr());
+		table.Add("lvl","[c:#feb7b5ff]"+character.GetLevel());
 		table.Add("race","[c:#feb7b5ff]"+World.gxx(character.CurrRace));
 		table.Add("gender","[c:#feb7b5ff]"+World.gxx(character.CurrGender));
 		table.Add("defence","[c:#feb7b5ff]"+character.GetSkillTotal(SkillType.defence));
@@ -83,21 +83,21 @@ partial class HeroCompareScreen:ScreenBase{
 		table.Add("agility","[c:#feb7b5ff]"+character.GetSkillTotal(SkillType.agility));
 		table.Add("health","[c:#feb7b5ff]"+character.GetSkillTotal(SkillType.health));
 		table.Add("luck","[c:#feb7b5ff]"+character.GetSkillTotal(SkillType.luck));
-		string s=character.dwh(BuildingType.tower).ToString();
+		string s=character.GetBuildingLevel(BuildingType.tower).ToString();
 		table.Add("tower","[c:#feb7b5ff]"+s);
-		s=character.dwh(BuildingType.gold_treasury).ToString();
+		s=character.GetBuildingLevel(BuildingType.gold_treasury).ToString();
 		table.Add("g_treasury","[c:#feb7b5ff]"+s);
-		s=character.dwh(BuildingType.shrooms_treasury).ToString();
+		s=character.GetBuildingLevel(BuildingType.shrooms_treasury).ToString();
 		table.Add("s_treasury","[c:#feb7b5ff]"+s);
-		s=character.dwh(BuildingType.wall).ToString();
+		s=character.GetBuildingLevel(BuildingType.wall).ToString();
 		table.Add("walls","[c:#feb7b5ff]"+s);
-		s=character.dwh(BuildingType.road).ToString();
+		s=character.GetBuildingLevel(BuildingType.road).ToString();
 		table.Add("h_road","[c:#feb7b5ff]"+s);
-		s=character.dwh(BuildingType.landscape).ToString();
+		s=character.GetBuildingLevel(BuildingType.landscape).ToString();
 		table.Add("landscape","[c:#feb7b5ff]"+s);
-		s=character.dwh(BuildingType.golden_mine).ToString();
+		s=character.GetBuildingLevel(BuildingType.golden_mine).ToString();
 		table.Add("g_mine","[c:#feb7b5ff]"+s);
-		s=character.dwh(BuildingType.stable).ToString();
+		s=character.GetBuildingLevel(BuildingType.stable).ToString();
 		table.Add("stable","[c:#feb7b5ff]"+s);
 	}
 	protected override bool IsContainsBackBtn(){return false;}

@@ -60,7 +60,7 @@ internal partial class HeroEditScreen
         m_Name = new TextField();
         m_Name.MaxLength = 15;
         m_Name.Style = StyleSkinManager.GetStyle("TextFieldHero");
-        m_Name.Value = m_Char.dwj();
+        m_Name.Value = m_Char.GetName();
         m_HTMLContent = new HTMLContent();
         m_HTMLContent.HtmlText = "<v><f><c><t text=" + Locale.GetText(ClientTextId.LBL_ERROR_INPUT_NAME_DESC) + ";><f></v>";
         DialogOptions traits = new DialogOptions();
@@ -151,13 +151,13 @@ internal partial class HeroEditScreen
     /// <summary>Save: the new look is bought (ChangeSkinPacket) when the hero has the shrooms.</summary>
     private void OnConfirmClicked(object sender, ElementEventArgs e)
     {
-        if (m_Char.dyh() < skinCost)
+        if (m_Char.GetMushrooms() < skinCost)
         {
             World.ShowDialog("ib_notice", Locale.GetText(ClientTextId.LBL_WND_EDIT_HERO), Locale.GetText(ClientTextId.DLG_DEALER_NOT_SHROOMS_FOR_EDIT_HERO).Replace("&value", skinCost.ToString()), SoundKind.ui_negative);
             return;
         }
         OnHeroChanged(false);
-        string name = m_hero.TextField.Value.Trim() != string.Empty ? m_hero.TextField.Value.Trim() : m_Char.dwj();
+        string name = m_hero.TextField.Value.Trim() != string.Empty ? m_hero.TextField.Value.Trim() : m_Char.GetName();
         ServerHandler.SendPacketWithHandler(new ChangeSkinPacket(name, m_Char.CurrRace, m_Char.CurrGender, m_Char.GetFaceID(), m_Char.GetBodyIndex()), OnSkinChanged);
     }
 

@@ -48,7 +48,7 @@ partial class HeroEditScreen : ScreenBase
         base.Update();
         if (m_classInfo != null && m_classInfo.Visible)
         {
-            m_classInfo.Update(m_Char.hme());
+            m_classInfo.Update(m_Char.GetFightTimeLeft());
         }
         if (m_bImgLoaded)
         {
@@ -81,10 +81,10 @@ partial class HeroEditScreen : ScreenBase
         if (m_Char.m_BackUpChar == null)
         {
             UserProfile backUp = new UserProfile();
-            backUp.UserBodyIndex = m_Char.dwx();
+            backUp.UserBodyIndex = m_Char.GetBodyIndex();
             backUp.UserRace = m_Char.CurrRace;
             backUp.UserGender = m_Char.CurrGender;
-            backUp.UserName = m_Char.dwj();
+            backUp.UserName = m_Char.GetName();
             m_Char.m_BackUpChar = backUp;
         }
         TimerManager.dqq(new EventRequest(FightTimerView.OnFightTimerChanged));
@@ -100,7 +100,7 @@ partial class HeroEditScreen : ScreenBase
         m_hero.ButtonTexture.ClickEvent = new IxtaFen.ElementBase.ClickEventDelegate(OnNextBodyClick);
         m_hero.ButtonColored_1.ClickEvent = new IxtaFen.ElementBase.ClickEventDelegate(OpenEditDialog);
         m_hero.ButtonColored.ClickEvent = new IxtaFen.ElementBase.ClickEventDelegate(RefreshHeroPreview);
-        m_hero.TextField.Value = m_Char.dwj();
+        m_hero.TextField.Value = m_Char.GetName();
         if (m_hero.TextField.Value == null && World.UseDebugLog)
         {
             Debug.LogError("m_hero.TextField.Value == null ");

@@ -85,7 +85,7 @@ internal partial class LandscapeScreen : ScreenBase
 
 	public override string GetContent(Dictionary<string, string> dic)
 	{
-		int num = m_Char.dwh(BuildingType.landscape);
+		int num = m_Char.GetBuildingLevel(BuildingType.landscape);
 		Dictionary<int, string> tableValues = BuildingCostTable.GetTableValues(BuildingType.landscape, num);
 		string result = string.Empty;
 		if (tableValues == null)

@@ -149,8 +149,8 @@ internal partial class MerchantInventory
             {
                 if ((pair.Value != null) && rollback_money)
                 {
-                    this.player.dxw(this.player.dxp() + pair.Value.cost[0]);
-                    this.player.dyi(this.player.dyh() + pair.Value.cost[1]);
+                    this.player.SetGold(this.player.GetGold() + pair.Value.cost[0]);
+                    this.player.SetMushrooms(this.player.GetMushrooms() + pair.Value.cost[1]);
                 }
                 this.PutOnShelf(pair.Value);
             }
@@ -166,8 +166,8 @@ internal partial class MerchantInventory
             {
                 if ((pair2.Value != null) && rollback_money)
                 {
-                    this.player.dxw(this.player.dxp() + pair2.Value.cost[0]);
-                    this.player.dyi(this.player.dyh() + pair2.Value.cost[1]);
+                    this.player.SetGold(this.player.GetGold() + pair2.Value.cost[0]);
+                    this.player.SetMushrooms(this.player.GetMushrooms() + pair2.Value.cost[1]);
                 }
                 this.PutOnShelf(pair2.Value);
             }
@@ -179,8 +179,8 @@ internal partial class MerchantInventory
             {
                 if ((m_item != null) && this.boughtConsumables.ContainsKey(m_item.itemId) && rollback_money && refunded.Add(m_item.itemId))
                 {
-                    this.player.dxw(this.player.dxp() + m_item.cost[0] * this.boughtConsumables[m_item.itemId]);
-                    this.player.dyi(this.player.dyh() + m_item.cost[1] * this.boughtConsumables[m_item.itemId]);
+                    this.player.SetGold(this.player.GetGold() + m_item.cost[0] * this.boughtConsumables[m_item.itemId]);
+                    this.player.SetMushrooms(this.player.GetMushrooms() + m_item.cost[1] * this.boughtConsumables[m_item.itemId]);
                 }
             }
         }
@@ -190,8 +190,8 @@ internal partial class MerchantInventory
             {
                 if ((m_item2 != null) && this.boughtConsumables.ContainsKey(m_item2.itemId) && rollback_money && refunded.Add(m_item2.itemId))
                 {
-                    this.player.dxw(this.player.dxp() + m_item2.cost[0] * this.boughtConsumables[m_item2.itemId]);
-                    this.player.dyi(this.player.dyh() + m_item2.cost[1] * this.boughtConsumables[m_item2.itemId]);
+                    this.player.SetGold(this.player.GetGold() + m_item2.cost[0] * this.boughtConsumables[m_item2.itemId]);
+                    this.player.SetMushrooms(this.player.GetMushrooms() + m_item2.cost[1] * this.boughtConsumables[m_item2.itemId]);
                 }
             }
         }
@@ -205,8 +205,8 @@ internal partial class MerchantInventory
             this.TakeFromShelf(pair3.Value);
             if ((pair3.Value != null) && rollback_money)
             {
-                this.player.dxw(this.player.dxp() - pair3.Value.saleCost[0]);
-                this.player.dyi(this.player.dyh() - pair3.Value.saleCost[1]);
+                this.player.SetGold(this.player.GetGold() - pair3.Value.saleCost[0]);
+                this.player.SetMushrooms(this.player.GetMushrooms() - pair3.Value.saleCost[1]);
             }
         }
         this.soldItems.Clear();

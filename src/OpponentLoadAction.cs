@@ -7,7 +7,7 @@ internal class OpponentLoadAction : Action
 	{
 		PlayerData opponent = new PlayerData(BattleSide.opponent);
 
-        PlayerData.dwi(opponent);
+        PlayerData.Initialize(opponent);
 		Dictionary<string, object> dic = (Dictionary<string, object>)info["opponent"];
 		Dictionary<string, object> dic2 = (Dictionary<string, object>)dic["user"];
 		Dictionary<string, object> dic3 = (Dictionary<string, object>)info["opponent_items"];

@@ -15,11 +15,6 @@ public partial class PlayerData
 		return magicSize;
 	}
 
-	internal List<Item> dwh(ItemFilter filter)
-	{
-		return inventory.GetItems(filter);
-	}
-
 	internal List<Item> GetItems(ItemFilter filter)
 	{
 		return inventory.GetItems(filter);
@@ -177,11 +172,6 @@ public partial class PlayerData
 	internal void ResetState()
 	{
 		SaveState();
-	}
-
-	internal void dxz()
-	{
-		ResetState();
 	}
 
 	internal void CommitItems()

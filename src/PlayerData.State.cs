@@ -25,11 +25,6 @@ public partial class PlayerData
 		player.ResetLoadFlags();
 	}
 
-	internal static void dwi(PlayerData player)
-	{
-		Initialize(player);
-	}
-
 	// Makes the containers and the arrays; registers which user-table key sets what.
 	private void CreateInventory()
 	{
@@ -50,7 +45,7 @@ public partial class PlayerData
 		AddFieldHandler("is_guest", delegate(object o, bool v) { isGuest = Convert.ToBoolean(o); });
 		AddFieldHandler("is_active", SetActive);
 		AddFieldHandler("level", delegate(object o, bool v) { level = Convert.ToInt32(o); });
-		AddFieldHandler("money1", delegate(object o, bool v) { dxw(Convert.ToInt32(o)); });
+		AddFieldHandler("money1", delegate(object o, bool v) { SetGold(Convert.ToInt32(o)); });
 		AddFieldHandler("energy", delegate(object o, bool v) { SetEnergy(Convert.ToInt32(o)); });
 		AddFieldHandler("life", delegate(object o, bool v) { SetHealth(Convert.ToInt32(o)); });
 		AddFieldHandler("new_message_count", delegate(object o, bool v) { SetMessageCount(Convert.ToInt32(o)); });
@@ -170,12 +165,12 @@ public partial class PlayerData
 
 	// --- money ---
 
-	internal int dxp()
+	internal int GetGold()
 	{
 		return money1;
 	}
 
-	internal void dxw(int value)
+	internal void SetGold(int value)
 	{
 		money1 = value;
 		if (stateHandler != null)
@@ -185,12 +180,12 @@ public partial class PlayerData
 	}
 
 	// All shrooms (bought and dug).
-	internal int dyh()
+	internal int GetMushrooms()
 	{
 		return money2;
 	}
 
-	internal void dyi(int value)
+	internal void SetMushrooms(int value)
 	{
 		money2 = value;
 		if (stateHandler2 != null)
@@ -199,7 +194,7 @@ public partial class PlayerData
 		}
 	}
 
-	// The dug shrooms (money3), part of dyh().
+	// The dug shrooms (money3), part of GetMushrooms().
 	internal int GetMoney3()
 	{
 		return money3;
@@ -231,26 +226,6 @@ public partial class PlayerData
 		}
 	}
 
-	internal int GetGold()
-	{
-		return dxp();
-	}
-
-	internal void SetGold(int value)
-	{
-		dxw(value);
-	}
-
-	internal int GetMushrooms()
-	{
-		return dyh();
-	}
-
-	internal void SetMushrooms(int value)
-	{
-		dyi(value);
-	}
-
 	// Who hears of gold (AddGoldListener), shroom (AddMushroomsListener) and token (AddTokensListener) changes.
 	internal void AddGoldListener(StateCallback e)
 	{
@@ -269,19 +244,9 @@ public partial class PlayerData
 
 	// --- level, life, energy ---
 
-	internal int dxr()
-	{
-		return level;
-	}
-
 	internal int GetLevel()
 	{
 		return level;
-	}
-
-	internal int dxa()
-	{
-		return experience;
 	}
 
 	internal int GetExperience()
@@ -295,19 +260,9 @@ public partial class PlayerData
 		return experienceMax;
 	}
 
-	internal int dwu()
-	{
-		return life;
-	}
-
 	internal void SetHealth(int value)
 	{
 		life = value;
-	}
-
-	internal int dxh()
-	{
-		return maxLife;
 	}
 
 	internal int GetHealth()
@@ -353,11 +308,6 @@ public partial class PlayerData
 
 	// --- name and looks ---
 
-	internal string dwj()
-	{
-		return displayName;
-	}
-
 	internal string GetName()
 	{
 		return displayName;
@@ -380,16 +330,6 @@ public partial class PlayerData
 		{
 			heroNameListeners(name);
 		}
-	}
-
-	internal int dwx()
-	{
-		return bodyIndex;
-	}
-
-	internal int dwy()
-	{
-		return headIndex;
 	}
 
 	internal int GetBodyIndex()
@@ -524,29 +464,24 @@ public partial class PlayerData
 	// What the hero pays skill training with: his gold.
 	internal int GetSkillPoints()
 	{
-		return dxp();
+		return GetGold();
 	}
 
 	internal void SetSkillPoints(int value)
 	{
-		dxw(value);
+		SetGold(value);
 	}
 
 	// --- buildings ---
 
-	internal int dwh(BuildingType bld)
+	internal int GetBuildingLevel(BuildingType bld)
 	{
 		return GetLevelWidget(bld.ToString());
 	}
 
-	internal int GetBuildingLevel(BuildingType bld)
-	{
-		return dwh(bld);
-	}
-
 	internal int GetBuildingLvl(BuildingType bld)
 	{
-		return dwh(bld);
+		return GetBuildingLevel(bld);
 	}
 
 	internal int GetLevelWidget(string building)
@@ -575,11 +510,6 @@ public partial class PlayerData
 	}
 
 	internal string GetFightTime()
-	{
-		return GetFightTimeLeft();
-	}
-
-	internal string hme()
 	{
 		return GetFightTimeLeft();
 	}

@@ -149,7 +149,7 @@ public partial class PlayerData
 
     internal static string CalcSavedMoney(int count_g, long saves_money1_percent) {
         long gold = count_g;
-        long income = World.Instance.Player.dxp() - gold * 8;
+        long income = World.Instance.Player.GetGold() - gold * 8;
         income = income <= 0 ? 0 : income;
         return (income * saves_money1_percent / 100).ToString();
     }
@@ -234,7 +234,7 @@ public partial class PlayerData
                     return values;
 
                 case 3:
-                    if (dxr() >= BuildingLevelTable.GetMinLevel(BuildingType.golden_mine)) {
+                    if (GetLevel() >= BuildingLevelTable.GetMinLevel(BuildingType.golden_mine)) {
                         dictionary3 = BuildingLevelTable.GetLevelData(BuildingType.golden_mine, num);
                         if (dictionary3 != null) {
                             str5 = "0";
@@ -377,14 +377,14 @@ public partial class PlayerData
     internal List<TextListEntry> BuildSidebarEntries() {
         List<TextListEntry> values = new List<TextListEntry>();
         foreach (KeyValuePair<string, int> kv in buildingLevels) {
-            if (((((kv.Key != "treasury") && (kv.Key != "cage")) && (kv.Key != "rock")) && (kv.Key != "village")) && ((kv.Key != "golden_mine") || (dxr() >= BuildingLevelTable.GetMinLevel(BuildingType.golden_mine)))) {
+            if (((((kv.Key != "treasury") && (kv.Key != "cage")) && (kv.Key != "rock")) && (kv.Key != "village")) && ((kv.Key != "golden_mine") || (GetLevel() >= BuildingLevelTable.GetMinLevel(BuildingType.golden_mine)))) {
                 TextListEntry item = new TextListEntry();
                 item.Name = World.GetLocalizedPlaceName(kv.Key) + " [i:i_level] " + kv.Value.ToString();
                 item.Values = GetBuildingLines(kv);
                 values.Add(item);
             }
         }
-        List<Item> items = dwh(ItemFilter.all);
+        List<Item> items = GetItems(ItemFilter.all);
         for (int i = 0; i < items.Count; i++) {
             if (items[i].itemKind != ItemKind.potions) {
                 values.Add(items[i].ToTextListEntry());
@@ -412,7 +412,7 @@ public partial class PlayerData
     }
 
     internal ItemCheckResult CheckItemUsable(Item it) {
-        if (dxr() < it.level) {
+        if (GetLevel() < it.level) {
             return ItemCheckResult.req_level;
         }
         if (!it.anyRace) {
@@ -426,7 +426,7 @@ public partial class PlayerData
     }
 
     internal bool CanBuild(BuildingType bld) {
-        return dwh(bld) < BuildingLevelTable.GetMaxLevel(bld);
+        return GetBuildingLevel(bld) < BuildingLevelTable.GetMaxLevel(bld);
     }
 
     internal void UseItems(EventHandler OnUseItems, List<Item> m_TempArrUsed) {
@@ -562,9 +562,9 @@ public partial class PlayerData
     internal int GetBodyPartValue(BodyPart part) {
         switch (part) {
         case BodyPart.Body:
-            return dwx();
+            return GetBodyIndex();
         case BodyPart.Head:
-            return dwy();
+            return GetFaceID();
         default:
             return 0;
         }
@@ -685,7 +685,7 @@ public partial class PlayerData
                 isTemp = false;
             }
             if (!table.ContainsKey("money1") && !from_vars) {
-                dxw(0);
+                SetGold(0);
             }
             int shrooms = 0;
             if (!table.ContainsKey("money3") && !from_vars) {
@@ -708,7 +708,7 @@ public partial class PlayerData
                 shrooms += GetMoney3();
             }
             if (table.ContainsKey("money2") || !from_vars) {
-                dyi(shrooms);
+                SetMushrooms(shrooms);
             }
             if (table.ContainsKey("money4")) {
                 SetTokens((int)table["money4"]);
@@ -794,7 +794,7 @@ public partial class PlayerData
         List<BattleAction> list = new List<BattleAction>();
         string str = (CurrRace.ToString() == "human") ? "hum" : CurrRace.ToString();
         string str2 = CurrGender.ToString();
-        string str3 = dwx().ToString();
+        string str3 = GetBodyIndex().ToString();
         str3 = str3.PadLeft(2, '0');
         IEnumerator enumerator = Enum.GetValues(typeof(BoneSlot)).GetEnumerator();
         while (enumerator.MoveNext()) {

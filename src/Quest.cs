@@ -100,7 +100,7 @@ internal class Quest : ScreenBase
 	{
 		SkillQuestTimerPrice price = (SkillQuestTimerPrice)PriceTable.GetPrice(PriceType.skip_quest_timer);
 		int cost = quest != null && quest.skip_price > 0 ? quest.skip_price : (price == null ? 0 : price.cost_[1]);
-		if (m_Char.dyh() < cost)
+		if (m_Char.GetMushrooms() < cost)
 		{
 			World.ShowDialog("ib_notice", Locale.GetText(ClientTextId.LBL_NOT_ENOUGH_SHROOMS), Locale.GetText(ClientTextId.LBL_QUEST_SKIP_NOT_SHROOMS), SoundKind.ui_negative);
 			return;

@@ -90,7 +90,7 @@ internal class Road : ScreenBase
 
 	public override string GetContent(Dictionary<string, string> dic)
 	{
-		int level = m_Char.dwh(BuildingType.road);
+		int level = m_Char.GetBuildingLevel(BuildingType.road);
 		Dictionary<string, string> levelData = BuildingLevelTable.GetLevelData(BuildingType.road, level);
 		string content = MaxLevelParams(contentLayout, footerLayout, BuildingType.road);
 		dic.Add("curr_lvl", level.ToString());

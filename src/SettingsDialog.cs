@@ -125,7 +125,7 @@ internal class SettingsDialog
 		}
 		else if ((string)sender == "delete")
 		{
-			World.ShowDialog("ib_notice", Locale.GetText(ClientTextId.LBL_Confirm), Locale.GetText(ClientTextId.BTN_DELETE_USER) + " " + World.Instance.Player.dwj() + "?",
+			World.ShowDialog("ib_notice", Locale.GetText(ClientTextId.LBL_Confirm), Locale.GetText(ClientTextId.BTN_DELETE_USER) + " " + World.Instance.Player.GetName() + "?",
 				new ArrayList { DialogButton.Yes, DialogButton.No }, new DialogCallback(OnDeleteAnswer), SoundKind.ui_negative);
 		}
 	}

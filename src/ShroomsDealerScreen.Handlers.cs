@@ -199,7 +199,7 @@ internal partial class ShroomsDealerScreen
         if (this.currentPage == 3)
         {
             int shrooms = this.intMap3[this.addGoldCanvas.HorizontalSliderFixed.Value];
-            if (m_Char.dyh() < shrooms)
+            if (m_Char.GetMushrooms() < shrooms)
             {
                 World.ShowDialog("ib_notice", Locale.GetText(ClientTextId.WND_CAPTION_SHROOMS_DEALER), Locale.GetText(ClientTextId.LBL_NOT_SHROOMS_TO_ADD_GOLD_DEALER), SoundKind.ui_negative);
                 return;

@@ -60,7 +60,7 @@ internal class ShroomsTreasuryScreen : ScreenBase
 
     public override string GetContent(System.Collections.Generic.Dictionary<string, string> dic)
     {
-        int level = this.m_Char.dwh(BuildingType.shrooms_treasury);
+        int level = this.m_Char.GetBuildingLevel(BuildingType.shrooms_treasury);
         System.Collections.Generic.Dictionary<string, string> levelData = BuildingLevelTable.GetLevelData(BuildingType.shrooms_treasury, level);
         string conditionText = Locale.GetText(ClientTextId.LBL_SHROOMS_DESC_2_1);
         switch (level)

@@ -52,14 +52,14 @@ internal partial class SlotMachineScreen
     /// <summary>The gold changed: its bet steps anew.</summary>
     private void OnGoldChanged(object sender, EventArgs e)
     {
-        BuildBetSteps(ref goldBets, m_Char.dxp() >= min_bet_money1 ? m_Char.dxp() : 0);
+        BuildBetSteps(ref goldBets, m_Char.GetGold() >= min_bet_money1 ? m_Char.GetGold() : 0);
         RefreshBet();
     }
 
     /// <summary>The shrooms changed: their bet steps anew.</summary>
     private void OnMushroomsChanged(object sender, EventArgs e)
     {
-        BuildBetSteps(ref shroomBets, m_Char.dyh() >= min_bet_money2 ? m_Char.dyh() : 0);
+        BuildBetSteps(ref shroomBets, m_Char.GetMushrooms() >= min_bet_money2 ? m_Char.GetMushrooms() : 0);
         RefreshBet();
     }
 
@@ -111,11 +111,11 @@ internal partial class SlotMachineScreen
         view.SlotMashineWinTab.CurrentTypeLighting = LightingPreset.none;
         if (currency == BetCurrency.gold)
         {
-            m_Char.dxw(m_Char.dxp() - bet);
+            m_Char.SetGold(m_Char.GetGold() - bet);
         }
         else
         {
-            m_Char.dyi(m_Char.dyh() - bet);
+            m_Char.SetMushrooms(m_Char.GetMushrooms() - bet);
         }
         view.SlotMashineTape.SpinAll();
         pendingPacket = new StartSlotMachinePacket(currency == BetCurrency.gold ? bet : 0, currency == BetCurrency.shroom ? bet : 0);

@@ -648,7 +648,7 @@ internal partial class SlotMachineScreen : ScreenBase
         this.m_Char.AddMushroomsListener(new StateCallback(this.OnMushroomsChanged));
         this.m_Char.AddTokensListener(new StateCallback(this.OnGoldChanged));
         this.view.SlotMashineWinTab.JackPotElement = this.view.DrawTexture_JackPotArtefakt;
-        if (!World.Instance.Preferences.HasKey("FIRST_PART_SLOTMACHINE") && !m_Char.inTutorial && m_Char.dxp() > 0 && m_Char.GetTokens() > 0)
+        if (!World.Instance.Preferences.HasKey("FIRST_PART_SLOTMACHINE") && !m_Char.inTutorial && m_Char.GetGold() > 0 && m_Char.GetTokens() > 0)
         {
             World.StartTutorialStep(TutorialStep);
         }
@@ -744,10 +744,10 @@ internal partial class SlotMachineScreen : ScreenBase
                 switch (this.currency)
                 {
                     case BetCurrency.gold:
-                        this.m_Char.dxw(this.m_Char.dxp() + this.winAmount);
+                        this.m_Char.SetGold(this.m_Char.GetGold() + this.winAmount);
                         break;
                     case BetCurrency.shroom:
-                        this.m_Char.dyi(this.m_Char.dyh() + this.winAmount);
+                        this.m_Char.SetMushrooms(this.m_Char.GetMushrooms() + this.winAmount);
                         break;
                 }
             }

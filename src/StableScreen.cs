@@ -83,7 +83,7 @@ internal partial class StableScreen : ScreenBase
 
 	public override string GetContent(Dictionary<string, string> dic)
 	{
-		int num = m_Char.dwh(BuildingType.stable);
+		int num = m_Char.GetBuildingLevel(BuildingType.stable);
 		Dictionary<int, string> tableValues = BuildingCostTable.GetTableValues(BuildingType.stable, num);
 		string result = string.Empty;
 		if (tableValues == null)

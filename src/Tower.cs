@@ -67,7 +67,7 @@ internal class Tower : ScreenBase
 
 	public override string GetContent(Dictionary<string, string> dic)
 	{
-		int num = m_Char.dwh(BuildingType.tower);
+		int num = m_Char.GetBuildingLevel(BuildingType.tower);
 		Dictionary<int, string> tableValues = BuildingCostTable.GetTableValues(BuildingType.tower, num);
 		string result = MaxLevelParams(contentLayout, footerLayout, BuildingType.tower);
 		dic.Add("curr_lvl", num.ToString());

@@ -17,7 +17,7 @@ partial class TreasuryScreen
 
 	int DoorIndex(BuildingType bld)
 	{
-		return Mathf.Clamp(m_Char.dwh(bld) - 1, 0, 2);
+		return Mathf.Clamp(m_Char.GetBuildingLevel(bld) - 1, 0, 2);
 	}
 
 	void OnDoorLoaded(UnityEngine.Object assign, ResourceCallback wd)

@@ -83,7 +83,7 @@ internal partial class WallScreen : ScreenBase
 
     public override string GetContent(System.Collections.Generic.Dictionary<string, string> dic)
     {
-        int level = this.m_Char.dwh(BuildingType.wall);
+        int level = this.m_Char.GetBuildingLevel(BuildingType.wall);
         System.Collections.Generic.Dictionary<string, string> levelData = BuildingLevelTable.GetLevelData(BuildingType.wall, level);
         string content = this.MaxLevelParams(this.contentTemplate, this.nextLevelTemplate, BuildingType.wall);
         dic.Add("curr_lvl", level.ToString());

@@ -14,7 +14,7 @@ public partial class World : MonoBehaviour
 
 	private void UpdateBuildingLevel(BuildingType m_Building, object sender)
 	{
-		int level = Player.dwh(m_Building);
+		int level = Player.GetBuildingLevel(m_Building);
 		if (sender != this)
 		{
 			BuildingManager.OnBuildingLevelChanged(level, m_Building);
@@ -98,7 +98,7 @@ public partial class World : MonoBehaviour
 		{
 			eh2.WindowId = 125;
 			eh2.HtmlParams.Add("reward", NewsBoardScreen.GetReward(eh.Request, eh.Fields));
-			eh2.BragText = Locale.GetText(ClientTextId.LBL_BRAG_ARENA).Replace("&user", Player.dwj()).Replace("&opponent", value).Replace("&reward", eh.Fields["money1"] + " " + Locale.GetText(ClientTextId.LBL_GOLD));
+			eh2.BragText = Locale.GetText(ClientTextId.LBL_BRAG_ARENA).Replace("&user", Player.GetName()).Replace("&opponent", value).Replace("&reward", eh.Fields["money1"] + " " + Locale.GetText(ClientTextId.LBL_GOLD));
 		}
 
 		if (Player.inTutorial)
@@ -203,7 +203,7 @@ public partial class World : MonoBehaviour
 
 	private void ResetPlayerState(object sender, EventArgs e)
 	{
-		Player.dxz();
+		Player.ResetState();
 	}
 
 	internal void RestoreScreenStack(object sender, EventArgs e)

@@ -50,7 +50,7 @@ public class AccountTests
 
 			g.RestartSameDevice();
 			Assert.Equal(ScreenId.village, GameHarness.Screen);
-			Assert.Equal("Anna", World.Instance.Player.dwj());
+			Assert.Equal("Anna", World.Instance.Player.GetName());
 			Assert.Equal(80f, World.GetMusicVolume());
 			Assert.Equal(100f, World.GetFxVolume());
 			Assert.False(World.TooltipsEnabled);
@@ -217,7 +217,7 @@ public class AccountTests
 			Assert.NotNull(GameHarness.Find("Fay"));
 			GuiRecord keepFay = PlayerLoop.Records.Last(r => r.Text == "Keep");
 			g.Click(keepFay.Rect.center.x, keepFay.Rect.center.y);
-			Assert.True(g.RunUntil(() => GameHarness.Screen == ScreenId.village && World.Instance.Player.dwj() == "Fay"));
+			Assert.True(g.RunUntil(() => GameHarness.Screen == ScreenId.village && World.Instance.Player.GetName() == "Fay"));
 		}
 	}
 }

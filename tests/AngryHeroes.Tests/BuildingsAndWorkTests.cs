@@ -71,13 +71,13 @@ public class BuildingsAndWorkTests
 			Assert.NotNull(GameHarness.Find("3 "));
 			g.Click("Upgrade");
 			Assert.Equal(1, Hero.GetBuildingLevel(BuildingType.gold_treasury));
-			Assert.Equal(7, Hero.dyh());
+			Assert.Equal(7, Hero.GetMushrooms());
 			Assert.True(GameHarness.Shows("200 "));
 			Assert.NotNull(GameHarness.Find("6 "));
 			NoMarkLeft();
 			g.Click("Upgrade");
 			Assert.Equal(2, Hero.GetBuildingLevel(BuildingType.gold_treasury));
-			Assert.Equal(1, Hero.dyh());
+			Assert.Equal(1, Hero.GetMushrooms());
 			Assert.Null(GameHarness.Find("Upgrade"));
 			Assert.True(GameHarness.Shows("You have reached maximum level."));
 			Assert.Equal(2, g.Requests("mansion/buy/"));
@@ -188,7 +188,7 @@ public class BuildingsAndWorkTests
 			NoMarkLeft();
 			ClickDialog(g, "Renew");
 			Assert.Equal(ScreenId.guarding, GameHarness.Screen);
-			Assert.Equal(7, Hero.dyh());
+			Assert.Equal(7, Hero.GetMushrooms());
 			Assert.Equal(1, g.Requests("guard/resume/"));
 		}
 	}
@@ -220,7 +220,7 @@ public class BuildingsAndWorkTests
 			g.Server.Advance(11 * 60);
 			g.Click("BACK");
 			Assert.True(g.RunUntil(() => GameHarness.Shows("YOU'VE FOUND") || GameHarness.Shows("nowhere")));
-			Assert.Equal(GameHarness.Shows("YOU'VE FOUND"), Hero.dyh() > 10);
+			Assert.Equal(GameHarness.Shows("YOU'VE FOUND"), Hero.GetMushrooms() > 10);
 			Assert.Equal(3, g.Requests("shrooms_cave/timer/"));
 		}
 	}

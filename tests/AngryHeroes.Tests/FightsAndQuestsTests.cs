@@ -102,7 +102,7 @@ public class FightsAndQuestsTests
 			g.Click("BACK");
 			Assert.Equal(ScreenId.arena, GameHarness.Screen);
 			Assert.True(GameHarness.Shows("Cost : ") && GameHarness.Find("1 ") != null);
-			Assert.Equal(0, Hero.dyh());
+			Assert.Equal(0, Hero.GetMushrooms());
 			g.Click("ATTACK");
 			Assert.True(GameHarness.Shows("in order to eat "));
 			Assert.Equal(0, g.Requests("fight/eat_shroom/"));
@@ -157,10 +157,10 @@ public class FightsAndQuestsTests
 			Assert.True(World.Instance.LoaderHandler.IsTimerRunning(TimerKind.fight_timer));
 			Assert.Null(GameHarness.Find("00:00"));
 			g.Click("Zombie");
-			int shrooms = Hero.dyh();
+			int shrooms = Hero.GetMushrooms();
 			g.Click("ATTACK");
 			Assert.Equal(1, g.Requests("fight/eat_shroom/"));
-			Assert.Equal(shrooms - 1, Hero.dyh());
+			Assert.Equal(shrooms - 1, Hero.GetMushrooms());
 			Assert.Equal(3, g.Requests("fight/attack/"));
 		}
 	}
@@ -178,7 +178,7 @@ public class FightsAndQuestsTests
 			g.Click("Bartender");
 			Assert.True(GameHarness.Shows("2 "));
 			g.Click("DRINK");
-			Assert.Equal(8, Hero.dyh());
+			Assert.Equal(8, Hero.GetMushrooms());
 			g.Click("BACK");
 
 			g.Click("Stranger");
@@ -218,7 +218,7 @@ public class FightsAndQuestsTests
 			g.Click("Bartender");
 			g.Click("DRINK");
 			Assert.True(GameHarness.Shows("You can't buy drinks while you're in quest."));
-			Assert.Equal(8, Hero.dyh());
+			Assert.Equal(8, Hero.GetMushrooms());
 			g.Click("OK");
 			g.Click("BACK");
 

@@ -193,7 +193,7 @@ public class SocialTests
 			NameGuild(g, "R");
 			Assert.NotNull(GameHarness.Find("Name your new guild. It costs "));
 			NameGuild(g, "avens");
-			Assert.Equal(0, World.Instance.Player.dyh());
+			Assert.Equal(0, World.Instance.Player.GetMushrooms());
 			Assert.NotNull(GameHarness.Find("Sofia"));
 			g.Click("Chat");
 			g.Click("TextfieldChat");
@@ -219,7 +219,7 @@ public class SocialTests
 			Post(g, SystemInfo.deviceUniqueIdentifier, "dealer/buy_gold/", "shrooms", "5");
 			ServerHandler.SendPacket(new PlayerInfoPacket2());
 			g.Settle();
-			Assert.Equal(5, World.Instance.Player.dyh());
+			Assert.Equal(5, World.Instance.Player.GetMushrooms());
 			g.Click("Guild");
 			NameGuild(g, "Owls");
 			Assert.NotNull(GameHarness.Find("Not enough Mushes"));

@@ -44,7 +44,7 @@ public class StartTests
 			g.Type("Mira");
 			g.Click("Next");
 			Assert.Equal(ScreenId.village, GameHarness.Screen);
-			Assert.Equal("Mira", World.Instance.Player.dwj());
+			Assert.Equal("Mira", World.Instance.Player.GetName());
 			Assert.Equal(Gender.female, World.Instance.Player.CurrGender);
 			Assert.Equal(CharacterRace.elf, World.Instance.Player.CurrRace);
 
@@ -59,7 +59,7 @@ public class StartTests
 			g.Restart();
 			g.SignIn("mira@example.com", "secret1");
 			Assert.Equal(ScreenId.village, GameHarness.Screen);
-			Assert.Equal("Mira", World.Instance.Player.dwj());
+			Assert.Equal("Mira", World.Instance.Player.GetName());
 			g.Click("OK"); // the mail's notice
 			Assert.True(g.RunUntil(() => GameHarness.Shows("While you were away")));
 			g.Click("OK");

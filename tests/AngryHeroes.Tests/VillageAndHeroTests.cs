@@ -54,7 +54,7 @@ public class VillageAndHeroTests
 			g.Click("Skills");
 			for (int i = 0; i < 6; i++) ClickPlus(g, SkillType.agility);
 			Assert.Equal(11, hero.GetSkillLevel(SkillType.agility));
-			Assert.Equal(200 - 142, hero.dxp());
+			Assert.Equal(200 - 142, hero.GetGold());
 			ClickPlus(g, SkillType.agility);
 			Assert.Equal(11, hero.GetSkillLevel(SkillType.agility));
 			Assert.NotNull(GameHarness.Find("You don't have enough "));
@@ -62,7 +62,7 @@ public class VillageAndHeroTests
 			g.Click("BACK");
 			Assert.Contains(PlayerLoop.Records, r => r.Text != null && r.Text.Contains("Agility +6"));
 			g.Click("NO");
-			Assert.True(g.RunUntil(() => hero.GetSkillLevel(SkillType.agility) == 5 && hero.dxp() == 200));
+			Assert.True(g.RunUntil(() => hero.GetSkillLevel(SkillType.agility) == 5 && hero.GetGold() == 200));
 
 			g.Click("Hero");
 			g.Click("Skills");
@@ -99,7 +99,7 @@ public class VillageAndHeroTests
 			SignIn(g, "vala@example.com");
 			hero = World.Instance.Player;
 			Assert.Equal(6, hero.GetSkillLevel(SkillType.agility));
-			Assert.Equal(199 - 150, hero.dxp());
+			Assert.Equal(199 - 150, hero.GetGold());
 			g.Click("Hero");
 			Assert.Equal("weapon_1", hero.GetItem(3, ItemLocation.equip, HolderFilter.bag_holders).itemId);
 			Assert.Equal("helmet_2", hero.GetItem(1, ItemLocation.bag, HolderFilter.bag_holders).itemId);
@@ -137,10 +137,10 @@ public class VillageAndHeroTests
 			g.Click("Save 6");
 			PlayerData hero = World.Instance.Player;
 			Assert.Equal(ScreenId.shrooms, GameHarness.Screen);
-			Assert.Equal("Grom", hero.dwj());
+			Assert.Equal("Grom", hero.GetName());
 			Assert.Equal(Gender.male, hero.CurrGender);
 			Assert.Equal(CharacterRace.orc, hero.CurrRace);
-			Assert.Equal(4, hero.dyh());
+			Assert.Equal(4, hero.GetMushrooms());
 
 			int sent = g.Requests("player/change_skin/");
 			g.Click("edit_hero_on");
@@ -175,7 +175,7 @@ public class VillageAndHeroTests
 			g.Click("OK");
 			g.Click(left.Rect.x + 280, 620);
 			Assert.True(g.RunUntil(() => GameHarness.Screen == ScreenId.village));
-			Assert.Equal("Gus", World.Instance.Player.dwj());
+			Assert.Equal("Gus", World.Instance.Player.GetName());
 			Assert.Equal("player/facebook_keep/", g.Server.Requests.Last(r => r.StartsWith("player/f")));
 		}
 	}

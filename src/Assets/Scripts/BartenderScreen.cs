@@ -80,7 +80,7 @@ internal class BartenderScreen : ScreenBase
 			World.ShowDialog("ib_notice", Locale.GetText(ClientTextId.LBL_WND_BARTENDER), Locale.GetText(ClientTextId.POP_CANT_DRINK_IN_QUEST), SoundKind.ui_negative);
 			return;
 		}
-		if (m_Char.dyh() < aleCost)
+		if (m_Char.GetMushrooms() < aleCost)
 		{
 			canvas.Label_1.Text = Locale.GetText(ClientTextId.DLG_TAVERN_NOT_ENOUGH_SHRROMS_TO_ALE);
 			return;

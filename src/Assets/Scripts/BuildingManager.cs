@@ -41,7 +41,7 @@ internal class BuildingManager
 		string html = screen.GetContent(dic);
 		content.ParamTable = dic;
 		content.HtmlText = html;
-		canvas.ButtonColored.IsVisible = World.Instance.Player.dwh(building) < BuildingLevelTable.GetMaxLevel(building);
+		canvas.ButtonColored.IsVisible = World.Instance.Player.GetBuildingLevel(building) < BuildingLevelTable.GetMaxLevel(building);
 	}
 
 	internal void Draw()
@@ -93,7 +93,7 @@ internal class BuildingManager
 
 	private void OnBought(object sender, EventArgs e)
 	{
-		OnBuildingLevelChanged(World.Instance.Player.dwh(building), building);
+		OnBuildingLevelChanged(World.Instance.Player.GetBuildingLevel(building), building);
 	}
 
 	// A building reached a new level: the open window and the scene show it.
@@ -113,7 +113,7 @@ internal class BuildingManager
 	internal static bool CheckPrice(out BuildingState state, int level, BuildingType bld)
 	{
 		state = new BuildingState();
-		int row = level < 0 ? World.Instance.Player.dwh(bld) : level - 1;
+		int row = level < 0 ? World.Instance.Player.GetBuildingLevel(bld) : level - 1;
 		Dictionary<string, string> data = BuildingLevelTable.GetLevelData(bld, row);
 		if (data == null)
 		{
@@ -121,11 +121,11 @@ internal class BuildingManager
 		}
 		if (data.ContainsKey("money1"))
 		{
-			state.Cost[0] = Math.Max(0, (int)(long.Parse(data["money1"]) - World.Instance.Player.dxp()));
+			state.Cost[0] = Math.Max(0, (int)(long.Parse(data["money1"]) - World.Instance.Player.GetGold()));
 		}
 		if (data.ContainsKey("money2"))
 		{
-			state.Cost[1] = Math.Max(0, int.Parse(data["money2"]) - World.Instance.Player.dyh());
+			state.Cost[1] = Math.Max(0, int.Parse(data["money2"]) - World.Instance.Player.GetMushrooms());
 		}
 		return state.Cost[0] == 0 && state.Cost[1] == 0;
 	}

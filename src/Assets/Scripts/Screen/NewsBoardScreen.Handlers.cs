@@ -309,7 +309,7 @@ internal partial class NewsBoardScreen
         {
             Dictionary<string, object> tbl = new Dictionary<string, object>();
             tbl["id"] = int.Parse(player.m_UserID);
-            tbl["name"] = player.dwj();
+            tbl["name"] = player.GetName();
             tbl["is_online"] = true;
             World.ChangeScreen(ScreenId.chat, new ScreenState2(), new ChatMessage(tbl));
         }

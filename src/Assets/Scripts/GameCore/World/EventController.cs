@@ -85,11 +85,11 @@ internal class EventController
 		money.IsVisible = shrooms.IsVisible = panelVisible;
 		level.IsVisible = life.IsVisible = exp.IsVisible = energy.IsVisible = settings.IsVisible = menuVisible;
 		settings.Text = Locale.GetText(ClientTextId.LBL_WND_SETTINGS);
-		money.Text = World.GetText(player.dxp());
-		shrooms.Text = World.GetText(player.dyh());
+		money.Text = World.GetText(player.GetGold());
+		shrooms.Text = World.GetText(player.GetMushrooms());
 		level.Text = player.GetLevel().ToString();
-		SetBar(life, player.dwu(), player.dxh());
-		SetBar(exp, player.dxa(), player.GetMaxExperience());
+		SetBar(life, player.GetHealth(), player.GetMaxHealth());
+		SetBar(exp, player.GetExperience(), player.GetMaxExperience());
 		SetBar(energy, player.GetEnergy(), player.maxEnergy);
 	}
 

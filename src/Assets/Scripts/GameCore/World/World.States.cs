@@ -98,7 +98,7 @@ public partial class World
 				{
 					return false;
 				}
-				BuildingManager.OnBuildingLevelChanged(Self.Player.dwh(building), building);
+				BuildingManager.OnBuildingLevelChanged(Self.Player.GetBuildingLevel(building), building);
 				return true;
 			}, null);
 		}

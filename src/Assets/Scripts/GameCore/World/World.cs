@@ -595,14 +595,14 @@ public partial class World : MonoBehaviour
 		switch (elementName)
 		{
 		case "Label_Money":
-			message = World.Instance.Player.dxp().ToString("N1");
+			message = World.Instance.Player.GetGold().ToString("N1");
 			message = message.Substring(0, message.IndexOf(NumberFormatInfo.CurrentInfo.NumberDecimalSeparator, StringComparison.Ordinal));
 			break;
 		case "Label_Shrooms":
 			{
 				flag = true;
 				int current = World.Instance.Player.GetMoney3();
-				int remaining = World.Instance.Player.dyh() - current;
+				int remaining = World.Instance.Player.GetMushrooms() - current;
 				if (remaining < 0)
 				{
 					current += remaining;
@@ -631,10 +631,10 @@ public partial class World : MonoBehaviour
 				break;
 			}
 		case "ProgressBar_Life":
-			message = World.Instance.Player.dwu().ToString() + "/" + World.Instance.Player.dxh();
+			message = World.Instance.Player.GetHealth().ToString() + "/" + World.Instance.Player.GetMaxHealth();
 			break;
 		case "ProgressBar_Exp":
-			message = World.Instance.Player.dxa().ToString() + "/" + World.Instance.Player.GetMaxExperience();
+			message = World.Instance.Player.GetExperience().ToString() + "/" + World.Instance.Player.GetMaxExperience();
 			break;
 		case "ProgressBar_Energy":
 			message = World.Instance.Player.GetEnergy().ToString() + "/" + World.Instance.Player.maxEnergy;
