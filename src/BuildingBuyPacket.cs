@@ -2,7 +2,7 @@ internal class BuildingBuyPacket : Packet
 {
     internal BuildingBuyPacket(string _name) : base()
     {
-        this.m_form.cnv("building", _name);
+        this.m_form.AddField("building", _name);
     }
 
     internal override string GetAddUrl()

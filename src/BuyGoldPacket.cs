@@ -5,7 +5,7 @@ internal class BuyGoldPacket : Packet
 {
     internal BuyGoldPacket(int count)
     {
-        m_form.cnv("shrooms", count);
+        m_form.AddField("shrooms", count);
     }
 
     internal override string GetAddUrl()

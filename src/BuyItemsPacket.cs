@@ -19,7 +19,7 @@ class BuyItemsPacket : Packet
 
         if (World.UseDebugLog) Debug.LogError("PacketBuyItems " + items_param);
 
-        this.m_form.cnv("items", items_param);
+        this.m_form.AddField("items", items_param);
     }
 
     internal override string GetAddUrl()

@@ -3,7 +3,7 @@ internal class EatShroomPacket : Packet
 {
 	internal EatShroomPacket(string userId)
 	{
-		m_form.cnv("id", userId);
+		m_form.AddField("id", userId);
 	}
 
 	internal override string GetAddUrl()

@@ -3,7 +3,7 @@ internal class FacebookKeepPacket : Packet
 {
 	internal FacebookKeepPacket(string userId)
 	{
-		m_form.cnv("id", userId);
+		m_form.AddField("id", userId);
 	}
 
 	internal override string GetAddUrl()

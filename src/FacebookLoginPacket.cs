@@ -3,8 +3,8 @@ internal class FacebookLoginPacket : Packet
 {
 	internal FacebookLoginPacket(string id, string token)
 	{
-		m_form.cnv("fb_id", id);
-		m_form.cnv("token", token);
+		m_form.AddField("fb_id", id);
+		m_form.AddField("token", token);
 	}
 
 	internal override string GetAddUrl()

@@ -3,19 +3,19 @@ internal class FindOpponentPacket : Packet
 {
 	internal FindOpponentPacket(SearchType type, string value)
 	{
-		m_form.cnv("type", type.ToString());
+		m_form.AddField("type", type.ToString());
 		if (type == SearchType.id)
 		{
-			m_form.cnv("id", value);
+			m_form.AddField("id", value);
 		}
 		if (type == SearchType.name)
 		{
-			m_form.cnv("name", value);
+			m_form.AddField("name", value);
 		}
 		if (type == SearchType.random && value != null)
 		{
 			// the skill search's strength: weak, even or strong
-			m_form.cnv("strength", value);
+			m_form.AddField("strength", value);
 		}
 	}
 

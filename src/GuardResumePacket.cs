@@ -3,7 +3,7 @@ internal class GuardResumePacket : Packet
 {
 	internal GuardResumePacket(int hours)
 	{
-		m_form.cnv("hours", hours);
+		m_form.AddField("hours", hours);
 	}
 
 	internal override string GetAddUrl()

@@ -3,7 +3,7 @@ internal class GuildMembersPacket : Packet
 {
 	internal GuildMembersPacket(int guild)
 	{
-		m_form.cnv("id", guild);
+		m_form.AddField("id", guild);
 	}
 
 	internal override string GetAddUrl()

@@ -1,7 +1,7 @@
 internal class MansionRequest : Packet
 {
     internal MansionRequest(string user_id) {
-        m_form.cnv("id", user_id);
+        m_form.AddField("id", user_id);
     }
     internal MansionRequest() {
     }

@@ -2,7 +2,7 @@ internal class OnlineUsersPacket : Packet
 {
 	internal OnlineUsersPacket(int page)
 	{
-		m_form.cnv("page", page);
+		m_form.AddField("page", page);
 	}
 
 	internal override string GetAddUrl()

@@ -6,7 +6,7 @@ internal class PlayerInfoPacket2 : Packet
 
 	internal PlayerInfoPacket2(object obj)
 	{
-		m_form.cnv("id", obj.ToString());
+		m_form.AddField("id", obj.ToString());
 	}
 
 	internal override string GetAddUrl()

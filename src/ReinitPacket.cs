@@ -6,8 +6,8 @@ class ReinitPacket : Packet
 
     internal ReinitPacket()
     {
-        m_form.cnv("device_ID", ServerHandler.GetDeviceUniqueId());
-        m_form.cnv("hs", ServerHandler.serverTag);
+        m_form.AddField("device_ID", ServerHandler.GetDeviceUniqueId());
+        m_form.AddField("hs", ServerHandler.serverTag);
     }
 
 

@@ -2,7 +2,7 @@ internal class ResetPasswordPacket : Packet
 {
     internal ResetPasswordPacket(string mail)
     {
-        m_form.cnv("mail", mail);
+        m_form.AddField("mail", mail);
     }
 
     internal override string GetAddUrl()

@@ -25,7 +25,7 @@ class SalePacket : Packet
 
         if (World.UseDebugLog) Debug.LogError("IDS ----- " + ids);
 
-        this.m_form.cnv("ids", ids);
+        this.m_form.AddField("ids", ids);
     }
 
     internal override string GetAddUrl()

@@ -254,11 +254,11 @@ internal class StartSlotMachinePacket : Packet
     {
         if (money1 != 0)
         {
-            this.m_form.cnv("money1", money1);
+            this.m_form.AddField("money1", money1);
         }
         if (money2 != 0)
         {
-            this.m_form.cnv("money2", money2);
+            this.m_form.AddField("money2", money2);
         }
     }
 

@@ -3,7 +3,7 @@ internal class StartQuestPacket : Packet
 {
 	internal StartQuestPacket(int quest)
 	{
-		m_form.cnv("id", quest);
+		m_form.AddField("id", quest);
 	}
 
 	internal override string GetAddUrl()

@@ -15,7 +15,7 @@ internal class TakeOffItemsPacket : Packet
                 str = str + ",";
             }
         }
-        m_form.cnv("ids", str);
+        m_form.AddField("ids", str);
     }
 
     internal override string GetAddUrl()

@@ -2,7 +2,7 @@ internal class TavernBuyPacket : Packet
 {
 	internal TavernBuyPacket(int idBeer)
 	{
-		m_form.cnv("id", idBeer);
+		m_form.AddField("id", idBeer);
 	}
 
 	internal override string GetAddUrl()

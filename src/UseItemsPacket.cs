@@ -19,7 +19,7 @@ class UseItemsPacket : Packet
 
         if (World.UseDebugLog) Debug.LogError("PacketByAndUse PacketByAndUse ========== " + items);
 
-        this.m_form.cnv("items", items);
+        this.m_form.AddField("items", items);
     }
 
     internal override string GetAddUrl()

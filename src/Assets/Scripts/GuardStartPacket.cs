@@ -1,5 +1,5 @@
 internal class GuardStartPacket : Packet {
-   internal GuardStartPacket(int fieldType, int periodType, int page) { m_form.cnv("hours", fieldType); }
+   internal GuardStartPacket(int fieldType, int periodType, int page) { m_form.AddField("hours", fieldType); }
 
    internal override string GetAddUrl() {
       return "guard/start/";

@@ -7,7 +7,7 @@ internal class SkillsUpPacket : Packet
 	{
 		foreach (KeyValuePair<SkillType, int> skill in levels)
 		{
-			m_form.cnv(skill.Key.ToString(), skill.Value);
+			m_form.AddField(skill.Key.ToString(), skill.Value);
 		}
 	}
 

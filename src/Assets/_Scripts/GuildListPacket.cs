@@ -7,7 +7,7 @@ internal class GuildListPacket : Packet
 {
     internal GuildListPacket(string referral)
     {
-        m_form.cnv("referral", referral);
+        m_form.AddField("referral", referral);
     }
 
     internal override string GetAddUrl()

@@ -21,7 +21,7 @@ internal class UseItemsPacket2 : Packet
       Debug.LogError(" use query======== " + query);
     }
     //............
-    m_form.cnv("ids", query);
+    m_form.AddField("ids", query);
   }
 
   internal override string GetAddUrl()

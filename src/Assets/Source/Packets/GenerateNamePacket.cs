@@ -3,8 +3,8 @@ internal class GenerateNamePacket : Packet
     internal GenerateNamePacket(PlayerData ch, int count)
     {
         string gnd = ch.CurrGender == Gender.male ? "m" : "f";
-        m_form.cnv("gender", gnd);
-        m_form.cnv("cnt", count);
+        m_form.AddField("gender", gnd);
+        m_form.AddField("cnt", count);
     }
 
     internal override string GetAddUrl()

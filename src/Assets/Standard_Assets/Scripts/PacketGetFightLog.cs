@@ -9,7 +9,7 @@ class PacketGetFightLog : Packet
         {
             Debug.LogWarning("PacketGetFightLog ID = " + figthID);
         }
-        this.m_form.cnv("id", figthID);
+        this.m_form.AddField("id", figthID);
     }
 
     internal override string GetAddUrl()
