@@ -197,12 +197,6 @@ internal class SceneEventData
 	internal string name = string.Empty;
 	internal int Location;
 	internal EventHandler Callback;
-
-	internal EventHandler amz
-	{
-		get { return Callback; }
-		set { Callback = value; }
-	}
 }
 
 internal static class SceneAccessors

@@ -29,7 +29,7 @@ partial class TutorialHighlightAction:TBaseAction{
 		Scene.CameraPosInLocationChanged+=new CameraPosDelegate(OnCameraPosChanged);
 		SceneEventData eventData=new SceneEventData();
 		eventData.Location=scene.curr_point;
-		eventData.amz=new System.EventHandler(OnCameraPosChanged);
+		eventData.Callback=new System.EventHandler(OnCameraPosChanged);
 		eventData.name = World.GetCurrentScreen().ScreenID.ToString();
 		World.Instance.gxy("OnSceneStarted", eventData);
 	}
