@@ -22,18 +22,6 @@ internal class ScreenPositionData
 	{
 		get { return LocationIndex; }
 	}
-
-	internal int dmi
-	{
-		get { return LocationIndex; }
-		set { LocationIndex = value; }
-	}
-
-	internal Vector3 dmj
-	{
-		get { return CameraPosition; }
-		set { CameraPosition = value; }
-	}
 }
 
 // The camera positions of the village's three locations and the mansion's two: one screen width apart

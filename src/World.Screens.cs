@@ -1334,7 +1334,7 @@ public partial class World : MonoBehaviour
 
 		if ( tag != null && tag.GetType() == typeof ( ScreenPositionData ) ) {
 
-			Vector3 cam_pos = ( ( ScreenPositionData ) tag ).dmj;
+			Vector3 cam_pos = ( ( ScreenPositionData ) tag ).CameraPosition;
 
 			foreach ( var camera  in Camera.allCameras ) {
 				camera.transform.position =

@@ -656,96 +656,96 @@ public partial class World : MonoBehaviour
 		switch (sc)
 		{
 		case ScreenId.arena:
-			position.dmj = World.Instance.CameraScene.m_VillagePos[1];
-			position.dmi = 1;
+			position.CameraPosition = World.Instance.CameraScene.m_VillagePos[1];
+			position.LocationIndex = 1;
 			break;
 		case ScreenId.cage:
-			position.dmj = World.Instance.CameraScene.m_MansionPos[0];
-			position.dmi = 0;
+			position.CameraPosition = World.Instance.CameraScene.m_MansionPos[0];
+			position.LocationIndex = 0;
 			break;
 		case ScreenId.cave:
-			position.dmj = World.Instance.CameraScene.m_VillagePos[0];
-			position.dmi = 0;
+			position.CameraPosition = World.Instance.CameraScene.m_VillagePos[0];
+			position.LocationIndex = 0;
 			break;
 		case ScreenId.forge:
-			position.dmj = World.Instance.CameraScene.m_VillagePos[0];
-			position.dmi = 0;
+			position.CameraPosition = World.Instance.CameraScene.m_VillagePos[0];
+			position.LocationIndex = 0;
 			break;
 		case ScreenId.golden_mine:
-			position.dmj = World.Instance.CameraScene.m_MansionPos[0];
-			position.dmi = 0;
+			position.CameraPosition = World.Instance.CameraScene.m_MansionPos[0];
+			position.LocationIndex = 0;
 			break;
 		case ScreenId.guard:
-			position.dmj = World.Instance.CameraScene.m_VillagePos[1];
-			position.dmi = 1;
+			position.CameraPosition = World.Instance.CameraScene.m_VillagePos[1];
+			position.LocationIndex = 1;
 			break;
 		case ScreenId.guild:
-			position.dmj = World.Instance.CameraScene.m_VillagePos[2];
-			position.dmi = 2;
+			position.CameraPosition = World.Instance.CameraScene.m_VillagePos[2];
+			position.LocationIndex = 2;
 			break;
 		case ScreenId.hero:
-			position.dmj = World.Instance.CameraScene.m_VillagePos[1];
-			position.dmi = 1;
+			position.CameraPosition = World.Instance.CameraScene.m_VillagePos[1];
+			position.LocationIndex = 1;
 			break;
 		case ScreenId.inf_board:
-			position.dmj = World.Instance.CameraScene.m_VillagePos[1];
-			position.dmi = 1;
+			position.CameraPosition = World.Instance.CameraScene.m_VillagePos[1];
+			position.LocationIndex = 1;
 			break;
 		case ScreenId.landscape:
-			position.dmj = World.Instance.CameraScene.m_MansionPos[1];
-			position.dmi = 1;
+			position.CameraPosition = World.Instance.CameraScene.m_MansionPos[1];
+			position.LocationIndex = 1;
 			break;
 		case ScreenId.mansion:
-			position.dmj = World.Instance.CameraScene.m_MansionPos[0];
-			position.dmi = 0;
+			position.CameraPosition = World.Instance.CameraScene.m_MansionPos[0];
+			position.LocationIndex = 0;
 			break;
 		case ScreenId.market:
-			position.dmj = World.Instance.CameraScene.m_VillagePos[2];
-			position.dmi = 2;
+			position.CameraPosition = World.Instance.CameraScene.m_VillagePos[2];
+			position.LocationIndex = 2;
 			break;
 		case ScreenId.merchant:
-			position.dmj = World.Instance.CameraScene.m_VillagePos[2];
-			position.dmi = 2;
+			position.CameraPosition = World.Instance.CameraScene.m_VillagePos[2];
+			position.LocationIndex = 2;
 			break;
 		case ScreenId.road:
-			position.dmj = World.Instance.CameraScene.m_MansionPos[1];
-			position.dmi = 1;
+			position.CameraPosition = World.Instance.CameraScene.m_MansionPos[1];
+			position.LocationIndex = 1;
 			break;
 		case ScreenId.shrooms:
-			position.dmj = World.Instance.CameraScene.m_VillagePos[0];
-			position.dmi = 0;
+			position.CameraPosition = World.Instance.CameraScene.m_VillagePos[0];
+			position.LocationIndex = 0;
 			break;
 		case ScreenId.shroomsmine:
-			position.dmj = World.Instance.CameraScene.m_VillagePos[0];
-			position.dmi = 0;
+			position.CameraPosition = World.Instance.CameraScene.m_VillagePos[0];
+			position.LocationIndex = 0;
 			break;
 		case ScreenId.stable:
-			position.dmj = World.Instance.CameraScene.m_MansionPos[1];
-			position.dmi = 1;
+			position.CameraPosition = World.Instance.CameraScene.m_MansionPos[1];
+			position.LocationIndex = 1;
 			break;
 		case ScreenId.tavern:
-			position.dmj = World.Instance.CameraScene.m_VillagePos[1];
-			position.dmi = 1;
+			position.CameraPosition = World.Instance.CameraScene.m_VillagePos[1];
+			position.LocationIndex = 1;
 			break;
 		case ScreenId.tower:
-			position.dmj = World.Instance.CameraScene.m_MansionPos[0];
-			position.dmi = 0;
+			position.CameraPosition = World.Instance.CameraScene.m_MansionPos[0];
+			position.LocationIndex = 0;
 			break;
 		case ScreenId.treasury:
-			position.dmj = World.Instance.CameraScene.m_MansionPos[0];
-			position.dmi = 0;
+			position.CameraPosition = World.Instance.CameraScene.m_MansionPos[0];
+			position.LocationIndex = 0;
 			break;
 		case ScreenId.village:
-			position.dmj = World.Instance.CameraScene.m_VillagePos[2];
-			position.dmi = 2;
+			position.CameraPosition = World.Instance.CameraScene.m_VillagePos[2];
+			position.LocationIndex = 2;
 			break;
 		case ScreenId.Wall:
-			position.dmj = World.Instance.CameraScene.m_MansionPos[1];
-			position.dmi = 1;
+			position.CameraPosition = World.Instance.CameraScene.m_MansionPos[1];
+			position.LocationIndex = 1;
 			break;
 		case ScreenId.battlefield_quest:
-			position.dmj = World.Instance.CameraScene.m_VillagePos[1];
-			position.dmi = 1;
+			position.CameraPosition = World.Instance.CameraScene.m_VillagePos[1];
+			position.LocationIndex = 1;
 			break;
 		}
 		return position;
