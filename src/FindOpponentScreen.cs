@@ -90,7 +90,7 @@ internal partial class FindOpponentScreen : ScreenBase
 		{
 			return;
 		}
-		timer = World.Instance.LoaderHandler.hlt(TimerKind.fight_timer);
+		timer = World.Instance.LoaderHandler.GetRemainingSeconds(TimerKind.fight_timer);
 		if (timer <= 0f)
 		{
 			arenaCanvas.ProgressBar_Timer.Value = 0f;
@@ -99,7 +99,7 @@ internal partial class FindOpponentScreen : ScreenBase
 		{
 			arenaCanvas.ProgressBar_Timer.Value = timer / World.Instance.LoaderHandler.GetTimerLength(TimerKind.fight_timer) * 100f;
 		}
-		arenaCanvas.ProgressBar_Timer.Text = World.Instance.LoaderHandler.hlu(TimerKind.fight_timer);
+		arenaCanvas.ProgressBar_Timer.Text = World.Instance.LoaderHandler.GetRemainingText(TimerKind.fight_timer);
 		if (timer > 0f != timerCostShown)
 		{
 			ShowSearchCost();
@@ -189,7 +189,7 @@ internal partial class FindOpponentScreen : ScreenBase
 		{
 			flag = false;
 		}
-		if (!World.Instance.LoaderHandler.dqo(TimerKind.fight_timer, false))
+		if (!World.Instance.LoaderHandler.CanStartTimer(TimerKind.fight_timer, false))
 		{
 			return;
 		}

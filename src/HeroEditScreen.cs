@@ -87,7 +87,7 @@ partial class HeroEditScreen : ScreenBase
             backUp.UserName = m_Char.GetName();
             m_Char.m_BackUpChar = backUp;
         }
-        TimerManager.dqq(new EventRequest(FightTimerView.OnFightTimerChanged));
+        TimerManager.AddRequest(new EventRequest(FightTimerView.OnFightTimerChanged));
         AnimationCleaner.UnloadAllClips();
         m_hero = new HeroEditCanvas();
         ChangeSkinPrice skinPrice = (ChangeSkinPrice)PriceTable.GetPrice(PriceType.change_skin_price);
@@ -196,7 +196,7 @@ partial class HeroEditScreen : ScreenBase
     protected override void OnDestroy()
     {
         m_Char.RemoveHeroChangeListener(new HeroChangeListener(OnHeroChanged));
-        TimerManager.dqr(new EventRequest(FightTimerView.OnFightTimerChanged));
+        TimerManager.RemoveRequest(new EventRequest(FightTimerView.OnFightTimerChanged));
         m_hero.AnimationsGUI.Delete();
         m_hero.DrawTextureAnimBg.Delete();
         AnimationCleaner.UnloadAllClips();

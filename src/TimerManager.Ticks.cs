@@ -14,22 +14,6 @@ internal partial class TimerManager
 		}
 	}
 
-	// Whether the timer may start now (else the blocking one's screen is shown; saveprev keeps the way back).
-	internal bool dqo(TimerKind tm, bool saveprev)
-	{
-		return CanStartTimer(tm, saveprev);
-	}
-
-	internal float hlt(TimerKind tm)
-	{
-		return GetRemainingSeconds(tm);
-	}
-
-	internal string hlu(TimerKind tm)
-	{
-		return GetRemainingText(tm);
-	}
-
 	// The timer's whole length.
 	internal float GetTimerLength(TimerKind tm)
 	{
@@ -55,16 +39,6 @@ internal partial class TimerManager
 	internal static void RemoveRequest(EventRequest e)
 	{
 		StaticTimerChanged -= e;
-	}
-
-	internal static void dqq(EventRequest e)
-	{
-		AddRequest(e);
-	}
-
-	internal static void dqr(EventRequest e)
-	{
-		RemoveRequest(e);
 	}
 
 	// Counts the time gone since the last call off every timer (a run-out one has then sent its packet or called
