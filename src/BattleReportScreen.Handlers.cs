@@ -67,7 +67,7 @@ internal partial class BattleReportScreen
 			OpenReward();
 			return;
 		}
-		World.Instance.gxy("WaitForTime", new ResourceCallback(OnRoundTime, RoundSeconds));
+		World.Instance.StartNamedCoroutine("WaitForTime", new ResourceCallback(OnRoundTime, RoundSeconds));
 	}
 
 	/// <summary>The hero's health when the fight began: the player's own table has the health after it already.</summary>
@@ -120,7 +120,7 @@ internal partial class BattleReportScreen
 		}
 		BattleRound round = new_FightLogRow.Log[roundIndex++];
 		ShowHealth(round.HeroHealth, round.OpponentHealth);
-		World.Instance.gxy("WaitForTime", new ResourceCallback(OnRoundTime, RoundSeconds));
+		World.Instance.StartNamedCoroutine("WaitForTime", new ResourceCallback(OnRoundTime, RoundSeconds));
 	}
 
 	/// <summary>The fight is over (or skipped): the last health, then what it brought, on the debriefing screen.</summary>

@@ -139,7 +139,7 @@ partial class BattleReportScreen : ScreenBase
             for(int i = 1; i < 11; i++)
             {
                 string m_backgorund_orc = "b_"+i.ToString().PadLeft(3, '0');
-    		    string bg1 = World.gxy(m_backgorund_orc, true);
+    		    string bg1 = World.GetItemTextureName(m_backgorund_orc, true);
                 
                 ResourceCache.Load(bg1, null);
             }

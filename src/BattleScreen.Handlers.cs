@@ -71,7 +71,7 @@ internal partial class BattleScreen
             ShowResult();
             return;
         }
-        World.Instance.gxy("WaitForTime", new ResourceCallback(OnRoundTime, RoundSeconds));
+        World.Instance.StartNamedCoroutine("WaitForTime", new ResourceCallback(OnRoundTime, RoundSeconds));
     }
 
     private void ShowHealth(int hero, int opponent)
@@ -95,7 +95,7 @@ internal partial class BattleScreen
         }
         BattleRound round = m_BattleLog.Log[m_Index++];
         ShowHealth(round.HeroHealth, round.OpponentHealth);
-        World.Instance.gxy("WaitForTime", new ResourceCallback(OnRoundTime, RoundSeconds));
+        World.Instance.StartNamedCoroutine("WaitForTime", new ResourceCallback(OnRoundTime, RoundSeconds));
     }
 
     /// <summary>The quest fight is over: its result (and reward) in a window; closing it returns to the stranger.</summary>

@@ -103,7 +103,7 @@ internal partial class BattleScreen : ScreenBase
         for (int i = 1; i < 11; i++)
         {
             string building = "b_" + i.ToString().PadLeft(3, '0');
-            string path = World.gxy(building, true);
+            string path = World.GetItemTextureName(building, true);
             ResourceCache.Load(path, null);
         }
         ElementBase.NamedLocks.Enabled = false;

@@ -228,7 +228,7 @@ internal partial class CreateHeroScreen : ScreenBase
 		this.ShowGenderAndRace();
 		this.StartHeroAnimation();
 		ResourceCallback d = new ResourceCallback(new LoadCallback(OnFadeInWaitDone), 1f);
-		World.Instance.gxy("WaitForTime", d);
+		World.Instance.StartNamedCoroutine("WaitForTime", d);
 	}
 
 	internal override void ShowHUD()

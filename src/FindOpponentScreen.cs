@@ -327,7 +327,7 @@ internal partial class FindOpponentScreen : ScreenBase
 		{
 			ShowPendingOpponent();
 			ResourceCallback waitCallback = new ResourceCallback(OnOpponentWaitDone, 1f);
-			World.Instance.gxy("WaitForTime", waitCallback);
+			World.Instance.StartNamedCoroutine("WaitForTime", waitCallback);
 		}
 	}
 

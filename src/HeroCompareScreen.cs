@@ -63,8 +63,8 @@ partial class HeroCompareScreen:ScreenBase{
 
 		this.dialog.Label_HeroNameL.Text = this.heroInfo.name;
 		this.dialog.Label_HeroNameR.Text = RightCharacter.GetName();
-		this.dialog.Label_HeroInfL.Text = Locale.GetText(ClientTextId.LBL_PLAYER_LEVEL)+" "+m_Char.GetLevel()+" "+World.gxx(m_Char.CurrRace);
-		this.dialog.Label_HeroInfR.Text = Locale.GetText(ClientTextId.LBL_PLAYER_LEVEL)+" "+RightCharacter.GetLevel()+" "+World.gxx(RightCharacter.CurrRace);
+		this.dialog.Label_HeroInfL.Text = Locale.GetText(ClientTextId.LBL_PLAYER_LEVEL)+" "+m_Char.GetLevel()+" "+World.GetRaceName(m_Char.CurrRace);
+		this.dialog.Label_HeroInfR.Text = Locale.GetText(ClientTextId.LBL_PLAYER_LEVEL)+" "+RightCharacter.GetLevel()+" "+World.GetRaceName(RightCharacter.CurrRace);
 	}
 	internal override void ShowHUD(){
 		World.Instance.EventController.SetTopPanelVisible(false);
@@ -76,8 +76,8 @@ partial class HeroCompareScreen:ScreenBase{
 	}
 	void FillParams(PlayerData character,Dictionary<string,object> table){
 		table.Add("lvl","[c:#feb7b5ff]"+character.GetLevel());
-		table.Add("race","[c:#feb7b5ff]"+World.gxx(character.CurrRace));
-		table.Add("gender","[c:#feb7b5ff]"+World.gxx(character.CurrGender));
+		table.Add("race","[c:#feb7b5ff]"+World.GetRaceName(character.CurrRace));
+		table.Add("gender","[c:#feb7b5ff]"+World.GetGenderName(character.CurrGender));
 		table.Add("defence","[c:#feb7b5ff]"+character.GetSkillTotal(SkillType.defence));
 		table.Add("attack","[c:#feb7b5ff]"+character.GetSkillTotal(SkillType.attack));
 		table.Add("agility","[c:#feb7b5ff]"+character.GetSkillTotal(SkillType.agility));

@@ -212,7 +212,7 @@ public class Item
 	// The picture of the item as the hero wears it.
 	internal string GetWornTextureName()
 	{
-		return World.gxy(itemId, false);
+		return World.GetItemTextureName(itemId, false);
 	}
 
 	internal void Delete()

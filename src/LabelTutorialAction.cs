@@ -31,7 +31,7 @@ internal partial class LabelTutorialAction : TBaseAction
 		isWaitDone = false;
 		ResourceCallback a = new ResourceCallback(new LoadCallback(OnWaitDone), 1f);
 		StartDone();
-		World.Instance.gxy("WaitForTime", a);
+		World.Instance.StartNamedCoroutine("WaitForTime", a);
 	}
 
 	private void OnWaitDone(UnityEngine.Object sender, ResourceCallback e)

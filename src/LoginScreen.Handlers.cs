@@ -84,7 +84,7 @@ internal partial class LoginScreen
 			PlayerPrefs.SetString("hs", ServerHandler.serverTag);
 			PlayerPrefs.Save();
 			progressBar.Value = 30f;
-			World.Instance.gxy("WaitForTime", new ResourceCallback(OnInitSettled, 0.1f));
+			World.Instance.StartNamedCoroutine("WaitForTime", new ResourceCallback(OnInitSettled, 0.1f));
 			return;
 		}
 		if (e is ScreenLaunchEventArgs)
@@ -92,7 +92,7 @@ internal partial class LoginScreen
 			launchArgs = (ScreenLaunchEventArgs)e;
 			ProgressBarRecord cache = new ProgressBarRecord();
 			cache.ProgressBar = progressBar;
-			World.Instance.gxy("CheckAllResources", new ResourceCallback(null, cache));
+			World.Instance.StartNamedCoroutine("CheckAllResources", new ResourceCallback(null, cache));
 			if (sender is string && (string)sender == cache.Caption)
 			{
 				launchArgs.m_links.Clear();

@@ -847,7 +847,7 @@ public partial class PlayerData
         if (aan2 == null) {
             return string.Empty;
         }
-        return World.gxy(aan2.itemId, false);
+        return World.GetItemTextureName(aan2.itemId, false);
     }
 
     private void SetActive(object o, bool from_vars) {

@@ -148,7 +148,7 @@ internal class ScreenHandler : MonoBehaviour
 		{
 			StyleSkinManager.isSkinDirty = false;
 			ResourceCallback skin = new ResourceCallback(new LoadCallback(this.CreateSkin), null);
-			World.Instance.gxy("CreateSkin", skin);
+			World.Instance.StartNamedCoroutine("CreateSkin", skin);
 		}
 		this.container = new LoaderCanvas();
 		this.container.Rect = new Rect(0f, 0f, Screen.width, Screen.height);

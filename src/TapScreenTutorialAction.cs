@@ -55,12 +55,12 @@ internal partial class TapScreenTutorialAction : TBaseAction
 
                     this.targetElement = World.GetCurrentScreen().GetScreenCanvas().FindElement(et.m_GUIArrowTarget);
                     arrowRect = this.targetElement.ScreenRect;
-                    if (World.gxx() == ScaleAxis.width)
+                    if (World.GetScaleMode() == ScaleAxis.width)
                     {
                         arrowRect.x *= World.GetLayoutScale();
                     }
 
-                    if (World.gxx() == ScaleAxis.height)
+                    if (World.GetScaleMode() == ScaleAxis.height)
                     {
                         arrowRect.y *= World.GetLayoutScale();
                     }
@@ -85,7 +85,7 @@ internal partial class TapScreenTutorialAction : TBaseAction
                     if (this.targetElement != null)
                     {
                         arrowRect = this.targetElement.ScreenRect;
-                        bool isScaled = !(World.gxx() == ScaleAxis.none);
+                        bool isScaled = !(World.GetScaleMode() == ScaleAxis.none);
                         if (isScaled && et.UseCorrection)
                         {
                             arrowRect.x -= World.BaseWindowRect.x;

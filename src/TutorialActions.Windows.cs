@@ -77,7 +77,7 @@ internal partial class TutorialClickHighlight
 	/// <summary>The screen the step waits for came: the step begins.</summary>
 	private void OnScreenChanged(object sender, EventArgs e)
 	{
-		World.gya(new EventHandler(OnScreenChanged));
+		World.RemoveScreenChangedListener(new EventHandler(OnScreenChanged));
 		SetReady();
 		StartDone();
 	}

@@ -49,12 +49,12 @@ internal partial class TutorialClickHighlight : TBaseAction
                 case PlacementTarget.canva:
                     this.targetElement = World.GetCurrentScreen().GetScreenCanvas().FindElement(this.m_et.m_GUIArrowTarget);
                     arrowRect = this.targetElement.ScreenRect;
-                    if (World.gxx() == ScaleAxis.width)
+                    if (World.GetScaleMode() == ScaleAxis.width)
                     {
                         arrowRect.x -= World.BaseWindowRect.x;
                     }
 
-                    if (World.gxx() == ScaleAxis.height)
+                    if (World.GetScaleMode() == ScaleAxis.height)
                     {
                         arrowRect.y -= World.BaseWindowRect.y;
                     }
@@ -63,12 +63,12 @@ internal partial class TutorialClickHighlight : TBaseAction
                 case PlacementTarget.hud:
                     this.targetElement = World.GetCurrentScreen().GetHud().FindElement(this.m_et.m_GUIArrowTarget);
                     arrowRect = this.targetElement.ScreenRect;
-                    if (World.gxx() == ScaleAxis.width)
+                    if (World.GetScaleMode() == ScaleAxis.width)
                     {
                         arrowRect.x -= World.BaseWindowRect.x;
                     }
 
-                    if (World.gxx() == ScaleAxis.height)
+                    if (World.GetScaleMode() == ScaleAxis.height)
                     {
                         arrowRect.y -= World.BaseWindowRect.y;
                     }
@@ -99,12 +99,12 @@ internal partial class TutorialClickHighlight : TBaseAction
                 case PlacementTarget.canva:
                     this.targetElement = World.GetCurrentScreen().GetScreenCanvas().FindElement(this.m_et.m_GUIArrowTarget_1);
                     secondArrowRect = this.targetElement.ScreenRect;
-                    if (World.gxx() == ScaleAxis.width)
+                    if (World.GetScaleMode() == ScaleAxis.width)
                     {
                         secondArrowRect.x -= World.BaseWindowRect.x;
                     }
 
-                    if (World.gxx() == ScaleAxis.height)
+                    if (World.GetScaleMode() == ScaleAxis.height)
                     {
                         secondArrowRect.y -= World.BaseWindowRect.y;
                     }
@@ -113,12 +113,12 @@ internal partial class TutorialClickHighlight : TBaseAction
                 case PlacementTarget.hud:
                     this.targetElement = World.GetCurrentScreen().GetHud().FindElement(this.m_et.m_GUIArrowTarget_1);
                     secondArrowRect = this.targetElement.ScreenRect;
-                    if (World.gxx() == ScaleAxis.width)
+                    if (World.GetScaleMode() == ScaleAxis.width)
                     {
                         secondArrowRect.x -= World.BaseWindowRect.x;
                     }
 
-                    if (World.gxx() == ScaleAxis.height)
+                    if (World.GetScaleMode() == ScaleAxis.height)
                     {
                         secondArrowRect.y -= World.BaseWindowRect.y;
                     }
@@ -145,7 +145,7 @@ internal partial class TutorialClickHighlight : TBaseAction
         this.InitWindow("label", new UnityEngine.GUI.WindowFunction(this.DrawHighlightWindow), false);
         if (et.WaitScreen)
         {
-            World.gxz(new System.EventHandler(this.OnScreenChanged));
+            World.AddScreenChangedListener(new System.EventHandler(this.OnScreenChanged));
             return;
         }
 
@@ -156,7 +156,7 @@ internal partial class TutorialClickHighlight : TBaseAction
     protected override void Stop()
     {
         this.Notify(null, null);
-        World.gya(new System.EventHandler(this.OnScreenChanged));
+        World.RemoveScreenChangedListener(new System.EventHandler(this.OnScreenChanged));
     }
 
     internal override void ResetLocks()

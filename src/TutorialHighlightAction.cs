@@ -31,7 +31,7 @@ partial class TutorialHighlightAction:TBaseAction{
 		eventData.Location=scene.curr_point;
 		eventData.Callback=new System.EventHandler(OnCameraPosChanged);
 		eventData.name = World.GetCurrentScreen().ScreenID.ToString();
-		World.Instance.gxy("OnSceneStarted", eventData);
+		World.Instance.StartNamedCoroutine("OnSceneStarted", eventData);
 	}
 	internal bool IsHotButtonMissing(){return scene.GetHotButtonObject(m_et.m_building)==null;}
 	internal override void Draw(){

@@ -297,7 +297,7 @@ public partial class World : MonoBehaviour
 			}
 			else
 			{
-				ScreenPositionData position = gxx(screen);
+				ScreenPositionData position = GetScreenPosition(screen);
 				screen = ScreenFallbacks[screen];
 				if (screen == default(ScreenId))
 				{

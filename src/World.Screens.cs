@@ -54,8 +54,8 @@ public partial class World : MonoBehaviour
 				UnityEngine.Debug.LogWarning(id);
 
 			ServerHandler.SendPacket(sn);
-			m_Facebook.StartRequestFeed(gww);
-			gww = string.Empty;
+			m_Facebook.StartRequestFeed(PendingFeedMessage);
+			PendingFeedMessage = string.Empty;
 		}
 	}
 
@@ -1007,7 +1007,7 @@ public partial class World : MonoBehaviour
 				Instance.TutorialObjectLoading = true;
 				ResourceCache.Load( PlaceholderType.GetName(), callback );
 			} else {
-				Instance.gxy( "OnWaitTutorialObjectLoaded", callback );
+				Instance.StartNamedCoroutine( "OnWaitTutorialObjectLoaded", callback );
 			}
 		}
 	}
@@ -1096,8 +1096,8 @@ public partial class World : MonoBehaviour
 	/// </returns>
 	internal static ScreenId GetScreenFallback( ScreenId id ) {
 		
-		if ( World.Instance.gwo.ContainsKey( id ) ) {
-			return World.Instance.gwo[ id ];
+		if ( World.Instance.ScreenFallbacks.ContainsKey( id ) ) {
+			return World.Instance.ScreenFallbacks[ id ];
 		}
 		
 		return ScreenId.invalid;
@@ -1207,7 +1207,7 @@ public partial class World : MonoBehaviour
 	/// Scree the force back.
 	/// </summary>
 	internal static void IterateScreenStack() {
-		foreach ( ScreenState2 e in Instance.gwp ) {
+		foreach ( ScreenState2 e in Instance.ScreenStack ) {
 		}
 	}
 
@@ -1285,18 +1285,18 @@ public partial class World : MonoBehaviour
 			}
 		}
 		
-		World.Instance.gwe		= false;
+		World.Instance.IsExitPending		= false;
 		GUIUtility.hotControl		= 0;
 
-		gwt	= GetCurrentScreenId();
-		PreviousScreenId			= gwt;
+		CurrentScreenId	= GetCurrentScreenId();
+		PreviousScreenId			= CurrentScreenId;
 
-		if (gwt != 0 ) {
-		  World.Instance.GameStateHolder.SetLoading( gwt.ToString(), false );
+		if (CurrentScreenId != 0 ) {
+		  World.Instance.GameStateHolder.SetLoading( CurrentScreenId.ToString(), false );
 		}
 
-		if ( dt != null && gwt != ScreenId.battle_debriefing ) {
-			World.Instance.gwp.Push( dt );
+		if ( dt != null && CurrentScreenId != ScreenId.battle_debriefing ) {
+			World.Instance.ScreenStack.Push( dt );
 		}
 
 		TargetScreenId = id;
@@ -1324,7 +1324,7 @@ public partial class World : MonoBehaviour
 
 		if ( ScreenHandler.ActiveScreen == null ) {
 
-			ScreenHandler.ActiveScreen = ScreenBase.GetScreenByID( gwt );
+			ScreenHandler.ActiveScreen = ScreenBase.GetScreenByID( CurrentScreenId );
 		}
 
 		if ( !useDialoglst ) {
@@ -1349,8 +1349,8 @@ public partial class World : MonoBehaviour
 
 		World.Instance.StartCoroutine( "UnloadUnUsed" );
 
-		if ( gxo != null ) {
-			gxo( ScreenHandler.ActiveScreen, null );
+		if ( ScreenChanged != null ) {
+			ScreenChanged( ScreenHandler.ActiveScreen, null );
 		}
 
 		ElementBase.NamedLocks.Remove( "AssignScreen" );
@@ -1385,7 +1385,7 @@ public partial class World : MonoBehaviour
 	/// Removes the last screen.
 	/// </summary>
 	internal static void PopScreen() {
-		World.Instance.gwp.Pop();
+		World.Instance.ScreenStack.Pop();
 	}
 
 	/// <summary>
@@ -1396,9 +1396,9 @@ public partial class World : MonoBehaviour
 	/// </param>
 	internal static void PopScreenIfMatches( ScreenId id ) {
 
-		if ( World.Instance.gwp.Peek().Screen == id ) {
+		if ( World.Instance.ScreenStack.Peek().Screen == id ) {
 
-			World.Instance.gwp.Pop();
+			World.Instance.ScreenStack.Pop();
 		}
 	}
 
@@ -1413,8 +1413,8 @@ public partial class World : MonoBehaviour
 		if ( World.Instance == null )
 			return ScreenId.invalid;
 
-		if ( World.Instance.gwp.Count > 0 )
-			return World.Instance.gwp.Peek().Screen;
+		if ( World.Instance.ScreenStack.Count > 0 )
+			return World.Instance.ScreenStack.Peek().Screen;
 
 		return ScreenId.invalid;
 	}
@@ -1426,14 +1426,14 @@ public partial class World : MonoBehaviour
 
 		ElementBase.NamedLocks.Add( "AssignScreen", 1 );
 
-		World.Instance.gwe		= false;
+		World.Instance.IsExitPending		= false;
 
 		GUIUtility.hotControl		= 0;
 		
-		if ( World.Instance.gwp.Count == 0 ) {
+		if ( World.Instance.ScreenStack.Count == 0 ) {
 
 			if ( ScreenHandler.ActiveScreen != null ) {
-				RestoreScreen( World.Instance.gwo[ ScreenHandler.ActiveScreen.get_ScreenID() ] );
+				RestoreScreen( World.Instance.ScreenFallbacks[ ScreenHandler.ActiveScreen.get_ScreenID() ] );
 			}
 
 			ElementBase.NamedLocks.Remove( "AssignScreen" );
@@ -1443,7 +1443,7 @@ public partial class World : MonoBehaviour
 
 		PreviousScreenId			= GetCurrentScreenId();
 
-		ScreenState2 screen_back	= World.Instance.gwp.Pop();
+		ScreenState2 screen_back	= World.Instance.ScreenStack.Pop();
 
 		if (screen_back.Screen == 0 || screen_back.Screen == ScreenId.init ) {
 
@@ -1490,8 +1490,8 @@ public partial class World : MonoBehaviour
 
 		World.Instance.StartCoroutine( "UnloadUnUsed" );
 
-		if ( gxo != null ) {
-			gxo( ScreenHandler.ActiveScreen, null );
+		if ( ScreenChanged != null ) {
+			ScreenChanged( ScreenHandler.ActiveScreen, null );
 		}
 
 		ElementBase.NamedLocks.Remove( "AssignScreen" );
@@ -1522,7 +1522,7 @@ public partial class World : MonoBehaviour
 		
 		GUI.depth = 1;
 
-		if ( guq && !AllowDrawWhenSuspended ) {
+		if ( IsSuspended && !AllowDrawWhenSuspended ) {
 			return;
 		}
 		
@@ -1530,14 +1530,14 @@ public partial class World : MonoBehaviour
 			GUI.skin = StyleSkinManager.GetSkin();
 		}
 		
-		if ( gup != null ) {
-			gup.Draw();
+		if ( screenHandler != null ) {
+			screenHandler.Draw();
 		} else {
 			EnsureScreenHandler();
 		}
 		
 		//---
-		if ( gwe ) {
+		if ( IsExitPending ) {
 			
 			float w = 40f * BaseWindowRect.width / 100f;
 			float h = 20f * BaseWindowRect.height / 100f;
@@ -1580,14 +1580,14 @@ public partial class World : MonoBehaviour
 			}
 		}
 
-		if (gxx() != 0 ) {
+		if (GetScaleMode() != 0 ) {
 			if ( StyleSkinManager.bUseStartGameSkin == false ) {
-				if ( gwx == null ) {
+				if ( BackgroundTexture == null ) {
 					LoadBackground();
 				} else {
 					if ( Event.current.type == EventType.Repaint ) {
-						GUI.DrawTexture( ScreenScaler.leftBorder, gwx );
-						GUI.DrawTexture( ScreenScaler.rightBorder, gwx );
+						GUI.DrawTexture( ScreenScaler.leftBorder, BackgroundTexture );
+						GUI.DrawTexture( ScreenScaler.rightBorder, BackgroundTexture );
 					}
 				}
 			}
@@ -1603,7 +1603,7 @@ public partial class World : MonoBehaviour
 	/// </summary>
 	private void OnGUI() {
 		
-		if ( gvv ) {
+		if ( IsDisabled ) {
 			return;
 		}
 		

@@ -10,92 +10,9 @@ public partial class World
 	internal const int millisecondsFadeStep = 20;
 	internal const int millisecondsFadeTime = 1000;
 
-	private string gww
-	{
-		get { return PendingFeedMessage; }
-		set { PendingFeedMessage = value; }
-	}
-
-	private Dictionary<ScreenId, ScreenId> gwo
-	{
-		get { return ScreenFallbacks; }
-	}
-
-	private Stack<ScreenState2> gwp
-	{
-		get { return ScreenStack; }
-	}
-
-	private bool gwe
-	{
-		get { return IsExitPending; }
-		set { IsExitPending = value; }
-	}
-
-	private static EventHandler gxo
-	{
-		get { return ScreenChanged; }
-	}
-
-	private bool guq
-	{
-		get { return IsSuspended; }
-	}
-
-	private ScreenHandler gup
-	{
-		get { return screenHandler; }
-	}
-
-	private Texture2D gwx
-	{
-		get { return BackgroundTexture; }
-	}
-
-	private bool gvv
-	{
-		get { return IsDisabled; }
-	}
-
-	private static ScreenId gwt
-	{
-		get { return CurrentScreenId; }
-		set { CurrentScreenId = value; }
-	}
-
 	internal void RunCoroutine(string name, object arg)
 	{
 		StartCoroutine(name, arg);
-	}
-
-	internal void gxy(string name, object arg)
-	{
-		StartNamedCoroutine(name, arg);
-	}
-
-	internal static string gxy(string name, bool icon)
-	{
-		return GetItemTextureName(name, icon);
-	}
-
-	internal static ScaleAxis gxx()
-	{
-		return GetScaleMode();
-	}
-
-	internal static string gxx(CharacterRace race)
-	{
-		return GetRaceName(race);
-	}
-
-	internal static string gxx(Gender gender)
-	{
-		return GetGenderName(gender);
-	}
-
-	internal static ScreenPositionData gxx(ScreenId id)
-	{
-		return GetScreenPosition(id);
 	}
 
 	internal static string GetRaceLabel(CharacterRace race)
@@ -106,16 +23,6 @@ public partial class World
 	internal static ScreenPositionData GetScreenParams(ScreenId id)
 	{
 		return GetScreenPosition(id);
-	}
-
-	internal static void gxz(EventHandler handler)
-	{
-		AddScreenChangedListener(handler);
-	}
-
-	internal static void gya(EventHandler handler)
-	{
-		RemoveScreenChangedListener(handler);
 	}
 
 	internal static void AddDataChangedHandler(EventHandler handler)
