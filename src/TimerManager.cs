@@ -27,6 +27,7 @@ internal partial class TimerManager
         return this.timerValue;
     }
 
+    // Whether the timer may start now (else the blocking one's screen is shown; saveprev keeps the way back).
     internal bool CanStartTimer(TimerKind timer, bool saveprev)
     {
         ScreenState2 content = saveprev ? new ScreenState2() : null;
