@@ -196,6 +196,23 @@ namespace IxtaFen
     {
       
       FindColors();
+      Style = original.Style;
+      titleStyle_ = original.titleStyle_;
+      valueStyle_ = original.valueStyle_;
+      orintationPanel_ = original.orintationPanel_;
+      layoutMode = original.layoutMode;
+      drawTitle_ = original.drawTitle_;
+      skillIconSize = original.skillIconSize;
+      valAllignment = original.valAllignment;
+      titleAllignment = original.titleAllignment;
+      WhithFade = original.WhithFade;
+      fontStr_ = original.fontStr_;
+      customWidthPercent_ = original.customWidthPercent_;
+      customWidthVal = original.customWidthVal;
+      drawSkills = new ArrayList(original.drawSkills);
+      skillNameValue = new Dictionary<SkillKind, string>(original.skillNameValue);
+      skillNameMultyValue = new Dictionary<SkillKind, List<string>>(original.skillNameMultyValue);
+      skillBonusValue = new Dictionary<SkillKind, BonusInfo>(original.skillBonusValue);
     }
     
     void FindColors()

@@ -19,6 +19,17 @@ class HeroPartCache
     internal void Init(HeroPartInfo[] _parts)
     {
         m_Parts = _parts;
+        m_Faces.Clear();
+        foreach (HeroPartInfo part in _parts)
+        {
+            if (part.m_TypePart != BodyPart.Head)
+                continue;
+            if (!m_Faces.ContainsKey(part.m_Gender))
+                m_Faces[part.m_Gender] = new Dictionary<CharacterRace, List<HeroPartInfo>>();
+            if (!m_Faces[part.m_Gender].ContainsKey(part.m_Race))
+                m_Faces[part.m_Gender][part.m_Race] = new List<HeroPartInfo>();
+            m_Faces[part.m_Gender][part.m_Race].Add(part);
+        }
     }
 
     internal Texture2D GetHeadTexture(Gender gender, CharacterRace race)

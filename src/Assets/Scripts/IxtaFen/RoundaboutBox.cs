@@ -408,6 +408,8 @@ namespace IxtaFen {
 		public RoundaboutBox(RoundaboutBox original) : base(original) {
 			if(EditorMode) {
 				Initialize();
+			} else if(original.m_Contents != null) {
+				Contents = Array.ConvertAll(original.m_Contents, content => new GUIContent(content));
 			}
 		}
 		#endregion
